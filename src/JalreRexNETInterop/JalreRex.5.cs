@@ -1,0 +1,1003 @@
+namespace JalreRexNETInterop {
+    using System;
+
+    public partial class JalreRex : IDisposable {
+        /// <summary>
+        /// An id of -1 sets the document-wide default text size instead of one measurement's size.
+        /// </summary>
+        public void MEASURE_Style_SetFontSize(int id, int size) {
+            unsafe {
+                if (id == -1) {
+                    Module1.mkx(controlPointer->document, size);
+                    return;
+                }
+
+                // An unknown id returns null and nothing changes.
+                var measure = Module1.ljw(controlPointer->document, id);
+                if (measure != null) {
+                    // Kinds 4 and 5 are left unchanged. Kind 9 is changed only when its dwType is
+                    // 1. Every other kind is written through the same struct layout at dwTextSize.
+                    switch (measure->kind) {
+                        case 4:
+                        case 5:
+                            break;
+                        case 9:
+                            if (((CRMCAD3D_MEASURE_ISPlaneEdgeHeight*)measure)->dwType == 1) {
+                                ((CRMCAD3D_MEASURE_ISPlaneEdgeHeight*)measure)->dwTextSize = size;
+                            }
+                            break;
+                        default:
+                            ((CRMCAD3D_MEASURE_ISPlaneEdgeHeight*)measure)->dwTextSize = size;
+                            break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only id -1 reads the native default; any other id returns the fixed value 1.0.
+        /// </summary>
+        public float MEASURE_Style_GetLineWidth(int id) {
+            unsafe {
+                if (id == -1) {
+                    return Module1.mku(controlPointer->document);
+                }
+            }
+            return 1.0f;
+        }
+
+        /// <summary>
+        /// Only id -1 has an effect; other ids are ignored.
+        /// </summary>
+        public void MEASURE_Style_SetLineWidth(int id, float width) {
+            unsafe {
+                if (id == -1) {
+                    Module1.mkt(controlPointer->document, width);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Only id -1 reads the native default; any other id returns the fixed value 10.0.
+        /// </summary>
+        public float MEASURE_Style_GetArrowSize(int id) {
+            unsafe {
+                if (id == -1) {
+                    return Module1.mkq(controlPointer->document);
+                }
+            }
+            return 10.0f;
+        }
+
+        /// <summary>
+        /// Only id -1 has an effect; other ids are ignored.
+        /// </summary>
+        public void MEASURE_Style_SetArrowSize(int id, float size) {
+            unsafe {
+                if (id == -1) {
+                    Module1.mkp(controlPointer->document, size);
+                }
+            }
+        }
+
+        public void MEASURE_Style_BoundBoxToLBD(bool use) {
+            unsafe {
+                Module1.mko(controlPointer->document, use);
+            }
+        }
+
+        public void MEASURE_Style_SetDistanceTextPositionKind(int id, int kind) {
+            unsafe {
+             // The id is first mapped to an index in the distance list; a negative index means the
+             // id is not a distance measurement, and nothing is set.
+             int distanceIndex = Module1.lry(controlPointer->document + 4496, id);
+             if (distanceIndex >= 0)
+             {
+              Module1.mkn(controlPointer->document + 4496, distanceIndex, kind);
+             }
+            }
+        }
+
+        public int MEASURE_Style_GetDistanceTextPositionKind(int id) {
+            unsafe {
+                int distanceIndex = Module1.lry(controlPointer->document + 4496, id);
+                // An id that does not map to a distance measurement returns kind 0.
+                if (distanceIndex >= 0) { return Module1.mkm(controlPointer->document + 4496, distanceIndex); }
+                return 0;
+            }
+        }
+
+        public void MEASURE_AddBasicPosition() {
+            unsafe { Module1.mkl(controlPointer->document); }
+        }
+
+        public void MEASURE_AddBasicDistance() {
+            unsafe { Module1.mkj(controlPointer->document); }
+        }
+
+        public void MEASURE_AddBasicAngle() {
+            unsafe { Module1.mki(controlPointer->document); }
+        }
+
+        public void MEASURE_AddSingle() {
+            unsafe { Module1.mkg(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistance() {
+            unsafe { Module1.mkf(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistancePointToMultiPoint() {
+            unsafe { Module1.mkd(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistancePointToPointByCustomLineAxis() {
+            unsafe { Module1.mkc(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceParallelPlane() {
+            unsafe { Module1.mkb(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceMinimum() {
+            unsafe { Module1.mka(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceBOP() {
+            unsafe { Module1.mjz(controlPointer->document, true/*is_bop*/); }
+        }
+
+        public void MEASURE_AddDistanceCOP() {
+            unsafe { Module1.mjz(controlPointer->document, false/*is_bop*/); }
+        }
+
+        public void MEASURE_AddDistanceAxialDirectionXYZ() {
+            unsafe { Module1.mjy(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceAxialDirectionX() {
+            unsafe { Module1.mjx(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceAxialDirectionY() {
+            unsafe { Module1.mjv(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceAxialDirectionZ() {
+            unsafe { Module1.mjt(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceContinuous() {
+            unsafe { Module1.mjr(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceContinuousAxialDirectionX() {
+            unsafe { Module1.mjq(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceContinuousAxialDirectionY() {
+            unsafe { Module1.mjp(controlPointer->document); }
+        }
+
+        public void MEASURE_AddDistanceContinuousAxialDirectionZ() {
+            unsafe { Module1.mjo(controlPointer->document); }
+        }
+
+        public void MEASURE_AddArea() {
+            unsafe { Module1.mjn(controlPointer->document); }
+        }
+
+        public void MEASURE_AddAngle() {
+            unsafe { Module1.mjm(controlPointer->document); }
+        }
+
+        public void MEASURE_AddIntersectionOfLineAndPlane(bool repeatPickSurface, bool customMode) {
+            unsafe {
+                // The custom-mode flag is stored on the control before the pick starts, so the
+                // native pick sees the new value.
+                controlPointer->measure_custom_mode = customMode;
+                Module1.mjl(controlPointer->document, repeatPickSurface);
+            }
+        }
+
+        public void MEASURE_AddCylinderCylinderAxisCrossPoint(int nodeIndex1, int nodeIndex2) {
+            unsafe { Module1.mjj(controlPointer->document, nodeIndex1, nodeIndex2); }
+        }
+
+        public void MEASURE_AddCylinderCylinderAxisCrossPoint() {
+            unsafe { Module1.mjk(controlPointer->document); }
+        }
+
+        public void MEASURE_AddBoundBox(bool useOBB, bool useReferenceSurface, bool useUserAxis) {
+            unsafe { Module1.mji(controlPointer->document, useOBB, useReferenceSurface, useUserAxis); }
+        }
+
+        public void MEASURE_AddBoundBoxByPlane() {
+            unsafe { Module1.mjh(controlPointer->document); }
+        }
+
+        public void MEASURE_AddSphereCenterPosMeasure() {
+            unsafe { Module1.mjg(controlPointer->document); }
+        }
+
+        public void MEASURE_AddSphereRadiusPosMeasure() {
+            unsafe { Module1.mjf(controlPointer->document); }
+        }
+
+        public void MEASURE_Add3PosCircleRadiusMeasure() {
+            unsafe { Module1.mje(controlPointer->document); }
+        }
+
+        public void MEASURE_AddCylinderCircleRadiusMeasure() {
+            unsafe { Module1.mjd(controlPointer->document); }
+        }
+
+        public int MEASURE_AddCustomMinimumDistanceNodeToNode(int[] index1, int[] index2) {
+            unsafe {
+                uint length1 = (uint)index1.Length;
+                // Buffer size is length * 4 bytes for ints; a length above 0x3FFFFFFF would
+                // overflow the shift, so uint.MaxValue is requested instead. For example, 3 nodes
+                // ask for 12 bytes.
+                int* nodes1 = (int*)Module1.kyh(length1 <= 0x3FFFFFFFu ? length1 << 2 : uint.MaxValue);
+                uint length2 = (uint)index2.Length;
+                int* nodes2 = (int*)Module1.kyh(length2 <= 0x3FFFFFFFu ? length2 << 2 : uint.MaxValue);
+                for (int i = 0; i < index1.Length; i++)
+                {
+                    nodes1[i] = index1[i];
+                }
+                for (int i = 0; i < index2.Length; i++)
+                {
+                    nodes2[i] = index2[i];
+                }
+                // Both native buffers are freed only after this call returns, so the native side
+                // reads them during the call and keeps no pointer to them afterwards.
+                int iRet = Module1.miq(this.controlPointer->document, nodes1, index1.Length, nodes2, index2.Length);
+                if (nodes1 != null)
+                {
+                    Module1.kvg(nodes1);
+                }
+                if (nodes2 != null)
+                {
+                    Module1.kvg(nodes2);
+                }
+                return iRet;
+            }
+        }
+
+        public int MEASURE_AddCustomBoundBox(int[] index, bool useOBB) {
+            unsafe {
+                uint length = (uint)index.Length;
+                // Same size rule as above: length * 4 bytes, or uint.MaxValue when the shift would
+                // overflow.
+                int* nodes = (int*)Module1.kyh(length <= 0x3FFFFFFFu ? length << 2 : uint.MaxValue);
+                for (int i = 0; i < index.Length; i++)
+                {
+                    nodes[i] = index[i];
+                }
+                // The buffer is released only after this call returns; it must stay valid for the
+                // whole call.
+                int iRet = Module1.mio(this.controlPointer->document, nodes, index.Length, useOBB);
+                if (nodes != null)
+                {
+                    Module1.kvg(nodes);
+                }
+                return iRet;
+            }
+        }
+        
+        public int MEASURE_AddCustomCylinder2CylinderAxisCrossPoint(int nodeIndex1, int nodeIndex2) {
+            unsafe {
+                return Module1.mik(this.controlPointer->document, nodeIndex1, nodeIndex2);
+            }
+        }
+        
+        public int MEASURE_AddProjectedArea(int axis) {
+            unsafe { return Module1.mii(this.controlPointer->document, axis); }
+        }
+
+        public void MEASURE_AddProjectedAreaByPickSurface() {
+            unsafe { Module1.mih(this.controlPointer->document); }
+        }
+
+        public void MEASURE_SetProjectedAreaLabel(bool projectedArea, bool innerArea, bool outerArea) {
+            // The native call takes the outer flag before the inner flag, so the two are swapped
+            // here relative to this method's parameter order.
+            unsafe { Module1.mie(this.controlPointer->document, projectedArea, outerArea, innerArea); }
+        }
+
+        /// <summary>
+        /// kind 0, 1 and 2 each read one label's visibility; any other kind returns false.
+        /// </summary>
+        public bool MEASURE_GetProjectedAreaLabelVisibleStatus(int kind) {
+            unsafe {
+                switch(kind) {
+                    case 0:
+                        return Module1.mid(this.controlPointer->document);
+                    case 1:
+                        return Module1.mic(this.controlPointer->document);
+                    case 2:
+                        return Module1.mib(this.controlPointer->document);
+                }
+            }
+            return false;
+        }
+
+        public void MEASURE_AddGeoISPlaneEdgeHeight() {
+            unsafe { Module1.mia(this.controlPointer->document); }
+        }
+
+        public int SECTION_Add(bool partSection, int direction) {
+          unsafe {
+                return Module1.jcf(controlPointer, partSection, direction);
+          }
+        }
+
+        public int SECTION_AddBox(bool partSection, float margine)
+        {
+            unsafe
+            {
+                return Module1.jcg(this.controlPointer, partSection, margine); 
+            }
+          
+        }
+
+        public int SECTION_AddInBox(bool plane6)
+        {
+          unsafe
+          {
+            return Module1.jch(this.controlPointer, plane6);
+          }
+       
+        }
+
+       public void SECTION_Select(int id, int SubID)
+       {
+          unsafe
+          {
+             Module1.jci(this.controlPointer, id, SubID);
+          }
+       }
+
+        public void SECTION_Delete(int id) {
+            unsafe {
+                Module1.jcj(controlPointer, id);
+            }
+        }
+
+        public void SECTION_DeleteAll() {
+            unsafe {
+                Module1.jck(controlPointer);
+            }
+        }
+
+        public int[] SECTION_GetIDs() {
+            unsafe
+          {
+            return Module1.jcl(this.controlPointer);
+          }
+        }
+
+        public int SECTION_Show(int id, int subID, bool visibility) {
+          unsafe { 
+                return Module1.jcm(controlPointer, id, subID, visibility);
+          }
+        }
+
+        public bool SECTION_SetClipMode(int id, int subID, int clipmode) {
+            unsafe {
+                return Module1.jcn(controlPointer, id, subID, clipmode);
+            }
+        }
+        
+        public void SECTION_SetDirection(int id, int subID, int direction) {
+          unsafe {
+                Module1.jco(controlPointer, id, subID, direction);
+          }
+        }
+
+        public int SECTION_GetDirection(int id, int subID) {
+          unsafe
+          {
+            return Module1.jcp(this.controlPointer, id, subID);
+          }
+        }
+
+        public void SECTION_ShowHandle(bool enable, int type) {
+          unsafe {
+                Module1.jcq(controlPointer, enable, type);
+          }
+        }
+
+        public void SECTION_Align(int id, int subID, int type) {
+          unsafe {
+                Module1.jcr(controlPointer, id, subID, type);
+          }            
+        }
+
+        public void SECTION_SetCenterPosition(int id, int subId, float x, float y, float z) {
+          unsafe
+          {
+            Module1.naf(this.controlPointer->document, id, subId, x, y, z);
+          }            
+        }
+
+        public float SECTION_GetAxisRatePosition(int id, int subId, int axis) {
+            unsafe {
+                return  Module1.nad(controlPointer->document, id, subId, axis);
+            }
+        }
+
+        public int SECTION_GetIndex(int id) {
+            unsafe {
+                return Module1.mcc(controlPointer->document + 878616, id, false);
+                }
+        }
+
+        /// <summary>
+        /// Each flag is inverted before it is passed on, so the native call receives "disabled"
+        /// flags: enabling xy passes false in the first slot. The native order is xy, yz, zx.
+        /// </summary>
+        public void SECTION_EnableRotatePlane(bool xy, bool yz, bool zx) {
+            unsafe {
+                byte flag;
+                byte flagax;
+                byte flagay;
+                if (!zx)
+                {
+                    flag = 1;
+                }
+                else
+                {
+                    flag = 0;
+                }
+                if (!yz)
+                {
+                    flagay = 1;
+                }
+                else
+                {
+                    flagay = 0;
+                }
+                if (!xy)
+                {
+                    flagax = 1;
+                }
+                else
+                {
+                    flagax = 0;
+                }
+                Module1.lbl(controlPointer->document, flagax != 0, flagay != 0, flag != 0);
+                }
+        }
+            
+        public void SECTION_EnableRotatePlane(bool enable) {
+            unsafe {
+                // The flags are passed inverted, so enable=true passes false for all three planes.
+                Module1.lbl(this.controlPointer->document, !enable, !enable, !enable);
+            }
+        }
+
+        public void SECTION_SetMultiSectionListAxisRatePosition(int id, int subID, int axisIndex, float position) {
+            unsafe {
+                Module1.nab(controlPointer->document, id, subID, axisIndex, position);
+            }
+        }
+
+        public int SECTION_COMMENTS_Count(int id, int subID) {
+            unsafe {
+                return Module1.naq(controlPointer->document, id, subID);
+            }
+        }
+
+        public void SECTION_COMMENTS_Delete(int id, int subID, int commentsId) {
+            unsafe {
+                Module1.nam(controlPointer->document, id, subID, commentsId);
+            }
+        }
+
+        public void SECTION_COMMENTS_Clear(int id, int subID) {
+            unsafe {
+                Module1.nal(controlPointer->document, id, subID);
+            }
+        }
+        
+        /// <summary>
+        /// Rendering of the tree is paused for the whole batch and resumed once at the end. Index
+        /// arrays that are null do nothing; an empty array only pauses and resumes.
+        /// </summary>
+        public void MODELTREE_Expand(int[] index) {
+            if (index != null) {
+              unsafe {
+                int nodeIndex;
+                CRMCad3DNode* node;
+                int focusIndex = -1;
+                int focusDepth = -1;
+                Module1.ipd(this.controlPointer, false);
+                int i = 0;
+                if ((uint)i < (uint)index.Length) {
+                  do {
+                    nodeIndex = index[i];
+                    node = Module1.ipi(this.controlPointer, nodeIndex);
+                    // Indices that do not resolve to a node are skipped without error.
+                    if (node != null) {
+                     Module1.dpz(this.controlPointer->modeltree.ph_modeltree_wg + 520, nodeIndex, true, false);
+                     // Focus goes to the shallowest node in the list; on equal depth the first one
+                     // seen wins.
+                     if (focusIndex < 0) {
+                      focusDepth = node->depth;
+                      focusIndex = nodeIndex;
+                      }
+                     else {
+                      int depth = node->depth;
+                      if (depth < focusDepth) {
+                        focusDepth = depth;
+                        focusIndex = nodeIndex;
+                        }
+                        }
+                        }
+                      i++;
+                    }
+                  while ((uint)i < (uint)index.Length);
+                  // Focus is moved only if at least one index resolved to a node.
+                  if (focusIndex >= 0) {
+                   Module1.evt(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex);
+                   Module1.evu(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex, true);
+                    }
+                  }
+                Module1.ipd(this.controlPointer, true);
+              }
+            }
+        }
+
+        /// <summary>
+        /// The tree item is brought into view and focused only when the first call reports it found
+        /// the item.
+        /// </summary>
+        public void MODELTREE_Expand(int index) {
+            unsafe {
+                Module1.ipd(this.controlPointer, false);
+                Module1.dsb(this.controlPointer->modeltree.ph_modeltree_wg + 556, index);
+                if (Module1.evt(this.controlPointer->modeltree.ph_modeltree_wg + 7200, index)) {
+                    Module1.evu(this.controlPointer->modeltree.ph_modeltree_wg + 7200, index, true);
+                }
+                Module1.ipd(this.controlPointer, true);
+            }
+        }
+
+        /// <summary>
+        /// Same flow as Expand: pause the tree, collapse each valid node, focus the shallowest one,
+        /// then resume.
+        /// </summary>
+        public void MODELTREE_Collapse(int[] index) {
+            if (index != null) {
+              unsafe { 
+                int nodeIndex;
+                    CRMCad3DNode* node;
+                    int focusIndex = -1;
+                    int focusDepth = -1;
+                    Module1.ipd(this.controlPointer, false);
+                    int i = 0;
+                    if ((uint)i < (uint)index.Length) {
+                    do {
+                        nodeIndex = index[i];
+                        node = Module1.ipi(this.controlPointer, nodeIndex);
+                        if (node != null) {
+                          Module1.dqa(this.controlPointer->modeltree.ph_modeltree_wg + 520, nodeIndex, true, false);
+                          if (focusIndex < 0) {
+                           focusDepth = node->depth;
+                           focusIndex = nodeIndex;
+                            }
+                          else {
+                            int depth = node->depth;
+                            if (depth < focusDepth) {
+                             focusDepth = depth;
+                             focusIndex = nodeIndex;
+                              }
+                            }
+                            }
+                        i++;
+                        }
+                    while ((uint)i < (uint)index.Length);
+                    if (focusIndex >= 0) {
+                        Module1.evt(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex);
+                        Module1.evu(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex, true);
+                        }
+                    }
+                    Module1.ipd(this.controlPointer, true);
+              }
+            }
+        }
+
+        /// <summary>
+        /// Same flow as Expand, but it locks or unlocks each node. It also resumes early when
+        /// locking and marks the tree dirty at the end so it is redrawn.
+        /// </summary>
+        public void MODELTREE_LockUnlock(int[] index, bool bLock) {
+            if (index != null) { 
+              unsafe {
+                int nodeIndex;
+                    CRMCad3DNode* node;
+                    int focusIndex = -1;
+                    int focusDepth = -1;
+                    Module1.ipd(this.controlPointer, false);
+                    int i = 0;
+                    if ((uint)i < (uint)index.Length) {
+                    do {
+                        nodeIndex = index[i];
+                        node = Module1.ipi(this.controlPointer, nodeIndex);
+                        if (node != null) {
+                            Module1.dqb(this.controlPointer->modeltree.ph_modeltree_wg + 520, bLock, nodeIndex, false);
+                            if (focusIndex < 0) {
+                            focusDepth = node->depth;
+                            focusIndex = nodeIndex;
+                            }
+                            else {
+                            int depth = node->depth;
+                            if (depth < focusDepth) {
+                                focusDepth = depth;
+                                focusIndex = nodeIndex;
+                                }
+                            }
+                            }
+                        i++;
+                        }
+                    while ((uint)i < (uint)index.Length);
+                    }
+                    // When locking, rendering resumes before focus moves, then resumes again
+                    // below.
+                    if (bLock) {
+                    Module1.ipd(this.controlPointer, true);
+                    }
+                    if ((focusIndex >= 0)) {
+                        if (Module1.evt(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex)) {
+                            Module1.evu(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex, true);
+                        }
+                    }
+                    Module1.ipd(this.controlPointer, true);
+                    // The dirty flag is set after rendering resumes so the changed lock state is
+                    // repainted.
+                    this.controlPointer->modeltree.ph_modeltree_wg_dirty = 1;
+              }
+            }
+        }
+
+        public void MODELTREE_FocusItem(int index) {
+            unsafe {
+                // The item is focused only when the lookup call succeeds.
+                if (Module1.evt(controlPointer->modeltree.ph_modeltree_wg + 7200, index)) {
+                    Module1.evu(controlPointer->modeltree.ph_modeltree_wg + 7200, index, true);
+                }
+            }
+        }
+
+        public void MODELTREE_MoveFocusTreeItem(int move) {
+            unsafe {
+                Module1.dqc(controlPointer->modeltree.ph_modeltree_wg + 520, move);
+                // After the focus moves, the control is notified so the view follows the new item.
+                Module1.ipe(controlPointer);
+            }
+        }
+
+        public int MODELTREE_GetNodeMouseHit(int x, int y) {
+            unsafe {
+              return Module1.dqe(this.controlPointer->modeltree.ph_modeltree_wg + 520, x, y);
+            }
+        }
+
+        public void FRAME_Clear() {
+            unsafe {
+                Module1.iaw(controlPointer);
+            }
+        }
+
+        public void FRAME_Show(bool visible) {
+            unsafe {
+                Module1.SetVisibleState(controlPointer, visible);
+            }
+        }
+
+        public bool FRAME_IsShow() {
+            unsafe {
+              return Module1.mhp(this.controlPointer->document);
+            }
+        }
+
+        /// <summary>
+        /// A missing grid system counts as empty. So does a grid system with a zero count from any
+        /// of the three checks, whichever comes first.
+        /// </summary>
+        public bool FRAME_IsEmpty() {
+          unsafe
+          {
+            bool flag1;
+            BstGridSystem* pGridSystem = Module1.lod(this.controlPointer->document + 24);
+            if (pGridSystem == null)
+            {
+              return true;
+            }
+            // When this check is true, the grid is reported empty without the three count checks.
+            if (Module1.mhm(pGridSystem))
+            {
+              flag1 = true;
+            }
+            else
+            {
+              if (Module1.loc(pGridSystem) == 0)
+              {
+                return true;
+              }
+              if (Module1.lob(pGridSystem) == 0)
+              {
+                return true;
+              }
+              if (Module1.loa(pGridSystem) == 0)
+              {
+                return true;
+              }
+              flag1 = false;
+            }
+            return flag1;
+          }
+        }
+
+        /// <summary>
+        /// Call this before adding grid lines with FRAME_AddGridLine.
+        /// </summary>
+        public void FRAME_BeginCreateGridSystem() {
+            unsafe {
+                Module1.mhl(controlPointer->document + 24);
+            }
+        }
+
+        public bool FRAME_AddGridLine(int axis, int gridId, float offset) {
+            unsafe {
+                return Module1.mhj(controlPointer->document + 24, axis, gridId, offset);
+            }
+        }
+
+        public bool FRAME_GetVisibleFlagFromVIZXML() {
+                unsafe {
+                    int pGridSystem;
+                    pGridSystem = controlPointer->document + 24;
+                    // Returns false unless the stored flag is in use; only then is the stored
+                    // visibility read.
+                    bool isUse = Module1.mhh(pGridSystem);
+                    if (!isUse) { return false; }
+                    return Module1.mhg(pGridSystem);
+                }
+        }
+
+        public void SHAPE_DRAWING_UseDepthTest(bool use) {
+            unsafe {
+                // Auto refresh is switched off around the change so the view is redrawn once, when
+                // it is switched back on.
+                Module1.SetAutoRefresh(controlPointer, false);
+                Module1.nce(controlPointer->document, use);
+                Module1.SetAutoRefresh(controlPointer, true);
+            }
+        }
+
+        public bool SHAPE_DRAWING_IsUseDepthTest() {
+            unsafe {
+                return Module1.ncd(controlPointer->document);
+            }
+        }
+
+        public void SHAPE_DRAWING_Delete(int[] id) {
+            unsafe {
+                Module1.SetAutoRefresh(controlPointer, false);
+                int num;
+                // A null array throws at Length. An empty array only toggles auto refresh.
+                if (0 < id.Length) {
+                for (num = 0; num < id.Length; num++) {
+                    Module1.ncc(controlPointer->document, id[num]);
+                    }
+                }
+                Module1.SetAutoRefresh(controlPointer, true);
+            }
+        }
+
+        public void SHAPE_DRAWING_DeleteGroup(int[] groupId) {
+            unsafe {
+                Module1.SetAutoRefresh(controlPointer, false);
+                int num;
+                if (0 < groupId.Length) {
+                for (num = 0; num < groupId.Length; num++) {
+                    Module1.ncb(controlPointer->document, groupId[num]);
+                    }
+                }
+                Module1.SetAutoRefresh(controlPointer, true);
+            }
+        }
+
+        public void SHAPE_DRAWING_Clear() {
+            unsafe {
+                Module1.SetAutoRefresh(controlPointer, false);
+                Module1.nca(controlPointer->document);
+                Module1.SetAutoRefresh(controlPointer, true);
+            }
+        }
+
+        public void SHAPE_DRAWING_Show(bool visible) {
+            unsafe {
+                Module1.SetAutoRefresh(controlPointer, false);
+                Module1.nbx(controlPointer->document, visible);
+                Module1.SetAutoRefresh(controlPointer, true);
+            }
+        }
+        
+        public void SHAPE_DRAWING_Show(int[] id, bool visible)  {
+            unsafe {
+                Module1.SetAutoRefresh(controlPointer, false);
+                int num;
+                if (0 < id.Length) {
+                for (num = 0; num < id.Length; num++) {
+                    Module1.nbz(controlPointer->document, id[num], visible);
+                 }
+                }
+            Module1.SetAutoRefresh(controlPointer, true);
+            }
+        }
+
+        public void SHAPE_DRAWING_ShowGroup(int[] groupId, bool visible) {
+          unsafe
+          {
+            Module1.SetAutoRefresh(this.controlPointer, false);
+            if (0 < groupId.Length)
+            {
+              for (int index = 0; index < groupId.Length; ++index)
+                Module1.nby(this.controlPointer->document, groupId[index], visible);
+            }
+            Module1.SetAutoRefresh(this.controlPointer, true);
+          }
+        }
+
+        public void SHAPE_DRAWING_SetMaterial(int[] id, int material) {
+          unsafe
+          {
+            Module1.SetAutoRefresh(controlPointer, false);
+            if (0 < id.Length) {
+                for (int num = 0; num < id.Length; num++) {
+                    int num2 = id[num];
+                    // The material is applied through jfd once per id before the shape is assigned
+                    // it. Nothing is done for an empty array.
+                    Module1.jfd(controlPointer, material);
+                    Module1.nbw(controlPointer->document, num2, material);
+                }
+            }
+            Module1.SetAutoRefresh(controlPointer, true);
+          }
+        }
+
+        public void SHAPE_DRAWING_SetMaterialGroup(int[] groupId, int material) {
+            unsafe {
+                Module1.SetAutoRefresh(controlPointer, false);
+                if (0 < groupId.Length) {
+                    for (int num = 0; num < groupId.Length; num++) {
+                        int num2 = groupId[num];
+                        // Same per-item order as SetMaterial: jfd first, then assign the material
+                        // to the group.
+                        Module1.jfd(controlPointer, material);
+                        Module1.nbv(controlPointer->document, num2, material);
+                    }
+                }
+                Module1.SetAutoRefresh(controlPointer, true);
+            }
+        }
+        
+        public void SHAPE_DRAWING_VERTEXCOLOR_ReleaseVertexColor(int id) {
+            unsafe {
+                Module1.ncf(controlPointer->document + 1310624, id);
+            }
+        }
+        
+        /// <summary>
+        /// Kind 0 does nothing apart from pausing and resuming rendering; other kinds are passed on
+        /// as unsigned.
+        /// </summary>
+        public void SELECTIONBOX_Clear(int kind) { 
+          unsafe { 
+                // Rendering is paused during the change and resumed after it, so only one redraw
+                // happens.
+                this.VIEW_EnableRender(false);
+                if (kind != 0) {
+                Module1.nbp(controlPointer->document, (uint)kind);
+                }
+                this.VIEW_EnableRender(true);
+           }
+        }
+
+        /// <summary>
+        /// Uses the same native call as SELECTIONBOX_Focus.
+        /// </summary>
+        public void SELECTIONBOX_Select(int id) {
+            unsafe {
+                VIEW_EnableRender(false);
+                Module1.nbn(this.controlPointer->document, id);
+                VIEW_EnableRender(true);
+            }
+        }
+
+        public void SELECTIONBOX_Show(bool visible, int kind) {
+            unsafe {
+                VIEW_EnableRender(false);
+                // Kind 0 is skipped, as in SELECTIONBOX_Clear.
+                if (kind != 0) {
+                Module1.kxw(controlPointer->document, visible, (uint)kind);
+                }
+                VIEW_EnableRender(true);
+            }
+        }
+
+        public bool SELECTIONBOX_GetVisibleStatus(int id) {
+            unsafe {
+                return Module1.nbi(controlPointer->document, id);
+            }
+        }
+
+        /// <summary>
+        /// Same native call as SELECTIONBOX_Select, so focusing and selecting a box behave alike.
+        /// </summary>
+        public void SELECTIONBOX_Focus(int id) {
+            unsafe {
+                VIEW_EnableRender(false);
+                Module1.nbn(controlPointer->document, id);
+                VIEW_EnableRender(true);
+            }
+        }
+
+        public int SELECTIONBOX_GetFocusedItem(int kind) {
+            unsafe {
+                return Module1.nbg(controlPointer->document, (uint)kind);
+            }
+        }
+
+        public int SELECTIONBOX_GetFontSize(int id) {
+            unsafe {
+                return Module1.naz(controlPointer->document, id);
+            }
+        }
+
+        public void SELECTIONBOX_SetFontSize(int id, int size, int kind) {
+            unsafe {
+                VIEW_EnableRender(false);
+                Module1.nay(controlPointer->document, id, size, (uint)kind);
+                VIEW_EnableRender(true);
+            }
+        }
+        
+        public void SELECTIONBOX_ShowLabel(int id, bool visible, int kind) {
+            unsafe { 
+                VIEW_EnableRender(false);
+                Module1.nax(controlPointer->document, id, visible, (uint)kind);
+                VIEW_EnableRender(true);
+            }
+        }
+
+        public bool SELECTIONBOX_GetLabelVisible(int id) {
+            unsafe {
+                return Module1.naw(controlPointer->document, id);
+            }
+        }
+
+        public void SELECTIONBOX_EnableLabel(int id, bool enable, int kind) {
+            unsafe {
+                VIEW_EnableRender(false);
+                Module1.nav(controlPointer->document, id, enable, (uint)kind);
+                VIEW_EnableRender(true);
+            }
+        }
+
+        public bool SELECTIONBOX_GetLabelEnabled(int id) {
+            unsafe {
+                return Module1.nau(controlPointer->document, id);
+            }
+        }
+
+        public void SELECTIONBOX_SetResizeControl(bool xAxis, bool yAxis, bool zAxis) {
+            unsafe {
+                Module1.nat(controlPointer->document, xAxis, yAxis, zAxis);
+            }
+        }
+    }
+}

@@ -1,0 +1,676 @@
+using System;
+using System.Runtime.InteropServices;
+
+
+namespace JalreRexNETInterop
+{
+    public unsafe partial class JalreRex : IDisposable
+    {
+        /// <summary>
+        /// Byte offsets into a native CD2DWnd_Objects record. Getters and setters here read and
+        /// write at these positions directly, so each offset must match the native layout or a
+        /// neighbouring field gets corrupted.
+        /// </summary>
+        private const int ObjectD3DObjectIdOffset = 4;
+        private const int ObjectUnderLinedOffset = 17216;
+        private const int ObjectStrikethroughOffset = 17217;
+        private const int ObjectRoundDrawScaleOffset = 17228;
+        private const int ObjectLineThicknessOffset = 17244;
+        private const int ObjectItemScaleOffset = 17520;
+
+        /// <summary>
+        /// Reads a 32-bit int at byte 16 of the native control and uses it as the base address for
+        /// the drawing editor. Every 2D accessor below adds a fixed byte offset to this value, so
+        /// they all move with it.
+        /// </summary>
+        private int CADDrawingEditor2DController
+        {
+            get { return *(int*)((byte*)controlPointer + 16); }
+        }
+
+        private int View2DObjectList
+        {
+            get { return CADDrawingEditor2DController + 1443144; }
+        }
+
+        private int View2DWindow
+        {
+            get { return CADDrawingEditor2DController + 1419296; }
+        }
+
+        private int View2DGapMeasurementCtrl
+        {
+            get { return CADDrawingEditor2DController + 98386416; }
+        }
+
+        private int View2DMountSimulationCtrl
+        {
+            get { return CADDrawingEditor2DController + 98411912; }
+        }
+
+        /// <summary>
+        /// Both gap-measure modes refresh the 2D window after switching.
+        /// </summary>
+        public void Drawing2D_Set2DViewCreateGapMeasureData()
+        {
+            JalreRexNETInterop.Module1.ltu(View2DGapMeasurementCtrl);
+            JalreRexNETInterop.Module1.lnv(View2DWindow);
+        }
+
+        public void Drawing2D_Set2DViewCreateGapMeasureOffsetData()
+        {
+            JalreRexNETInterop.Module1.ltt(View2DGapMeasurementCtrl);
+            JalreRexNETInterop.Module1.lnv(View2DWindow);
+        }
+
+        /// <summary>
+        /// The folder flag is always passed as true. The return value is the id that lup produces.
+        /// </summary>
+        public int Drawing2D_Set2DViewCreateWithFolder(string szTitle)
+        {
+            IntPtr ptr = Marshal.StringToHGlobalUni(szTitle);
+            char* title = (char*)ptr.ToPointer();
+
+            int id = JalreRexNETInterop.Module1.lup(CADDrawingEditor2DController, true, title);
+            return id;
+        }
+
+        /// <summary>
+        /// Each of these creation and selection wrappers passes one fixed mode code to lvk.
+        /// Changing a code changes which native mode runs.
+        /// </summary>
+        public void Drawing2D_Set2DViewCreateWithLevelMeasurePoint()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10004);
+        }
+
+        public void Drawing2D_Set2DViewCreateWithLevelMeasureCrossPoint()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10005);
+        }
+
+        public void Drawing2D_Set2DViewCreateWithMeasureLengthByXAxisWithBracket()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10012);
+        }
+
+        public void Drawing2D_Set2DViewCreateWithMeasureLengthByYAxisWithBracket()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10013);
+        }
+
+        public void Drawing2D_Set2DViewSelectWithMeasurePointBasePosition()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10001);
+        }
+
+        // 도면화 한다(선택된 수준측량점의 실측점을 기준점으로 사용)
+        public void Drawing2D_Set2DViewSelectWithMeasureLevelPointBasePosition()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10002);
+        }
+
+        public void Drawing2D_Set2DViewCreateWithSelectMeasureLevelPointBasePosition()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10003);
+        }
+
+        public void Drawing2D_Set2DViewCreateWithMeasureModelEdgeExpand()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10007);
+        }
+
+        public void Drawing2D_Set2DViewMoveWithMeasureModelSamePosition()
+        {
+            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10009);
+        }
+
+        /// <summary>
+        /// The window is refreshed only when an object is selected and resolved; otherwise the call
+        /// does nothing.
+        /// </summary>
+        public void Drawing2D_Release2DViewSelectModelWithMeasurePointBasePosition()
+        {
+            int index = JalreRexNETInterop.Module1.lwn(View2DObjectList, JalreRexNETInterop.Module1.lvv(View2DObjectList));
+            if (index >= 0)
+            {
+                CD2DWnd_Objects* selectedObject = JalreRexNETInterop.Module1.lwm(View2DObjectList, index);
+                if (selectedObject != null)
+                {
+                    // ltq runs before ltr on the same selected object, and lnv refreshes the
+                    // window after both.
+                    JalreRexNETInterop.Module1.ltq(selectedObject);
+                    JalreRexNETInterop.Module1.ltr(selectedObject);
+                    JalreRexNETInterop.Module1.lnv(View2DWindow);
+                }
+            }
+        }
+
+        public void Drawing2D_Set2DViewRulerByCreate3DWithISPlane(bool bAddRuler)
+        {
+            JalreRexNETInterop.Module1.ltp(CADDrawingEditor2DController, bAddRuler);
+        }
+
+        /// <summary>
+        /// CP0, CP1 and CP2 map to codes 1, 2 and 3, one higher than the digit in the name.
+        /// </summary>
+        public void Drawing2D_Set2DViewCreateObjectWithCP0()
+        {
+            JalreRexNETInterop.Module1.lto(CADDrawingEditor2DController, 1);
+        }
+
+        public void Drawing2D_Set2DViewCreateObjectWithCP1()
+        {
+            JalreRexNETInterop.Module1.lto(CADDrawingEditor2DController, 2);
+        }
+
+        public void Drawing2D_Set2DViewCreateObjectWithCP2()
+        {
+            JalreRexNETInterop.Module1.lto(CADDrawingEditor2DController, 3);
+        }
+
+        /// <summary>
+        /// The id is mapped to an index by lvi, and the index goes to ltn together with the show
+        /// flag.
+        /// </summary>
+        public void Drawing2D_ShowObjectBy2DView(int nID, bool show)
+        {
+            bool bShow = true;
+
+            int nIndex = JalreRexNETInterop.Module1.lvi(CADDrawingEditor2DController, nID);
+            if (show == true)
+            {
+                JalreRexNETInterop.Module1.ltn(CADDrawingEditor2DController, nIndex, bShow);
+            }
+            else
+            {
+                JalreRexNETInterop.Module1.ltn(CADDrawingEditor2DController, nIndex, false);
+            }
+        }
+
+        /// <summary>
+        /// The selection is mapped to a list index through lvv and lwn. When no index is found, the
+        /// result stays 0.0.
+        /// </summary>
+        public float Drawing2D_GetSelectedObjectScaleBy2DView()
+        {
+            int nIndex;
+
+            float fScale = 0.0f;
+
+            nIndex = JalreRexNETInterop.Module1.lwn(View2DObjectList, JalreRexNETInterop.Module1.lvv(View2DObjectList));
+            if (nIndex >= 0)
+            {
+                CD2DWnd_Objects* Objects = JalreRexNETInterop.Module1.lwm(View2DObjectList, nIndex);
+                fScale = *(float*)((byte*)Objects + ObjectItemScaleOffset);
+            }
+            return fScale;
+        }
+
+        // 도면화 템플릿 경로 삽입
+        public void Drawing2D_Set2DViewDefaultTemplate(string path)
+        {
+            IntPtr ptr = Marshal.StringToHGlobalUni(path);
+            char* templatePath = (char*)ptr.ToPointer();
+
+            JalreRexNETInterop.Module1.ltm(CADDrawingEditor2DController, templatePath);
+        }
+
+        // 정의된 지정번호의 도면화 템플릿 삽입
+        public void Drawing2D_Set2DViewDefaultTemplate(int nTemplet)
+        {
+            JalreRexNETInterop.Module1.ltm(CADDrawingEditor2DController, nTemplet);
+        }
+
+        // 도면화 템플릿 그리기
+        public void Drawing2D_Draw2DViewTemplate(string path, int x, int y, int horizontalAnchor, int verticalAnchor)
+        {
+            IntPtr ptr = Marshal.StringToHGlobalUni(path);
+            char* templatePath = (char*)ptr.ToPointer();
+
+            // Both anchors are lowered by one before the native call, so a caller's 1 arrives as
+            // 0. Callers must pass the shifted form.
+            JalreRexNETInterop.Module1.ltl(CADDrawingEditor2DController, templatePath, x, y, horizontalAnchor - 1, verticalAnchor - 1);
+        }
+
+        // 도면화 템플릿 그리기
+        public void Drawing2D_Draw2DViewTemplate(string path, int x, int y)
+        {
+            IntPtr ptr = Marshal.StringToHGlobalUni(path);
+            char* templatePath = (char*)ptr.ToPointer();
+
+            JalreRexNETInterop.Module1.ltl(CADDrawingEditor2DController, templatePath, x, y);
+        }
+
+        // 도면화 템플릿 그리기
+        public void Drawing2D_Draw2DViewTemplate(string path)
+        {
+            IntPtr ptr = Marshal.StringToHGlobalUni(path);
+            char* templatePath = (char*)ptr.ToPointer();
+
+            // Passes -1 for both coordinates, the same as calling the x, y overload with -1, -1.
+            JalreRexNETInterop.Module1.ltl(CADDrawingEditor2DController, templatePath, -1, -1);
+        }
+
+        public void Drawing2D_RemoveEmptyTemplateBorders()
+        {
+            // Runs with fixed arguments 0.1 and 0, then refreshes the window so the removed
+            // borders disappear.
+            JalreRexNETInterop.Module1.lpt(View2DObjectList, 0.1f, 0);
+            JalreRexNETInterop.Module1.lnv(View2DWindow);
+        }
+
+        public void Drawing2D_Set2DViewTemplateMark(string standardImageFile, string reverseImageFile)
+        {
+            IntPtr ptr = Marshal.StringToHGlobalUni(standardImageFile);
+            char* standardImage = (char*)ptr.ToPointer();
+
+            IntPtr ptr2 = Marshal.StringToHGlobalUni(reverseImageFile);
+            char* reverseImage = (char*)ptr2.ToPointer();
+
+            JalreRexNETInterop.Module1.ltk(CADDrawingEditor2DController, standardImage, reverseImage);
+        }
+
+        public void Drawing2D_ExportCurrentModelToDWG(string fileName, int fileVersion)
+        {
+            // When imy reports false, nothing is exported and the caller gets no error.
+            if (JalreRexNETInterop.Module1.imy(controlPointer) != true)
+                return;
+
+            OPENGL_EXPORT2D_DWG_VERSION eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2010;
+
+            IntPtr ptr = Marshal.StringToHGlobalUni(fileName);
+            char* exportPath = (char*)ptr.ToPointer();
+
+            // Any fileVersion outside 0 to 5 keeps the 2010 release set above instead of failing.
+            // For example, 9 exports as 2010.
+            switch (fileVersion)
+            {
+                case 0: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2010; break;
+                case 1: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2013; break;
+                case 2: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2016; break;
+                case 3: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2018; break;
+                case 4: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2020; break;
+                case 5: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2022; break;
+            }
+            JalreRexNETInterop.Module1.lti(CADDrawingEditor2DController, exportPath, (int)eVersion);
+        }
+
+        public void Drawing2D_Set2DViewPointGapByFinish()
+        {
+            // Ends a gap-measure review add, passing zero for the extra value and the extra flag.
+            JalreRexNETInterop.Module1.ltf(View2DGapMeasurementCtrl, CD2DWnd_Control.RM_D2DCTRL_GAPMEASURE_CMD.RM_D2DCTRL_GAPMEASURE_REVIEW_ADD_END, 0.0f, 0);
+        }
+
+        public int Drawing2D_Get2DViewPointGapByAxis()
+        {
+            int Axis = JalreRexNETInterop.Module1.ltd(View2DGapMeasurementCtrl);
+
+            return Axis;
+        }
+
+        public int Drawing2D_Get2DViewPointGapDataCurrentNum()
+        {
+            int cnt;
+
+            cnt = JalreRexNETInterop.Module1.lta(View2DGapMeasurementCtrl);
+
+            return cnt;
+        }
+
+        public void Drawing2D_Set2DViewSelect3DObjectWithIResultSection(bool bSet)
+        {
+            JalreRexNETInterop.Module1.lsz(CADDrawingEditor2DController, bSet);
+            JalreRexNETInterop.Module1.lnv(View2DWindow);
+        }
+
+        public bool Drawing2D_Get2DViewSelect3DObjectWithIResultSection()
+        {
+            bool bSet;
+
+            bSet = JalreRexNETInterop.Module1.lsy(CADDrawingEditor2DController);
+
+            return bSet;
+
+        }
+
+        public void Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex(int ectelecSimulIndex)
+        {
+            JalreRexNETInterop.Module1.lsx(CADDrawingEditor2DController, ectelecSimulIndex);
+        }
+
+        public int Drawing2D_Get2DViewSelect3DObjectEctelecSimulIndex()
+        {
+            return JalreRexNETInterop.Module1.lsw(CADDrawingEditor2DController);
+        }
+
+        public void Drawing2D_Set2DViewTextUnderLine(int nID, bool bEnable)
+        {
+            // The id is mapped to an index, and the object is changed only if that index yields a
+            // non-null record.
+            int nIndex = JalreRexNETInterop.Module1.lwn(View2DObjectList, nID);
+            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(View2DObjectList, nIndex);
+            if (objList != null)
+            {
+                JalreRexNETInterop.Module1.lsu(objList, bEnable);
+            }
+        }
+
+        public bool Drawing2D_Get2DViewTextUnderLine(int nID)
+        {
+            bool bEnable = false;
+            int nIndex = JalreRexNETInterop.Module1.lwn(View2DObjectList, nID);
+            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(View2DObjectList, nIndex);
+            if (objList != null)
+            {
+                // Any nonzero byte counts as underlined, not just 1.
+                bEnable = *((byte*)objList + ObjectUnderLinedOffset) != 0;
+            }
+            return bEnable;
+        }
+
+        public void Drawing2D_SetMeasureObjectMirrorBy2DView(int objectID, bool bMirrorX, bool bMirrorY, bool bMirrorZ)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objectID);
+            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            if (objList == null)
+                return;
+
+            // The control receives the object's own id, read from byte 4 of the record, and not
+            // the objID the caller passed. The two ids differ, so the lookup through the list is
+            // required.
+            JalreRexNETInterop.Module1.lst(View2DGapMeasurementCtrl, *(int*)((byte*)objList + ObjectD3DObjectIdOffset), bMirrorX, bMirrorY, bMirrorZ);
+            JalreRexNETInterop.Module1.lnv(View2DWindow);
+        }
+
+        public void Drawing2D_Set2DViewTFAngleBy3DObject(int objID, float fAngleT, float fAngleF)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            if (objList == null)
+                return;
+
+            JalreRexNETInterop.Module1.lsr(objList, fAngleT, fAngleF);
+        }
+
+        /// <summary>
+        /// The handle is read before the buffer is reset, so a nonzero handle is released through
+        /// kvg first. A zero handle skips the release, but the reset below still runs.
+        /// </summary>
+        public void Drawing2D_ClearExport2DWGByISPlaneBlockInfo()
+        {
+            ResourceBuffer* blockInfo = (ResourceBuffer*)((byte*)controlPointer + 368);
+            uint blockHandle = *(uint*)((byte*)blockInfo + 16);
+            if (blockHandle != 0)
+            {
+                JalreRexNETInterop.Module1.kvg(blockHandle);
+            }
+            *(int*)((byte*)blockInfo + 16) = 0;
+            *(long*)blockInfo = 0L;
+            *(long*)((byte*)blockInfo + 8) = -1L;
+        }
+
+        /// <summary>
+        /// Returns 0 when the id does not resolve to an object, which callers cannot tell apart
+        /// from a stored scale of 0.
+        /// </summary>
+        public float Drawing2D_Get2DViewObjectItemRoundScale(int objID)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            if (obj == null)
+            {
+                return 0;
+            }
+            float roundDrawScale = *(float*)((byte*)obj + ObjectRoundDrawScaleOffset);
+            return roundDrawScale;
+        }
+
+        /// <summary>
+        /// A missing object is ignored silently. The value is stored unchecked, so zero or negative
+        /// scales reach the native record as given.
+        /// </summary>
+        public void Drawing2D_Set2DViewObjectItemRoundScale(int objID, float fRoundDrawScale)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            if (obj == null)
+            { 
+                return;
+            }
+            *(float*)((byte*)obj + ObjectRoundDrawScaleOffset) = fRoundDrawScale;
+        }
+
+        public void Drawing2D_Set2DViewObjectItemLineThickness(int objID, float fThickness)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            if (obj == null)
+            {
+                return;
+            }
+            *(float*)((byte*)obj + ObjectLineThicknessOffset) = fThickness;
+        }
+
+        public bool Drawing2D_Is2DViewObjectEditAuthorityUser(int objID, int authorityType)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            // A negative index returns false without asking the gap control, so an unknown id
+            // never counts as editable.
+            if (objectIndex < 0) return false;
+            return JalreRexNETInterop.Module1.lsm(View2DGapMeasurementCtrl, objectIndex, authorityType);
+        }
+
+        public void Drawing2D_Set2DViewAuthorityUserType(int userType)
+        {
+            JalreRexNETInterop.Module1.lsl(View2DGapMeasurementCtrl, (CD2DWnd_Control.RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE)userType);
+        }
+
+        public void Drawing2D_Set2DViewControlUserID(string szUserID)
+        {
+            IntPtr ptr = Marshal.StringToHGlobalUni(szUserID);
+            char* userId = (char*)ptr.ToPointer();
+
+            JalreRexNETInterop.Module1.lsk(View2DGapMeasurementCtrl, userId);
+        }
+
+        /// <summary>
+        /// Writes a single bool at the strikethrough offset, one byte past the underline flag. A
+        /// wrong offset would overwrite that flag.
+        /// </summary>
+        public void Drawing2D_SetStrikethrough(int objID, bool bStrikethrough)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            if (obj == null) return;
+            *(bool*)((byte*)obj + ObjectStrikethroughOffset) = bStrikethrough;
+        }
+
+        /// <summary>
+        /// Writes the underline byte directly, while Drawing2D_Set2DViewTextUnderLine goes through
+        /// lsu. Neither this setter nor the other direct field writers call lnv, so no repaint is
+        /// requested here.
+        /// </summary>
+        public void Drawing2D_SetUnderLined(int objID, bool bUnderLined)
+        {
+            int objectList = View2DObjectList;
+            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            if (obj == null) return;
+            *(bool*)((byte*)obj + ObjectUnderLinedOffset) = bUnderLined;
+        }
+
+        public void Drawing2D_AddGeoAutoCreateLevelMeasurePoints(bool bBevelRootgap)
+        {
+            JalreRexNETInterop.Module1.lsj(CADDrawingEditor2DController, bBevelRootgap);
+        }
+
+        /// <summary>
+        /// Each wrapper fixes one code for lsg. The codes are not contiguous: 3 is never used and
+        /// pick data uses 100.
+        /// </summary>
+        public void Drawing2D_AddGeoLevelMeasurePointByPoints()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 0);
+        }
+
+        public void Drawing2D_AddGeoLevelMeasurePointBySurface()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 1);
+        }
+
+        public void Drawing2D_AddGeoLevelMeasurePointByLineCross()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 2);
+        }
+
+        public void Drawing2D_AddGeoLevelMeasurePointByLine2SurfaceCross()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 4);
+        }
+
+        public void Drawing2D_AddGeoLevelMeasurePointBy3SurfaceCross()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 5);
+        }
+
+        public void Drawing2D_AddGeoLevelMeasurePointByCircleCenter()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 6);
+        }
+
+        public void Drawing2D_AddGeoLevelMeasurePointByOffsetPos()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 7);
+        }
+
+        public void Drawing2D_AddGeoLevelMeasurePointPickData()
+        {
+            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 100);
+        }
+
+        public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByRefEdge()
+        {
+            JalreRexNETInterop.Module1.lse(CADDrawingEditor2DController);
+        }
+
+        public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByCircleEdge()
+        {
+            JalreRexNETInterop.Module1.lsd(CADDrawingEditor2DController);
+        }
+
+        public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByRefAxis()
+        {
+            JalreRexNETInterop.Module1.lsc(CADDrawingEditor2DController);
+        }
+
+        /// <summary>
+        /// Sets the option set used for newly created points.
+        /// Drawing2D_UpdateLevelMeasurePointOption changes an existing review by id and has no weld
+        /// shrinkage or root gap flags.
+        /// </summary>
+        public void Drawing2D_SetLevelMeasurePointOption(int pointKind, bool bPoint3DMeasure, 
+            bool bPointVerticalMeasure, bool bPointStepMeasure, bool bPointDesignMeasure, bool bPointLevel,
+            bool bWeldShrinkage, bool bRootGap)
+        {
+            JalreRexNETInterop.Module1.lsb(CADDrawingEditor2DController, pointKind, bPoint3DMeasure,
+                bPointVerticalMeasure, bPointStepMeasure, bPointDesignMeasure, bPointLevel, bWeldShrinkage, bRootGap);
+        }
+
+        public void Drawing2D_UpdateLevelMeasurePointOption(int reviewID, bool bPoint3DMeasure,
+            bool bPointVerticalMeasure, bool bPointStepMeasure, bool bPointDesignMeasure, bool bPointLevel)
+        {
+            JalreRexNETInterop.Module1.lsa(CADDrawingEditor2DController, reviewID, bPoint3DMeasure, 
+                bPointVerticalMeasure, bPointStepMeasure, bPointDesignMeasure, bPointLevel);
+        }
+
+        public void Drawing2D_SetLevelMeasureVerticalPointOption(bool bLeft, bool bRight,
+            bool bBack, bool bFront, bool bBottom, bool bTop)
+        {
+            JalreRexNETInterop.Module1.lrz(CADDrawingEditor2DController, bLeft, bRight, bBack, bFront, bBottom, bTop);
+        }
+
+        public void Drawing2D_SetMountSimulMode(bool bEnable)
+        {
+            bool bValue = bEnable ? true : false;
+            JalreRexNETInterop.Module1.lrt(View2DMountSimulationCtrl, bValue);
+        }
+
+        /// <summary>
+        /// The result id is taken before jgb runs on the control, and it is returned unchanged.
+        /// </summary>
+        public int Drawing2D_CreateMountSimulSectionResult()
+        {
+            int nResultID = JalreRexNETInterop.Module1.lrq(CADDrawingEditor2DController);
+
+            JalreRexNETInterop.Module1.jgb(controlPointer);
+            return nResultID;
+        }
+
+        /// <summary>
+        /// Every mount-simulation change below is followed by jgb on the control pointer.
+        /// </summary>
+        public void Drawing2D_ShowSingleBlockTolArrow(bool bBaseBlock, bool bShow)
+        {
+            JalreRexNETInterop.Module1.lrp(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false);
+
+            JalreRexNETInterop.Module1.jgb(controlPointer);
+        }
+
+        public void Drawing2D_ShowSingleBlockTolArrowByDistance(bool bBaseBlock, bool bShow, float fDistanceLimit)
+        {
+            JalreRexNETInterop.Module1.lro(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false, fDistanceLimit);
+
+            JalreRexNETInterop.Module1.jgb(controlPointer);
+        }
+
+        public void Drawing2D_ShowSingleBlockTolArrowByReview(int reviewID, int linkReviewID, bool bShow) 
+        {
+            JalreRexNETInterop.Module1.lrn(View2DMountSimulationCtrl, reviewID, linkReviewID, bShow);
+
+            JalreRexNETInterop.Module1.jgb(controlPointer);
+        }
+
+        public int Drawing2D_AddMountSimulMeasurePtFromDesignPt(int nReviewID)
+        {
+            int nID = JalreRexNETInterop.Module1.lrm(View2DMountSimulationCtrl, nReviewID);
+
+            JalreRexNETInterop.Module1.jgb(controlPointer);
+            return nID;
+        }
+
+        public int Drawing2D_AddMountSimulCopyPointFromCPData(int nReviewID)
+        {
+            // The third argument is always -1.
+            int nID = JalreRexNETInterop.Module1.lrk(View2DMountSimulationCtrl, nReviewID, -1);
+
+            JalreRexNETInterop.Module1.jgb(controlPointer);
+            return nID;
+        }
+
+        /// <summary>
+        /// Release runs only on an explicit Dispose. The false path does nothing.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Release();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Suppresses finalization because Release has already run through Dispose(true).
+            GC.SuppressFinalize(this);
+        }
+    }   
+}

@@ -1,0 +1,1125 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using std;
+
+internal partial class Module1 {
+	/// <summary>
+	/// Returns 1073741823 (0x3FFFFFFF) whatever the arguments are.
+	/// </summary>
+	internal static unsafe uint GetMaxSize(AfmIdentity* a, NilTag A_0) {
+		return 1073741823u;
+	}
+
+	/// <summary>
+	/// Each element is 4 bytes, so _Count floats ask AllocateArray for _Count * 4 bytes.
+	/// </summary>
+	internal static unsafe float* AllocateFloats(AirIdentity* a, uint _Count) {
+		return (float*)AllocateArray(_Count, 4u, true);
+	}
+
+	internal static unsafe uint GetMaxAllocCount(AirIdentity* _Al) {
+		return 1073741823u;
+	}
+
+	internal static unsafe uint GetMaxElementCount(AirIdentity* a) {
+		return 1073741823u;
+	}
+
+	internal static unsafe _One_then_variadic_args_t* PassThroughVariadicTag(_One_then_variadic_args_t* _Arg) {
+		return _Arg;
+	}
+
+	/// <summary>
+	/// Zeroes the first two 32-bit words; the tag and _Val1 are not read.
+	/// </summary>
+	internal static unsafe aez* InitPairToZero(aez* a, _One_then_variadic_args_t __unnamed000, ail* _Val1) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		return a;
+	}
+
+	internal static unsafe _Trivially_copyable_ptr_iterator_tag* ConstructIteratorTag(_Trivially_copyable_ptr_iterator_tag* a, cfl.Vector3** A_0, cfl.Vector3** A_1) {
+		return a;
+	}
+
+	internal static unsafe double* ForwardDoublePointer(double* _Src) {
+		return _Src;
+	}
+
+	internal static unsafe double** AssignDoublePointer(double** _Dest, double* _Src) {
+		*_Dest = _Src;
+		return _Dest;
+	}
+
+	internal static unsafe tg* ForwardTgPointer(tg* _Src) {
+		return _Src;
+	}
+
+	internal static unsafe tg** AssignTgPointer(tg** _Dest, tg* _Src) {
+		*_Dest = _Src;
+		return _Dest;
+	}
+
+	internal static unsafe tg* ForwardTgPtr(tg* _Ptr) {
+		return _Ptr;
+	}
+
+	internal static unsafe aon* ForwardAonPointer(aon* _Arg) {
+		return _Arg;
+	}
+
+	/// <summary>
+	/// Zeroes three 32-bit words, 12 bytes in all; the remaining arguments are ignored.
+	/// </summary>
+	internal static unsafe aps* InitTripleToZero(aps* a, _One_then_variadic_args_t __unnamed000, aon* _Val1) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe apu* ForwardApuPointer(apu* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe ail* CopyAilPointer(ail* a, ail* _Right) {
+		return a;
+	}
+
+	/// <summary>
+	/// Frees a single 64-byte node; the size must match the one the node was allocated with.
+	/// </summary>
+	internal static unsafe void DeallocateNode(abd* a, abb* _Pnode) {
+		FreeArray((void*)_Pnode, 1u, 64u);
+	}
+
+	internal static unsafe apt* InitZeroedTriple(apt* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe aon* ForwardAonRef(aon* a, aon* _Right) {
+		return a;
+	}
+
+	internal static unsafe ajg* ForwardAjgPointer(ajg* _Arg) {
+		return _Arg;
+	}
+
+	/// <summary>
+	/// If _Ptr is null, nothing is built and nothing is freed. If glv throws, the flag stays false
+	/// and the finally block releases the block at _Ptr, so a failed construction does not leak it.
+	/// </summary>
+	internal static unsafe void ConstructNodeChecked(ail* a, ajg* _Ptr, ajg* b) {
+		ajg* ptr = _Ptr;
+		bool systemCanUnwind = false;
+		try {
+			if (_Ptr == null) {
+				systemCanUnwind = true;
+				return;
+			}
+			glv(_Ptr, b);
+			systemCanUnwind = true;
+		} finally {
+			// Reached with the flag still false only when glv threw; the normal path and the null
+			// path both set it first.
+			if (!systemCanUnwind) {
+				delete((void*)ptr, (void*)_Ptr);
+			}
+		}
+	}
+
+	internal static unsafe ail* ForwardAilArg(ail* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe aon* ForwardAonArg(aon* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe tg* ReadTgPointer(bt* a) {
+		return *(tg**)a;
+	}
+
+	/// <summary>
+	/// Same construct-or-release rule as ConstructNodeChecked; _Al is not used.
+	/// </summary>
+	internal static unsafe void ConstructNodeWithAlloc(ajf* _Al, ajg* _Ptr, ajg* a) {
+		ajg* ptr = _Ptr;
+		bool systemCanUnwind = false;
+		try {
+			if (_Ptr == null) {
+				systemCanUnwind = true;
+				return;
+			}
+			glv(_Ptr, a);
+			systemCanUnwind = true;
+		} finally {
+			if (!systemCanUnwind) {
+				delete((void*)ptr, (void*)_Ptr);
+			}
+		}
+	}
+
+	internal static unsafe float* ForwardFloatPointer(float* _Src) {
+		return _Src;
+	}
+
+	internal static unsafe float** AssignFloatPointer(float** _Dest, float* _Src) {
+		*_Dest = _Src;
+		return _Dest;
+	}
+
+	/// <summary>
+	/// Same construct-or-release rule as ConstructNodeChecked; the first argument is not used.
+	/// </summary>
+	internal static unsafe void ConstructNodeChecked3(ajf* a, ajg* _Ptr, ajg* b) {
+		ajg* ptr = _Ptr;
+		bool systemCanUnwind = false;
+		try {
+			if (_Ptr == null) {
+				systemCanUnwind = true;
+				return;
+			}
+			glv(_Ptr, b);
+			systemCanUnwind = true;
+		} finally {
+			if (!systemCanUnwind) {
+				delete((void*)ptr, (void*)_Ptr);
+			}
+		}
+	}
+
+	internal static unsafe void CopyTgRange(aon* a, tg* _Ptr, tg* b) {
+		gmm((apu*)a, _Ptr, b);
+	}
+
+	internal static unsafe tg* ForwardTgArg(tg* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe void CopyTgRangeWithAlloc(apu* _Al, tg* _Ptr, tg* a) {
+		gmm(_Al, _Ptr, a);
+	}
+
+	internal static unsafe aob* ReturnSecondAob(aob* a, aob* b, NilTag A_0) {
+		return b;
+	}
+
+	/// <summary>
+	/// Copies the second word of the source, while CopyBwFromStart copies the first.
+	/// </summary>
+	internal static unsafe bw* CopyBwFromOffset(anf* a, bw* b) {
+		*(int*)b = *(int*)((byte*)a + 4);
+		return b;
+	}
+
+	internal static unsafe bw* CopyBwFromStart(anf* a, bw* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	internal static unsafe AfmIdentity* ReturnSecondAfm(AfmIdentity* a, AfmIdentity* b, NilTag A_0) {
+		return b;
+	}
+
+	internal static unsafe bx* CopyBxFromOffset(VyHandle* a, bx* b) {
+		*(int*)b = *(int*)((byte*)a + 4);
+		return b;
+	}
+
+	internal static unsafe bx* CopyBxFromStart(VyHandle* a, bx* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	/// <summary>
+	/// Only the pointer is stored; _Pvector is ignored.
+	/// </summary>
+	internal static unsafe bw* InitBwFromPointer(bw* a, double* _Parg, _Container_base0* _Pvector) {
+		*(double**)a = _Parg;
+		return a;
+	}
+
+	internal static unsafe apk* ForwardApkAlloc(apk* a, apk* _Al) {
+		return a;
+	}
+
+	internal static unsafe bx* InitBxFromPointer(bx* a, float* _Parg, _Container_base0* _Pvector) {
+		*(float**)a = _Parg;
+		return a;
+	}
+
+	internal static unsafe AirIdentity* ForwardAirAlloc(AirIdentity* a, AirIdentity* _Al) {
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe apk* AssignApk(apk* a, apk* A_0) {
+		return a;
+	}
+
+	[SpecialName]
+	internal static unsafe AirIdentity* AssignAir(AirIdentity* a, AirIdentity* A_0) {
+		return a;
+	}
+
+	/// <summary>
+	/// Zeroing all three words leaves the record empty; _Al is not read.
+	/// </summary>
+	internal static unsafe aod* InitAodEmpty(aod* a, aob* _Al) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe AblHeader* InitAblEmpty(AblHeader* a, AfmIdentity* _Al) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe aob* AssignAobFromApk(aob* a, apk* _Right) {
+		return a;
+	}
+
+	internal static unsafe AfmIdentity* AssignAfmFromAir(AfmIdentity* a, AirIdentity* _Right) {
+		return a;
+	}
+
+	internal static unsafe aob* ForwardAobArg(aob* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe api* InitApiEmpty(api* a, _One_then_variadic_args_t __unnamed000, aob* _Val1) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe AfmIdentity* ForwardAfmArg(AfmIdentity* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe AiqHeader* InitAiqEmpty(AiqHeader* a, _One_then_variadic_args_t __unnamed000, AfmIdentity* _Val1) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe apk* ForwardApkArg(apk* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe AirIdentity* ForwardAirArg(AirIdentity* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe apj* InitApjEmpty(apj* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe aob* AssignAobRef(aob* a, aob* _Right) {
+		return a;
+	}
+
+	internal static unsafe AfmIdentity* AssignAfmRef(AfmIdentity* a, AfmIdentity* _Right) {
+		return a;
+	}
+
+	/// <summary>
+	/// The byte count comes from subtracting pointers cast to int, so addresses must fit in 32
+	/// bits. The return value points just past the last byte written. For example, 3 doubles give
+	/// 24 bytes, so the result is _Dest + 24 bytes. An empty range copies nothing and returns
+	/// _Dest. memmove allows the source and destination to overlap.
+	/// </summary>
+	internal static unsafe double* CopyDoubleRange(double* _First, double* _Last, double* _Dest, aob* _Al) {
+		uint num = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, num);
+		return unchecked((double*)((int)num + (int)_Dest));
+	}
+
+	/// <summary>
+	/// Same as CopyDoubleRange with 4-byte floats: 5 floats give 20 bytes, returning _Dest + 20
+	/// bytes.
+	/// </summary>
+	internal static unsafe float* CopyFloatRange(float* _First, float* _Last, float* _Dest, AfmIdentity* _Al) {
+		uint num = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, num);
+		return unchecked((float*)((int)num + (int)_Dest));
+	}
+
+	internal static unsafe aob* ForwardAobPointer(aob* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe AfmIdentity* ForwardAfmPointer(AfmIdentity* _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe double* ReadBwPointer(bw* a) {
+		return *(double**)a;
+	}
+
+	internal static unsafe float* ReadBxPointer(bx* a) {
+		return *(float**)a;
+	}
+
+	internal static unsafe _Really_trivial_ptr_iterator_tag* ReturnSelfDoubleTag(_Really_trivial_ptr_iterator_tag* a, double** A_0, double** A_1) {
+		return a;
+	}
+
+	/// <summary>
+	/// The tag and allocator arguments only select this overload; the copy is the same byte memmove
+	/// as CopyDoubleRange.
+	/// </summary>
+	internal static unsafe double* CopyDoubleRangeTagged(double* _First, double* _Last, double* _Dest, aob* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
+		uint num = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, num);
+		return unchecked((double*)((int)num + (int)_Dest));
+	}
+
+	internal static unsafe _Really_trivial_ptr_iterator_tag* ReturnSelfFloatTag(_Really_trivial_ptr_iterator_tag* a, float** A_0, float** A_1) {
+		return a;
+	}
+
+	/// <summary>
+	/// The tag and allocator arguments only select this overload; the copy is the same as
+	/// CopyFloatRange.
+	/// </summary>
+	internal static unsafe float* CopyFloatRangeTagged(float* _First, float* _Last, float* _Dest, AfmIdentity* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
+		uint num = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, num);
+		return unchecked((float*)((int)num + (int)_Dest));
+	}
+
+	/// <summary>
+	/// Same byte-count memmove as CopyDoubleRange, without allocator or tag arguments.
+	/// </summary>
+	internal static unsafe double* CopyDoubleRangeSimple(double* _First, double* _Last, double* _Dest) {
+		uint num = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, num);
+		return unchecked((double*)((int)num + (int)_Dest));
+	}
+
+	/// <summary>
+	/// Same byte-count memmove as CopyFloatRange, without allocator or tag arguments.
+	/// </summary>
+	internal static unsafe float* CopyFloatRangeSimple(float* _First, float* _Last, float* _Dest) {
+		uint num = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, num);
+		return unchecked((float*)((int)num + (int)_Dest));
+	}
+
+	/// <summary>
+	/// Runs lkn on the object first, then frees its memory only when bit 0 of A_0 is set. With any
+	/// even flag the object is torn down but its storage stays with the caller, and the same
+	/// pointer is returned either way.
+	/// </summary>
+	internal static unsafe void* DestroyCadInterface(CCad3DInterface2* a, uint A_0) {
+		lkn(a);
+		if ((A_0 & 1u) != 0u) {
+			delete((void*)a, 100167112u);
+		}
+		return (void*)a;
+	}
+
+	internal static unsafe void NoOpViewMode(SOGLRENDER_RESULT_VIEW_MODE* a) {
+	}
+
+	internal static unsafe void NoOpAzb(azb* a) {
+	}
+
+	/// <summary>
+	/// Dereferences the stored node pointer and returns the address 8 bytes into that node, so the
+	/// record must hold a valid node.
+	/// </summary>
+	internal static unsafe int* GetAzcPlusEight(azc* a) {
+		return (int*)(*(byte**)a + 8);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsAyyNotEqual(ayy* a, ayy* _Right) {
+		return *(int*)a != *(int*)_Right;
+	}
+
+	internal static unsafe uint* GetAzdFieldOffset4(azd* a) {
+		return (uint*) ((byte*)a + 4);
+	}
+
+	internal static unsafe aze** CastAzdToNode(azd* a) {
+		return (aze**)a;
+	}
+
+	internal static unsafe aze** GetNodeOffset4(aze* _Pnode) {
+		return (aze**)((byte*)_Pnode + 4);
+	}
+
+	internal static unsafe aze** CastNodeToPointer(aze* _Pnode) {
+		return (aze**)_Pnode;
+	}
+
+	/// <summary>
+	/// Frees one 12-byte node, the same size that AllocateNodesAzi and AllocateNodesAzl hand out.
+	/// </summary>
+	internal static unsafe void DeallocateAzfNode(azf* a, aze* _Pnode) {
+		FreeArray((void*)_Pnode, 1u, 12u);
+	}
+
+	internal static unsafe azg* CopyKoToBg(ko* a, azg* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	internal static unsafe azc* CopyKoToAzc(ko* a, azc* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	/// <summary>
+	/// Stores only the node pointer; _Plist is not recorded.
+	/// </summary>
+	internal static unsafe azg* InitAzgFromNode(azg* a, aze* _Pnode, azh* _Plist) {
+		*(aze**)a = _Pnode;
+		return a;
+	}
+
+	internal static unsafe azc* InitAzcFromNode(azc* a, aze* _Pnode, azh* _Plist) {
+		*(aze**)a = _Pnode;
+		return a;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsAyyEqual(ayy* a, ayy* _Right) {
+		// Compares only the first 32-bit word of each record.
+		return ((byte)((*(int*)a == *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+	}
+
+	internal static unsafe int* GetAyyPlusEight(ayy* a) {
+		return (int*)(*(byte**)a + 8);
+	}
+
+	internal static unsafe aze** GetNodeOffset4Alt(aze* _Pnode) {
+		return (aze**)((byte*)_Pnode + 4);
+	}
+
+	internal static unsafe aze** CastNodeToPointerAlt(aze* _Pnode) {
+		return (aze**)_Pnode;
+	}
+
+	/// <summary>
+	/// _Count must equal the count originally allocated, because the block size is _Count * 12
+	/// bytes.
+	/// </summary>
+	internal static unsafe void DeallocateAziNodes(azi* a, aze* _Ptr, uint _Count) {
+		FreeArray((void*)_Ptr, _Count, 12u);
+	}
+
+	internal static unsafe azh* CastAzdToAzh(azd* a) {
+		return (azh*)a;
+	}
+
+	internal static unsafe azi* CastAzdToAzi(azd* a) {
+		return (azi*)a;
+	}
+
+	internal static unsafe int* GetNodeOffset8(aze* _Pnode) {
+		return (int*) ((byte*)_Pnode + 8);
+	}
+
+	internal static unsafe azh* CastAzkToAzh(azk* a) {
+		return (azh*)a;
+	}
+
+	internal static unsafe azi* CastAzkToAzi(azk* a) {
+		return (azi*)a;
+	}
+
+	internal static unsafe aze* GetAyzNode(ayz* a) {
+		return *(aze**)a;
+	}
+
+	internal static unsafe ayz* InitAyzFromNode(ayz* a, aze* _Pnode, azh* _Plist) {
+		*(aze**)a = _Pnode;
+		return a;
+	}
+
+	internal static unsafe ayy* InitAyyFromNode(ayy* a, aze* _Pnode, azh* _Plist) {
+		*(aze**)a = _Pnode;
+		return a;
+	}
+
+	internal static unsafe int* GetNodeOffset8Alt(aze* _Pnode) {
+		return (int*) ((byte*)_Pnode + 8);
+	}
+
+	internal static unsafe void DeallocateAzlNodes(azl* a, aze* _Ptr, uint _Count) {
+		FreeArray((void*)_Ptr, _Count, 12u);
+	}
+
+	internal static unsafe azh* CastAzdToAzhAlt(azd* a) {
+		return (azh*)a;
+	}
+
+	internal static unsafe azh* CastAzkToAzhAlt(azk* a) {
+		return (azh*)a;
+	}
+
+	internal static unsafe aze** ReturnSelfNodePtr(aze** _Val) {
+		return _Val;
+	}
+
+	internal static unsafe void NoOpAziNodePtr(azi* a, aze** _Ptr) {
+	}
+
+	internal static unsafe void NoOpAziInt(azi* a, int* _Ptr) {
+	}
+
+	/// <summary>
+	/// 357913941 is 0xFFFFFFFF / 12, the largest count of 12-byte nodes whose byte size fits in a
+	/// uint. It matches the 12-byte nodes used by AllocateNodesAzi and DeallocateAziNodes.
+	/// </summary>
+	internal static unsafe uint GetMaxNodeCountKo(ko* a) {
+		return 357913941u;
+	}
+
+	internal static unsafe uint GetMaxNodeCountAzi(azi* a, NilTag A_0) {
+		return 357913941u;
+	}
+
+	internal static unsafe azi* CastAzdToAzi2(azd* a) {
+		return (azi*)a;
+	}
+
+	internal static unsafe azi* CastAzkToAzi2(azk* a) {
+		return (azi*)a;
+	}
+
+	internal static unsafe uint GetMaxNodeCountAzl(azl* _Al) {
+		return 357913941u;
+	}
+
+	internal static unsafe uint GetMaxNodeCountAzl2(azl* a) {
+		return 357913941u;
+	}
+
+	internal static unsafe void NoOpAzlNodePtr(azl* _Al, aze** _Ptr) {
+	}
+
+	internal static unsafe void NoOpAzlInt(azl* _Al, int* _Ptr) {
+	}
+
+	/// <summary>
+	/// Nodes are 12 bytes each, so the size passed to FreeArray must stay 12 for blocks taken from
+	/// here.
+	/// </summary>
+	internal static unsafe aze* AllocateNodesAzi(azi* a, uint _Count) {
+		return (aze*)AllocateArray(_Count, 12u, true);
+	}
+
+	internal static unsafe aze* AllocateNodesAzl(azl* a, uint _Count) {
+		return (aze*)AllocateArray(_Count, 12u, true);
+	}
+
+	/// <summary>
+	/// A null destination is skipped silently; otherwise a single 32-bit word is copied.
+	/// </summary>
+	internal static unsafe void AssignIntIfNotNull(azi* a, int* _Ptr, int* b) {
+		if (_Ptr != null) {
+			*(int*)_Ptr = *(int*)b;
+		}
+	}
+
+	internal static unsafe void NoOpAzlNodePtr2(azl* a, aze** _Ptr) {
+	}
+
+	internal static unsafe void NoOpAzlInt2(azl* a, int* _Ptr) {
+	}
+
+	/// <summary>
+	/// Copies the pointer as a 32-bit int, which holds only while pointers are 4 bytes.
+	/// </summary>
+	internal static unsafe void AssignNodeIfNotNull(azi* a, aze** _Ptr, aze** b) {
+		if (_Ptr != null) {
+			*(int*)_Ptr = *(int*)b;
+		}
+	}
+
+	internal static unsafe void AssignIntAzl(azl* _Al, int* _Ptr, int* a) {
+		if (_Ptr != null) {
+			*(int*)_Ptr = *(int*)a;
+		}
+	}
+
+	internal static unsafe aze** ReturnSelfNodeArg(aze** _Arg) {
+		return _Arg;
+	}
+
+	internal static unsafe void AssignNodeAzl(azl* _Al, aze** _Ptr, aze** a) {
+		if (_Ptr != null) {
+			*(int*)_Ptr = *(int*)a;
+		}
+	}
+
+	internal static unsafe void AssignIntAzl2(azl* a, int* _Ptr, int* b) {
+		if (_Ptr != null) {
+			*(int*)_Ptr = *(int*)b;
+		}
+	}
+
+	internal static unsafe void AssignNodeAzl2(azl* a, aze** _Ptr, aze** b) {
+		if (_Ptr != null) {
+			*(int*)_Ptr = *(int*)b;
+		}
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsUiFieldNegative660(CUI_Base* a) {
+		bool flag = *(int*)((byte*)a + 660) >= 0;
+		return flag;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsUiFieldNegative624(CUI_Base* a) {
+		bool flag = *(int*)((byte*)a + 624) >= 0;
+		return flag;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsUiFieldNegative612(CUI_Base* a) {
+		bool flag = *(int*)((byte*)a + 612) >= 0;
+		return flag;
+	}
+
+	internal static unsafe UiManager.UIMODE GetUiMode(UiManager* a) {
+		return (UiManager.UIMODE)(*(int*)((byte*)a + 12));
+	}
+
+	internal static unsafe void SetPointXY(CPoint* a, int X, int Y) {
+		*(int*)a = X;
+		*(int*)((byte*)a + 4) = Y;
+	}
+
+	/// <summary>
+	/// Writes a single byte at a fixed offset inside the interface object, so the layout of
+	/// CCad3DInterface2 must not change.
+	/// </summary>
+	internal static unsafe void SetKeyInputEnabled(CCad3DInterface2* a, [MarshalAs(UnmanagedType.U1)] bool bEnableKeyInput) {
+		*(bool*) ((byte*)a + 99786757) = bEnableKeyInput;
+	}
+
+	internal static unsafe void SetNoDataBgType(CCad3DInterface2* a, CCad3DInterface2.NODATA_BG_TYPE type) {
+		*(int*) ((byte*)a + 99960236) = (int)type;
+	}
+
+	/// <summary>
+	/// The message table is embedded at a fixed offset inside the interface object; lkq receives
+	/// its address, not a copy.
+	/// </summary>
+	internal static unsafe void SetMessageString(CCad3DInterface2* a, int ID, char* szString) {
+		lkq((CCad3DMessageString*)((byte*)a + 99786864), ID, szString);
+	}
+
+	internal static unsafe void SetObtuseOnly(CCad3DInterface2* a, [MarshalAs(UnmanagedType.U1)] bool bObtuseOnly) {
+		*(bool*) ((byte*)a + 99786860) = bObtuseOnly;
+	}
+
+	internal static unsafe void SetSelectBody(CCad3DInterface2* a, [MarshalAs(UnmanagedType.U1)] bool bSelectBody) {
+		*(bool*) ((byte*)a + 99960261) = bSelectBody;
+	}
+
+	/// <summary>
+	/// Every animation call below passes the int stored at offset 16 of the control as the handle
+	/// to the engine, so that field must be set before any of them is used.
+	/// </summary>
+	internal static unsafe void SetControlId(JalreRexCtrl* a, int id) {
+		lmn(*(int*)((byte*)a + 16), id);
+	}
+
+	internal static unsafe void ResetControl(JalreRexCtrl* a) {
+		lmm(*(int*)((byte*)a + 16));
+	}
+
+	internal static unsafe void StartControlId(JalreRexCtrl* a, int id) {
+		lml(*(int*)((byte*)a + 16), id);
+	}
+
+	internal static unsafe void SetAnimationPosition(JalreRexCtrl* a, [MarshalAs(UnmanagedType.U1)] bool bCurrentPosition, float fTime) {
+		lmk(*(int*)((byte*)a + 16), bCurrentPosition, fTime);
+	}
+
+	internal static unsafe float GetAnimationTime(JalreRexCtrl* a) {
+		return lmj(*(int*)((byte*)a + 16));
+	}
+
+	internal static unsafe int RunAnimation(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel) {
+		return lmi(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel);
+	}
+
+	/// <summary>
+	/// pChangedNodeIdx is passed through unchanged together with changedCount; this method checks
+	/// neither of them.
+	/// </summary>
+	internal static unsafe int RunAnimationChanged(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel, int baselineKeyID, int* pChangedNodeIdx, int changedCount) {
+		return lmh(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel, baselineKeyID, pChangedNodeIdx, changedCount);
+	}
+
+	internal static unsafe int GetKeyFrameValue(JalreRexCtrl* a, float fTime, int keyid) {
+		return lmg(*(int*)((byte*)a + 16), fTime, keyid);
+	}
+
+	internal static unsafe void SetKeyFrameTime(JalreRexCtrl* a, int keyid, float fTime) {
+		lmf(*(int*)((byte*)a + 16), keyid, fTime);
+	}
+
+	internal static unsafe void SetAnimationId(JalreRexCtrl* a, int id) {
+		lme(*(int*)((byte*)a + 16), id);
+	}
+
+	internal static unsafe void NoOpGroupKey(SOPENGLANIMATION_GROUPANIMATION_KEY* a) {
+	}
+
+	internal static unsafe void NoOpGroup2Key(SOPENGLANIMATION_GROUPANIMATION2_KEY* a) {
+	}
+
+	internal static unsafe float GetControlValueY(JalreRexCtrl* a) {
+		return lly(*(int*)((byte*)a + 16));
+	}
+
+	internal static unsafe float GetControlValueX(JalreRexCtrl* a) {
+		return llx(*(int*)((byte*)a + 16));
+	}
+
+	/// <summary>
+	/// Only exactly 1 turns camera-target animation on; 0, 2 or any other value turns it off.
+	/// </summary>
+	internal static unsafe void SetUseCameraKey(JalreRexCtrl* a, int nUseCameraKey) {
+		bool bCameraTargetAnimation = (nUseCameraKey == 1) ? true : false;
+		llt(*(int*)((byte*)a + 16), bCameraTargetAnimation);
+	}
+
+	/// <summary>
+	/// Only exactly 1 enables repeat; every other value disables it.
+	/// </summary>
+	internal static unsafe void SetRepeat(JalreRexCtrl* a, int nRepeat) {
+		bool bRepeat = (nRepeat == 1) ? true : false;
+		lls(*(int*)((byte*)a + 16), bRepeat);
+	}
+
+	/// <summary>
+	/// Only exactly 1 shows the marker, so a nonzero value such as 2 still hides it.
+	/// </summary>
+	internal static unsafe void SetShow(JalreRexCtrl* a, int bShow) {
+		bool bAnimationMarker_Show = (bShow == 1) ? true : false;
+		llr(*(int*)((byte*)a + 16), bAnimationMarker_Show);
+	}
+
+	internal static unsafe void SetAxis(JalreRexCtrl* a, int nAxis) {
+		lll(*(int*)((byte*)a + 16), nAxis);
+	}
+
+	internal static unsafe int GetAxisState(JalreRexCtrl* a) {
+		return llk(*(int*)((byte*)a + 16));
+	}
+
+	internal static unsafe void SetSecondLength(JalreRexCtrl* a, float fSecondLength) {
+		llj(*(int*)((byte*)a + 16), fSecondLength);
+	}
+
+	internal static unsafe float GetSecondLength(JalreRexCtrl* a) {
+		return lli(*(int*)((byte*)a + 16));
+	}
+
+	internal static unsafe void SetMoveLength(JalreRexCtrl* a, float fMoveLength) {
+		llh(*(int*)((byte*)a + 16), fMoveLength);
+	}
+
+	internal static unsafe float GetMoveLength(JalreRexCtrl* a) {
+		return llg(*(int*)((byte*)a + 16));
+	}
+
+	internal static unsafe int GetCountCtrl(JalreRexCtrl* a) {
+		return lmr(*(int*)((byte*)a + 16));
+	}
+
+	internal static unsafe int GetItemAtIndex(JalreRexCtrl* a, int index) {
+		return lmq(*(int*)((byte*)a + 16), index);
+	}
+
+	/// <summary>
+	/// Same pattern as DestroyCadInterface: lms always runs, and the 8-byte block is freed only
+	/// when bit 0 of A_0 is set.
+	/// </summary>
+	internal static unsafe void* DestroyCollisionCheck(CollisionCheck* a, uint A_0) {
+		lms(a);
+		if ((A_0 & 1u) != 0u) {
+			delete((void*)a, 8u);
+		}
+		return (void*)a;
+	}
+
+	internal static unsafe f.__l2.baf* InitBafFromControl(f.__l2.baf* a, JalreRexCtrl* _This) {
+		*(JalreRexCtrl**)a = _This;
+		return a;
+	}
+
+	/// <summary>
+	/// Elements are 24 bytes, so _Pos 3 lands 72 bytes past the base. _Pos is not checked against
+	/// the size.
+	/// </summary>
+	internal static unsafe PaddingBlock24* GetBahItemAt(bah* a, uint _Pos) {
+		return (PaddingBlock24*)(*(byte**)a + _Pos * 24u);
+	}
+
+	internal static unsafe void ClearBah(bah* a) {
+		ReleaseBlock(a);
+	}
+
+	/// <summary>
+	/// Elements are 12 bytes, so _Pos 2 is 24 bytes past the base, with no bounds check.
+	/// </summary>
+	internal static unsafe bai* GetBagItemAt(bag* a, uint _Pos) {
+		return (bai*)(*(byte**)a + _Pos * 12u);
+	}
+
+	internal static unsafe void ClearBag(bag* a) {
+		DestroyAndFreeBag(a);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsAzrNotEqual(azr* a, azr* _Right) {
+		return ((byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+	}
+
+	internal static unsafe azr* ClearAzr(azr* a) {
+		gvu((bbj*)a);
+		return a;
+	}
+
+	/// <summary>
+	/// Returns the address 16 bytes into the node that the record points to; a null record would
+	/// fault here.
+	/// </summary>
+	internal static unsafe int* GetAzrPlus16(azr* a) {
+		return (int*)(*(byte**)a + 16);
+	}
+
+	internal static unsafe azr* CopyBajToAzr(baj* a, azr* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	internal static unsafe SCAD3D_TRIANGLE_3* GetTriangleBase(bak* a) {
+		return *(SCAD3D_TRIANGLE_3**)a;
+	}
+
+	/// <summary>
+	/// Triangles are 296 bytes, so _Pos 2 is 592 bytes past the base, with no bounds check.
+	/// </summary>
+	internal static unsafe SCAD3D_TRIANGLE_3* GetTriangleAt(bak* a, uint _Pos) {
+		return (SCAD3D_TRIANGLE_3*)(*(byte**)a + _Pos * 296u);
+	}
+
+	internal static unsafe void ClearBak(bak* a) {
+		gwj(a);
+	}
+
+	internal static unsafe bam* GetBalPlus16(bal* a) {
+		return (bam*)(*(byte**)a + 16);
+	}
+
+	/// <summary>
+	/// Both words are zeroed before hgh runs, so hgh sees an empty record. Its result then replaces
+	/// the first word, while the second word stays 0.
+	/// </summary>
+	internal static unsafe bad* InitBadFromHash(bad* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)a = (int)hgh((bbt*)a);
+		return a;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsAztNotEqual(azt* a, azt* _Right) {
+		return *(int*)a != *(int*)_Right;
+	}
+
+	internal static unsafe azt* ClearAzt(azt* a) {
+		gvv((bbk*)a);
+		return a;
+	}
+
+	internal static unsafe PointerRange* GetJzPlus16(azt* a) {
+		return (PointerRange*)(*(byte**)a + 16);
+	}
+
+	internal static unsafe azt* CopyBaoToAzt(bao* a, azt* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	/// <summary>
+	/// Same zero-then-fill order as InitBadFromHash, using hgu.
+	/// </summary>
+	internal static unsafe bab* InitBabFromHash(bab* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)a = (int)hgu((bbw*)a);
+		return a;
+	}
+
+	internal static unsafe baq* GetBaqPlus16(bap* a) {
+		return (baq*)(*(byte**)a + 16);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsAzuEqual(azu* a, azu* _Right) {
+		return ((byte)((*(int*)a == *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+	}
+
+	internal static unsafe bap* CopyBarToBap(bar* a, bap* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	/// <summary>
+	/// Same zero-then-fill order as InitBadFromHash, using hhl.
+	/// </summary>
+	internal static unsafe baa* InitBaaFromHash(baa* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)a = (int)hhl((bbz*)a);
+		return a;
+	}
+
+	internal static unsafe void ClearBai(bai* a) {
+		DestroyAndFreeBai(a);
+	}
+
+	internal static unsafe bai* InitBaiEmpty(bai* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsAzyEmpty(azy* a) {
+		// Empty exactly when the first word equals the second, so a zero-initialized record counts
+		// as empty.
+		return *(int*)a == *(int*)((byte*)a + 4);
+	}
+
+	internal static unsafe uint GetAzyCount(azy* a) {
+		// Elements are 24 bytes. For example, a first word of 0x1000 and a second of 0x1030 give
+		// 48 / 24 = 2 elements. A zeroed record gives 0.
+		return (uint) ((*(int*)((byte*)a + 4) - *(int*)a) / 24);
+	}
+
+	internal static unsafe azo* GetAzyEnd(azy* a, azo* b) {
+		*(int*)b = *(int*)((byte*)a + 4);
+		return b;
+	}
+
+	internal static unsafe azo* GetAzyBegin(azy* a, azo* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	internal static unsafe void ClearAzy(azy* a) {
+		DestroyAndFreeAzy(a);
+	}
+
+	internal static unsafe azy* InitAzyEmpty(azy* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+
+	/// <summary>
+	/// Same zero-then-fill order as InitBadFromHash, using hif.
+	/// </summary>
+	internal static unsafe bac* InitBacFromHash(bac* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)a = (int)hif((bcd*)a);
+		return a;
+	}
+
+	/// <summary>
+	/// Same zero-then-fill order as InitBadFromHash, using hfp.
+	/// </summary>
+	internal static unsafe bae* InitBaeFromHash(bae* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)a = (int)hfp((bbn*)a);
+		return a;
+	}
+
+	internal static unsafe void NoOpBas(bas* a) {
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool IsBauNotEqual(bau* a, bau* _Right) {
+		return ((byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+	}
+
+	/// <summary>
+	/// Steps the stored address by 4 bytes, which is one BstEntity pointer on a 32-bit layout.
+	/// </summary>
+	internal static unsafe bav* AdvanceBav(bav* a) {
+		*(int*)a = *(int*)a + 4;
+		return a;
+	}
+
+	internal static unsafe BstEntity** ReadBavPointer(bav* a) {
+		return *(BstEntity***)a;
+	}
+
+	internal static unsafe bav* CopyVgToBavEnd(vg* a, bav* b) {
+		*(int*)b = *(int*)((byte*)a + 4);
+		return b;
+	}
+
+	internal static unsafe bav* CopyVgToBavBegin(vg* a, bav* b) {
+		*(int*)b = *(int*)a;
+		return b;
+	}
+
+	internal static unsafe baq* ReturnSelfBaq(baq* _Val) {
+		return _Val;
+	}
+
+	internal static unsafe bam* ReturnSelfBam(bam* _Val) {
+		return _Val;
+	}
+
+	internal static unsafe PaddingBlock24** GetBayPlus4(bay* a) {
+		return (PaddingBlock24**) ((byte*)a + 4);
+	}
+
+	internal static unsafe PaddingBlock24** CastBayToBc(bay* a) {
+		return (PaddingBlock24**)a;
+	}
+
+	internal static unsafe baz* CastBayToBaz(bay* a) {
+		return (baz*)a;
+	}
+
+	internal static unsafe bay* InitBayEmpty(bay* a) {
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		*(int*)((byte*)a + 8) = 0;
+		return a;
+	}
+}

@@ -1,0 +1,477 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Encoded end of the app-domain exit list; it is passed through DecodePointer before use.
+    /// </summary>
+    [FixedAddressValueType]
+    internal unsafe static delegate*<void>* __onexitend_app_domain;
+
+    /// <summary>
+    /// Raw GCHandle value for the lock object; null means no lock object exists yet.
+    /// </summary>
+    [FixedAddressValueType]
+    internal unsafe static void* lockObjectHandle;
+
+    /// <summary>
+    /// Nesting depth of BeginLockScope calls; it must return to zero before the lock object is
+    /// dropped.
+    /// </summary>
+    [FixedAddressValueType]
+    internal unsafe static int lockRecursionCount;
+
+    /// <summary>
+    /// Capacity of the app-domain exit list in 4-byte entries, not in bytes.
+    /// </summary>
+    [FixedAddressValueType]
+    internal unsafe static uint __exit_list_size_app_domain;
+
+    /// <summary>
+    /// Encoded start of the app-domain exit list; it is stored only through EncodePointer.
+    /// </summary>
+    [FixedAddressValueType]
+    internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    [System.Security.SecurityCritical]
+    public unsafe static extern void* DecodePointer(void* _Ptr);
+
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+    [System.Security.SecurityCritical]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    public unsafe static extern void* EncodePointer(void* _Ptr);
+
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void delete(void* p0, uint p1);
+
+    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void delete(void* p0);
+
+    /// <summary>
+    /// Allocates an empty GCHandle and writes its raw value into the first pointer-sized field of
+    /// the slot.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal unsafe static ModuleHandle2* AllocateHandleSlot(ModuleHandle2* a)
+    {
+        IntPtr hglobal = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(void**)a = hglobal.ToPointer();
+        return a;
+    }
+
+    /// <summary>
+    /// Passes count on as unsigned, so a negative count becomes a very large element count.
+    /// </summary>
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SecurityCritical]
+    internal unsafe static void __ehvec_dtor(void* ptr, uint size, int count, delegate*<void*, void> destructor)
+    {
+        __ehvec_dtor(ptr, size, (uint)count, destructor);
+    }
+
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    internal unsafe static void __ehvec_ctor(void* ptr, uint size, int count, delegate*<void*, void> constructor, delegate*<void*, void> destructor)
+    {
+        __ehvec_ctor(ptr, size, (uint)count, constructor, destructor);
+    }
+
+    /// <summary>
+    /// Returns the handle boxed as a GCHandle, or null when no handle has been stored.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static ValueType GetLockObject()
+    {
+        if (lockObjectHandle != null)
+        {
+            IntPtr p = new IntPtr(lockObjectHandle);
+            return (ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(p);
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Clears the raw handle before storing the new object, so a stale handle is never read back.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static void SetLockObject(object value)
+    {
+        lockObjectHandle = null;
+        kul(value);
+    }
+
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool HasLockObject()
+    {
+        return kum() != null;
+    }
+
+    /// <summary>
+    /// The first entry creates the lock object and resets the depth; each later entry only adds one
+    /// to the depth.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static void AcquireLockDepth()
+    {
+        if (!HasLockObject())
+        {
+            SetLockObject(new object());
+            lockRecursionCount = 0;
+        }
+
+        lockRecursionCount++;
+    }
+
+    /// <summary>
+    /// The lock object is released only when the depth falls back to zero.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static void ReleaseLockDepth()
+    {
+        lockRecursionCount--;
+        if (lockRecursionCount == 0)
+        {
+            kun();
+        }
+    }
+
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static void EnterLock()
+    {
+        Monitor.Enter(kum());
+    }
+
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static void ExitLock()
+    {
+        Monitor.Exit(kum());
+    }
+
+    /// <summary>
+    /// Returns false without locking when no lock object exists; callers must pass that result on
+    /// to TryExitLock.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool TryEnterLock()
+    {
+        bool num = false;
+        if (HasLockObject())
+        {
+            EnterLock();
+            num = true;
+        }
+
+        return num;
+    }
+
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool TryExitLock()
+    {
+        bool num = false;
+        if (HasLockObject())
+        {
+            ExitLock();
+            num = true;
+        }
+
+        return num;
+    }
+
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool BeginLockScope()
+    {
+        AcquireLockDepth();
+        return HasLockObject();
+    }
+
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static void EndLockScope()
+    {
+        ReleaseLockDepth();
+    }
+
+    /// <summary>
+    /// Appends func to an encoded exit list and grows the list when it is full. Returns 0 when func
+    /// is stored, and -1 for a null func or a failed store.
+    /// </summary>
+    [System.Security.SecurityCritical]
+    internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+    {
+        bool num = true;
+        delegate*<void>* ptr = default;
+        uint num3 = default;
+        int num4 = default;
+        IntPtr intPtr = default;
+        uint num5 = default;
+        IntPtr intPtr2 = default;
+        uint num6 = default;
+        int num7 = default;
+        delegate*<void> obj2 = null;
+        if (func == null)
+        {
+            return -1;
+        }
+
+        // With no lock object the append is skipped, obj2 stays null, and the result is -1.
+        if (TryEnterLock() == num)
+        {
+            try
+            {
+                ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+                delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+                // Counts the bytes in use; shifting right by 2 turns that byte count into 4-byte
+                // entries.
+                num7 = (int)((nint)ptr2 - (nint)ptr);
+                // Grows only when the used entries have reached the capacity stored in
+                // *__pexit_list_size.
+                if (*__pexit_list_size - 1 < ((uint)num7 >> 2))
+                {
+                    try
+                    {
+                        // Doubles the byte size but adds no more than 2048 bytes. For example, 32
+                        // entries (128 bytes) grow to 256 bytes.
+                        num3 = *__pexit_list_size * 4;
+                        uint num8 = num3;
+                        if (num8 >= 2048)
+                        {
+                            num8 = 2048u;
+                        }
+
+                        IntPtr intPtr3 = new IntPtr((int)(num3 + num8));
+                        IntPtr intPtr4 = new IntPtr(ptr);
+                        intPtr2 = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(intPtr4, intPtr3);
+                        // Rebuilds the end pointer from the byte offset, because ReAllocHGlobal
+                        // may move the block.
+                        ptr2 = (delegate*<void>*)((nint)intPtr2.ToPointer() + num7);
+                        ptr = (delegate*<void>*)intPtr2.ToPointer();
+                        // Capacity grows by up to 512 entries, which matches the byte growth. For
+                        // example, 32 entries become 64.
+                        num5 = *__pexit_list_size;
+                        num6 = num5;
+                        if (num6 >= 512)
+                        {
+                            num6 = 512u;
+                        }
+
+                        *__pexit_list_size = num5 + num6;
+                    }
+                    catch (OutOfMemoryException)
+                    {
+                        // After a failed large growth, this retries with a much smaller increase.
+                        intPtr = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+                        IntPtr intPtr7 = new IntPtr(ptr);
+                        IntPtr source = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(intPtr7, intPtr);
+                        ptr2 = (delegate*<void>*)((nint)source.ToPointer() - (nint)ptr + (nint)ptr2);
+                        ptr = (delegate*<void>*)source.ToPointer();
+                        *__pexit_list_size = *__pexit_list_size + 4;
+                    }
+                }
+
+                *ptr2 = func;
+                // The end pointer is moved past the new entry before both pointers are encoded
+                // again.
+                ptr2++;
+                // A non-null obj2 is the only signal that the entry was stored.
+                obj2 = func;
+                *__ponexitbegin_e = (delegate*<void>*)EncodePointer(ptr);
+                *__ponexitend_e = (delegate*<void>*)EncodePointer(ptr2);
+            }
+            catch (OutOfMemoryException)
+            {
+            }
+            finally
+            {
+                // Runs even after an out-of-memory failure, so the lock entered above is always
+                // released.
+                TryExitLock();
+            }
+        }
+
+        if (obj2 == null)
+        {
+            num4 = -1;
+        }
+        else
+        {
+            num4 = 0;
+        }
+
+        return num4;
+    }
+
+    /// <summary>
+    /// Sets up the cx list with 32 entries (128 bytes of 4 bytes each); start and end are equal
+    /// while the list is empty.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static int _initatexit_m()
+    {
+        bool num = true;
+        int result = 0;
+        if (BeginLockScope() == num)
+        {
+            IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            cxp = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            cxt = cxp;
+            cxq = 32u;
+            result = 1;
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// Sets up the app-domain exit list at 32 entries, and returns 1 even when no lock scope was
+    /// entered.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static int _initatexit_app_domain()
+    {
+        bool num = true;
+        if (BeginLockScope() == num)
+        {
+            IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_app_domain = __onexitbegin_app_domain;
+            __exit_list_size_app_domain = 32u;
+        }
+
+        return 1;
+    }
+
+    /// <summary>
+    /// Fills an 8-byte node: the next pointer at offset 0 and the facet at offset 4, which assumes
+    /// 4-byte pointers.
+    /// </summary>
+    internal unsafe static std._Fac_node* InitFacetNode(std._Fac_node* a, std._Fac_node* _Nextarg, std._Facet_base* _Facptrarg)
+    {
+        *(std._Fac_node**)a = _Nextarg;
+        *(std._Facet_base**)((nint)a + 4) = _Facptrarg;
+        return a;
+    }
+
+    /// <summary>
+    /// Frees every node on the cxw list. The head moves on before each node is destroyed, so the
+    /// list never points at freed memory.
+    /// </summary>
+    internal unsafe static void TidyFacetList(std._Fac_tidy_reg_t* a)
+    {
+        if (cxw != null)
+        {
+            do
+            {
+                std._Fac_node* ptr = cxw;
+                cxw = *(std._Fac_node**)cxw;
+                kuy(ptr);
+                delete(ptr, 8u);
+            }
+            while (cxw != null);
+        }
+    }
+
+    /// <summary>
+    /// Bit 1 of A_0 also frees the 8-byte node. Without it, the node is only torn down in place.
+    /// </summary>
+    internal unsafe static void* ReleaseFacetNode(std._Fac_node* a, uint A_0)
+    {
+        kuy(a);
+        if ((A_0 & 1u) != 0)
+        {
+            delete(a, 8u);
+        }
+
+        return a;
+    }
+
+    /// <summary>
+    /// Registers kvc to run at exit.
+    /// </summary>
+    internal unsafe static void RegisterFacetTidy()
+    {
+        _atexit_m((delegate*<void>)(&kvc));
+    }
+
+    /// <summary>
+    /// Pushes a new node for _This onto the head of the cxw list. If the allocation throws, the
+    /// finally block frees the node.
+    /// </summary>
+    internal unsafe static void RegisterFacet(std._Facet_base* _This)
+    {
+        std._Fac_node* ptr = (std._Fac_node*)@new(8u);
+        bool flag = false;
+        std._Fac_node* obj;
+        try
+        {
+            if (ptr != null)
+            {
+                *(std._Fac_node**)ptr = cxw;
+                *(std._Facet_base**)((nint)ptr + 4) = _This;
+                obj = ptr;
+                flag = true;
+            }
+            else
+            {
+                obj = null;
+                flag = true;
+            }
+        }
+        finally
+        {
+            if (!flag)
+            {
+                delete(ptr, 8u);
+            }
+        }
+
+        cxw = obj;
+    }
+
+    [DebuggerStepThrough]
+    internal unsafe static ModuleHandle GetThisModuleHandle()
+    {
+        return typeof(e.ThisModule).Module.ModuleHandle;
+    }
+
+    /// <summary>
+    /// Treats the value as a metadata token of this module and turns it into a callable native
+    /// entry point.
+    /// </summary>
+    [DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
+    {
+        ModuleHandle moduleHandle = GetThisModuleHandle();
+        RuntimeMethodHandle handle = moduleHandle.ResolveMethodHandle((int)(void*)methodToken);
+        IntPtr functionPointer = handle.GetFunctionPointer();
+        return (delegate*<void*>)functionPointer.ToPointer();
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace msclr.interop
+{
+    /// <summary>
+    /// Holds a native byte buffer, which is released through kvg on both the dispose path and the
+    /// finalize path.
+    /// </summary>
+    internal class NativeBufferHolder : context_node_base, IDisposable
+    {
+        private unsafe sbyte* _ptr;
+
+        private unsafe void DestroyBuffer()
+        {
+            Module1.kvg(_ptr);
+        }
+
+        private unsafe void FinalizeBuffer()
+        {
+            Module1.kvg(_ptr);
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                Module1.kvg(_ptr);
+            }
+            else
+            {
+                FinalizeBuffer();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
