@@ -1,3 +1,5 @@
+using std;
+using ATL;
 using System.Runtime.InteropServices;
 
 internal unsafe partial class Module1

@@ -1,3 +1,4 @@
+using std;
 using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;

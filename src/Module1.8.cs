@@ -4,12 +4,11 @@ using System.Security;
 
 internal partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free")]
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe extern void delete([In] void* p0, [In] uint p1);
 
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("msvcrt", CallingConvention = CallingConvention.Cdecl, EntryPoint = "free", SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe extern void delete([In] void* p0);
 

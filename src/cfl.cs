@@ -1,0 +1,41 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace cfl
+{
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct FloatComparer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Matrix4x4
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Vector3fList
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Vector3
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Vector4fList
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pf
+    {
+    }
+}

@@ -1,0 +1,1700 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace std
+{
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AblHeader
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocKd
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocMd
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocMl
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocMo
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocMr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocMu
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocMz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocNa
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Allocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Allocator2
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Allocator3
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocatorHolder
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocatorRef
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocatorTag
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct AllocatorTag2
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BaseIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigContainer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigList
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigMap
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigMapValue
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigNode
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigPair
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigRef
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigSelf
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BigTree
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitConstIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitContainer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitReference
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitSource
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitVectorBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitVectorHolder
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BitWordHolder
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BlockAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BodyAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BodyAllocatorProxy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BodyBufferBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BodyIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BodyIteratorProxy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BodyVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BodyVectorBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BofAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BogAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BstNodeHolderHj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BstNodeHolderHk
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BucketMap
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BucketNode
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct BufferHeader
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct CStringRef
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ContainerBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ContainerHeader
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct CopyTagBz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct CopyTagLh
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DimensionAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DimensionStorage
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DisplayPropertyBuffer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DisplayPropertyStorage
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DisplayPropertyStorageRef
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DoubleAllocLr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DoubleArrayMq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DoublePtrArrayMt
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DoublePtrKs
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DoublePtrPtrKt
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DoublePtrPtrVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct DoublePtrVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct EntityIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct EntityVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct EntityVectorData
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct FlagNoteAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct FlagNoteBuffer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct FlagNoteStorage
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct FloatContainer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct FloatTree
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct FreePointsVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct GeomToleranceAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct GeomToleranceStorage
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct HeaderCopy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct IndexedBlock
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct InsertResult
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct IntAllocMa
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct IntArrayMw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct IntIterKr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct IntPtrKu
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct IntPtrVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct IteratorProxy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct LinkVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListAllocLv
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListAllocLz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListHead
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListHolder
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListIteratorBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListIteratorLq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListNode
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListNodeLink
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListValue
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ListWrapper
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MapBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MapHead
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MapNodeRef
+    {
+        [NativeCppClass]
+        [StructLayout(LayoutKind.Sequential, Size = 4)]
+        internal struct WideStringBuffer
+        {
+        }
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MapNodeRefSourceY
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MapNodeRefSourceZ
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MapStorage
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MapWrapper
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MatrixConstIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MatrixIteratorBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MatrixNode
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MatrixNodePtr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct MeshPointerVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NilTag
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeAllocator2
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeAllocatorProxy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeBuffer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeConstIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeContainer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeHandle
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeHead
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeHolder
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeIteratorSource
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeList
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeList2
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeListHolder
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeMap
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeValueRef
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NodeVectorBase2
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct NoteVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct Pair
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct PairBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct PointVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct PointerBuffer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct PointerRange
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RecordAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RecordAllocatorBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RecordIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RecordList
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RecordListHeader
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RecordVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RoughnessAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct RoughnessStorage
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StorageBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StringAllocLm
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StringArrayMn
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StringBlock
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StringDoubleAllocLw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StringHeader
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StringPtrKv
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StringVectorBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct StyleBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct SymbolAllocatorBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct SymbolListHeader
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct SymbolListProxy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct SymbolPointerList
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TextAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TitleVector
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TreeHead
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TreeListHead
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TreeNode
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TreeNode2
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TreeNodeAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct TreeRoot
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct UIntBuffer
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct UIntBufferProxy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct UintPtrHolderKw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ValuePair
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct VecKe
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct VectorIterator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct VyHandle
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct WideStringAllocator
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct WideStringBase
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct WideStringHeader
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ZeroPair
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ZeroSizeLo
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ZeroSizeLu
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ZeroSizeLy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ZeroSizeMc
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Any_tag
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Container_base0
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Container_base12
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Exact_args_t
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Fac_node
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Fac_tidy_reg_t
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Facet_base
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _General_ptr_iterator_tag
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Iterator_base0
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Iterator_base12
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _One_then_variadic_args_t
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Really_trivial_ptr_iterator_tag
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Trivially_copyable_ptr_iterator_tag
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct _Zero_then_variadic_args_t
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aad
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aaf
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aai
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aaj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aax
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct abk
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct abq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct acv
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct adz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aeb
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aeg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aes
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct afj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct afl
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct afx
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ahc
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ahw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ahy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aik
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aio
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct aip
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ajg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ani
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct azl
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct azo
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct azw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct azx
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bai
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bal
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bam
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ban
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bap
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct baq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bar
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbh
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbi
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbl
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbn
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbs
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbt
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbu
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bbz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bcu
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bcx
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdb
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdc
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdd
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdf
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdi
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdp
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bdt
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct beu
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bev
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bex
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bey
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bez
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bf
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bfb
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bfc
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bff
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bfg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bfh
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bfi
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bfk
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bjp
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bjq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bjr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bjw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bjy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkb
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkk
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkm
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkn
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkx
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bkz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blb
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bld
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blf
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blm
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bln
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blo
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blp
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct bls
+    {
+        internal enum _Initfl
+        {
+            _Openfl,
+        }
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct blx
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct codecvt_base
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct exception_ptr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct locale
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct oi
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct oj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ok
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct oo
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ot
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ou
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ov
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ow
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ox
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct oy
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct oz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pa
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pb
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pc
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pd
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pe
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct piecewise_construct_t
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pk
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pl
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pm
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pn
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct po
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pp
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pr
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct ps
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pu
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pw
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct pz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct qa
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct qb
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct qd
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct random_access_iterator_tag
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct tf
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct tg
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct tj
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct tq
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct uz
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct vd
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct vi
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct vs
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct vx
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct we
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct xd
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct xe
+    {
+    }
+    [NativeCppClass]
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct zk
+    {
+    }
+}
