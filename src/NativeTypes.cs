@@ -98,11 +98,6 @@ internal struct BstAssembly
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct BstBinaryBlock
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct BstBody
 {
 }
@@ -123,22 +118,12 @@ internal struct BstGridLine
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct BstGridSystem
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct BstMeshBlock
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct BstModel
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct BstNode
 {
 }
 [NativeCppClass]
@@ -207,11 +192,6 @@ internal struct BstShapeEntity
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct BstShapeWithAttr
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct BstTriMeshInfo
 {
 }
@@ -232,22 +212,6 @@ internal struct CBitmap
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CCad3DInterface2
-{
-    internal enum SCENE_MODE
-    {
-        SCENE_MODE_AVATAR,
-        SCENE_MODE_SHOP,
-    }
-    internal enum ISO_VIEW_DIRECTION_STYLE
-    {
-    }
-    internal enum NODATA_BG_TYPE
-    {
-    }
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct CCad3DMessageString
 {
 }
@@ -258,34 +222,7 @@ internal struct CCustomDrawHelper
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CD2DWnd_Canvas
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CD2DWnd_Control
-{
-    internal enum RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE
-    {
-    }
-    internal enum RM_D2DCTRL_GAPMEASURE_CMD
-    {
-        RM_D2DCTRL_GAPMEASURE_REVIEW_ADD_END,
-    }
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CD2DWnd_Objects
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct CDC
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CDSMEMountSimul
 {
 }
 [NativeCppClass]
@@ -301,21 +238,6 @@ internal struct CDataExchange
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct CDumpContext
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CFLClashSession
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CFLClashTest
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CFLClashTestResult
 {
 }
 [NativeCppClass]
@@ -365,31 +287,6 @@ internal struct CObject
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct COpenGLAvatar
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct COpenGLFileCompare
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct COpenGLFont
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct COpenGLRenderBK
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct COpenGLViewerMiniView
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct CPMIEntityITG
 {
 }
@@ -405,37 +302,12 @@ internal struct CPropertyTree
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CRMAvatarMan
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CRMCAD3D_MEASURE_ISPlaneEdgeHeight
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CRMCad3DNode
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CRMCad3DReview
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct CRMColor
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct CRMColorb
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CRMViewerCtrl
 {
 }
 [NativeCppClass]
@@ -678,14 +550,6 @@ internal struct ContainerBase
 internal struct D3DXFLOAT16
 {
 }
-[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-internal unsafe delegate void DelegateCallbackFunction(int eventID, byte* pData, void* pThis);
-[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-internal unsafe delegate void DelegateCallbackFunction2(int eventID, byte* pData, void* pThis, int iMsg);
-[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-internal unsafe delegate void DelegateCallbackFunction3(int eventID, byte* pData, void* pThis, int iNodeId, int iBodyId, [MarshalAs(UnmanagedType.U1)] bool bAddFile);
-[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-internal unsafe delegate void DelegateCallbackFunction4(int eventID, byte* pData, void* pThis);
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct DimensionAllocator
@@ -848,22 +712,12 @@ internal struct IteratorBase
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct JalreRexCtrl
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct LanguageSupport
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct LinkVector
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct MEASURE_STYLE
 {
 }
 [NativeCppClass]
@@ -943,45 +797,6 @@ internal struct NoteVector
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct OBJECT3D_GEOMETRY_PROPERTY
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct OBJECT3D_MOVE_BODY
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct OBJECT3D_TRANSFORM
-{
-}
-internal enum OPENGL_EXPORT2D_DWG_VERSION
-{
-    _RELEASE2010,
-    _RELEASE2013,
-    _RELEASE2016,
-    _RELEASE2018,
-    _RELEASE2020,
-    _RELEASE2022,
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct OPENGL_HANDLE3D
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct OPENGL_NODE_GROUP
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct OPENGL_QUEUE
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct PointStorage
 {
 }
@@ -998,11 +813,6 @@ internal struct PointerRange
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct PointerVector
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct REVIEW_ANIMATION_AND_MEASURE
 {
 }
 [NativeCppClass]
@@ -1033,96 +843,6 @@ internal struct RoughnessBufferAllocator
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct RoughnessStorage
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SAVATAR_COL_RESULT
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCAD3DINTERFACE2_CAMERA_INFO
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCAD3DINTERFACE2_GET_MATTERPROPERTY
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCAD3D_TRIANGLE_3
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCAD3D_USERVIEW_ITEM_DRAW_STATE
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REMOVE_AND_DELETE
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REVIEW
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REVIEWS
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REVIEW_COMMENTS
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REVIEW_DRAW
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REVIEW_EXT_STYLE_1
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REVIEW_SURFACE_STYLE
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_USERVIEWS
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SD2DWND_BACKUP_COLUMN
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SD2DWND_CANVAS_DEFAULT
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SD2DWND_OBJECTS_TABLE_COLUMN
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SD2DWND_OBJECTS_TABLE_ROW
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SHADERLIGHTOPTION
 {
 }
 [NativeCppClass]
@@ -1187,46 +907,6 @@ internal struct SHTree_Setup
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOGLRENDER_CRASHINFO
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOGLRENDER_GRIDDATA_INFO
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOGLRENDER_RESULT_VIEW_MODE
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOPENGL2DCAMERA_BACKKUP
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOPENGLANIMATION_GROUPANIMATION2_KEY
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOPENGLANIMATION_GROUPANIMATION_KEY
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOPENGLCAMERA_BACKKUP
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SOPENGL_PIPE
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct SOpenGLReview_Symbol_1
 {
 }
@@ -1234,21 +914,6 @@ internal struct SOpenGLReview_Symbol_1
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct SSHTREE_VIEWDATAINFO
 {
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ShLicense
-{
-    internal enum AuthenticatedResults
-    {
-        ANS_ERROR_HOST_UNREACHABLE,
-        ANS_SUCCESS,
-    }
-    internal enum PRODUCT_PLATFORM
-    {
-        PP_X64,
-        PP_X86,
-    }
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]

@@ -1,3 +1,4 @@
+using Interop = Module1;
 namespace JalreRexNETInterop
 {
     using System;

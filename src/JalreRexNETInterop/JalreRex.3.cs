@@ -1,3 +1,4 @@
+using JalreRexInterop = Module1;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -53,14 +53,14 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_Set2DViewCreateGapMeasureData()
         {
-            JalreRexNETInterop.Module1.ltu(View2DGapMeasurementCtrl);
-            JalreRexNETInterop.Module1.lnv(View2DWindow);
+            Module1.ltu(View2DGapMeasurementCtrl);
+            Module1.lnv(View2DWindow);
         }
 
         public void Drawing2D_Set2DViewCreateGapMeasureOffsetData()
         {
-            JalreRexNETInterop.Module1.ltt(View2DGapMeasurementCtrl);
-            JalreRexNETInterop.Module1.lnv(View2DWindow);
+            Module1.ltt(View2DGapMeasurementCtrl);
+            Module1.lnv(View2DWindow);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace JalreRexNETInterop
             IntPtr ptr = Marshal.StringToHGlobalUni(szTitle);
             char* title = (char*)ptr.ToPointer();
 
-            int id = JalreRexNETInterop.Module1.lup(CADDrawingEditor2DController, true, title);
+            int id = Module1.lup(CADDrawingEditor2DController, true, title);
             return id;
         }
 
@@ -81,48 +81,48 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_Set2DViewCreateWithLevelMeasurePoint()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10004);
+            Module1.lvk(CADDrawingEditor2DController, 10004);
         }
 
         public void Drawing2D_Set2DViewCreateWithLevelMeasureCrossPoint()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10005);
+            Module1.lvk(CADDrawingEditor2DController, 10005);
         }
 
         public void Drawing2D_Set2DViewCreateWithMeasureLengthByXAxisWithBracket()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10012);
+            Module1.lvk(CADDrawingEditor2DController, 10012);
         }
 
         public void Drawing2D_Set2DViewCreateWithMeasureLengthByYAxisWithBracket()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10013);
+            Module1.lvk(CADDrawingEditor2DController, 10013);
         }
 
         public void Drawing2D_Set2DViewSelectWithMeasurePointBasePosition()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10001);
+            Module1.lvk(CADDrawingEditor2DController, 10001);
         }
 
         // 도면화 한다(선택된 수준측량점의 실측점을 기준점으로 사용)
         public void Drawing2D_Set2DViewSelectWithMeasureLevelPointBasePosition()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10002);
+            Module1.lvk(CADDrawingEditor2DController, 10002);
         }
 
         public void Drawing2D_Set2DViewCreateWithSelectMeasureLevelPointBasePosition()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10003);
+            Module1.lvk(CADDrawingEditor2DController, 10003);
         }
 
         public void Drawing2D_Set2DViewCreateWithMeasureModelEdgeExpand()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10007);
+            Module1.lvk(CADDrawingEditor2DController, 10007);
         }
 
         public void Drawing2D_Set2DViewMoveWithMeasureModelSamePosition()
         {
-            JalreRexNETInterop.Module1.lvk(CADDrawingEditor2DController, 10009);
+            Module1.lvk(CADDrawingEditor2DController, 10009);
         }
 
         /// <summary>
@@ -131,24 +131,24 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_Release2DViewSelectModelWithMeasurePointBasePosition()
         {
-            int index = JalreRexNETInterop.Module1.lwn(View2DObjectList, JalreRexNETInterop.Module1.lvv(View2DObjectList));
+            int index = Module1.lwn(View2DObjectList, Module1.lvv(View2DObjectList));
             if (index >= 0)
             {
-                CD2DWnd_Objects* selectedObject = JalreRexNETInterop.Module1.lwm(View2DObjectList, index);
+                CD2DWnd_Objects* selectedObject = Module1.lwm(View2DObjectList, index);
                 if (selectedObject != null)
                 {
                     // ltq runs before ltr on the same selected object, and lnv refreshes the
                     // window after both.
-                    JalreRexNETInterop.Module1.ltq(selectedObject);
-                    JalreRexNETInterop.Module1.ltr(selectedObject);
-                    JalreRexNETInterop.Module1.lnv(View2DWindow);
+                    Module1.ltq(selectedObject);
+                    Module1.ltr(selectedObject);
+                    Module1.lnv(View2DWindow);
                 }
             }
         }
 
         public void Drawing2D_Set2DViewRulerByCreate3DWithISPlane(bool bAddRuler)
         {
-            JalreRexNETInterop.Module1.ltp(CADDrawingEditor2DController, bAddRuler);
+            Module1.ltp(CADDrawingEditor2DController, bAddRuler);
         }
 
         /// <summary>
@@ -156,17 +156,17 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_Set2DViewCreateObjectWithCP0()
         {
-            JalreRexNETInterop.Module1.lto(CADDrawingEditor2DController, 1);
+            Module1.lto(CADDrawingEditor2DController, 1);
         }
 
         public void Drawing2D_Set2DViewCreateObjectWithCP1()
         {
-            JalreRexNETInterop.Module1.lto(CADDrawingEditor2DController, 2);
+            Module1.lto(CADDrawingEditor2DController, 2);
         }
 
         public void Drawing2D_Set2DViewCreateObjectWithCP2()
         {
-            JalreRexNETInterop.Module1.lto(CADDrawingEditor2DController, 3);
+            Module1.lto(CADDrawingEditor2DController, 3);
         }
 
         /// <summary>
@@ -177,14 +177,14 @@ namespace JalreRexNETInterop
         {
             bool bShow = true;
 
-            int nIndex = JalreRexNETInterop.Module1.lvi(CADDrawingEditor2DController, nID);
+            int nIndex = Module1.lvi(CADDrawingEditor2DController, nID);
             if (show == true)
             {
-                JalreRexNETInterop.Module1.ltn(CADDrawingEditor2DController, nIndex, bShow);
+                Module1.ltn(CADDrawingEditor2DController, nIndex, bShow);
             }
             else
             {
-                JalreRexNETInterop.Module1.ltn(CADDrawingEditor2DController, nIndex, false);
+                Module1.ltn(CADDrawingEditor2DController, nIndex, false);
             }
         }
 
@@ -198,10 +198,10 @@ namespace JalreRexNETInterop
 
             float fScale = 0.0f;
 
-            nIndex = JalreRexNETInterop.Module1.lwn(View2DObjectList, JalreRexNETInterop.Module1.lvv(View2DObjectList));
+            nIndex = Module1.lwn(View2DObjectList, Module1.lvv(View2DObjectList));
             if (nIndex >= 0)
             {
-                CD2DWnd_Objects* Objects = JalreRexNETInterop.Module1.lwm(View2DObjectList, nIndex);
+                CD2DWnd_Objects* Objects = Module1.lwm(View2DObjectList, nIndex);
                 fScale = *(float*)((byte*)Objects + ObjectItemScaleOffset);
             }
             return fScale;
@@ -213,13 +213,13 @@ namespace JalreRexNETInterop
             IntPtr ptr = Marshal.StringToHGlobalUni(path);
             char* templatePath = (char*)ptr.ToPointer();
 
-            JalreRexNETInterop.Module1.ltm(CADDrawingEditor2DController, templatePath);
+            Module1.ltm(CADDrawingEditor2DController, templatePath);
         }
 
         // 정의된 지정번호의 도면화 템플릿 삽입
         public void Drawing2D_Set2DViewDefaultTemplate(int nTemplet)
         {
-            JalreRexNETInterop.Module1.ltm(CADDrawingEditor2DController, nTemplet);
+            Module1.ltm(CADDrawingEditor2DController, nTemplet);
         }
 
         // 도면화 템플릿 그리기
@@ -230,7 +230,7 @@ namespace JalreRexNETInterop
 
             // Both anchors are lowered by one before the native call, so a caller's 1 arrives as
             // 0. Callers must pass the shifted form.
-            JalreRexNETInterop.Module1.ltl(CADDrawingEditor2DController, templatePath, x, y, horizontalAnchor - 1, verticalAnchor - 1);
+            Module1.ltl(CADDrawingEditor2DController, templatePath, x, y, horizontalAnchor - 1, verticalAnchor - 1);
         }
 
         // 도면화 템플릿 그리기
@@ -239,7 +239,7 @@ namespace JalreRexNETInterop
             IntPtr ptr = Marshal.StringToHGlobalUni(path);
             char* templatePath = (char*)ptr.ToPointer();
 
-            JalreRexNETInterop.Module1.ltl(CADDrawingEditor2DController, templatePath, x, y);
+            Module1.ltl(CADDrawingEditor2DController, templatePath, x, y);
         }
 
         // 도면화 템플릿 그리기
@@ -249,15 +249,15 @@ namespace JalreRexNETInterop
             char* templatePath = (char*)ptr.ToPointer();
 
             // Passes -1 for both coordinates, the same as calling the x, y overload with -1, -1.
-            JalreRexNETInterop.Module1.ltl(CADDrawingEditor2DController, templatePath, -1, -1);
+            Module1.ltl(CADDrawingEditor2DController, templatePath, -1, -1);
         }
 
         public void Drawing2D_RemoveEmptyTemplateBorders()
         {
             // Runs with fixed arguments 0.1 and 0, then refreshes the window so the removed
             // borders disappear.
-            JalreRexNETInterop.Module1.lpt(View2DObjectList, 0.1f, 0);
-            JalreRexNETInterop.Module1.lnv(View2DWindow);
+            Module1.lpt(View2DObjectList, 0.1f, 0);
+            Module1.lnv(View2DWindow);
         }
 
         public void Drawing2D_Set2DViewTemplateMark(string standardImageFile, string reverseImageFile)
@@ -268,13 +268,13 @@ namespace JalreRexNETInterop
             IntPtr ptr2 = Marshal.StringToHGlobalUni(reverseImageFile);
             char* reverseImage = (char*)ptr2.ToPointer();
 
-            JalreRexNETInterop.Module1.ltk(CADDrawingEditor2DController, standardImage, reverseImage);
+            Module1.ltk(CADDrawingEditor2DController, standardImage, reverseImage);
         }
 
         public void Drawing2D_ExportCurrentModelToDWG(string fileName, int fileVersion)
         {
             // When imy reports false, nothing is exported and the caller gets no error.
-            if (JalreRexNETInterop.Module1.imy(controlPointer) != true)
+            if (Module1.imy(controlPointer) != true)
                 return;
 
             OPENGL_EXPORT2D_DWG_VERSION eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2010;
@@ -293,18 +293,18 @@ namespace JalreRexNETInterop
                 case 4: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2020; break;
                 case 5: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2022; break;
             }
-            JalreRexNETInterop.Module1.lti(CADDrawingEditor2DController, exportPath, (int)eVersion);
+            Module1.lti(CADDrawingEditor2DController, exportPath, (int)eVersion);
         }
 
         public void Drawing2D_Set2DViewPointGapByFinish()
         {
             // Ends a gap-measure review add, passing zero for the extra value and the extra flag.
-            JalreRexNETInterop.Module1.ltf(View2DGapMeasurementCtrl, CD2DWnd_Control.RM_D2DCTRL_GAPMEASURE_CMD.RM_D2DCTRL_GAPMEASURE_REVIEW_ADD_END, 0.0f, 0);
+            Module1.ltf(View2DGapMeasurementCtrl, CD2DWnd_Control.RM_D2DCTRL_GAPMEASURE_CMD.RM_D2DCTRL_GAPMEASURE_REVIEW_ADD_END, 0.0f, 0);
         }
 
         public int Drawing2D_Get2DViewPointGapByAxis()
         {
-            int Axis = JalreRexNETInterop.Module1.ltd(View2DGapMeasurementCtrl);
+            int Axis = Module1.ltd(View2DGapMeasurementCtrl);
 
             return Axis;
         }
@@ -313,22 +313,22 @@ namespace JalreRexNETInterop
         {
             int cnt;
 
-            cnt = JalreRexNETInterop.Module1.lta(View2DGapMeasurementCtrl);
+            cnt = Module1.lta(View2DGapMeasurementCtrl);
 
             return cnt;
         }
 
         public void Drawing2D_Set2DViewSelect3DObjectWithIResultSection(bool bSet)
         {
-            JalreRexNETInterop.Module1.lsz(CADDrawingEditor2DController, bSet);
-            JalreRexNETInterop.Module1.lnv(View2DWindow);
+            Module1.lsz(CADDrawingEditor2DController, bSet);
+            Module1.lnv(View2DWindow);
         }
 
         public bool Drawing2D_Get2DViewSelect3DObjectWithIResultSection()
         {
             bool bSet;
 
-            bSet = JalreRexNETInterop.Module1.lsy(CADDrawingEditor2DController);
+            bSet = Module1.lsy(CADDrawingEditor2DController);
 
             return bSet;
 
@@ -336,31 +336,31 @@ namespace JalreRexNETInterop
 
         public void Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex(int ectelecSimulIndex)
         {
-            JalreRexNETInterop.Module1.lsx(CADDrawingEditor2DController, ectelecSimulIndex);
+            Module1.lsx(CADDrawingEditor2DController, ectelecSimulIndex);
         }
 
         public int Drawing2D_Get2DViewSelect3DObjectEctelecSimulIndex()
         {
-            return JalreRexNETInterop.Module1.lsw(CADDrawingEditor2DController);
+            return Module1.lsw(CADDrawingEditor2DController);
         }
 
         public void Drawing2D_Set2DViewTextUnderLine(int nID, bool bEnable)
         {
             // The id is mapped to an index, and the object is changed only if that index yields a
             // non-null record.
-            int nIndex = JalreRexNETInterop.Module1.lwn(View2DObjectList, nID);
-            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(View2DObjectList, nIndex);
+            int nIndex = Module1.lwn(View2DObjectList, nID);
+            CD2DWnd_Objects* objList = Module1.lwm(View2DObjectList, nIndex);
             if (objList != null)
             {
-                JalreRexNETInterop.Module1.lsu(objList, bEnable);
+                Module1.lsu(objList, bEnable);
             }
         }
 
         public bool Drawing2D_Get2DViewTextUnderLine(int nID)
         {
             bool bEnable = false;
-            int nIndex = JalreRexNETInterop.Module1.lwn(View2DObjectList, nID);
-            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(View2DObjectList, nIndex);
+            int nIndex = Module1.lwn(View2DObjectList, nID);
+            CD2DWnd_Objects* objList = Module1.lwm(View2DObjectList, nIndex);
             if (objList != null)
             {
                 // Any nonzero byte counts as underlined, not just 1.
@@ -372,27 +372,27 @@ namespace JalreRexNETInterop
         public void Drawing2D_SetMeasureObjectMirrorBy2DView(int objectID, bool bMirrorX, bool bMirrorY, bool bMirrorZ)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objectID);
-            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            int objectIndex = Module1.lwn(objectList, objectID);
+            CD2DWnd_Objects* objList = Module1.lwm(objectList, objectIndex);
             if (objList == null)
                 return;
 
             // The control receives the object's own id, read from byte 4 of the record, and not
             // the objID the caller passed. The two ids differ, so the lookup through the list is
             // required.
-            JalreRexNETInterop.Module1.lst(View2DGapMeasurementCtrl, *(int*)((byte*)objList + ObjectD3DObjectIdOffset), bMirrorX, bMirrorY, bMirrorZ);
-            JalreRexNETInterop.Module1.lnv(View2DWindow);
+            Module1.lst(View2DGapMeasurementCtrl, *(int*)((byte*)objList + ObjectD3DObjectIdOffset), bMirrorX, bMirrorY, bMirrorZ);
+            Module1.lnv(View2DWindow);
         }
 
         public void Drawing2D_Set2DViewTFAngleBy3DObject(int objID, float fAngleT, float fAngleF)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
-            CD2DWnd_Objects* objList = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            int objectIndex = Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* objList = Module1.lwm(objectList, objectIndex);
             if (objList == null)
                 return;
 
-            JalreRexNETInterop.Module1.lsr(objList, fAngleT, fAngleF);
+            Module1.lsr(objList, fAngleT, fAngleF);
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace JalreRexNETInterop
             uint blockHandle = *(uint*)((byte*)blockInfo + 16);
             if (blockHandle != 0)
             {
-                JalreRexNETInterop.Module1.kvg(blockHandle);
+                Module1.kvg(blockHandle);
             }
             *(int*)((byte*)blockInfo + 16) = 0;
             *(long*)blockInfo = 0L;
@@ -419,8 +419,8 @@ namespace JalreRexNETInterop
         public float Drawing2D_Get2DViewObjectItemRoundScale(int objID)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
-            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            int objectIndex = Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = Module1.lwm(objectList, objectIndex);
             if (obj == null)
             {
                 return 0;
@@ -436,8 +436,8 @@ namespace JalreRexNETInterop
         public void Drawing2D_Set2DViewObjectItemRoundScale(int objID, float fRoundDrawScale)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
-            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            int objectIndex = Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = Module1.lwm(objectList, objectIndex);
             if (obj == null)
             { 
                 return;
@@ -448,8 +448,8 @@ namespace JalreRexNETInterop
         public void Drawing2D_Set2DViewObjectItemLineThickness(int objID, float fThickness)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
-            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            int objectIndex = Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = Module1.lwm(objectList, objectIndex);
             if (obj == null)
             {
                 return;
@@ -460,16 +460,16 @@ namespace JalreRexNETInterop
         public bool Drawing2D_Is2DViewObjectEditAuthorityUser(int objID, int authorityType)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
+            int objectIndex = Module1.lwn(objectList, objID);
             // A negative index returns false without asking the gap control, so an unknown id
             // never counts as editable.
             if (objectIndex < 0) return false;
-            return JalreRexNETInterop.Module1.lsm(View2DGapMeasurementCtrl, objectIndex, authorityType);
+            return Module1.lsm(View2DGapMeasurementCtrl, objectIndex, authorityType);
         }
 
         public void Drawing2D_Set2DViewAuthorityUserType(int userType)
         {
-            JalreRexNETInterop.Module1.lsl(View2DGapMeasurementCtrl, (CD2DWnd_Control.RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE)userType);
+            Module1.lsl(View2DGapMeasurementCtrl, (CD2DWnd_Control.RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE)userType);
         }
 
         public void Drawing2D_Set2DViewControlUserID(string szUserID)
@@ -477,7 +477,7 @@ namespace JalreRexNETInterop
             IntPtr ptr = Marshal.StringToHGlobalUni(szUserID);
             char* userId = (char*)ptr.ToPointer();
 
-            JalreRexNETInterop.Module1.lsk(View2DGapMeasurementCtrl, userId);
+            Module1.lsk(View2DGapMeasurementCtrl, userId);
         }
 
         /// <summary>
@@ -487,8 +487,8 @@ namespace JalreRexNETInterop
         public void Drawing2D_SetStrikethrough(int objID, bool bStrikethrough)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
-            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            int objectIndex = Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = Module1.lwm(objectList, objectIndex);
             if (obj == null) return;
             *(bool*)((byte*)obj + ObjectStrikethroughOffset) = bStrikethrough;
         }
@@ -501,15 +501,15 @@ namespace JalreRexNETInterop
         public void Drawing2D_SetUnderLined(int objID, bool bUnderLined)
         {
             int objectList = View2DObjectList;
-            int objectIndex = JalreRexNETInterop.Module1.lwn(objectList, objID);
-            CD2DWnd_Objects* obj = JalreRexNETInterop.Module1.lwm(objectList, objectIndex);
+            int objectIndex = Module1.lwn(objectList, objID);
+            CD2DWnd_Objects* obj = Module1.lwm(objectList, objectIndex);
             if (obj == null) return;
             *(bool*)((byte*)obj + ObjectUnderLinedOffset) = bUnderLined;
         }
 
         public void Drawing2D_AddGeoAutoCreateLevelMeasurePoints(bool bBevelRootgap)
         {
-            JalreRexNETInterop.Module1.lsj(CADDrawingEditor2DController, bBevelRootgap);
+            Module1.lsj(CADDrawingEditor2DController, bBevelRootgap);
         }
 
         /// <summary>
@@ -518,57 +518,57 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_AddGeoLevelMeasurePointByPoints()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 0);
+            Module1.lsg(CADDrawingEditor2DController, 0);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointBySurface()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 1);
+            Module1.lsg(CADDrawingEditor2DController, 1);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByLineCross()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 2);
+            Module1.lsg(CADDrawingEditor2DController, 2);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByLine2SurfaceCross()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 4);
+            Module1.lsg(CADDrawingEditor2DController, 4);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointBy3SurfaceCross()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 5);
+            Module1.lsg(CADDrawingEditor2DController, 5);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByCircleCenter()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 6);
+            Module1.lsg(CADDrawingEditor2DController, 6);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByOffsetPos()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 7);
+            Module1.lsg(CADDrawingEditor2DController, 7);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointPickData()
         {
-            JalreRexNETInterop.Module1.lsg(CADDrawingEditor2DController, 100);
+            Module1.lsg(CADDrawingEditor2DController, 100);
         }
 
         public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByRefEdge()
         {
-            JalreRexNETInterop.Module1.lse(CADDrawingEditor2DController);
+            Module1.lse(CADDrawingEditor2DController);
         }
 
         public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByCircleEdge()
         {
-            JalreRexNETInterop.Module1.lsd(CADDrawingEditor2DController);
+            Module1.lsd(CADDrawingEditor2DController);
         }
 
         public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByRefAxis()
         {
-            JalreRexNETInterop.Module1.lsc(CADDrawingEditor2DController);
+            Module1.lsc(CADDrawingEditor2DController);
         }
 
         /// <summary>
@@ -580,27 +580,27 @@ namespace JalreRexNETInterop
             bool bPointVerticalMeasure, bool bPointStepMeasure, bool bPointDesignMeasure, bool bPointLevel,
             bool bWeldShrinkage, bool bRootGap)
         {
-            JalreRexNETInterop.Module1.lsb(CADDrawingEditor2DController, pointKind, bPoint3DMeasure,
+            Module1.lsb(CADDrawingEditor2DController, pointKind, bPoint3DMeasure,
                 bPointVerticalMeasure, bPointStepMeasure, bPointDesignMeasure, bPointLevel, bWeldShrinkage, bRootGap);
         }
 
         public void Drawing2D_UpdateLevelMeasurePointOption(int reviewID, bool bPoint3DMeasure,
             bool bPointVerticalMeasure, bool bPointStepMeasure, bool bPointDesignMeasure, bool bPointLevel)
         {
-            JalreRexNETInterop.Module1.lsa(CADDrawingEditor2DController, reviewID, bPoint3DMeasure, 
+            Module1.lsa(CADDrawingEditor2DController, reviewID, bPoint3DMeasure, 
                 bPointVerticalMeasure, bPointStepMeasure, bPointDesignMeasure, bPointLevel);
         }
 
         public void Drawing2D_SetLevelMeasureVerticalPointOption(bool bLeft, bool bRight,
             bool bBack, bool bFront, bool bBottom, bool bTop)
         {
-            JalreRexNETInterop.Module1.lrz(CADDrawingEditor2DController, bLeft, bRight, bBack, bFront, bBottom, bTop);
+            Module1.lrz(CADDrawingEditor2DController, bLeft, bRight, bBack, bFront, bBottom, bTop);
         }
 
         public void Drawing2D_SetMountSimulMode(bool bEnable)
         {
             bool bValue = bEnable ? true : false;
-            JalreRexNETInterop.Module1.lrt(View2DMountSimulationCtrl, bValue);
+            Module1.lrt(View2DMountSimulationCtrl, bValue);
         }
 
         /// <summary>
@@ -608,9 +608,9 @@ namespace JalreRexNETInterop
         /// </summary>
         public int Drawing2D_CreateMountSimulSectionResult()
         {
-            int nResultID = JalreRexNETInterop.Module1.lrq(CADDrawingEditor2DController);
+            int nResultID = Module1.lrq(CADDrawingEditor2DController);
 
-            JalreRexNETInterop.Module1.jgb(controlPointer);
+            Module1.jgb(controlPointer);
             return nResultID;
         }
 
@@ -619,39 +619,39 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_ShowSingleBlockTolArrow(bool bBaseBlock, bool bShow)
         {
-            JalreRexNETInterop.Module1.lrp(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false);
+            Module1.lrp(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false);
 
-            JalreRexNETInterop.Module1.jgb(controlPointer);
+            Module1.jgb(controlPointer);
         }
 
         public void Drawing2D_ShowSingleBlockTolArrowByDistance(bool bBaseBlock, bool bShow, float fDistanceLimit)
         {
-            JalreRexNETInterop.Module1.lro(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false, fDistanceLimit);
+            Module1.lro(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false, fDistanceLimit);
 
-            JalreRexNETInterop.Module1.jgb(controlPointer);
+            Module1.jgb(controlPointer);
         }
 
         public void Drawing2D_ShowSingleBlockTolArrowByReview(int reviewID, int linkReviewID, bool bShow) 
         {
-            JalreRexNETInterop.Module1.lrn(View2DMountSimulationCtrl, reviewID, linkReviewID, bShow);
+            Module1.lrn(View2DMountSimulationCtrl, reviewID, linkReviewID, bShow);
 
-            JalreRexNETInterop.Module1.jgb(controlPointer);
+            Module1.jgb(controlPointer);
         }
 
         public int Drawing2D_AddMountSimulMeasurePtFromDesignPt(int nReviewID)
         {
-            int nID = JalreRexNETInterop.Module1.lrm(View2DMountSimulationCtrl, nReviewID);
+            int nID = Module1.lrm(View2DMountSimulationCtrl, nReviewID);
 
-            JalreRexNETInterop.Module1.jgb(controlPointer);
+            Module1.jgb(controlPointer);
             return nID;
         }
 
         public int Drawing2D_AddMountSimulCopyPointFromCPData(int nReviewID)
         {
             // The third argument is always -1.
-            int nID = JalreRexNETInterop.Module1.lrk(View2DMountSimulationCtrl, nReviewID, -1);
+            int nID = Module1.lrk(View2DMountSimulationCtrl, nReviewID, -1);
 
-            JalreRexNETInterop.Module1.jgb(controlPointer);
+            Module1.jgb(controlPointer);
             return nID;
         }
 
