@@ -23,7 +23,7 @@ namespace Gdiplus
         Ok,
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct PointF
     {
     }
@@ -31,17 +31,17 @@ namespace Gdiplus
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct SizeF
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct GraphicsPath
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 76)]
     internal struct ImageCodecInfo
     {
     }
@@ -51,22 +51,22 @@ namespace Gdiplus
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct Bitmap
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct Rect
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct Graphics
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct Brush
     {
     }
@@ -75,7 +75,7 @@ namespace Gdiplus
         UnitWorld,
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct Image
     {
     }
@@ -90,17 +90,17 @@ namespace Gdiplus
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct Pen
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct Point
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct Size
     {
     }
@@ -117,7 +117,7 @@ namespace Gdiplus
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct BitmapData
     {
     }
@@ -125,12 +125,12 @@ namespace Gdiplus
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct StringFormat
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct EncoderParameters
     {
     }

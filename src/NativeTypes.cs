@@ -2,12 +2,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct AFX_MSGMAP
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct AblHeader
 {
 }
@@ -17,7 +17,7 @@ internal struct AfmIdentity
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct AiqHeader
 {
 }
@@ -27,7 +27,7 @@ internal struct AirIdentity
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct Allocator2
 {
 }
@@ -37,12 +37,12 @@ internal struct AllocatorHolder
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct AllocatorTag
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct AllocatorTag2
 {
 }
@@ -52,37 +52,37 @@ internal struct AojState
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct AxesAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct AxesAllocatorBase
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct AxesVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct AxesView
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct BeeHeader
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct BlockList
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct BlockNode
 {
 }
@@ -102,7 +102,7 @@ internal struct BstBody
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct BstEntity
 {
 }
@@ -141,32 +141,32 @@ internal struct BstPMIItem
     }
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 252)]
 internal struct BstPMIItemDimension
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 128)]
 internal struct BstPMIItemDisplayProperty
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 128)]
 internal struct BstPMIItemFlagNote
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct BstPMIItemGeomTolerance
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 40)]
 internal struct BstPMIItemRoughness
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 128)]
 internal struct BstPMIItemTextAttribute
 {
 }
@@ -180,13 +180,13 @@ internal struct BstPart
 internal struct BstProperty
 {
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct PropKeyValue
     {
     }
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct BstShapeEntity
 {
 }
@@ -196,17 +196,17 @@ internal struct BstTriMeshInfo
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct ByteStorage
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct CArchive
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CBitmap
 {
 }
@@ -221,7 +221,7 @@ internal struct CCustomDrawHelper
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CDC
 {
 }
@@ -231,42 +231,42 @@ internal struct CDWGSymbolItem
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CDataExchange
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CDumpContext
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CFont
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct CGDI_MemDC
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 6348)]
 internal struct CGDI_Objects
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CGdiObject
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CImageList
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 48)]
 internal struct CMemBitmap
 {
 }
@@ -276,7 +276,7 @@ internal struct CModelWnd
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 168)]
 internal struct CMultiSelectTreeCtrl
 {
 }
@@ -291,17 +291,17 @@ internal struct CPMIEntityITG
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CPoint
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 36)]
 internal struct CPropertyTree
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CRMColor
 {
 }
@@ -311,36 +311,36 @@ internal struct CRMColorb
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CRect
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CRgn
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 28)]
 internal struct CRuntimeClass
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 60)]
 internal struct CSimpleMemDC
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct CSize
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 28)]
 internal struct CStringList
 {
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct CNode
     {
     }
@@ -351,22 +351,22 @@ internal struct CToolTipCtrl
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 36)]
 internal struct CTreeCtrl
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 156)]
 internal struct CTreeCtrlBase
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 664)]
 internal struct CUI_Base
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 36)]
 internal struct CWnd
 {
 }
@@ -496,12 +496,12 @@ internal struct CellVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct CharAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct CharAllocatorBase
 {
 }
@@ -511,57 +511,57 @@ internal struct CollisionCheck
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct ColumnAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct ColumnAllocatorAlloc
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct ColumnAllocatorBase
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct ColumnVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct ColumnVectorProxy
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 176)]
 internal struct CompartmentTree
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct ContainerBase
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 2)]
 internal struct D3DXFLOAT16
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct DimensionAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct DimensionBufferAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct DimensionStorage
 {
 }
@@ -576,12 +576,12 @@ internal struct DisplayPropertyBuffer
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct DisplayPropertyBufferAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct DisplayPropertyStorage
 {
 }
@@ -596,22 +596,22 @@ internal struct DisplayVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct FlagNoteAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct FlagNoteBuffer
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct FlagNoteBufferAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct FlagNoteStorage
 {
 }
@@ -626,32 +626,32 @@ internal struct FlagSet
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct FloatBuffer
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct FloatVectorView
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct FreePointsVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct GeomToleranceAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct GeomToleranceBufferAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct GeomToleranceStorage
 {
 }
@@ -701,12 +701,12 @@ internal struct IStream
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct ItemHeader
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct IteratorBase
 {
 }
@@ -741,22 +741,22 @@ internal struct ModuleLoadExceptionHandlerException
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct NarrowString
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct NilTag
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct NodeAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct NodeAllocatorAlloc
 {
 }
@@ -771,22 +771,22 @@ internal struct NodeValue
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct NodeVectorBase
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct NodeVectorHeader
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct NodeVectorProxy
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct NoteStorage
 {
 }
@@ -796,7 +796,7 @@ internal struct NoteVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct PointStorage
 {
 }
@@ -811,72 +811,72 @@ internal struct PointerRange
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct PointerVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct RangeInfo
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct RefCountHeader
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct ResourceBuffer
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct RoughnessAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct RoughnessBufferAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct RoughnessStorage
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 6744)]
 internal struct SHTree
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 6760)]
 internal struct SHTreeControl
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 internal struct SHTree_Camera
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct SHTree_Column
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 36)]
 internal struct SHTree_Data
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct SHTree_Events
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 internal struct SHTree_Item
 {
 }
@@ -896,7 +896,7 @@ internal struct SHTree_Render
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct SHTree_Scrollbar
 {
 }
@@ -926,7 +926,7 @@ internal struct ShSTLWriter
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct ShString
 {
 }
@@ -941,12 +941,12 @@ internal struct ShWfObjWriter
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 60)]
 internal struct ShxImageRenderer
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct StorageBase
 {
 }
@@ -966,7 +966,7 @@ internal struct StringBlockHeader
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct StringHeader
 {
 }
@@ -976,7 +976,7 @@ internal struct StyleBase
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct StyleStorage
 {
 }
@@ -986,17 +986,17 @@ internal struct StyleVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct SymbolStorage
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct TextAllocator
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct TextAttributeAllocator
 {
 }
@@ -1006,7 +1006,7 @@ internal struct TextVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct TitleStorage
 {
 }
@@ -1016,7 +1016,7 @@ internal struct TitleVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct ToleranceStorage
 {
 }
@@ -1026,7 +1026,7 @@ internal struct ToleranceVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct TreeHead
 {
 }
@@ -1041,12 +1041,12 @@ internal struct TreeListHead
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 64)]
 internal struct TreeNode2
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct TreeNodeAllocator
 {
 }
@@ -1056,7 +1056,7 @@ internal struct TreeNodeBase
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct TreeNodeBufferAllocator
 {
 }
@@ -1071,7 +1071,7 @@ internal struct TreeRoot
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct UiManager
 {
     internal enum UIMODE
@@ -1082,22 +1082,22 @@ internal struct UiManager
     }
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct Vector3
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct VyHandle
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct WideStringHeader
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct _Container_base0
 {
 }
@@ -1107,22 +1107,22 @@ internal struct _IMAGELIST
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct _One_then_variadic_args_t
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct _RTL_CRITICAL_SECTION
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct _Really_trivial_ptr_iterator_tag
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct _SYSTEMTIME
 {
 }
@@ -1132,12 +1132,12 @@ internal struct _TREEITEM
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct _Trivially_copyable_ptr_iterator_tag
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 1)]
 internal struct _Zero_then_variadic_args_t
 {
 }
@@ -1152,12 +1152,12 @@ internal struct _iobuf
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct aaf
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 64)]
 internal struct abb
 {
 }
@@ -1172,12 +1172,12 @@ internal struct acv
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct aeb
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct aez
 {
 }
@@ -1187,7 +1187,7 @@ internal struct ahc
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct ahy
 {
 }
@@ -1207,7 +1207,7 @@ internal struct ajg
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct anf
 {
 }
@@ -1217,7 +1217,7 @@ internal struct aob
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct aod
 {
 }
@@ -1227,12 +1227,12 @@ internal struct aon
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct api
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct apj
 {
 }
@@ -1242,12 +1242,12 @@ internal struct apk
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct aps
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct apt
 {
 }
@@ -1277,12 +1277,12 @@ internal struct azc
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct azd
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct aze
 {
 }
@@ -1337,32 +1337,32 @@ internal struct azu
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct azy
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct baa
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct bab
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct bac
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct bad
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct bae
 {
 }
@@ -1377,7 +1377,7 @@ internal struct bah
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct bai
 {
 }
@@ -1437,7 +1437,7 @@ internal struct bav
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct bay
 {
 }
@@ -1447,7 +1447,7 @@ internal struct baz
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct bbe
 {
 }
@@ -1472,12 +1472,12 @@ internal struct bef
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct bei
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct bej
 {
 }
@@ -1487,22 +1487,22 @@ internal struct bel
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct bft
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct bfu
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct bou
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct bov
 {
 }
@@ -1512,7 +1512,7 @@ internal struct bow
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct boy
 {
 }
@@ -1522,7 +1522,7 @@ internal struct boz
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct bpb
 {
 }
@@ -1537,7 +1537,7 @@ internal struct bpd
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct bph
 {
 }
@@ -1598,7 +1598,7 @@ internal struct ko
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct tagBITMAP
 {
 }
@@ -1608,57 +1608,57 @@ internal struct tagCOLORS4
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 48)]
 internal struct tagCREATESTRUCTW
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 92)]
 internal struct tagLOGFONTW
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 28)]
 internal struct tagMSG
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct tagNMHDR
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct tagPOINT
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct tagRECT
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct tagSTYLESTRUCT
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 68)]
 internal struct tagTVINSERTSTRUCTW
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 40)]
 internal struct tagTVITEMW
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct tagVARIANT
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct tg
 {
 }
@@ -1668,7 +1668,7 @@ internal struct uj
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct vg
 {
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace ATL
 {
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct CAtlBaseModule
     {
     }
@@ -14,7 +14,7 @@ namespace ATL
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct CAtlStringMgr
     {
     }
@@ -29,17 +29,17 @@ namespace ATL
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct CComCriticalSection
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct CComVariant
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct CFileTimeSpan
     {
     }
@@ -53,38 +53,38 @@ namespace ATL
     internal struct CImage
     {
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 4)]
+        [StructLayout(LayoutKind.Sequential, Size = 36)]
         internal struct CInitGDIPlus
         {
         }
         [NativeCppClass]
-        [StructLayout(LayoutKind.Sequential, Size = 4)]
+        [StructLayout(LayoutKind.Sequential, Size = 16)]
         internal struct CDCCache
         {
         }
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
     internal struct CNilStringData
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct COleDateTime
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct CRegKey
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct CWin32Heap
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct CategoryBuffer
     {
     }
@@ -94,7 +94,7 @@ namespace ATL
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 44)]
     internal struct _ATL_WIN_MODULE70
     {
     }

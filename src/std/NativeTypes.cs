@@ -4,37 +4,37 @@ using System.Runtime.InteropServices;
 namespace std
 {
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct AblHeader
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct AllocKd
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct AllocMd
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct AllocMl
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct AllocMo
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct AllocMr
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct AllocMu
     {
     }
@@ -49,17 +49,17 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct Allocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct Allocator2
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct Allocator3
     {
     }
@@ -74,12 +74,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct AllocatorTag
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct AllocatorTag2
     {
     }
@@ -89,32 +89,32 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BigContainer
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BigList
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BigMap
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BigMapValue
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct BigNode
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BigPair
     {
     }
@@ -129,32 +129,32 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BigTree
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BitConstIterator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct BitContainer
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BitIterator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BitReference
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BitSource
     {
     }
@@ -169,27 +169,27 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BitWordHolder
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BlockAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BodyAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BodyAllocatorProxy
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BodyBufferBase
     {
     }
@@ -199,52 +199,52 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BodyIteratorProxy
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BodyVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BodyVectorBase
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BofAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct BogAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BstNodeHolderHj
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BstNodeHolderHk
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct BucketMap
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BucketNode
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct BufferHeader
     {
     }
@@ -274,7 +274,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct DimensionAllocator
     {
     }
@@ -294,7 +294,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct DisplayPropertyStorageRef
     {
     }
@@ -324,12 +324,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct DoublePtrPtrVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct DoublePtrVector
     {
     }
@@ -339,17 +339,17 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct EntityVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct EntityVectorData
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct FlagNoteAllocator
     {
     }
@@ -364,7 +364,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct FloatContainer
     {
     }
@@ -379,7 +379,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct GeomToleranceAllocator
     {
     }
@@ -394,7 +394,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct IndexedBlock
     {
     }
@@ -424,7 +424,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct IntPtrVector
     {
     }
@@ -434,27 +434,27 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct LinkVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ListAllocLv
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ListAllocLz
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ListHead
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ListHolder
     {
     }
@@ -469,32 +469,32 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ListIteratorLq
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct ListNode
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ListNodeLink
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ListValue
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ListWrapper
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct MapBase
     {
     }
@@ -519,17 +519,17 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
     internal struct MapNodeRefSourceZ
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct MapStorage
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct MapWrapper
     {
     }
@@ -554,32 +554,32 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct MeshPointerVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NilTag
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NodeAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NodeAllocator2
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct NodeAllocatorProxy
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct NodeBuffer
     {
     }
@@ -589,7 +589,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct NodeContainer
     {
     }
@@ -599,7 +599,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct NodeHead
     {
     }
@@ -619,7 +619,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct NodeList
     {
     }
@@ -634,7 +634,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct NodeMap
     {
     }
@@ -644,47 +644,47 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct NodeVectorBase2
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct NoteVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct Pair
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct PairBase
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct PointVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct PointerBuffer
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct PointerRange
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct RecordAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct RecordAllocatorBase
     {
     }
@@ -694,22 +694,22 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct RecordList
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct RecordListHeader
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct RecordVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct RoughnessAllocator
     {
     }
@@ -754,22 +754,22 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct StringVectorBase
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct StyleBase
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct SymbolAllocatorBase
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct SymbolListHeader
     {
     }
@@ -784,17 +784,17 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TextAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct TitleVector
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct TreeHead
     {
     }
@@ -804,7 +804,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
     internal struct TreeNode
     {
     }
@@ -814,12 +814,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct TreeNodeAllocator
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct TreeRoot
     {
     }
@@ -839,12 +839,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ValuePair
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct VecKe
     {
     }
@@ -854,12 +854,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct VyHandle
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct WideStringAllocator
     {
     }
@@ -869,42 +869,42 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct WideStringHeader
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ZeroPair
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ZeroSizeLo
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ZeroSizeLu
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ZeroSizeLy
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ZeroSizeMc
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Any_tag
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Container_base0
     {
     }
@@ -914,17 +914,17 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Exact_args_t
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct _Fac_node
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Fac_tidy_reg_t
     {
     }
@@ -934,42 +934,42 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _General_ptr_iterator_tag
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Iterator_base0
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct _Iterator_base12
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _One_then_variadic_args_t
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Really_trivial_ptr_iterator_tag
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Trivially_copyable_ptr_iterator_tag
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct _Zero_then_variadic_args_t
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct aad
     {
     }
@@ -994,7 +994,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct abk
     {
     }
@@ -1009,7 +1009,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct adz
     {
     }
@@ -1034,7 +1034,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct afl
     {
     }
@@ -1049,7 +1049,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ahw
     {
     }
@@ -1064,7 +1064,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct aio
     {
     }
@@ -1079,7 +1079,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ani
     {
     }
@@ -1104,7 +1104,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct bai
     {
     }
@@ -1114,7 +1114,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 32)]
     internal struct bam
     {
     }
@@ -1129,7 +1129,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     internal struct baq
     {
     }
@@ -1149,7 +1149,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
     internal struct bbl
     {
     }
@@ -1174,7 +1174,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct bbu
     {
     }
@@ -1259,12 +1259,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct bex
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct bey
     {
     }
@@ -1289,12 +1289,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct bff
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct bfg
     {
     }
@@ -1319,7 +1319,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct bjq
     {
     }
@@ -1354,17 +1354,17 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct bkk
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct bkm
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct bkn
     {
     }
@@ -1374,7 +1374,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct bkx
     {
     }
@@ -1384,12 +1384,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct blb
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct bld
     {
     }
@@ -1399,7 +1399,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct blg
     {
     }
@@ -1414,7 +1414,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct blo
     {
     }
@@ -1434,7 +1434,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 80)]
     internal struct bls
     {
         internal enum _Initfl
@@ -1448,12 +1448,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct codecvt_base
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct exception_ptr
     {
     }
@@ -1473,7 +1473,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ok
     {
     }
@@ -1488,7 +1488,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ou
     {
     }
@@ -1508,7 +1508,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct oy
     {
     }
@@ -1543,22 +1543,22 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct piecewise_construct_t
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 44)]
     internal struct pj
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct pk
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct pl
     {
     }
@@ -1568,7 +1568,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 20)]
     internal struct pn
     {
     }
@@ -1593,12 +1593,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct ps
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct pu
     {
     }
@@ -1628,7 +1628,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 1)]
     internal struct random_access_iterator_tag
     {
     }
@@ -1658,7 +1658,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct vd
     {
     }
@@ -1673,7 +1673,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct vx
     {
     }
