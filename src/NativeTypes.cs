@@ -487,11 +487,6 @@ internal struct Category23
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CategoryBuffer
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct CellVector
 {
 }
@@ -633,11 +628,6 @@ internal struct FloatBuffer
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct FloatVectorView
-{
-}
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct FreePointsVector
 {
 }
 [NativeCppClass]
