@@ -137,10 +137,62 @@ internal unsafe delegate void DelegateCallbackFunction2(int eventID, byte* pData
 internal unsafe delegate void DelegateCallbackFunction3(int eventID, byte* pData, void* pThis, int iNodeId, int iBodyId, [MarshalAs(UnmanagedType.U1)] bool bAddFile);
 [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
 internal unsafe delegate void DelegateCallbackFunction4(int eventID, byte* pData, void* pThis);
+/// <summary>
+/// The native control behind a JalreRex. Fields sit at the 32-bit offsets that Module1 reads: the
+/// core handle at 16, the licence object (auth id) at 32, the last licence result at 36, the product
+/// last tried at 40, a flag at 44 and the render mode at 308. The sub-objects follow from 0x8000.
+/// </summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct JalreRexCtrl
+[StructLayout(LayoutKind.Explicit, Size = 0x10000)]
+internal unsafe struct JalreRexCtrl
 {
+    [FieldOffset(16)] internal int csmCrThis;
+    [FieldOffset(20)] internal int document;
+    [FieldOffset(24)] internal int mInstance;
+    [FieldOffset(32)] internal int mAuthID;
+    [FieldOffset(40)] internal int mAuthProduct;
+    [FieldOffset(64)] internal CRMViewerCtrl* m_pView;
+    [FieldOffset(72)] internal CCad3DInterface2* mCad3DInterface;
+    [FieldOffset(80)] internal bool m_bActivateModelTree;
+    [FieldOffset(81)] internal bool m_bEnableSelection;
+    [FieldOffset(82)] internal bool m_bEnableSelectionRButtonUp;
+    [FieldOffset(83)] internal bool isClashInProgress;
+    [FieldOffset(84)] internal int measure_custom_mode;
+    [FieldOffset(88)] internal int bOBJECT3D_TRANSFORM_MOVE_OR_MOVERECURSIVE;
+    [FieldOffset(308)] internal int mRenderMode;
+    [FieldOffset(0x8000)] internal MODELTREE modeltree;
+    [FieldOffset(0x8100)] internal SCRMCAD3D_REVIEWS REVIEW;
+    [FieldOffset(0x8200)] internal REVIEW_ANIMATION_AND_MEASURE REVIEW_ANIMATION_AND_MEASURE;
+    [FieldOffset(0x8300)] internal SCRMCAD3D_REMOVE_AND_DELETE REMOVE_AND_DELETE;
+    [FieldOffset(0x8400)] internal SCRMCAD3D_REVIEW_DRAW REVIEW_DRAW;
+    [FieldOffset(0x8500)] internal SCRMCAD3D_REVIEW_COMMENTS REVIEW_COMMENTS;
+    [FieldOffset(0x8600)] internal SCRMCAD3D_USERVIEWS USERVIEW;
+    [FieldOffset(0x8700)] internal OBJECT3D_MOVE_BODY OBJECT3D_MOVE_BODY;
+    [FieldOffset(0x8800)] internal TRANSFORM OBJECT3D_TRANSFORM;
+    [FieldOffset(0x8900)] internal CUSTOMGROUP OBJECT3D_CUSTOMGROUP;
+    [FieldOffset(0x8A00)] internal OBJECT3D_GEOMETRY_PROPERTY OBJECT3D_GEOMETRY;
+    [FieldOffset(0x8B00)] internal CFLClashSession clashSessionIO;
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
+    internal struct MODELTREE
+    {
+        internal int ph_modeltree_wg;
+        internal int ph_modeltree_wg_dirty;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 64)]
+    internal struct TRANSFORM
+    {
+        internal OPENGL_HANDLE3D m_handle3D;
+        internal OPENGL_QUEUE m_priorityQueue;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 64)]
+    internal struct CUSTOMGROUP
+    {
+        internal PaddingBlock16 m_cSobelEdgeColor;
+        internal int m_listNodeGroup;
+    }
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]

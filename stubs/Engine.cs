@@ -1,0 +1,155 @@
+// Stand-in for the native 3D CAD viewer engine, which is not in this repository and can't be had.
+// It keeps each control's state in managed collections, hands out native memory that the wrapper
+// reads and writes by field, and notifies the wrapper through the callbacks the start registered.
+// It does not render. The other stubs/Engine.*.cs files add the engine functions family by family.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Text;
+
+/// <summary>
+/// Event ids that the engine hands to the wrapper's callbacks. pData holds the values of the
+/// event-args constructor in order, one 4-byte slot each: an int, a float, a bool as 0 or 1, a
+/// string as the int address of a NUL-terminated UTF-16 string.
+/// </summary>
+internal enum EngineEvent
+{
+    Progress = 1, ObjectSelected, ObjectSelecting, CustomObjectSelected, CameraStateChanged, MouseClicked,
+    ModelTreeScrollUpdate, ModelTreeContextMenu, ModelTreeNodeVisibleChanged, ViewContextMenu,
+    ViewToolbarViewChanging, ViewToolbarViewChanged, SectionUpdate, SelectionBox, DrawingMarkupInputTextDialog,
+    ReviewChanged, ReviewDeleting, ReviewDeleted, ClashFinished, ClashProgress, LoadNodeFinished,
+    NearestObjectsByPicking, OsnapPickingItem, MeasureIntersectionPoint, AvatarPathPositionUpdated,
+    AvatarPathAnimationFinished, AvatarPathAnimationPathPositionChanged, PreSelect, AnimationPlaybackPositionChanged,
+    AnimationPlaybackFinished, HandleDragFinished, GridSelected, MeshEditNodeRemoved, MeshEditNodeIndexChanged,
+    MeshEditNodeVertexChanged, MouseBaseObjectMove, MouseDoubleClick, EdgePolylineMove,
+    /// <summary>The node tree is changing: CtrlCallbackFunc3 takes it with node, body and add-file.</summary>
+    NodeTreeChanging = 39,
+    ViewInputMessage, Drawing2DContextMenu, Drawing2DCreateObject, Drawing2DChangeText, Drawing2DChangeTableText,
+    Drawing2DChangeTableTextNumber, Drawing2DChangeBracketTextBy2DView, Drawing2DSelectedHeightRoundBy2DView,
+    Drawing2DSetEditValueModeStartBy2DView, Drawing2DSelectedObjectBy2DView, Drawing2DLevelMeasurePickData,
+    Drawing2DMoveLevelMeasureDesignPointByRefAxis, Drawing2DMoveLevelMeasureDesignPointByRefEdge,
+    Drawing2DLevelMeasureCreateAnOffset, Drawing2DCreatingLevelMeasure,
+}
+
+internal partial class Module1
+{
+    /// <summary>
+    /// One control's engine: a block of low memory that holds the native control, the core that the
+    /// core handle points at (with the sub-objects at the offsets the wrapper adds to it), and an
+    /// arena for the structs the engine hands out. Any address inside the block finds the engine.
+    /// </summary>
+    internal sealed unsafe partial class EngineState
+    {
+        internal byte* Block;
+        internal int Core;
+        internal int ArenaNext;
+        internal DelegateCallbackFunction Callback;
+        internal DelegateCallbackFunction CtrlCallback;
+        internal DelegateCallbackFunction3 TreeCallback;
+        internal void* CallbackThis;
+
+        internal JalreRexCtrl* Ctrl { get { return (JalreRexCtrl*)Block; } }
+
+        /// <summary>Zeroed memory from this engine's arena, in the low 2 GB.</summary>
+        internal byte* Alloc(int size)
+        {
+            int at = (ArenaNext + 7) & ~7;
+            if (at + size > EngineBlockSize) throw new OutOfMemoryException("engine arena is full");
+            ArenaNext = at + size;
+            return Block + at;
+        }
+
+        internal char* AllocString(string text)
+        {
+            char* s = (char*)Alloc((text.Length + 1) * 2);
+            for (int i = 0; i < text.Length; i++) s[i] = text[i];
+            return s;
+        }
+
+        /// <summary>Hands the event to the wrapper, its values laid out as EngineEvent says.</summary>
+        internal void Notify(EngineEvent id, params object[] values)
+        {
+            DelegateCallbackFunction callback = Callback;
+            if (callback == null) return;
+            int* data = (int*)Alloc(4 * Math.Max(1, values.Length));
+            for (int i = 0; i < values.Length; i++)
+            {
+                object v = values[i];
+                if (v is float) { float f = (float)v; data[i] = *(int*)&f; }
+                else if (v is bool) data[i] = (bool)v ? 1 : 0;
+                else if (v is string) data[i] = (int)AllocString((string)v);
+                else data[i] = Convert.ToInt32(v);
+            }
+            callback((int)id, (byte*)data, CallbackThis);
+        }
+    }
+
+    /// <summary>Ctrl at the block start, the core at CoreOffset, the arena above ArenaOffset.</summary>
+    internal const int EngineBlockSize = 0x10000000;
+    internal const int CoreOffset = 0x10000;
+    internal const int ArenaOffset = 0x8000000;
+
+    private static readonly List<EngineState> engines = new List<EngineState>();
+
+    [DllImport("libc", EntryPoint = "mmap")]
+    private static extern unsafe void* EngineMap(void* address, UIntPtr length, int protection, int flags, int fd, IntPtr offset);
+
+    [DllImport("libc", EntryPoint = "munmap")]
+    private static extern unsafe int EngineUnmap(void* address, UIntPtr length);
+
+    /// <summary>
+    /// Maps a zeroed engine block below 2 GB, where the wrapper's int casts of its addresses hold.
+    /// </summary>
+    internal static unsafe EngineState CreateEngine()
+    {
+        lock (engines)
+        {
+            for (long hint = 0x10000000; hint + EngineBlockSize <= 0x80000000L; hint += EngineBlockSize)
+            {
+                // PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS | MAP_NORESERVE; the hint is kept
+                // only where that range is free.
+                byte* block = (byte*)EngineMap((void*)hint, (UIntPtr)EngineBlockSize, 3, 0x4022, -1, IntPtr.Zero);
+                if (block == (byte*)-1) continue;
+                if (block != (byte*)hint) { EngineUnmap(block, (UIntPtr)EngineBlockSize); continue; }
+                EngineState state = new EngineState { Block = block, Core = (int)(block + CoreOffset), ArenaNext = ArenaOffset };
+                engines.Add(state);
+                return state;
+            }
+        }
+        throw new OutOfMemoryException("no free engine block below 2 GB");
+    }
+
+    internal static unsafe void DestroyEngine(EngineState state)
+    {
+        lock (engines)
+        {
+            if (!engines.Remove(state)) return;
+            EngineUnmap(state.Block, (UIntPtr)EngineBlockSize);
+            state.Block = null;
+        }
+    }
+
+    /// <summary>The engine whose block holds this address or handle (the core handle plus an offset, a
+    /// sub-object of the control, a struct the engine handed out), or null.</summary>
+    internal static unsafe EngineState Engine(long address)
+    {
+        int at = (int)address;
+        lock (engines)
+        {
+            foreach (EngineState state in engines)
+                if (at >= (int)state.Block && at - (int)state.Block < EngineBlockSize) return state;
+        }
+        return null;
+    }
+
+    internal static unsafe EngineState Engine(void* address)
+    {
+        return Engine((long)address);
+    }
+
+    /// <summary>Reads a NUL-terminated UTF-16 string that the wrapper passes, or null.</summary>
+    internal static unsafe string EngineString(char* text)
+    {
+        return text == null ? null : new string(text);
+    }
+}
