@@ -805,6 +805,10 @@ internal struct PointerRange
 internal struct PointerVector
 {
 }
+internal enum Progress
+{
+    NotStarted,
+}
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct RangeInfo
@@ -1135,6 +1139,10 @@ internal struct _Zero_then_variadic_args_t
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct __POSITION
 {
+}
+internal enum __scrt_native_startup_state
+{
+    uninitialized,
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
