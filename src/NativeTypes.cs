@@ -87,7 +87,7 @@ internal struct BlockNode
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct BodyVector
 {
 }
@@ -581,7 +581,7 @@ internal struct DisplayPropertyStorage
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct DisplayPropertyStorageRef
 {
 }
@@ -706,7 +706,7 @@ internal struct LanguageSupport
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct LinkVector
 {
 }
@@ -781,7 +781,7 @@ internal struct NoteStorage
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct NoteVector
 {
 }
@@ -791,12 +791,12 @@ internal struct PointStorage
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct PointVector
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct PointerRange
 {
 }
@@ -965,7 +965,7 @@ internal struct StringHeader
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct StyleBase
 {
 }
@@ -1005,7 +1005,7 @@ internal struct TitleStorage
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct TitleVector
 {
 }
@@ -1060,7 +1060,7 @@ internal struct TreeNodeList
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 internal struct TreeRoot
 {
 }
@@ -1081,7 +1081,7 @@ internal struct Vector3
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct VyHandle
 {
 }
@@ -1395,7 +1395,7 @@ internal struct bal
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 32)]
 internal struct bam
 {
 }
@@ -1410,7 +1410,7 @@ internal struct bap
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct baq
 {
 }

@@ -254,7 +254,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ContainerBase
     {
     }
@@ -279,7 +279,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct DimensionStorage
     {
     }
@@ -289,7 +289,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct DisplayPropertyStorage
     {
     }
@@ -354,12 +354,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct FlagNoteBuffer
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct FlagNoteStorage
     {
     }
@@ -374,7 +374,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct FreePointsVector
     {
     }
@@ -384,7 +384,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct GeomToleranceStorage
     {
     }
@@ -714,12 +714,12 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct RoughnessStorage
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct StorageBase
     {
     }
@@ -744,7 +744,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct StringHeader
     {
     }
@@ -809,7 +809,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 64)]
     internal struct TreeNode2
     {
     }
@@ -974,7 +974,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct aaf
     {
     }
@@ -1014,7 +1014,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct aeb
     {
     }
@@ -1054,7 +1054,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct ahy
     {
     }
@@ -1638,7 +1638,7 @@ namespace std
     {
     }
     [NativeCppClass]
-    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    [StructLayout(LayoutKind.Sequential, Size = 24)]
     internal struct tg
     {
     }
