@@ -50,6 +50,20 @@ internal partial class Module1
 
         internal JalreRexCtrl* Ctrl { get { return (JalreRexCtrl*)Block; } }
 
+        /// <summary>Plain settings, named after the wrapper member that sets and reads them.</summary>
+        private readonly Dictionary<string, object> settings = new Dictionary<string, object>();
+
+        internal T Get<T>(string name, T fallback)
+        {
+            object value;
+            return settings.TryGetValue(name, out value) ? (T)value : fallback;
+        }
+
+        internal void Set(string name, object value)
+        {
+            settings[name] = value;
+        }
+
         /// <summary>Zeroed memory from this engine's arena, in the low 2 GB.</summary>
         internal byte* Alloc(int size)
         {
