@@ -96,6 +96,13 @@ internal partial class Module1
             }
             callback((int)id, (byte*)data, CallbackThis);
         }
+
+        /// <summary>Hands a node-tree change (NodeTreeChanging) to the wrapper's tree route.</summary>
+        internal void NotifyTree(int nodeId, int bodyId, bool addFile)
+        {
+            DelegateCallbackFunction3 callback = TreeCallback;
+            if (callback != null) callback((int)EngineEvent.NodeTreeChanging, null, CallbackThis, nodeId, bodyId, addFile);
+        }
     }
 
     /// <summary>Ctrl at the block start, the core at CoreOffset, the arena above ArenaOffset.</summary>
