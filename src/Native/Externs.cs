@@ -1,0 +1,956 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+/// <summary>
+/// Engine, MFC, C++ library and CRT-startup natives that have no DLL here and that no public call
+/// reaches: extern declarations in the form the files use for native code (calling one throws),
+/// and the native globals that the startup and facet code reads and writes.
+/// </summary>
+internal partial class Module1
+{
+    // CRT startup state (Module1.14.cs)
+    internal static __scrt_native_startup_state __scrt_current_native_startup_state;
+    internal static uint __scrt_native_dllmain_reason;
+    internal static Progress cws;
+    internal static Progress cwv;
+    internal static Progress cxb;
+    internal static Progress cxe;
+    internal static int cwu;
+    internal static int cwz;
+    internal static int cxa;
+    internal static bool cww;
+    internal static bool cwy;
+    internal static bool cxc;
+    internal static bool cxd;
+    internal static bool cxf;
+
+    // CRT exit list and facet list (_check_sections_other_objects_section.cpp.cs)
+    internal unsafe static delegate*<void>* cxp;
+    internal unsafe static delegate*<void>* cxt;
+    internal static uint cxq;
+    internal unsafe static std._Fac_node* cxw;
+
+    // Set once the module is initialized (Module1.7.cs); licence product under check, or -1.
+    internal static bool cfj;
+    internal static int cmk = -1;
+
+    // C++ runtime (msvcp) exception_ptr and CRT startup/exit
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void __ExceptionPtrCopy(std.exception_ptr* _Dest, std.exception_ptr* _Src);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void __ExceptionPtrDestroy(std.exception_ptr* _Ptr);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void _app_exit_callback();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void _exit_callback();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void _cexit();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int _atexit_m(delegate*<void> func);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void __ehvec_dtor(void* ptr, uint size, uint count, delegate*<void*, void> destructor);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void __ehvec_ctor(void* ptr, uint size, uint count, delegate*<void*, void> constructor, delegate*<void*, void> destructor);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static extern bool ktd();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static extern bool kte();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kth();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ktv(LanguageSupport* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kty();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kul(object value);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern object kum();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kun();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kuy(std._Fac_node* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kvc();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fhd();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fhl();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fjx();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fjy();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kwy();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int lis(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint Flags);
+
+    // MFC
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern HINSTANCE__* AfxFindResourceHandle(ushort lpszName, int lpszType);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* AfxGetModuleState();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern ATL.IAtlStringMgr* AfxGetStringManager();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void AfxThrowInvalidArgException();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void AfxThrowMemoryException();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void AfxThrowOleException(int sc);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int AttachDcHandle(CDC* dc, HDC__* hDC);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int AttachGdiHandle(CGdiObject* gdiObject, void* hObject);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CDC* DcFromHandle(HDC__* hDC);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CGdiObject* GdiObjectFromHandle(void* hObject);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CGdiObject* SelectGdiObject(HDC__* hDC, void* hObject);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void BaseFocusChanged(CWnd* wnd, CWnd* pOldWnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void BaseInitialUpdate(CWnd* wnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int BasePreTranslateMessage(CWnd* wnd, tagMSG* pMsg);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int CallDefaultProc(CWnd* wnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void FocusWindow(CWnd* wnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern uint GetWindowStyle(CWnd* wnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int ModifyWindowStyle(CWnd* wnd, uint dwRemove, uint dwAdd, uint nFlags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CRuntimeClass* GetBaseRuntimeClass();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CRuntimeClass* GetDcBaseRuntimeClass();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern AFX_MSGMAP* GetCompartmentBaseMessageMap();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern AFX_MSGMAP* GetMultiSelectBaseMessageMap();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern AFX_MSGMAP* GetTreeBaseMessageMap();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern uint GetTreeItemState(CTreeCtrl* tree, _TREEITEM* hItem, uint nStateMask);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int ItemHasChildren(CTreeCtrl* tree, _TREEITEM* hItem);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int SetTreeItem(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, int lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int kwv(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, char* lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void InitializeTreeStyle(CTreeCtrlBase* tree, [MarshalAs(UnmanagedType.U1)] bool bCheckBoxes);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kvt(CWnd* wnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int kvx(CGdiObject* gdiObject, void* hObject);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kwj(CWnd* wnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int kwk(CWnd* wnd, tagMSG* pMsg);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kww(CWnd* wnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kxb(CWnd* wnd, CWnd* pOldWnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CImageList* kxy(void* hImageList);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CWnd* kyc(int hWnd);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern CRuntimeClass* kyi();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern AFX_MSGMAP* dmm();
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kvl(ATL.CopyableValue4* self, ATL.CopyableValue4* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kvm(ATL.CopyableValue4* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int kwt(ATL.CopyableValue4* str1, char* psz2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ReleaseCopyableValue(ATL.CopyableValue4* value);
+
+    // drawing helpers
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void Fill4ColorsGradient(HDC__* hDC, CRect rect, uint c1, uint c2, uint c3, uint c4, int bHorz, int nPercentage, byte byAlpha);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int FillGradient(HDC__* hDC, tagRECT* pRect, uint c1, uint c2, int nGradientType, byte byAlpha);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DrawSimpleRoundRectBorder(CDC* dc, tagRECT rect, uint clrBorder, [MarshalAs(UnmanagedType.U1)] bool bFill);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void djt(CGDI_Objects* gdi, int style, int width, uint color);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void djz(CGDI_Objects* gdi, int x, int y, int width, int height, float fRange1, float fRange2, float fRange3, float fRange4, uint col1, uint col2, uint col3, uint col4, uint col5, [MarshalAs(UnmanagedType.U1)] bool bVertical);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dkc(CGDI_Objects* gdi, int x, int y, int width, int height, uint color);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dki(CGDI_Objects* gdi, int x1, int y1, int x2, int y2, int radius, uint color, int width);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dkm(CGDI_Objects* gdi, int x, int y, int radius, uint colOutline, uint colFill, [MarshalAs(UnmanagedType.U1)] bool bOutline, int width);
+
+    // std containers and strings
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern NarrowString* AppendCString(NarrowString* str, sbyte* _Ptr, uint _Count);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ZeroVectorProxy(std.CopyableValue12* self, std.CopyableValue12* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void InitContainerProxy(std.MovableValue12* self, std.MovableValue12* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* AllocateFloatTreeHead(std.FloatTree* tree);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.BucketNode* AllocateHeadNode(std.BucketMap* map, std.BucketNode* _Next, std.BucketNode* _Prev);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* AllocateTreeHead(std.BigTree* tree);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.ListNode* BuyNode(std.ListHead* list, std.PointerRange* _Val);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.ListNode* CreateHeadNode(std.ListHead* list);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void InsertNode(std.MapBase* map, std.InsertResult* result, [MarshalAs(UnmanagedType.U1)] bool _Multi, std.ListValue* _Keyval, std.ListNode* _Newnode);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void CleanupIteratorBase(std.BitVectorBase* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ReleaseIteratorBase(std.BitVectorBase* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ClearNodeStorage(std.MeshPointerVector* vector);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ConstructNodeHolder(std.NodeHolder* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DisposeNodeHolder(std.NodeHolder* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void TidyContainer(std.NodeContainer* container);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void CopyConstructShString(ShString* self, ShString* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DestroyShString(ShString* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern ShString* UninitializedCopyStrings(std.StringPtrKv _First, std.StringPtrKv _Last, ShString* _Dest, std.StringAllocLm* _Al);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DestroyAndFreeAzy(azy* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DestroyAndFreeBag(bag* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DestroyAndFreeBai(bai* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DestroyAndFreeBai(std.bai* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ReleaseBlock(uint handle);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ReleaseBlock(bah* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* duu(std.ListHead* list);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* dvp(std.MapBase* map, int* _Keyval);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ebv(std.MovableValue12* self, uint flags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.WideStringHeader* erv(std.WideStringHeader* str, char* _Ptr, uint _Count);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern WideStringHeader* erv(WideStringHeader* str, char* _Ptr, uint _Count);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void esl(WideStringHeader* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int etw(std.WideStringHeader* _Left, char* _Right);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void eyu(std.pq* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void eyv(std.pr* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.pj* fam(std.pl* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.WideStringHeader* fbn(std.WideStringHeader* str, char* _Ptr, uint _Count);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.pj* fch(std.pl* a, std.ov* _Val);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fci(std.oy* a, std.qd* result, [MarshalAs(UnmanagedType.U1)] bool _Multi, std.ox* _Keyval, std.pj* _Newnode);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fct(std.pq* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fjm(uint buffer, uint flags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fki(uint buffer, uint flags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ksp(uint buffer, uint flags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void drk(uint items, uint flags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fni(std.FlagNoteStorage* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fnm(std.RoughnessStorage* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fnq(std.GeomToleranceStorage* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fnu(std.FlagNoteBuffer* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fny(std.DimensionStorage* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void foc(std.DisplayPropertyStorage* self);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void foq(tg* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kfz(tg* str, tg* _Right);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kqm(tg* str, uint _Newsize, int _Ch);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void koq(string value, tg* str);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void gmm(apu* _Al, tg* _Ptr, tg* _Val);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* ftg(TreeHead* tree);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fub(NodeIterator* iterator);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fub(std.aik* iterator);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void fxw(std.FreePointsVector* self, std.FreePointsVector* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ggj(BstPMIItemRoughness* self, BstPMIItemRoughness* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ggm(BstPMIItemDimension* self, BstPMIItemDimension* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ggo(NodeValue* value, int flags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void glv(ajg* self, ajg* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void gvu(bbj* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void gvv(bbk* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void gwj(bak* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* hfp(std.bbn* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* hgh(std.bbt* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* hgu(std.bbw* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* hhl(std.bbz* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void* hif(bcd* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void hwv(std.bbh* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void hww(std.bbr* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void icb(std.vd* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern WideStringHeader* iep(WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Dest, std.bfc* _Al);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ihm(BlockNode* node);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ijv(BlockNode* _First, uint _Count, NodeAllocator* _Al, AllocatorTag2 tag);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ijw(SD2DWND_BACKUP_COLUMN* _First, uint _Count, ColumnAllocator* _Al, AllocatorTag2 tag);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern SD2DWND_BACKUP_COLUMN* ika(SD2DWND_BACKUP_COLUMN* _First, SD2DWND_BACKUP_COLUMN* _Last, SD2DWND_BACKUP_COLUMN* _Dest, ColumnAllocator* _Al);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ikt(ColumnAllocatorAlloc* _Al, SD2DWND_BACKUP_COLUMN* _Ptr);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ikx(SD2DWND_BACKUP_COLUMN* self, SD2DWND_BACKUP_COLUMN* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern cfl.pf* jvx(std.bkw _First, std.bkw _Last, cfl.pf* _Dest, std.bkz* _Al);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern cfl.pf* jwl(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al, std._General_ptr_iterator_tag tag1, std._Any_tag tag2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern cfl.pf* jwp(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al, std._General_ptr_iterator_tag tag1, std._Any_tag tag2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void jyh(std.blm* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void jyv(std.bln* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kaj(std.bls* fileBuffer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kan(std.bls* fileBuffer, _iobuf* file, std.bls._Initfl which);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int kcj(std.blx* a, int b, int c);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.tj* kcy(std.locale* _Loc);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kgf(std.abq* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void khd(std.RecordVector* self, std.RecordVector* source);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern PaddingBlock12* kif(std.RecordIterator _First, std.RecordIterator _Last, PaddingBlock12* _Dest, std.Allocator* _Al);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern PaddingBlock12* kih(PaddingBlock12* _First, PaddingBlock12* _Last, PaddingBlock12* _Dest, std.Allocator* _Al);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void klu(std.RecordList* self, uint flags);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern std.RecordVector* kng(std.RecordVector* _First, std.RecordVector* _Last, std.RecordVector* _Dest, std.RecordAllocator* _Al);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void kzr(ShString* str);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void mrg(std.xd* streamBuffer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern char* mrl(std.xd* streamBuffer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void mro(std.xd* streamBuffer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static extern bool mrz(std.codecvt_base* facet);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern char* msk(std.xd* streamBuffer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void msz(std.xe* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int jxl(_SYSTEMTIME* systimeSrc, double* date);
+
+    // engine, tree control and licence natives
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ApplyBoxAndModelVisibility(CompartmentTree* tree, _TREEITEM* item, [MarshalAs(UnmanagedType.U1)] bool showBox, [MarshalAs(UnmanagedType.U1)] bool showModel);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int GetItemId(CompartmentTree* tree, _TREEITEM* item);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ToggleCompartmentVisibility(byte* engine, int id);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ToggleModelVisibility(byte* engine, int id);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void OnScrollbarScroll(SHTree_Scrollbar* scrollbar, HWND__* hWnd, uint nSBCode, uint nPos);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dpd(SHTree* tree);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dre(SHTree_Column* column, HWND__* hWnd, void* tree);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void drn(SHTree_Data* data, [MarshalAs(UnmanagedType.U1)] bool bUpdate);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dsh(SHTree_Data* data, ShMiscNode* node, char* pName);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dyd(SHTree_Events* events, tagPOINT pt);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dye(SHTree_Events* events, tagPOINT pt);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dyf(SHTree_Events* events, tagPOINT pt);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dyi(SHTree_Events* events, tagPOINT pt);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dyj(SHTree_Events* events, tagPOINT pt);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void dyl(SHTree_Events* events, short zDelta);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void eto(SHTree_Render* render);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern ShMiscNode* kzd(BstModel* model, int id);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DestroyVizCtrl(JalreRexCtrl* control);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ReleaseControlResources(JalreRexCtrl* control);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ReleaseReviewResources(int reviews);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DisposeInterface(int core);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int GetPrimitiveCount(int core);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void SetInterfaceActiveItem(int core, int id);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void SetInterfaceZoomRatio(int core, float ratio);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void SetLevel(int core, int level);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void SetLevelEnabled(int core, [MarshalAs(UnmanagedType.U1)] bool enabled);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void UpdateReviewGrid(CRMCad3DReview* review);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void ReleaseVyHandle(VyHandle* handle);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void flw(VyHandle* handle);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void iat(JalreRexCtrl* control);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void iaz(JalreRexCtrl* control);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static extern bool imx(JalreRexCtrl* control);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void lkn(CCad3DInterface2* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void lkq(CCad3DMessageString* messages, int ID, char* szString);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern int lmh(int core, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel, int baselineKeyID, int* pChangedNodeIdx, int changedCount);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void lms(CollisionCheck* a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void lnt(int a);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void lnu(int a, int index);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static extern bool loe(int a, byte* pBinary, int size);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void lys(BstModel* model);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void moz(ShU3DWriter* writer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void mpa(ShSTLWriter* writer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void mpb(ShWfObjWriter* writer);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void mta(BstNode* node, sbyte* pszKey, sbyte* pszVal, [MarshalAs(UnmanagedType.U1)] bool recursive, [MarshalAs(UnmanagedType.U1)] bool flag, int depth);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static extern void DestructLicense(ShLicense* license);
+}
+
+/// <summary>
+/// The CRT's list of handlers to run when the module unloads.
+/// </summary>
+internal class ModuleUninitializer
+{
+    internal static ModuleUninitializer _ModuleUninitializer;
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern void AddHandler(EventHandler handler);
+}
+
+/// <summary>
+/// The one System.Runtime.CompilerServices.Unsafe member the code uses (not in net48's
+/// reference assemblies): the address elementOffset elements of T past source.
+/// </summary>
+internal static class Unsafe
+{
+    internal unsafe static void* Add<T>(void* source, int elementOffset) where T : unmanaged
+    {
+        return (byte*)source + (nint)elementOffset * sizeof(T);
+    }
+}
