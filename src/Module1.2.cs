@@ -242,7 +242,7 @@ internal partial class Module1
 
 	internal unsafe static _TREEITEM* GetNextSibling(CTreeCtrl* tree, _TREEITEM* hItem)
 	{
-		return SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, hItem);
+		return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, hItem);
 	}
 
 	internal unsafe static void ForwardMouseEvent(CWnd* window, uint nFlags, CPoint point)
@@ -350,7 +350,7 @@ internal partial class Module1
 
 	internal unsafe static _TREEITEM* InsertTreeItem(CTreeCtrl* tree, tagTVINSERTSTRUCTW* lpInsertStruct)
 	{
-		return SendMessageW(*(int*)((nint)tree + 32), 4402u, 0u, lpInsertStruct);
+		return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4402u, 0u, lpInsertStruct);
 	}
 
 	/// <summary>

@@ -647,12 +647,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ReleaseHandle(msclr.interop.details.CharBuffer* self)
     {
-        FreeCharBuffer((sbyte*)(*(int*)self));
+        delete((sbyte*)(*(int*)self));
     }
 
     internal static unsafe msclr.interop.details.CharBuffer* AllocateHandle(msclr.interop.details.CharBuffer* self, uint _size)
     {
-        *(int*)self = (int)AllocateCharBuffer(_size);
+        *(int*)self = (int)@new(_size);
         return self;
     }
 

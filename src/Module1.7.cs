@@ -391,7 +391,7 @@ internal partial class Module1
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe CArchive* CopyArchive(CArchive* self, CArchive* arSrc) {
-        kvl((ATL.CopyableValue4*)((nint)self + 20));
+        kvl((ATL.CopyableValue4*)((nint)self + 20), (ATL.CopyableValue4*)((nint)arSrc + 20));
         return self;
     }
     [System.Runtime.CompilerServices.SpecialName]

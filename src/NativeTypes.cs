@@ -720,15 +720,18 @@ internal struct MapHead
 internal struct ModuleHandle2
 {
 }
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ModuleLoadException
+internal class ModuleLoadException : System.Exception
 {
+    internal ModuleLoadException(string message) : base(message) { }
+    internal ModuleLoadException(string message, System.Exception innerException) : base(message, innerException) { }
 }
-[NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ModuleLoadExceptionHandlerException
+internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 {
+    internal readonly System.Exception NestedException;
+    internal ModuleLoadExceptionHandlerException(string message, System.Exception innerException, System.Exception nestedException) : base(message, innerException)
+    {
+        NestedException = nestedException;
+    }
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 24)]
