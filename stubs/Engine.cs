@@ -10,7 +10,8 @@ using System.Text;
 /// <summary>
 /// Event ids that the engine hands to the wrapper's callbacks. pData holds the values of the
 /// event-args constructor in order, one 4-byte slot each: an int, a float, a bool as 0 or 1, a
-/// string as the int address of a NUL-terminated UTF-16 string.
+/// string as the int address of a NUL-terminated UTF-16 string, an int array as the int address of
+/// its items. ObjectSelecting has a second slot that takes the subscribers' Cancel back.
 /// </summary>
 internal enum EngineEvent
 {
@@ -44,8 +45,9 @@ internal partial class Module1
         internal int Core;
         internal int ArenaNext;
         internal DelegateCallbackFunction Callback;
-        internal DelegateCallbackFunction CtrlCallback;
         internal DelegateCallbackFunction3 TreeCallback;
+        /// <summary>Every callback the wrapper registered, kept referenced while the control lives.</summary>
+        internal Delegate[] Callbacks;
         internal void* CallbackThis;
 
         internal JalreRexCtrl* Ctrl { get { return (JalreRexCtrl*)Block; } }
@@ -81,10 +83,10 @@ internal partial class Module1
         }
 
         /// <summary>Hands the event to the wrapper, its values laid out as EngineEvent says.</summary>
-        internal void Notify(EngineEvent id, params object[] values)
+        internal int* Notify(EngineEvent id, params object[] values)
         {
             DelegateCallbackFunction callback = Callback;
-            if (callback == null) return;
+            if (callback == null) return null;
             int* data = (int*)Alloc(4 * Math.Max(1, values.Length));
             for (int i = 0; i < values.Length; i++)
             {
@@ -92,9 +94,17 @@ internal partial class Module1
                 if (v is float) { float f = (float)v; data[i] = *(int*)&f; }
                 else if (v is bool) data[i] = (bool)v ? 1 : 0;
                 else if (v is string) data[i] = (int)AllocString((string)v);
+                else if (v is int[])
+                {
+                    int[] items = (int[])v;
+                    int* copy = (int*)Alloc(4 * items.Length);
+                    for (int k = 0; k < items.Length; k++) copy[k] = items[k];
+                    data[i] = (int)copy;
+                }
                 else data[i] = Convert.ToInt32(v);
             }
             callback((int)id, (byte*)data, CallbackThis);
+            return data;
         }
 
         /// <summary>Hands a node-tree change (NodeTreeChanging) to the wrapper's tree route.</summary>
@@ -109,6 +119,9 @@ internal partial class Module1
     internal const int EngineBlockSize = 0x10000000;
     internal const int CoreOffset = 0x10000;
     internal const int ArenaOffset = 0x8000000;
+    /// <summary>Where the document and the model tree widget sit, counted from the core.</summary>
+    internal const int DocumentOffset = 0x6000000;
+    internal const int ModelTreeOffset = 0x6100000;
 
     private static readonly List<EngineState> engines = new List<EngineState>();
 
@@ -148,6 +161,50 @@ internal partial class Module1
             EngineUnmap(state.Block, (UIntPtr)EngineBlockSize);
             state.Block = null;
         }
+    }
+
+    /// <summary>
+    /// Creates the native control for a host window, with its core, view, document and model tree.
+    /// </summary>
+    internal static unsafe JalreRexCtrl* JalreRexCtrl_Create(void* hWnd)
+    {
+        EngineState e = CreateEngine();
+        JalreRexCtrl* ctrl = e.Ctrl;
+        ctrl->csmCrThis = e.Core;
+        ctrl->document = e.Core + DocumentOffset;
+        ctrl->modeltree.ph_modeltree_wg = e.Core + ModelTreeOffset;
+        ctrl->m_pView = (CRMViewerCtrl*)&ctrl->csmCrThis;
+        ctrl->mCad3DInterface = (CCad3DInterface2*)e.Core;
+        ctrl->mAuthID = (int)lxr((ShLicense*)e.Alloc(268));
+        ctrl->m_bActivateModelTree = true;
+        ctrl->m_bEnableSelection = true;
+        ctrl->m_bEnableSelectionRButtonUp = true;
+        e.Set("HostWindow", (IntPtr)hWnd);
+        return ctrl;
+    }
+
+    /// <summary>Registers the wrapper's callbacks: engine events go to the first, node-tree changes to the sixth.</summary>
+    internal static unsafe void JalreRexCtrl_SetCallbackFunc(JalreRexCtrl* ctrl, DelegateCallbackFunction callback, DelegateCallbackFunction ctrlCallback,
+        DelegateCallbackFunction2 callback2, DelegateCallbackFunction2 ctrlCallback2, DelegateCallbackFunction3 callback3,
+        DelegateCallbackFunction3 ctrlCallback3, DelegateCallbackFunction4 callback4, DelegateCallbackFunction4 ctrlCallback4)
+    {
+        EngineState e = Engine(ctrl);
+        e.Callback = callback;
+        e.TreeCallback = ctrlCallback3;
+        e.Callbacks = new Delegate[] { callback, ctrlCallback, callback2, ctrlCallback2, callback3, ctrlCallback3, callback4, ctrlCallback4 };
+        e.CallbackThis = ctrl;
+    }
+
+    /// <summary>Unregisters the callbacks, releases the licence object and frees the control.</summary>
+    internal static unsafe void JalreRexCtrl_Destroy(JalreRexCtrl* ctrl)
+    {
+        EngineState e = Engine(ctrl);
+        if (e == null) return;
+        e.Callback = null;
+        e.TreeCallback = null;
+        e.Callbacks = null;
+        lxp((ShLicense*)ctrl->mAuthID);
+        DestroyEngine(e);
     }
 
     /// <summary>The engine whose block holds this address or handle (the core handle plus an offset, a
