@@ -109,10 +109,14 @@ internal struct COpenGLViewerMiniView
 internal struct CRMAvatarMan
 {
 }
+/// <summary>An ISPlane edge height measure: a review (SCRMCAD3D_REVIEW) whose folder kind is its dwType
+/// and whose font size is its dwTextSize.</summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 64)]
 internal struct CRMCAD3D_MEASURE_ISPlaneEdgeHeight
 {
+    [FieldOffset(8)] internal int dwType;
+    [FieldOffset(56)] internal int dwTextSize;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -195,9 +199,11 @@ internal unsafe struct JalreRexCtrl
     }
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct MEASURE_STYLE
 {
+    internal PaddingBlock16 m_cFontColor;
+    internal int m_nFontSize;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -273,10 +279,34 @@ internal struct SCAD3D_USERVIEW_ITEM_DRAW_STATE
 internal struct SCRMCAD3D_REMOVE_AND_DELETE
 {
 }
+/// <summary>
+/// One review (note, measure, placed symbol, review drawing, folder). The code names some slots
+/// twice: type, kind and m_nReviewKind are the one kind slot; isDisplay and m_bVisibled the one
+/// visible flag; isSelection and m_bSelected the one selected flag.
+/// </summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SCRMCAD3D_REVIEW
+[StructLayout(LayoutKind.Explicit, Size = 64)]
+internal unsafe struct SCRMCAD3D_REVIEW
 {
+    internal enum Type
+    {
+        TEXT = 1,
+    }
+    [FieldOffset(0)] internal int m_nID;
+    [FieldOffset(4)] internal int type;
+    [FieldOffset(4)] internal int kind;
+    [FieldOffset(4)] internal int m_nReviewKind;
+    [FieldOffset(8)] internal int m_nFolderKind;
+    [FieldOffset(12)] internal bool isDisplay;
+    [FieldOffset(12)] internal byte m_bVisibled;
+    [FieldOffset(13)] internal bool isSelection;
+    [FieldOffset(13)] internal byte m_bSelected;
+    [FieldOffset(16)] internal char* name;
+    [FieldOffset(24)] internal float translateX;
+    [FieldOffset(28)] internal float translateY;
+    [FieldOffset(32)] internal float translateZ;
+    [FieldOffset(36)] internal float textHeight;
+    [FieldOffset(40)] internal MEASURE_STYLE m_cFont;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -294,7 +324,7 @@ internal struct SCRMCAD3D_REVIEW_DRAW
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 576)]
 internal struct SCRMCAD3D_REVIEW_EXT_STYLE_1
 {
 }
