@@ -21,12 +21,34 @@ internal struct BstNode
 internal struct BstShapeWithAttr
 {
 }
+/// <summary>
+/// The engine core (the core handle points at it). The model sits at 24 (the handle the code passes as
+/// core + 24); its PMI manager's use-custom-colour flag just before the PMI entity table at core + 7108.
+/// </summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 7112)]
 internal struct CCad3DInterface2
 {
+    [FieldOffset(24)] internal CModel m_model;
+
+    [StructLayout(LayoutKind.Explicit, Size = 7088)]
+    internal struct CModel
+    {
+        [FieldOffset(7080)] internal CPMIManager m_pmiManager;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Size = 8)]
+    internal struct CPMIManager
+    {
+        internal bool m_bUseCustomColor;
+    }
+
+    /// <summary>Navigation (scene) modes; view preset n selects mode n.</summary>
     internal enum SCENE_MODE
     {
+        SCENE_MODE_NORMAL,
+        SCENE_MODE_SPACEWALK,
+        SCENE_MODE_FLY,
         SCENE_MODE_AVATAR,
         SCENE_MODE_SHOP,
     }
@@ -80,7 +102,7 @@ internal struct CFLClashTestResult
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 2588)]
 internal struct COpenGLAvatar
 {
 }
@@ -88,6 +110,9 @@ internal struct COpenGLAvatar
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct COpenGLFileCompare
 {
+    internal enum DISPLAY_TYPE
+    {
+    }
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -98,6 +123,9 @@ internal struct COpenGLFont
 [StructLayout(LayoutKind.Sequential, Size = 4)]
 internal struct COpenGLRenderBK
 {
+    internal enum BK_TYPE
+    {
+    }
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -129,7 +157,8 @@ internal struct CRMCad3DReview
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+/// <summary>The viewer; its first int is the core handle, the watermark text is at 874428.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 874940)]
 internal struct CRMViewerCtrl
 {
 }
