@@ -86,20 +86,59 @@ internal struct CD2DWnd_Objects
 internal struct CDSMEMountSimul
 {
 }
+/// <summary>
+/// A clash session (the tests of a control) and, in the control, the session IO bound to it.
+/// </summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CFLClashSession
 {
+    internal int source;
+    internal int testCount;
+    internal int nextTestId;
+    internal int ready;
 }
+/// <summary>
+/// One clash test: its settings and the counts of its groups and translations; the engine keeps
+/// the group members and the result beside it.
+/// </summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 48)]
 internal struct CFLClashTest
 {
+    [FieldOffset(0)] internal int id;
+    [FieldOffset(4)] internal CtType type;
+    [FieldOffset(8)] internal bool useRangeValue;
+    [FieldOffset(9)] internal bool useClearance;
+    [FieldOffset(10)] internal bool useFlag5;
+    [FieldOffset(11)] internal bool usePenetrationTolerance;
+    [FieldOffset(12)] internal bool visibleOnly;
+    [FieldOffset(13)] internal bool checkAssemblyUnitA;
+    [FieldOffset(14)] internal bool checkAssemblyUnitB;
+    [FieldOffset(15)] internal bool state;
+    [FieldOffset(16)] internal float rangeValue;
+    [FieldOffset(20)] internal float clearanceValue;
+    [FieldOffset(24)] internal float penetrationTolerance;
+    [FieldOffset(28)] internal int bottomLevel;
+    [FieldOffset(32)] internal int groupACount;
+    [FieldOffset(36)] internal int groupBCount;
+    [FieldOffset(40)] internal int translationCount;
+
+    internal enum CtType
+    {
+    }
 }
+/// <summary>
+/// The result of a clash test (or one of its sub-results): the clashing pairs it counts.
+/// </summary>
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CFLClashTestResult
 {
+    internal int testId;
+    internal int itemCount;
+    internal int subResultCount;
+    internal int subIndex;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 2588)]
