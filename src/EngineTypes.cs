@@ -2,9 +2,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 24)]
 internal struct BstBinaryBlock
 {
+    /// <summary>Bit 0: deleted by the user (MODEL_METADATA_Delete/Clear).</summary>
+    [FieldOffset(8)] internal int mStatus;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -12,14 +14,16 @@ internal struct BstGridSystem
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct BstNode
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 16)]
 internal struct BstShapeWithAttr
 {
+    /// <summary>The tree node (CRMCad3DNode) this node or body is shown as.</summary>
+    [FieldOffset(4)] internal int m_leaf;
 }
 /// <summary>
 /// The engine core (the core handle points at it). The model sits at 24 (the handle the code passes as
@@ -186,9 +190,20 @@ internal struct CRMCAD3D_MEASURE_ISPlaneEdgeHeight
     [FieldOffset(56)] internal int dwTextSize;
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CRMCad3DNode
+[StructLayout(LayoutKind.Explicit, Size = 48)]
+internal unsafe struct CRMCad3DNode
 {
+    /// <summary>Row of the node in the model tree (OBJECT3D_GetNodeIndex reads it at 0xC).</summary>
+    [FieldOffset(0xC)] internal int m_nIndex;
+    /// <summary>The BstNode (or body) behind the tree node, read by Module1.14 at 16.</summary>
+    [FieldOffset(16)] internal int m_pNode;
+    [FieldOffset(20)] internal int m_nNodeType;
+    [FieldOffset(24)] internal int depth;
+    /// <summary>Tree index of the parent, -1 for a root.</summary>
+    [FieldOffset(28)] internal int m_nParentID;
+    [FieldOffset(32)] internal int m_nPrimitiveType;
+    [FieldOffset(36)] internal int m_pNativeModel;
+    [FieldOffset(40)] internal CRMCad3DNode* m_pInterface;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -303,9 +318,13 @@ internal struct OPENGL_HANDLE3D
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 32)]
 internal struct OPENGL_NODE_GROUP
 {
+    [FieldOffset(4)] internal int m_bUseSobelEdgeCustomColor;
+    [FieldOffset(8)] internal PaddingBlock16 m_cSobelEdgeCustomColor;
+    [FieldOffset(24)] internal int m_nSobelEdgeType;
+    [FieldOffset(28)] internal int m_nSobelEdgeWidthType;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -318,7 +337,7 @@ internal struct REVIEW_ANIMATION_AND_MEASURE
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct SAVATAR_COL_RESULT
 {
 }
@@ -333,7 +352,7 @@ internal struct SCAD3DINTERFACE2_GET_MATTERPROPERTY
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Sequential, Size = 296)]
 internal struct SCAD3D_TRIANGLE_3
 {
 }
