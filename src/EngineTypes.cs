@@ -64,9 +64,10 @@ internal struct CCad3DInterface2
     }
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 16)]
 internal struct CD2DWnd_Canvas
 {
+    [FieldOffset(12)] internal int m_nCanvasNum;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -74,16 +75,59 @@ internal struct CD2DWnd_Control
 {
     internal enum RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE
     {
+        RM_D2DCTRL_EDIT_AUTHORITY_USER_NORMAL,
+        RM_D2DCTRL_EDIT_AUTHORITY_USER_MANAGER,
+        RM_D2DCTRL_EDIT_AUTHORITY_USER_ADMIN,
     }
     internal enum RM_D2DCTRL_GAPMEASURE_CMD
     {
+        RM_D2DCTRL_GAPMEASURE_REVIEW_ADD_START,
         RM_D2DCTRL_GAPMEASURE_REVIEW_ADD_END,
     }
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct CD2DWnd_Objects
+[StructLayout(LayoutKind.Explicit, Size = 17528)]
+internal unsafe struct CD2DWnd_Objects
 {
+    [FieldOffset(0)] internal int m_ID;
+    [FieldOffset(4)] internal int m_n3DObjectID;
+    [FieldOffset(8)] internal int m_nObjectType;
+    [FieldOffset(12)] internal int m_nState_3D;
+    [FieldOffset(16)] internal int m_nMeasurementMode;
+    [FieldOffset(20)] internal int m_nWorkMode;
+    [FieldOffset(24)] internal byte m_bUse;
+    [FieldOffset(25)] internal byte m_bErase;
+    [FieldOffset(26)] internal byte m_bResource;
+    [FieldOffset(27)] internal byte m_bSelected;
+    [FieldOffset(28)] internal byte m_bShow;
+    [FieldOffset(29)] internal byte m_bUseBracket;
+    [FieldOffset(30)] internal byte m_bMirrorX;
+    [FieldOffset(31)] internal byte m_bMirrorY;
+    [FieldOffset(32)] internal int m_nParentID;
+    [FieldOffset(36)] internal int m_nCanvas;
+    [FieldOffset(40)] internal int m_nFloatingNumber;
+    [FieldOffset(44)] internal fixed char m_szTitle[260];
+    [FieldOffset(564)] internal float m_fColorRed;
+    [FieldOffset(568)] internal float m_fColorGreen;
+    [FieldOffset(572)] internal float m_fColorBlue;
+    [FieldOffset(576)] internal int m_nLineType;
+    [FieldOffset(580)] internal float m_fTextHeight;
+    [FieldOffset(584)] internal float m_fTextBoxThickness;
+    [FieldOffset(588)] internal float m_fCurvature;
+    [FieldOffset(592)] internal float m_fLeft;
+    [FieldOffset(596)] internal float m_fTop;
+    [FieldOffset(600)] internal float m_fRight;
+    [FieldOffset(604)] internal float m_fBottom;
+    [FieldOffset(608)] internal float m_fRotate;
+    [FieldOffset(612)] internal float m_fAngleT;
+    [FieldOffset(616)] internal float m_fAngleF;
+    [FieldOffset(620)] internal int m_nGapModelType;
+    [FieldOffset(624)] internal SD2DWND_OBJECTS_TABLE m_Table;
+    [FieldOffset(17216)] internal byte m_bUnderLined;
+    [FieldOffset(17217)] internal byte m_bStrikethrough;
+    [FieldOffset(17228)] internal float m_fRoundDrawScale;
+    [FieldOffset(17244)] internal float m_fLineThickness;
+    [FieldOffset(17520)] internal float m_fItemScale;
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -305,12 +349,12 @@ internal struct OBJECT3D_TRANSFORM
 }
 internal enum OPENGL_EXPORT2D_DWG_VERSION
 {
-    _RELEASE2010,
-    _RELEASE2013,
-    _RELEASE2016,
-    _RELEASE2018,
-    _RELEASE2020,
-    _RELEASE2022,
+    _RELEASE2010 = 0,
+    _RELEASE2013 = 1,
+    _RELEASE2016 = 2,
+    _RELEASE2018 = 3,
+    _RELEASE2020 = 4,
+    _RELEASE2022 = 5,
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -441,9 +485,23 @@ internal struct SD2DWND_OBJECTS_TABLE_COLUMN
 {
 }
 [NativeCppClass]
-[StructLayout(LayoutKind.Sequential, Size = 4)]
+[StructLayout(LayoutKind.Explicit, Size = 12)]
 internal struct SD2DWND_OBJECTS_TABLE_ROW
 {
+    [FieldOffset(0)] internal int m_nColumnNum;
+}
+/// <summary>A table object's table; the row array is kept as the int address the 32-bit engine stores.</summary>
+[NativeCppClass]
+[StructLayout(LayoutKind.Explicit, Size = 24)]
+internal unsafe struct SD2DWND_OBJECTS_TABLE
+{
+    [FieldOffset(0)] internal int m_nRowNum;
+    [FieldOffset(4)] internal int m_nColumnNum;
+    [FieldOffset(8)] internal int m_nRowAddress;
+    [FieldOffset(12)] internal int m_nTrueMeasureCellNum;
+    [FieldOffset(16)] internal byte m_bUseRegex;
+    [FieldOffset(20)] internal int m_nRegex;
+    internal SD2DWND_OBJECTS_TABLE_ROW* m_pRow { get { return (SD2DWND_OBJECTS_TABLE_ROW*)m_nRowAddress; } }
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
