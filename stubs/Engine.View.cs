@@ -511,6 +511,8 @@ internal partial class Module1
     internal static unsafe void View_SetWalkAvatarAutoZoom(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarAutoZoom", on); }
     internal static unsafe bool View_GetWalkAvatarCameraMode(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AvatarCameraMode", false); }
     internal static unsafe void View_SetWalkAvatarCameraMode(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarCameraMode", on); }
+    internal static unsafe bool View_GetPerspectiveView(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_PerspectiveView", false); }
+    internal static unsafe void View_SetPerspectiveView(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_PerspectiveView", on); }
     /// <summary>Field of view in radians (the wrapper shows degrees).</summary>
     internal static unsafe float View_GetFieldOfView(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_FOV", 0.7853982f); }
     internal static unsafe void View_SetFieldOfView(CRMViewerCtrl* v, float fov) { ViewSet((long)v, "VIEW_FOV", fov); }

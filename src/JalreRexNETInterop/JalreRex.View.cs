@@ -29,6 +29,28 @@ namespace JalreRexNETInterop
 
     public partial class JalreRex : IDisposable
     {
+        /// <summary>
+        /// Perspective (true) or parallel projection. Reads false when no view exists.
+        /// </summary>
+        public unsafe bool VIEW_PerspectiveView
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                if (this.controlPointer->m_pView == null)
+                {
+                    return false;
+                }
+                return Module1.View_GetPerspectiveView(this.controlPointer->m_pView);
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                Module1.View_SetPerspectiveView(this.controlPointer->m_pView, value);
+                Module1.Ctrl_Render(this.controlPointer);
+            }
+        }
+
         #region VIEW: engine calls
         /// <summary>Navigation (scene) modes, as JalreRex_GetSpaceWalkMode reports them.</summary>
         private enum SCENE_MODE
