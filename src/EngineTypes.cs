@@ -271,7 +271,8 @@ internal unsafe delegate void DelegateCallbackFunction4(int eventID, byte* pData
 /// <summary>
 /// The native control behind a JalreRex. Fields sit at the 32-bit offsets that Module1 reads: the
 /// core handle at 16, the licence object (auth id) at 32, the last licence result at 36, the product
-/// last tried at 40, a flag at 44 and the render mode at 308. The sub-objects follow from 0x8000.
+/// last tried at 40, a flag at 44, the module instance at 28 and the render mode at 308; bytes 52 to
+/// 78 hold flags that the code writes by offset. The sub-objects follow from 0x8000.
 /// </summary>
 [NativeCppClass]
 [StructLayout(LayoutKind.Explicit, Size = 0x10000)]
@@ -279,17 +280,17 @@ internal unsafe struct JalreRexCtrl
 {
     [FieldOffset(16)] internal int csmCrThis;
     [FieldOffset(20)] internal int document;
-    [FieldOffset(24)] internal int mInstance;
+    [FieldOffset(28)] internal int mInstance;
     [FieldOffset(32)] internal int mAuthID;
     [FieldOffset(40)] internal int mAuthProduct;
-    [FieldOffset(64)] internal CRMViewerCtrl* m_pView;
-    [FieldOffset(72)] internal CCad3DInterface2* mCad3DInterface;
-    [FieldOffset(80)] internal bool m_bActivateModelTree;
-    [FieldOffset(81)] internal bool m_bEnableSelection;
-    [FieldOffset(82)] internal bool m_bEnableSelectionRButtonUp;
-    [FieldOffset(83)] internal bool isClashInProgress;
-    [FieldOffset(84)] internal int measure_custom_mode;
-    [FieldOffset(88)] internal int bOBJECT3D_TRANSFORM_MOVE_OR_MOVERECURSIVE;
+    [FieldOffset(0x100)] internal CRMViewerCtrl* m_pView;
+    [FieldOffset(0x108)] internal CCad3DInterface2* mCad3DInterface;
+    [FieldOffset(0x110)] internal bool m_bActivateModelTree;
+    [FieldOffset(0x111)] internal bool m_bEnableSelection;
+    [FieldOffset(0x112)] internal bool m_bEnableSelectionRButtonUp;
+    [FieldOffset(0x113)] internal bool isClashInProgress;
+    [FieldOffset(0x114)] internal bool measure_custom_mode;
+    [FieldOffset(0x118)] internal int bOBJECT3D_TRANSFORM_MOVE_OR_MOVERECURSIVE;
     [FieldOffset(308)] internal int mRenderMode;
     [FieldOffset(0x8000)] internal MODELTREE modeltree;
     [FieldOffset(0x8100)] internal SCRMCAD3D_REVIEWS REVIEW;
