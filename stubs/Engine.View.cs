@@ -158,6 +158,7 @@ internal partial class Module1
     }
 
     internal static void RotateView(int core, float x, float y, float z) { ViewRotate(Engine(core), x, y, z, false); }
+    internal static unsafe void krv(CCad3DInterface2* cad, float x, float y, float z) { ViewRotate(Engine(cad), x, y, z, false); }
     internal static unsafe void JalreRexCtrl_Rotate(JalreRexCtrl* ctrl, float x, float y, float z) { ViewRotate(Engine(ctrl), x, y, z, false); }
     internal static unsafe void JalreRexCtrl_RotateByAxis(JalreRexCtrl* ctrl, float x, float y, float z, bool screen) { ViewRotate(Engine(ctrl), x, y, z, screen); }
 
