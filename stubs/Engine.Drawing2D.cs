@@ -927,8 +927,9 @@ internal unsafe partial class Module1
             d.At(index)->m_nWorkMode = mode;
             return;
         }
+        string file = d.ModeFile;
         d.SetMode(0, null);
-        d.Create(mode, d.ModeFile, (d.DownX - d.PanX) / d.Zoom, (d.DownY - d.PanY) / d.Zoom, (x - d.PanX) / d.Zoom, (y - d.PanY) / d.Zoom);
+        d.Create(mode, file, (d.DownX - d.PanX) / d.Zoom, (d.DownY - d.PanY) / d.Zoom, (x - d.PanX) / d.Zoom, (y - d.PanY) / d.Zoom);
     }
 
     /// <summary>A double click on an object hands its text to the host to edit.</summary>
