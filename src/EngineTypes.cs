@@ -22,8 +22,9 @@ internal struct BstNode
 [StructLayout(LayoutKind.Explicit, Size = 16)]
 internal struct BstShapeWithAttr
 {
-    /// <summary>The tree node (CRMCad3DNode) this node or body is shown as.</summary>
-    [FieldOffset(4)] internal int m_leaf;
+    /// <summary>The tree node (CRMCad3DNode) this node or body is shown as; clear of the entity id
+    /// at 4 and the flags at 8 that GetEntityId and IsEntityFlag*Set read.</summary>
+    [FieldOffset(12)] internal int m_leaf;
 }
 /// <summary>
 /// The engine core (the core handle points at it). The model sits at 24 (the handle the code passes as

@@ -1,23 +1,20 @@
 // Stands in for the native engine's clash functions (CLASH_*, behind the licence in the wrapper).
 // The session, its tests and their results are native structs; a test runs when its result is
-// asked for while it has not run with its current settings (or when its state is set): each node
+// asked for while it has not run with its current settings (or when its state is set): each body
 // of group A, moved by each translation (one sub-result each; none: one sub-result unmoved), clashes
-// with each node of group B whose bound box it overlaps, within the clearance, past the penetration
+// with each body of group B whose model bound box it overlaps, within the clearance, past the penetration
 // tolerance. It notifies ClashProgress per sub-result and ClashFinished.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 
-/// <summary>A model node as GetNode hands it out, with the bound box the clash test reads
-/// (all zero: no geometry).</summary>
-[StructLayout(LayoutKind.Explicit, Size = 40)]
+/// <summary>A model node as GetNode hands it out.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 16)]
 internal unsafe struct ClashNodeRef
 {
     [FieldOffset(0)] internal int index;
     [FieldOffset(8)] internal BstNode* node;
-    [FieldOffset(16)] internal fixed float min[3];
-    [FieldOffset(28)] internal fixed float max[3];
 }
 
 internal unsafe partial class Module1
@@ -35,7 +32,6 @@ internal unsafe partial class Module1
     {
         internal CFLClashSession* ClashSession;
         internal readonly List<ClashTask> ClashTasks = new List<ClashTask>();
-        internal readonly Dictionary<int, IntPtr> ClashNodes = new Dictionary<int, IntPtr>();
     }
 
     private static unsafe ClashTask ClashFind(void* testOrResult)
@@ -208,21 +204,16 @@ internal unsafe partial class Module1
         test->translationCount = 0;
     }
 
-    /// <summary>The node at index of the model, handed out once per index.</summary>
+    /// <summary>The model node at index (its entity id is the node id); an unknown index gets an
+    /// entity with id 0, which clashes with nothing.</summary>
     internal static unsafe ClashNodeRef* GetNode(JalreRexCtrl* ctrl, int index)
     {
         EngineState e = Engine(ctrl);
         if (e == null) return null;
-        IntPtr p;
-        if (!e.ClashNodes.TryGetValue(index, out p))
-        {
-            ClashNodeRef* n = (ClashNodeRef*)e.Alloc(sizeof(ClashNodeRef));
-            n->index = index;
-            n->node = (BstNode*)e.Alloc(16);
-            ((int*)n->node)[1] = index; // the entity id, where GetEntityId reads it
-            e.ClashNodes[index] = p = (IntPtr)n;
-        }
-        return (ClashNodeRef*)p;
+        ClashNodeRef* n = (ClashNodeRef*)e.Alloc(sizeof(ClashNodeRef));
+        n->index = index;
+        n->node = e.ModelAt(index) != null ? e.ModelAt(index).Bst : (BstNode*)e.Alloc(16);
+        return n;
     }
 
     internal static unsafe void AddClashGroupA(CFLClashTest* test, BstEntity* node) { ClashGroup(test, true, node); }
@@ -241,21 +232,16 @@ internal unsafe partial class Module1
         test->groupBCount = t.B.Count;
     }
 
-    /// <summary>Do the boxes of nodes a (moved) and b come within gap of each other? A node with
-    /// no box clashes with nothing.</summary>
+    /// <summary>Do the world boxes of bodies a (moved) and b (by node id) come within gap of each
+    /// other? A node that is not a body clashes with nothing.</summary>
     private static unsafe bool ClashOverlap(EngineState e, int a, int b, float[] move, float gap)
     {
-        IntPtr pa, pb;
-        if (a == b || !e.ClashNodes.TryGetValue(a, out pa) || !e.ClashNodes.TryGetValue(b, out pb)) return false;
-        ClashNodeRef* na = (ClashNodeRef*)pa, nb = (ClashNodeRef*)pb;
-        bool boxA = false, boxB = false;
+        ModelNode na = e.ModelNodes.Find(n => n.Id == a), nb = e.ModelNodes.Find(n => n.Id == b);
+        if (a == b || na == null || nb == null || !na.IsBody || !nb.IsBody) return false;
+        float[] ba = na.WorldBox(), bb = nb.WorldBox();
         for (int k = 0; k < 3; k++)
-        {
-            boxA |= na->min[k] != 0 || na->max[k] != 0;
-            boxB |= nb->min[k] != 0 || nb->max[k] != 0;
-            if (na->min[k] + move[k] > nb->max[k] + gap || nb->min[k] > na->max[k] + move[k] + gap) return false;
-        }
-        return boxA && boxB;
+            if (ba[k] + move[k] > bb[k + 3] + gap || bb[k] > ba[k + 3] + move[k] + gap) return false;
+        return true;
     }
 
     private static unsafe void ClashRun(EngineState e, ClashTask t)

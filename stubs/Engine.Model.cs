@@ -114,6 +114,7 @@ internal unsafe partial class Module1
             n.Native = (CRMCad3DNode*)Alloc(sizeof(CRMCad3DNode));
             n.Bst = (BstNode*)Alloc(sizeof(BstNode));
             ((BstShapeWithAttr*)n.Bst)->m_leaf = (int)n.Native;
+            ((int*)n.Bst)[1] = n.Id; // the entity id, where GetEntityId reads it
             n.Native->m_pNode = (int)n.Bst;
             n.Native->m_nPrimitiveType = (int)(body ? enuPrimitiveType.PrimitiveShape : enuPrimitiveType.PrimitiveNone);
             n.Native->m_pNativeModel = Core + 24;
