@@ -6,7 +6,6 @@ unsafe public partial class JalreRex : IDisposable
 {
 	public bool BODY_PRIMITIVE_SetPrimitivePyramid(int bodyIndex)
 	{
-		if (Module1.ipi(controlPointer, bodyIndex) == null) return false;
 		return Module1.ipi(controlPointer, bodyIndex)->m_nPrimitiveType == Convert.ToInt32(Module1.enuPrimitiveType.PrimitiveShape);
 	}
 
@@ -137,7 +136,6 @@ unsafe public partial class JalreRex : IDisposable
 
 		// A PrimitiveShape node answers for itself; any other node answers with the group of the
 		// first PrimitiveShape node in its range, or -1 if there is none.
-		if (Module1.ipi(controlPointer, index) == null) return -1;
 		if ( Module1.ipi(controlPointer, index)->m_nPrimitiveType == Convert.ToInt32(Module1.enuPrimitiveType.PrimitiveShape) )
 			return Module1.muj((OBJECT3D_MOVE_BODY*)&(controlPointer->OBJECT3D_MOVE_BODY), index);
 		else
@@ -207,14 +205,12 @@ unsafe public partial class JalreRex : IDisposable
 
 	public void OBJECT3D_UDA_Clear()
 	{
-		if (Module1.ipi(controlPointer, 0) == null) return;
 		Module1.ndm(Module1.ipi(controlPointer, 0)->m_pNativeModel);
 	}
 
 	public bool OBJECT3D_LOCKEDHIDDEN_CanUnlocked(int index)
 	{
 		// A node without an interface can always be unlocked.
-		if (Module1.ipi(controlPointer, index) == null) return false;
 		CRMCad3DNode* pNode = Module1.ipi(controlPointer, index)->m_pInterface;
 		if (pNode == null)
 			return true;
