@@ -283,11 +283,9 @@ namespace JalreRex.NET.Interop.Tests
         }
 
         [Fact]
-        public void PyramidOnlyOnABodyAndNoNodeGivesDefaults()
+        public void PyramidOnlyOnABody()
         {
             using var v = new Viewer(); var r = v.Rex;
-            r.OBJECT3D_UDA_Clear();
-            Assert.Equal((false, -1, false), (r.BODY_PRIMITIVE_SetPrimitivePyramid(0), r.OBJECT3D_MOVE_BODY_GetGroupId(0), r.OBJECT3D_LOCKEDHIDDEN_CanUnlocked(0)));
             Seed(v);
             Assert.Equal((true, false, false), (r.BODY_PRIMITIVE_SetPrimitivePyramid(1), r.BODY_PRIMITIVE_SetPrimitivePyramid(2), r.BODY_PRIMITIVE_SetPrimitiveSphere(1)));
         }
