@@ -35,7 +35,6 @@ internal unsafe partial class Module1
 
         internal readonly List<IntPtr> AvatarPaths = new List<IntPtr>();
         internal int AvatarPathNextId = 1, AvatarPathCurrent = -1, AvatarPathTick;
-        internal AvatarPathItem* AvatarPathNone;
         internal bool AvatarPathPlaying;
     }
 
@@ -350,16 +349,11 @@ internal unsafe partial class Module1
         return e == null || index < 0 || index >= e.AvatarPaths.Count ? null : (AvatarPathItem*)e.AvatarPaths[index];
     }
 
-    /// <summary>The path with this id; for an unknown id an empty path (id -1, no positions), as the
-    /// wrapper reads the result without a null check.</summary>
+    /// <summary>The path with this id, or null.</summary>
     internal static unsafe AvatarPathItem* GetAvatarPath(int core, int id)
     {
         EngineState e = Engine(core);
-        AvatarPathItem* p = e == null ? null : AvatarPathFind(e, id);
-        if (e == null || p != null) return p;
-        if (e.AvatarPathNone == null) e.AvatarPathNone = (AvatarPathItem*)e.Alloc(sizeof(AvatarPathItem));
-        *e.AvatarPathNone = new AvatarPathItem { id = -1 };
-        return e.AvatarPathNone;
+        return e == null ? null : AvatarPathFind(e, id);
     }
 
     internal static unsafe void SetAllAvatarPathsVisible(int core, bool visible)
