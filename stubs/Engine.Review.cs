@@ -87,7 +87,8 @@ internal partial class Module1
         {
             ReviewItem r = ReviewFind(id);
             if (r == null) return false;
-            Notify(EngineEvent.ReviewDeleting, id);
+            int* answer = Notify(EngineEvent.ReviewDeleting, id, false);
+            if (answer != null && answer[1] != 0) return false;
             Reviews.Remove(r);
             foreach (ReviewItem child in Reviews) if (child.ParentId == id) child.ParentId = 0;
             ReviewsChanged = true;

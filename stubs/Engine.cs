@@ -11,7 +11,8 @@ using System.Text;
 /// Event ids that the engine hands to the wrapper's callbacks. pData holds the values of the
 /// event-args constructor in order, one 4-byte slot each: an int, a float, a bool as 0 or 1, a
 /// string as the int address of a NUL-terminated UTF-16 string, an int array as the int address of
-/// its items. ObjectSelecting has a second slot that takes the subscribers' Cancel back.
+/// its items. ObjectSelecting and ReviewDeleting have a second slot that takes the
+/// subscribers' Cancel back.
 /// </summary>
 internal enum EngineEvent
 {

@@ -36,6 +36,10 @@ namespace JalreRex.NET.Interop.Tests
                 Assert.Equal(new[] { "deleting " + id, "deleted " + id }, seen);
                 Assert.Equal(1, v.Rex.REVIEW_GetCount());
                 Assert.Equal(keep, v.Rex.REVIEW_GetReviewID(0));
+                v.Rex.OnReviewDeletingEvent += (s, e) => e.Cancel = true;
+                v.Rex.REVIEW_Delete(keep);
+                Assert.Equal(1, v.Rex.REVIEW_GetCount());
+                Assert.Equal("deleting " + keep, seen[seen.Count - 1]);
             }
         }
 

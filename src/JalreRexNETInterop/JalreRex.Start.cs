@@ -145,7 +145,7 @@ namespace JalreRexNETInterop
                 case EngineEvent.Progress: raise_OnProgressEvent(this, new ProgressEventArgs(d[0], d[1])); break;
                 case EngineEvent.ObjectSelected: raise_OnObjectSelectedEvent(this, new ObjectSelectedEventArgs(S(0))); break;
                 case EngineEvent.ObjectSelecting:
-                    // The second slot takes the subscribers' answer back to the engine.
+                    // The second slot takes the subscribers' answer back to the engine, as for ReviewDeleting.
                     ObjectSelectingEventArgs selecting = new ObjectSelectingEventArgs(d[0]);
                     raise_OnObjectSelectingEvent(this, selecting);
                     d[1] = selecting.Cancel ? 1 : 0;
@@ -163,7 +163,11 @@ namespace JalreRexNETInterop
                 case EngineEvent.SelectionBox: raise_OnSelectionBoxEvent(this, new SelectionBoxArgs(d[0], d[1], d[2])); break;
                 case EngineEvent.DrawingMarkupInputTextDialog: raise_OnDrawingMarkupInputTextDialog(this, EventArgs.Empty); break;
                 case EngineEvent.ReviewChanged: raise_OnReviewChangedEvent(this, new ReviewEventArgs(d[0], d[1])); break;
-                case EngineEvent.ReviewDeleting: raise_OnReviewDeletingEvent(this, new ReviewDeletingEventArgs(d[0])); break;
+                case EngineEvent.ReviewDeleting:
+                    ReviewDeletingEventArgs deleting = new ReviewDeletingEventArgs(d[0]);
+                    raise_OnReviewDeletingEvent(this, deleting);
+                    d[1] = deleting.Cancel ? 1 : 0;
+                    break;
                 case EngineEvent.ReviewDeleted: raise_OnReviewDeletedEvent(this, new ReviewDeletedEventArgs(d[0])); break;
                 case EngineEvent.ClashFinished: raise_OnClashFinishedEvent(this, new ClashEventArgs(d[0])); break;
                 case EngineEvent.ClashProgress: raise_OnClashProgressEvent(this, new ClashProgressEventArgs(d[0], d[1], d[2])); break;
