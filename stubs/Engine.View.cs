@@ -245,8 +245,9 @@ internal partial class Module1
     internal static unsafe uint JalreRexCtrl_GetPMICustomColor(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "PMI_CustomColor", 0xFFFF0000u); }
 
     // ---- cursor (user32 stand-ins: the current cursor is kept) ----
-    /// <summary>The cursor that SetCursor last set (a LoadCursorW handle: the resource id).</summary>
-    internal static int ViewCursor;
+    /// <summary>The cursor that SetCursor last set on this thread (a LoadCursorW handle: the resource id); per thread, as a
+    /// window's cursor is set by the thread that handles its messages.</summary>
+    [ThreadStatic] internal static int ViewCursor;
 
     internal static int LoadCursorW(int hInstance, int id) { return id; }
 
