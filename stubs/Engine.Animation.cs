@@ -190,32 +190,22 @@ internal unsafe partial class Module1
 
     internal static unsafe void lv_SetAnimationTimeLength(int core, float fTime)
     {
-        AnimSet(core, "ANIMATION_AnimationTimeLength", fTime);
+        EngineSet(core, "ANIMATION_AnimationTimeLength", fTime);
     }
 
-    private static void AnimSet(int core, string name, object value)
-    {
-        EngineState e = Engine(core);
-        if (e != null) e.Set(name, value);
-    }
 
-    private static T AnimGet<T>(int core, string name, T fallback)
-    {
-        EngineState e = Engine(core);
-        return e == null ? default(T) : e.Get(name, fallback);
-    }
 
-    internal static unsafe void llt(int core, bool b) { AnimSet(core, "ANIMATION_AniKeyAnimationUseCameraKeyMode", b); }
-    internal static unsafe void lls(int core, bool b) { AnimSet(core, "ANIMATION_AniKeyAnimationRepeatMode", b); }
-    internal static unsafe void llr(int core, bool b) { AnimSet(core, "ANIMATION_ShowAnimationMoveLine", b); }
-    internal static unsafe void lll(int core, int axis) { AnimSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", axis); }
-    internal static unsafe int llk(int core) { return AnimGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", 0); }
-    internal static unsafe void llj(int core, float f) { AnimSet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", f); }
-    internal static unsafe float lli(int core) { return AnimGet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", 1f); }
-    internal static unsafe void llh(int core, float f) { AnimSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", f); }
-    internal static unsafe float llg(int core) { return AnimGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", 1f); }
-    internal static unsafe bool Animation_GetUseEffect(int core) { return AnimGet(core, "ANIMATION_UseEffect", false); }
-    internal static unsafe void Animation_SetUseEffect(int core, bool b) { AnimSet(core, "ANIMATION_UseEffect", b); }
+    internal static unsafe void llt(int core, bool b) { EngineSet(core, "ANIMATION_AniKeyAnimationUseCameraKeyMode", b); }
+    internal static unsafe void lls(int core, bool b) { EngineSet(core, "ANIMATION_AniKeyAnimationRepeatMode", b); }
+    internal static unsafe void llr(int core, bool b) { EngineSet(core, "ANIMATION_ShowAnimationMoveLine", b); }
+    internal static unsafe void lll(int core, int axis) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", axis); }
+    internal static unsafe int llk(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", 0); }
+    internal static unsafe void llj(int core, float f) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", f); }
+    internal static unsafe float lli(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", 1f); }
+    internal static unsafe void llh(int core, float f) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", f); }
+    internal static unsafe float llg(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", 1f); }
+    internal static unsafe bool Animation_GetUseEffect(int core) { return EngineGet(core, "ANIMATION_UseEffect", false); }
+    internal static unsafe void Animation_SetUseEffect(int core, bool b) { EngineSet(core, "ANIMATION_UseEffect", b); }
 
     /// <summary>ANIMATION_GetAniKeyAnimationNumber.</summary>
     internal static unsafe int lmr(int core)
@@ -358,12 +348,12 @@ internal unsafe partial class Module1
 
     internal static unsafe void SetAllAvatarPathsVisible(int core, bool visible)
     {
-        AnimSet(core, "AVATARPATH_VisiblePath", visible);
+        EngineSet(core, "AVATARPATH_VisiblePath", visible);
     }
 
     internal static unsafe bool GetAvatarPathVisible(int core)
     {
-        return AnimGet(core, "AVATARPATH_VisiblePath", true);
+        return EngineGet(core, "AVATARPATH_VisiblePath", true);
     }
 
     internal static unsafe void SetAvatarPathVisible(int core, int id, bool visible)
@@ -449,12 +439,12 @@ internal unsafe partial class Module1
         e.Notify(EngineEvent.AvatarPathPositionUpdated, p->id);
     }
 
-    internal static unsafe float AvatarPath_GetWalkSpeed(int core) { return AnimGet(core, "AVATARPATH_WALKSPEED", 1f); }
-    internal static unsafe void AvatarPath_SetWalkSpeed(int core, float f) { AnimSet(core, "AVATARPATH_WALKSPEED", f); }
-    internal static unsafe float AvatarPath_GetRotateSpeed(int core) { return AnimGet(core, "AVATARPATH_ROTATESPEED", 1f); }
-    internal static unsafe void AvatarPath_SetRotateSpeed(int core, float f) { AnimSet(core, "AVATARPATH_ROTATESPEED", f); }
-    internal static unsafe bool AvatarPath_IsLastPathAsDirection(int core) { return AnimGet(core, "AVATARPATH_LastPathAsDirection", false); }
-    internal static unsafe void AvatarPath_SetLastPathAsDirection(int core, bool b) { AnimSet(core, "AVATARPATH_LastPathAsDirection", b); }
+    internal static unsafe float AvatarPath_GetWalkSpeed(int core) { return EngineGet(core, "AVATARPATH_WALKSPEED", 1f); }
+    internal static unsafe void AvatarPath_SetWalkSpeed(int core, float f) { EngineSet(core, "AVATARPATH_WALKSPEED", f); }
+    internal static unsafe float AvatarPath_GetRotateSpeed(int core) { return EngineGet(core, "AVATARPATH_ROTATESPEED", 1f); }
+    internal static unsafe void AvatarPath_SetRotateSpeed(int core, float f) { EngineSet(core, "AVATARPATH_ROTATESPEED", f); }
+    internal static unsafe bool AvatarPath_IsLastPathAsDirection(int core) { return EngineGet(core, "AVATARPATH_LastPathAsDirection", false); }
+    internal static unsafe void AvatarPath_SetLastPathAsDirection(int core, bool b) { EngineSet(core, "AVATARPATH_LastPathAsDirection", b); }
 
     internal static unsafe int AvatarPath_GetCurrent(int core)
     {
@@ -467,7 +457,7 @@ internal unsafe partial class Module1
         SelectAvatarPath(core, id);
     }
 
-    internal static unsafe int AvatarPath_GetCurrentPosition(int core) { return AnimGet(core, "AVATARPATH_CurrentPosition", 0); }
+    internal static unsafe int AvatarPath_GetCurrentPosition(int core) { return EngineGet(core, "AVATARPATH_CurrentPosition", 0); }
 
     /// <summary>Shows the current path's position index, as AVATARPATH_ShowAvatarPositionIndex.</summary>
     internal static unsafe void AvatarPath_SetCurrentPosition(int core, int index)

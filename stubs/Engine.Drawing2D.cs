@@ -668,13 +668,13 @@ internal unsafe partial class Module1
     }
 
     // Templates.
-    internal static void ltm(int core, char* path) { D2DSet(core, "Drawing2D_Set2DViewDefaultTemplate", EngineString(path)); }
+    internal static void ltm(int core, char* path) { EngineSet(core, "Drawing2D_Set2DViewDefaultTemplate", EngineString(path)); }
 
-    internal static void ltm(int core, int nTemplet) { D2DSet(core, "Drawing2D_Set2DViewDefaultTemplate", nTemplet); }
+    internal static void ltm(int core, int nTemplet) { EngineSet(core, "Drawing2D_Set2DViewDefaultTemplate", nTemplet); }
 
     internal static void ltk(int core, char* standardImage, char* reverseImage)
     {
-        D2DSet(core, "Drawing2D_Set2DViewTemplateMark", new[] { EngineString(standardImage), EngineString(reverseImage) });
+        EngineSet(core, "Drawing2D_Set2DViewTemplateMark", new[] { EngineString(standardImage), EngineString(reverseImage) });
     }
 
     internal static void ltl(int core, char* path, int x, int y) { ltl(core, path, x, y, 0, 0); }
@@ -709,27 +709,17 @@ internal unsafe partial class Module1
         });
     }
 
-    private static void D2DSet(long handle, string name, object value)
-    {
-        EngineState e = Engine(handle);
-        if (e != null) e.Set(name, value);
-    }
 
-    private static T D2DGet<T>(long handle, string name, T fallback)
-    {
-        EngineState e = Engine(handle);
-        return e == null ? fallback : e.Get(name, fallback);
-    }
 
-    internal static void ltp(int core, bool bAddRuler) { D2DSet(core, "Drawing2D_Set2DViewRulerByCreate3DWithISPlane", bAddRuler); }
+    internal static void ltp(int core, bool bAddRuler) { EngineSet(core, "Drawing2D_Set2DViewRulerByCreate3DWithISPlane", bAddRuler); }
 
-    internal static void lsz(int core, bool bSet) { D2DSet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", bSet); }
+    internal static void lsz(int core, bool bSet) { EngineSet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", bSet); }
 
-    internal static bool lsy(int core) { return D2DGet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", false); }
+    internal static bool lsy(int core) { return EngineGet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", false); }
 
-    internal static void lsx(int core, int index) { D2DSet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", index); }
+    internal static void lsx(int core, int index) { EngineSet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", index); }
 
-    internal static int lsw(int core) { return D2DGet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", -1); }
+    internal static int lsw(int core) { return EngineGet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", -1); }
 
     // Gap measures: a data (1) or offset data (2) measure runs until the review add ends, which counts it.
     internal static void ltu(int gapCtrl)
@@ -758,14 +748,14 @@ internal unsafe partial class Module1
         return d == null ? 0 : d.GapCount;
     }
 
-    internal static int ltd(int gapCtrl) { return D2DGet(gapCtrl, "Drawing2D_PointGapAxis", 0); }
+    internal static int ltd(int gapCtrl) { return EngineGet(gapCtrl, "Drawing2D_PointGapAxis", 0); }
 
     // Edit authority: the creator, or a user type at least the asked one, may edit an object.
-    internal static void lsk(int gapCtrl, char* userId) { D2DSet(gapCtrl, "Drawing2D_Set2DViewControlUserID", EngineString(userId)); }
+    internal static void lsk(int gapCtrl, char* userId) { EngineSet(gapCtrl, "Drawing2D_Set2DViewControlUserID", EngineString(userId)); }
 
     internal static void lsl(int gapCtrl, CD2DWnd_Control.RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE userType)
     {
-        D2DSet(gapCtrl, "Drawing2D_Set2DViewAuthorityUserType", (int)userType);
+        EngineSet(gapCtrl, "Drawing2D_Set2DViewAuthorityUserType", (int)userType);
     }
 
     internal static bool lsm(int gapCtrl, int index, int authorityType)
@@ -779,48 +769,48 @@ internal unsafe partial class Module1
     }
 
     // Level measures: the way the next point is made, and the point options.
-    internal static void lsj(int core, bool bBevelRootgap) { D2DSet(core, "Drawing2D_AddGeoAutoCreateLevelMeasurePoints", bBevelRootgap); }
+    internal static void lsj(int core, bool bBevelRootgap) { EngineSet(core, "Drawing2D_AddGeoAutoCreateLevelMeasurePoints", bBevelRootgap); }
 
-    internal static void lsg(int core, int method) { D2DSet(core, "Drawing2D_LevelMeasureMethod", "Point:" + method); }
+    internal static void lsg(int core, int method) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "Point:" + method); }
 
-    internal static void lse(int core) { D2DSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefEdge"); }
+    internal static void lse(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefEdge"); }
 
-    internal static void lsd(int core) { D2DSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByCircleEdge"); }
+    internal static void lsd(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByCircleEdge"); }
 
-    internal static void lsc(int core) { D2DSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefAxis"); }
+    internal static void lsc(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefAxis"); }
 
     internal static void lsb(int core, int pointKind, bool b3D, bool bVertical, bool bStep, bool bDesign, bool bLevel, bool bWeldShrinkage, bool bRootGap)
     {
-        D2DSet(core, "Drawing2D_SetLevelMeasurePointOption", new object[] { pointKind, b3D, bVertical, bStep, bDesign, bLevel, bWeldShrinkage, bRootGap });
+        EngineSet(core, "Drawing2D_SetLevelMeasurePointOption", new object[] { pointKind, b3D, bVertical, bStep, bDesign, bLevel, bWeldShrinkage, bRootGap });
     }
 
     internal static void lsa(int core, int reviewID, bool b3D, bool bVertical, bool bStep, bool bDesign, bool bLevel)
     {
-        D2DSet(core, "Drawing2D_UpdateLevelMeasurePointOption:" + reviewID, new[] { b3D, bVertical, bStep, bDesign, bLevel });
+        EngineSet(core, "Drawing2D_UpdateLevelMeasurePointOption:" + reviewID, new[] { b3D, bVertical, bStep, bDesign, bLevel });
     }
 
     internal static void lrz(int core, bool bLeft, bool bRight, bool bBack, bool bFront, bool bBottom, bool bTop)
     {
-        D2DSet(core, "Drawing2D_SetLevelMeasureVerticalPointOption", new[] { bLeft, bRight, bBack, bFront, bBottom, bTop });
+        EngineSet(core, "Drawing2D_SetLevelMeasureVerticalPointOption", new[] { bLeft, bRight, bBack, bFront, bBottom, bTop });
     }
 
     // Mount simulation.
-    internal static void lrt(int mount, bool bEnable) { D2DSet(mount, "Drawing2D_SetMountSimulMode", bEnable); }
+    internal static void lrt(int mount, bool bEnable) { EngineSet(mount, "Drawing2D_SetMountSimulMode", bEnable); }
 
     internal static void lrp(int mount, bool bBaseBlock, bool bShow)
     {
-        D2DSet(mount, "Drawing2D_ShowSingleBlockTolArrow:" + bBaseBlock, bShow);
+        EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrow:" + bBaseBlock, bShow);
     }
 
     internal static void lro(int mount, bool bBaseBlock, bool bShow, float fDistanceLimit)
     {
-        D2DSet(mount, "Drawing2D_ShowSingleBlockTolArrow:" + bBaseBlock, bShow);
-        D2DSet(mount, "Drawing2D_ShowSingleBlockTolArrowByDistance:" + bBaseBlock, fDistanceLimit);
+        EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrow:" + bBaseBlock, bShow);
+        EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrowByDistance:" + bBaseBlock, fDistanceLimit);
     }
 
     internal static void lrn(int mount, int reviewID, int linkReviewID, bool bShow)
     {
-        D2DSet(mount, "Drawing2D_ShowSingleBlockTolArrowByReview:" + reviewID + ":" + linkReviewID, bShow);
+        EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrowByReview:" + reviewID + ":" + linkReviewID, bShow);
     }
 
     /// <summary>A new id for a section result, or for a point made from the review's design or CP data.</summary>

@@ -117,8 +117,8 @@ internal unsafe partial class Module1
         Object3DSelectByBox(selection, left, top, right, bottom, include, 2);
     }
 
-    internal static void COpenGLViewer_EnableMoveBox(int core, bool enable) { ViewSet(core, "OBJECT3D_SELECTION_MoveBox", enable); }
-    internal static void COpenGLViewer_EnableEdgeBox(int core, bool enable) { ViewSet(core, "OBJECT3D_SELECTION_EdgeBox", enable); }
+    internal static void COpenGLViewer_EnableMoveBox(int core, bool enable) { EngineSet(core, "OBJECT3D_SELECTION_MoveBox", enable); }
+    internal static void COpenGLViewer_EnableEdgeBox(int core, bool enable) { EngineSet(core, "OBJECT3D_SELECTION_EdgeBox", enable); }
 
     // ---- visibility ----
     internal static unsafe void JalreRexCtrl_SetObjectVisibleByIndexArray(JalreRexCtrl* ctrl, int* index, uint count, bool hide, bool a, bool b, bool c, bool d)
@@ -198,8 +198,8 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void COpenGLViewer_ExplodeSetFlow(int core, bool on) { ViewSet(core, "OBJECT3D_DisassemblyFlow", on); }
-    internal static void COpenGLViewer_ExplodeSetUpward(int core, bool on) { ViewSet(core, "OBJECT3D_DisassemblyUpward", on); }
+    internal static void COpenGLViewer_ExplodeSetFlow(int core, bool on) { EngineSet(core, "OBJECT3D_DisassemblyFlow", on); }
+    internal static void COpenGLViewer_ExplodeSetUpward(int core, bool on) { EngineSet(core, "OBJECT3D_DisassemblyUpward", on); }
 
     internal static void COpenGLViewer_DisassemblyObjSet(int core, int index, int id, bool recursive)
     {
@@ -284,16 +284,16 @@ internal unsafe partial class Module1
         return e != null && e.Object3DMaterials.ContainsKey(material);
     }
 
-    internal static unsafe float Object3D_Material_GetDefaultRoughness(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", 0.5f); }
-    internal static unsafe void Object3D_Material_SetDefaultRoughness(JalreRexCtrl* ctrl, float value) { ViewSet((long)ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", value); }
-    internal static unsafe float Object3D_Material_GetDefaultMetallic(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", 0f); }
-    internal static unsafe void Object3D_Material_SetDefaultMetallic(JalreRexCtrl* ctrl, float value) { ViewSet((long)ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", value); }
+    internal static unsafe float Object3D_Material_GetDefaultRoughness(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", 0.5f); }
+    internal static unsafe void Object3D_Material_SetDefaultRoughness(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", value); }
+    internal static unsafe float Object3D_Material_GetDefaultMetallic(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", 0f); }
+    internal static unsafe void Object3D_Material_SetDefaultMetallic(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", value); }
 
     // ---- transform: handle, move queue, restore ----
-    internal static unsafe float Object3D_Transform_GetTranslateOffset(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", 10f); }
-    internal static unsafe void Object3D_Transform_SetTranslateOffset(JalreRexCtrl* ctrl, float value) { ViewSet((long)ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", value); }
-    internal static unsafe float Object3D_Transform_GetRotationOffset(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "OBJECT3D_TRANSFORM_RotationOffset", 90f); }
-    internal static unsafe void Object3D_Transform_SetRotationOffset(JalreRexCtrl* ctrl, float value) { ViewSet((long)ctrl, "OBJECT3D_TRANSFORM_RotationOffset", value); }
+    internal static unsafe float Object3D_Transform_GetTranslateOffset(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", 10f); }
+    internal static unsafe void Object3D_Transform_SetTranslateOffset(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", value); }
+    internal static unsafe float Object3D_Transform_GetRotationOffset(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_TRANSFORM_RotationOffset", 90f); }
+    internal static unsafe void Object3D_Transform_SetRotationOffset(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_TRANSFORM_RotationOffset", value); }
 
     /// <summary>Resets the handle (off, no pivot).</summary>
     internal static unsafe void lyw(OPENGL_HANDLE3D* handle)
@@ -313,7 +313,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The next osnap pick sets the handle pivot.</summary>
-    internal static unsafe void ndi(OBJECT3D_TRANSFORM* transform) { ViewSet((long)transform, "OBJECT3D_TRANSFORM_PivotByOsnap", true); }
+    internal static unsafe void ndi(OBJECT3D_TRANSFORM* transform) { EngineSet((long)transform, "OBJECT3D_TRANSFORM_PivotByOsnap", true); }
 
     /// <summary>Ends a running transform: the move queue is dropped.</summary>
     internal static unsafe void ljk(OBJECT3D_TRANSFORM* transform)
@@ -380,11 +380,11 @@ internal unsafe partial class Module1
 
     internal static unsafe void mui(OBJECT3D_MOVE_BODY* mb, bool enable, bool kind)
     {
-        ViewSet((long)mb, "OBJECT3D_MOVE_BODY_Enable", enable);
-        ViewSet((long)mb, "OBJECT3D_MOVE_BODY_Kind", kind);
+        EngineSet((long)mb, "OBJECT3D_MOVE_BODY_Enable", enable);
+        EngineSet((long)mb, "OBJECT3D_MOVE_BODY_Kind", kind);
     }
 
-    internal static unsafe void muh(OBJECT3D_MOVE_BODY* mb, bool enable) { ViewSet((long)mb, "OBJECT3D_MOVE_BODY_CustomPlane", enable); }
+    internal static unsafe void muh(OBJECT3D_MOVE_BODY* mb, bool enable) { EngineSet((long)mb, "OBJECT3D_MOVE_BODY_CustomPlane", enable); }
 
     internal static unsafe void mue(OBJECT3D_MOVE_BODY* mb, int index, bool enable)
     {

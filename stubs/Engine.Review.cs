@@ -121,17 +121,7 @@ internal partial class Module1
     private static unsafe ReviewItem ReviewOf(void* handle, int id) { return ReviewOf((long)handle, id); }
     private static unsafe SCRMCAD3D_REVIEW* ReviewData(ReviewItem r) { return r == null ? null : r.Data; }
 
-    private static void ReviewSet(long handle, string name, object value)
-    {
-        EngineState e = Engine(handle);
-        if (e != null) e.Set(name, value);
-    }
 
-    private static T ReviewGet<T>(long handle, string name, T fallback)
-    {
-        EngineState e = Engine(handle);
-        return e == null ? fallback : e.Get(name, fallback);
-    }
 
     private static unsafe void ReviewChange(long handle, int id, Action<ReviewItem> change)
     {
@@ -178,10 +168,10 @@ internal partial class Module1
 
     internal static void SetReviewTextRotation(int manager, int id, float rotation) { ReviewChange(manager, id, r => r.TextRotation = rotation); }
 
-    internal static void SetNoteTextHeight(int core, float height) { ReviewSet(core, "REVIEW_NOTE_Style_NoteTextObjectHeight", height); }
-    internal static float GetNoteTextHeight(int core) { return ReviewGet(core, "REVIEW_NOTE_Style_NoteTextObjectHeight", 10f); }
-    internal static void SetNoteFontSize(int core, int size) { ReviewSet(core, "REVIEW_NOTE_Style_NoteTextObjectFontSize", size); }
-    internal static int GetNoteFontSize(int core) { return ReviewGet(core, "REVIEW_NOTE_Style_NoteTextObjectFontSize", 14); }
+    internal static void SetNoteTextHeight(int core, float height) { EngineSet(core, "REVIEW_NOTE_Style_NoteTextObjectHeight", height); }
+    internal static float GetNoteTextHeight(int core) { return EngineGet(core, "REVIEW_NOTE_Style_NoteTextObjectHeight", 10f); }
+    internal static void SetNoteFontSize(int core, int size) { EngineSet(core, "REVIEW_NOTE_Style_NoteTextObjectFontSize", size); }
+    internal static int GetNoteFontSize(int core) { return EngineGet(core, "REVIEW_NOTE_Style_NoteTextObjectFontSize", 14); }
 
     /// <summary>Records that a frame was requested; nothing is drawn.</summary>
     internal static unsafe void RedrawView(JalreRexCtrl* control)
@@ -203,9 +193,9 @@ internal partial class Module1
         return e == null ? 0 : e.ReviewsOfKind(k => k == ReviewKindSymbol).Count;
     }
 
-    internal static float GetSymbolCreatingScale(int core) { return ReviewGet(core, "REVIEW_SYMBOL_CreatingScale", 1f); }
-    internal static void SetSymbolCreatingScale(int core, float scale) { ReviewSet(core, "REVIEW_SYMBOL_CreatingScale", scale); }
-    internal static void FlipCreatingSymbol(int core) { ReviewSet(core, "REVIEW_SYMBOL_CreatingFlip", !ReviewGet(core, "REVIEW_SYMBOL_CreatingFlip", false)); }
+    internal static float GetSymbolCreatingScale(int core) { return EngineGet(core, "REVIEW_SYMBOL_CreatingScale", 1f); }
+    internal static void SetSymbolCreatingScale(int core, float scale) { EngineSet(core, "REVIEW_SYMBOL_CreatingScale", scale); }
+    internal static void FlipCreatingSymbol(int core) { EngineSet(core, "REVIEW_SYMBOL_CreatingFlip", !EngineGet(core, "REVIEW_SYMBOL_CreatingFlip", false)); }
 
     /// <summary>The scale of the first selected placed symbol, 0 when none is selected.</summary>
     internal static unsafe float GetSymbolSelectedScale(int core)
@@ -253,33 +243,33 @@ internal partial class Module1
     }
 
     // --- The view's review options.
-    internal static unsafe void View_SetReviewEnableSelection(CRMViewerCtrl* view, bool enable) { ReviewSet((long)view, "REVIEW_EnableSelection", enable); }
-    internal static unsafe void View_SetReviewEnableArrowSelection(CRMViewerCtrl* view, bool enable) { ReviewSet((long)view, "REVIEW_EnableArrowSelection", enable); }
-    internal static unsafe bool View_GetNoteTextBackgroundTransparent(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_TextBackgroudTransparent", false); }
-    internal static unsafe void View_SetNoteTextBackgroundTransparent(CRMViewerCtrl* view, bool value) { ReviewSet((long)view, "REVIEW_NOTE_TextBackgroudTransparent", value); }
-    internal static unsafe bool View_GetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", false); }
-    internal static unsafe void View_SetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view, bool value) { ReviewSet((long)view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", value); }
-    internal static unsafe void View_SetNotePlaneDirection(CRMViewerCtrl* view, bool value) { ReviewSet((long)view, "REVIEW_NOTE_PlaneDirection", value); }
-    internal static unsafe uint View_GetNoteFontColor(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_FontColor", 0u); }
-    internal static unsafe void View_SetNoteFontColor(CRMViewerCtrl* view, uint value) { ReviewSet((long)view, "REVIEW_NOTE_FontColor", value); }
-    internal static unsafe uint View_GetNoteTextBoxLineColor(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_TextBoxLineColor", 0u); }
-    internal static unsafe void View_SetNoteTextBoxLineColor(CRMViewerCtrl* view, uint value) { ReviewSet((long)view, "REVIEW_NOTE_TextBoxLineColor", value); }
-    internal static unsafe int View_GetNoteFontSize(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_FontSize", 14); }
-    internal static unsafe void View_SetNoteFontSize(CRMViewerCtrl* view, int value) { ReviewSet((long)view, "REVIEW_NOTE_FontSize", value); }
-    internal static unsafe int View_GetNoteBackgroundBoxSmooth(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_BackgroundBoxSmooth", 0); }
-    internal static unsafe void View_SetNoteBackgroundBoxSmooth(CRMViewerCtrl* view, int value) { ReviewSet((long)view, "REVIEW_NOTE_BackgroundBoxSmooth", value); }
-    internal static unsafe int View_GetNoteTextHAlignDefault(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_TextHAlignDefaultValue", 1); }
-    internal static unsafe void View_SetNoteTextHAlignDefault(CRMViewerCtrl* view, int value) { ReviewSet((long)view, "REVIEW_NOTE_TextHAlignDefaultValue", value); }
-    internal static unsafe float View_GetNoteLineWidth(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_LineWidth", 1f); }
-    internal static unsafe void View_SetNoteLineWidth(CRMViewerCtrl* view, float value) { ReviewSet((long)view, "REVIEW_NOTE_LineWidth", value); }
-    internal static unsafe float View_GetNoteArrowWidth(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_ArrowWidth", 1f); }
-    internal static unsafe void View_SetNoteArrowWidth(CRMViewerCtrl* view, float value) { ReviewSet((long)view, "REVIEW_NOTE_ArrowWidth", value); }
-    internal static unsafe bool View_GetNoteRepeatMode(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_NOTE_RepeatMode", true); }
-    internal static unsafe void View_SetNoteRepeatMode(CRMViewerCtrl* view, bool value) { ReviewSet((long)view, "REVIEW_NOTE_RepeatMode", value); }
-    internal static unsafe bool View_GetMeasureRepeatMode(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_MEASURE_RepeatMode", true); }
-    internal static unsafe void View_SetMeasureRepeatMode(CRMViewerCtrl* view, bool value) { ReviewSet((long)view, "REVIEW_MEASURE_RepeatMode", value); }
-    internal static unsafe bool View_GetSymbolRepeatMode(CRMViewerCtrl* view) { return ReviewGet((long)view, "REVIEW_SMYBOL_RepeatMode", true); }
-    internal static unsafe void View_SetSymbolRepeatMode(CRMViewerCtrl* view, bool value) { ReviewSet((long)view, "REVIEW_SMYBOL_RepeatMode", value); }
+    internal static unsafe void View_SetReviewEnableSelection(CRMViewerCtrl* view, bool enable) { EngineSet((long)view, "REVIEW_EnableSelection", enable); }
+    internal static unsafe void View_SetReviewEnableArrowSelection(CRMViewerCtrl* view, bool enable) { EngineSet((long)view, "REVIEW_EnableArrowSelection", enable); }
+    internal static unsafe bool View_GetNoteTextBackgroundTransparent(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextBackgroudTransparent", false); }
+    internal static unsafe void View_SetNoteTextBackgroundTransparent(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_TextBackgroudTransparent", value); }
+    internal static unsafe bool View_GetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", false); }
+    internal static unsafe void View_SetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", value); }
+    internal static unsafe void View_SetNotePlaneDirection(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_PlaneDirection", value); }
+    internal static unsafe uint View_GetNoteFontColor(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_FontColor", 0u); }
+    internal static unsafe void View_SetNoteFontColor(CRMViewerCtrl* view, uint value) { EngineSet((long)view, "REVIEW_NOTE_FontColor", value); }
+    internal static unsafe uint View_GetNoteTextBoxLineColor(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextBoxLineColor", 0u); }
+    internal static unsafe void View_SetNoteTextBoxLineColor(CRMViewerCtrl* view, uint value) { EngineSet((long)view, "REVIEW_NOTE_TextBoxLineColor", value); }
+    internal static unsafe int View_GetNoteFontSize(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_FontSize", 14); }
+    internal static unsafe void View_SetNoteFontSize(CRMViewerCtrl* view, int value) { EngineSet((long)view, "REVIEW_NOTE_FontSize", value); }
+    internal static unsafe int View_GetNoteBackgroundBoxSmooth(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_BackgroundBoxSmooth", 0); }
+    internal static unsafe void View_SetNoteBackgroundBoxSmooth(CRMViewerCtrl* view, int value) { EngineSet((long)view, "REVIEW_NOTE_BackgroundBoxSmooth", value); }
+    internal static unsafe int View_GetNoteTextHAlignDefault(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextHAlignDefaultValue", 1); }
+    internal static unsafe void View_SetNoteTextHAlignDefault(CRMViewerCtrl* view, int value) { EngineSet((long)view, "REVIEW_NOTE_TextHAlignDefaultValue", value); }
+    internal static unsafe float View_GetNoteLineWidth(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_LineWidth", 1f); }
+    internal static unsafe void View_SetNoteLineWidth(CRMViewerCtrl* view, float value) { EngineSet((long)view, "REVIEW_NOTE_LineWidth", value); }
+    internal static unsafe float View_GetNoteArrowWidth(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_ArrowWidth", 1f); }
+    internal static unsafe void View_SetNoteArrowWidth(CRMViewerCtrl* view, float value) { EngineSet((long)view, "REVIEW_NOTE_ArrowWidth", value); }
+    internal static unsafe bool View_GetNoteRepeatMode(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_RepeatMode", true); }
+    internal static unsafe void View_SetNoteRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_RepeatMode", value); }
+    internal static unsafe bool View_GetMeasureRepeatMode(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_MEASURE_RepeatMode", true); }
+    internal static unsafe void View_SetMeasureRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_MEASURE_RepeatMode", value); }
+    internal static unsafe bool View_GetSymbolRepeatMode(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_SMYBOL_RepeatMode", true); }
+    internal static unsafe void View_SetSymbolRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_SMYBOL_RepeatMode", value); }
 
     /// <summary>
     /// The review drawing style the wrapper writes by offset: text size (int, 0x30), text shadow
@@ -338,7 +328,7 @@ internal partial class Module1
     }
 
     /// <summary>Starts box selection of reviews.</summary>
-    internal static unsafe void mxu(SCRMCAD3D_REVIEWS* reviews) { ReviewSet((long)reviews, "REVIEW_SelectBox", true); }
+    internal static unsafe void mxu(SCRMCAD3D_REVIEWS* reviews) { EngineSet((long)reviews, "REVIEW_SelectBox", true); }
     internal static unsafe bool mxz(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); return e != null && e.ReviewsChanged; }
     internal static unsafe void mxt(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.EnableSelect = enable; }
     internal static unsafe bool mxs(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.EnableSelect; }
@@ -381,8 +371,8 @@ internal partial class Module1
     internal static unsafe void mzz(SCRMCAD3D_USERVIEWS* userViews) { EngineState e = Engine(userViews); if (e != null) e.ReviewUserViews.Clear(); }
 
     // --- Review drawing: the tool of a kind, and the drawn items (reviews of ReviewKindDraw).
-    internal static unsafe void mym(SCRMCAD3D_REVIEW_DRAW* draw, int kind) { ReviewSet((long)draw, "REVIEW_DRAW_Kind", kind); }
-    internal static unsafe void myn(SCRMCAD3D_REVIEW_DRAW* draw) { ReviewSet((long)draw, "REVIEW_DRAW_Kind", -1); }
+    internal static unsafe void mym(SCRMCAD3D_REVIEW_DRAW* draw, int kind) { EngineSet((long)draw, "REVIEW_DRAW_Kind", kind); }
+    internal static unsafe void myn(SCRMCAD3D_REVIEW_DRAW* draw) { EngineSet((long)draw, "REVIEW_DRAW_Kind", -1); }
 
     internal static unsafe void myl(SCRMCAD3D_REVIEW_DRAW* draw)
     {
@@ -423,17 +413,17 @@ internal partial class Module1
     }
 
     /// <summary>Cancels the measure command in progress (no points are picked in the stand-in).</summary>
-    internal static unsafe void mls(REVIEW_ANIMATION_AND_MEASURE* measure) { ReviewSet((long)measure, "MEASURE_Command", null); }
-    internal static unsafe bool mlh(REVIEW_ANIMATION_AND_MEASURE* measure) { return ReviewGet((long)measure, "MEASURE_Style_BackgroundTransparent", false); }
-    internal static unsafe void mlg(REVIEW_ANIMATION_AND_MEASURE* measure, bool value) { ReviewSet((long)measure, "MEASURE_Style_BackgroundTransparent", value); }
-    internal static unsafe uint mla(REVIEW_ANIMATION_AND_MEASURE* measure) { return ReviewGet((long)measure, "MEASURE_Style_FontColor", 0xFFu); }
-    internal static unsafe int mky(REVIEW_ANIMATION_AND_MEASURE* measure) { return ReviewGet((long)measure, "MEASURE_Style_FontSize", 14); }
-    internal static void mkx(int document, int size) { ReviewSet(document, "MEASURE_Style_FontSize", size); }
-    internal static float mku(int document) { return ReviewGet(document, "MEASURE_Style_LineWidth", 1f); }
-    internal static void mkt(int document, float width) { ReviewSet(document, "MEASURE_Style_LineWidth", width); }
-    internal static float mkq(int document) { return ReviewGet(document, "MEASURE_Style_ArrowSize", 10f); }
-    internal static void mkp(int document, float size) { ReviewSet(document, "MEASURE_Style_ArrowSize", size); }
-    internal static void mko(int document, bool use) { ReviewSet(document, "MEASURE_Style_BoundBoxToLBD", use); }
+    internal static unsafe void mls(REVIEW_ANIMATION_AND_MEASURE* measure) { EngineSet((long)measure, "MEASURE_Command", null); }
+    internal static unsafe bool mlh(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_BackgroundTransparent", false); }
+    internal static unsafe void mlg(REVIEW_ANIMATION_AND_MEASURE* measure, bool value) { EngineSet((long)measure, "MEASURE_Style_BackgroundTransparent", value); }
+    internal static unsafe uint mla(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontColor", 0xFFu); }
+    internal static unsafe int mky(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontSize", 14); }
+    internal static void mkx(int document, int size) { EngineSet(document, "MEASURE_Style_FontSize", size); }
+    internal static float mku(int document) { return EngineGet(document, "MEASURE_Style_LineWidth", 1f); }
+    internal static void mkt(int document, float width) { EngineSet(document, "MEASURE_Style_LineWidth", width); }
+    internal static float mkq(int document) { return EngineGet(document, "MEASURE_Style_ArrowSize", 10f); }
+    internal static void mkp(int document, float size) { EngineSet(document, "MEASURE_Style_ArrowSize", size); }
+    internal static void mko(int document, bool use) { EngineSet(document, "MEASURE_Style_BoundBoxToLBD", use); }
 
     /// <summary>The position of a distance measure among the distance measures, or -1.</summary>
     internal static int lry(int manager, int id)
@@ -530,12 +520,12 @@ internal partial class Module1
 
     internal static void mie(int document, bool projectedArea, bool outerArea, bool innerArea)
     {
-        ReviewSet(document, "MEASURE_ProjectedAreaLabel", projectedArea);
-        ReviewSet(document, "MEASURE_OuterAreaLabel", outerArea);
-        ReviewSet(document, "MEASURE_InnerAreaLabel", innerArea);
+        EngineSet(document, "MEASURE_ProjectedAreaLabel", projectedArea);
+        EngineSet(document, "MEASURE_OuterAreaLabel", outerArea);
+        EngineSet(document, "MEASURE_InnerAreaLabel", innerArea);
     }
 
-    internal static bool mid(int document) { return ReviewGet(document, "MEASURE_ProjectedAreaLabel", true); }
-    internal static bool mic(int document) { return ReviewGet(document, "MEASURE_InnerAreaLabel", true); }
-    internal static bool mib(int document) { return ReviewGet(document, "MEASURE_OuterAreaLabel", true); }
+    internal static bool mid(int document) { return EngineGet(document, "MEASURE_ProjectedAreaLabel", true); }
+    internal static bool mic(int document) { return EngineGet(document, "MEASURE_InnerAreaLabel", true); }
+    internal static bool mib(int document) { return EngineGet(document, "MEASURE_OuterAreaLabel", true); }
 }

@@ -231,36 +231,25 @@ internal unsafe partial class Module1
         SectionPlanes(document, id, subID).ForEach(p => p.Comments.Clear());
     }
 
-    private static unsafe T ViewGet<T>(CRMViewerCtrl* view, string name, T fallback)
-    {
-        EngineState e = Engine(view);
-        return e == null ? fallback : e.Get(name, fallback);
-    }
 
-    private static unsafe void ViewSet(CRMViewerCtrl* view, string name, object value)
-    {
-        EngineState e = Engine(view);
-        if (e != null) e.Set(name, value);
-    }
-
-    internal static unsafe void View_SetSectionMoveFrameGrid(CRMViewerCtrl* view, bool b) { ViewSet(view, "SECTION_MoveFrameGrid", b); }
-    internal static unsafe bool View_GetSectionShowSectionLine(CRMViewerCtrl* view) { return ViewGet(view, "SECTION_ShowSectionLine", true); }
-    internal static unsafe void View_SetSectionShowSectionLine(CRMViewerCtrl* view, bool b) { ViewSet(view, "SECTION_ShowSectionLine", b); }
-    internal static unsafe bool View_GetSectionShowSectionPlane(CRMViewerCtrl* view) { return ViewGet(view, "SECTION_ShowSectionPlane", true); }
-    internal static unsafe void View_SetSectionShowSectionPlane(CRMViewerCtrl* view, bool b) { ViewSet(view, "SECTION_ShowSectionPlane", b); }
-    internal static unsafe bool View_GetSectionShowSectionFillPlane(CRMViewerCtrl* view) { return ViewGet(view, "SECTION_ShowSectionFillPlane", false); }
-    internal static unsafe void View_SetSectionShowSectionFillPlane(CRMViewerCtrl* view, bool b) { ViewSet(view, "SECTION_ShowSectionFillPlane", b); }
-    internal static unsafe bool View_GetSectionShowSectionFillPlaneColor(CRMViewerCtrl* view) { return ViewGet(view, "SECTION_ShowSectionFillPlaneColor", false); }
-    internal static unsafe void View_SetSectionShowSectionFillPlaneColor(CRMViewerCtrl* view, bool b) { ViewSet(view, "SECTION_ShowSectionFillPlaneColor", b); }
+    internal static unsafe void View_SetSectionMoveFrameGrid(CRMViewerCtrl* view, bool b) { EngineSet(view, "SECTION_MoveFrameGrid", b); }
+    internal static unsafe bool View_GetSectionShowSectionLine(CRMViewerCtrl* view) { return EngineGet(view, "SECTION_ShowSectionLine", true); }
+    internal static unsafe void View_SetSectionShowSectionLine(CRMViewerCtrl* view, bool b) { EngineSet(view, "SECTION_ShowSectionLine", b); }
+    internal static unsafe bool View_GetSectionShowSectionPlane(CRMViewerCtrl* view) { return EngineGet(view, "SECTION_ShowSectionPlane", true); }
+    internal static unsafe void View_SetSectionShowSectionPlane(CRMViewerCtrl* view, bool b) { EngineSet(view, "SECTION_ShowSectionPlane", b); }
+    internal static unsafe bool View_GetSectionShowSectionFillPlane(CRMViewerCtrl* view) { return EngineGet(view, "SECTION_ShowSectionFillPlane", false); }
+    internal static unsafe void View_SetSectionShowSectionFillPlane(CRMViewerCtrl* view, bool b) { EngineSet(view, "SECTION_ShowSectionFillPlane", b); }
+    internal static unsafe bool View_GetSectionShowSectionFillPlaneColor(CRMViewerCtrl* view) { return EngineGet(view, "SECTION_ShowSectionFillPlaneColor", false); }
+    internal static unsafe void View_SetSectionShowSectionFillPlaneColor(CRMViewerCtrl* view, bool b) { EngineSet(view, "SECTION_ShowSectionFillPlaneColor", b); }
 
     /// <summary>The section line colour as a COLORREF (0x00BBGGRR): red.</summary>
-    internal static unsafe uint View_GetSectionLineColor(CRMViewerCtrl* view) { return ViewGet(view, "SECTION_SectionLineColor", 0x000000FFu); }
+    internal static unsafe uint View_GetSectionLineColor(CRMViewerCtrl* view) { return EngineGet(view, "SECTION_SectionLineColor", 0x000000FFu); }
 
     internal static unsafe void View_SetSectionPlaneRotateFixByAxis(CRMViewerCtrl* view, bool xy, bool yz, bool zx)
     {
-        ViewSet(view, "SECTION_SectionPlaneRotateFixByAxisXY", xy);
-        ViewSet(view, "SECTION_SectionPlaneRotateFixByAxisYZ", yz);
-        ViewSet(view, "SECTION_SectionPlaneRotateFixByAxisZX", zx);
+        EngineSet(view, "SECTION_SectionPlaneRotateFixByAxisXY", xy);
+        EngineSet(view, "SECTION_SectionPlaneRotateFixByAxisYZ", yz);
+        EngineSet(view, "SECTION_SectionPlaneRotateFixByAxisZX", zx);
     }
 
     // Selection boxes: kind is a bit mask of box kinds --------------------------------------------

@@ -27,17 +27,7 @@ internal partial class Module1
         internal readonly Dictionary<long, bool> ViewMoldSegments = new Dictionary<long, bool>();
     }
 
-    private static T ViewGet<T>(long handle, string name, T fallback)
-    {
-        EngineState e = Engine(handle);
-        return e == null ? fallback : e.Get(name, fallback);
-    }
 
-    private static void ViewSet(long handle, string name, object value)
-    {
-        EngineState e = Engine(handle);
-        if (e != null) e.Set(name, value);
-    }
 
     private static void ViewFrame(EngineState e)
     {
@@ -65,33 +55,33 @@ internal partial class Module1
     /// <summary>Resets the render state object (core + 849752); counts the resets.</summary>
     internal static void ResetRenderState(int state)
     {
-        ViewSet(state, "VIEW_RenderStateResets", ViewGet(state, "VIEW_RenderStateResets", 0) + 1);
+        EngineSet(state, "VIEW_RenderStateResets", EngineGet(state, "VIEW_RenderStateResets", 0) + 1);
     }
 
     internal static void PrepareRenderModeChange(int core) { ResetRenderState(core); }
-    internal static void ApplyRenderMode0(int core) { ViewSet(core, "VIEW_RenderMode", 0); }
-    internal static void ApplyRenderMode1(int core) { ViewSet(core, "VIEW_RenderMode", 1); }
-    internal static void ApplyRenderMode2(int core) { ViewSet(core, "VIEW_RenderMode", 2); }
-    internal static void ApplyRenderMode3(int core) { ViewSet(core, "VIEW_RenderMode", 3); }
-    internal static void ApplyRenderMode4(int core) { ViewSet(core, "VIEW_RenderMode", 4); }
-    internal static void ApplyRenderModeVariant(int core, bool second) { ViewSet(core, "VIEW_RenderMode", second ? 6 : 5); }
+    internal static void ApplyRenderMode0(int core) { EngineSet(core, "VIEW_RenderMode", 0); }
+    internal static void ApplyRenderMode1(int core) { EngineSet(core, "VIEW_RenderMode", 1); }
+    internal static void ApplyRenderMode2(int core) { EngineSet(core, "VIEW_RenderMode", 2); }
+    internal static void ApplyRenderMode3(int core) { EngineSet(core, "VIEW_RenderMode", 3); }
+    internal static void ApplyRenderMode4(int core) { EngineSet(core, "VIEW_RenderMode", 4); }
+    internal static void ApplyRenderModeVariant(int core, bool second) { EngineSet(core, "VIEW_RenderMode", second ? 6 : 5); }
 
     internal static void ApplyInterfaceRenderOptions(int core, bool phongShading, bool environmentLight, bool floorShadow,
         bool planeReflection, bool shadingEffect, bool silhouetteEdge, bool realtimeShadow, bool faxx)
     {
-        ViewSet(core, "VIEW_ShaderEffect", new[] { phongShading, environmentLight, floorShadow, planeReflection, shadingEffect, silhouetteEdge, realtimeShadow, faxx });
+        EngineSet(core, "VIEW_ShaderEffect", new[] { phongShading, environmentLight, floorShadow, planeReflection, shadingEffect, silhouetteEdge, realtimeShadow, faxx });
     }
 
     internal static unsafe bool IsViewPresetSupported(JalreRexCtrl* ctrl) { return Engine(ctrl) != null; }
     /// <summary>Preset n is navigation (scene) mode n: normal, space walk, fly, avatar, shop.</summary>
-    internal static void ApplyViewPreset0(int core) { ViewSet(core, "VIEW_SceneMode", 0); }
-    internal static void ApplyViewPreset1(int core) { ViewSet(core, "VIEW_SceneMode", 1); }
-    internal static void ApplyViewPreset2(int core) { ViewSet(core, "VIEW_SceneMode", 2); }
-    internal static void ApplyViewPreset3(int core) { ViewSet(core, "VIEW_SceneMode", 3); }
-    internal static void ApplyViewPreset4(int core) { ViewSet(core, "VIEW_SceneMode", 4); }
-    internal static void SetViewOption(int core, bool on) { ViewSet(core, "VIEW_PresetViewOption", on); }
-    internal static void SetPresetLayerEnabled(int core, bool on) { ViewSet(core, "VIEW_PresetLayerEnabled", on); }
-    internal static void SetPresetFlag(int core, bool on) { ViewSet(core, "VIEW_PresetFlag", on); }
+    internal static void ApplyViewPreset0(int core) { EngineSet(core, "VIEW_SceneMode", 0); }
+    internal static void ApplyViewPreset1(int core) { EngineSet(core, "VIEW_SceneMode", 1); }
+    internal static void ApplyViewPreset2(int core) { EngineSet(core, "VIEW_SceneMode", 2); }
+    internal static void ApplyViewPreset3(int core) { EngineSet(core, "VIEW_SceneMode", 3); }
+    internal static void ApplyViewPreset4(int core) { EngineSet(core, "VIEW_SceneMode", 4); }
+    internal static void SetViewOption(int core, bool on) { EngineSet(core, "VIEW_PresetViewOption", on); }
+    internal static void SetPresetLayerEnabled(int core, bool on) { EngineSet(core, "VIEW_PresetLayerEnabled", on); }
+    internal static void SetPresetFlag(int core, bool on) { EngineSet(core, "VIEW_PresetFlag", on); }
 
     internal static void SetPresetItem(int core, int item, bool on)
     {
@@ -104,10 +94,10 @@ internal partial class Module1
 
     internal static CCad3DInterface2.SCENE_MODE COpenGLViewer_GetSceneMode(int core)
     {
-        return (CCad3DInterface2.SCENE_MODE)ViewGet(core, "VIEW_SceneMode", 0);
+        return (CCad3DInterface2.SCENE_MODE)EngineGet(core, "VIEW_SceneMode", 0);
     }
 
-    internal static int COpenGLViewer_GetNavigationMode(int core) { return ViewGet(core, "VIEW_SceneMode", 0); }
+    internal static int COpenGLViewer_GetNavigationMode(int core) { return EngineGet(core, "VIEW_SceneMode", 0); }
 
     // ---- camera ----
     private static unsafe void ViewLook(EngineState e, double dx, double dy, double dz, double ux, double uy, double uz)
@@ -210,23 +200,23 @@ internal partial class Module1
     }
 
     /// <summary>Pivot: 0 the model centre (reset), 1 the selected nodes' centre, 2 the custom selected nodes' centre.</summary>
-    internal static void VIEW_CONTROL_ResetPivotPosition(int core) { ViewSet(core, "VIEW_PivotMode", 0); }
-    internal static unsafe void JalreRexCtrl_SetPivotPosition(JalreRexCtrl* ctrl, int mode) { ViewSet((long)ctrl, "VIEW_PivotMode", mode); }
-    internal static void VIEW_INERTIA_CancelInertiaMove(int inertia, bool render) { ViewSet(inertia, "VIEW_InertiaMoving", false); }
-    internal static unsafe void JalreRexCtrl_SetGLFocus(JalreRexCtrl* ctrl) { ViewSet((long)ctrl, "VIEW_GLFocus", true); }
+    internal static void VIEW_CONTROL_ResetPivotPosition(int core) { EngineSet(core, "VIEW_PivotMode", 0); }
+    internal static unsafe void JalreRexCtrl_SetPivotPosition(JalreRexCtrl* ctrl, int mode) { EngineSet((long)ctrl, "VIEW_PivotMode", mode); }
+    internal static void VIEW_INERTIA_CancelInertiaMove(int inertia, bool render) { EngineSet(inertia, "VIEW_InertiaMoving", false); }
+    internal static unsafe void JalreRexCtrl_SetGLFocus(JalreRexCtrl* ctrl) { EngineSet((long)ctrl, "VIEW_GLFocus", true); }
 
     // ---- shader effects, edges, crop blur, PMI ----
-    internal static unsafe void JalreRexCtrl_ModelShaderEffect(JalreRexCtrl* ctrl, int type) { ViewSet((long)ctrl, "VIEW_ModelShaderEffect", type); }
+    internal static unsafe void JalreRexCtrl_ModelShaderEffect(JalreRexCtrl* ctrl, int type) { EngineSet((long)ctrl, "VIEW_ModelShaderEffect", type); }
 
     internal static unsafe void JalreRexCtrl_RenderShaderEffect(JalreRexCtrl* ctrl, bool environmentLight, bool floorShadow, bool planeReflection,
         bool ambientOcclusion, bool silhouetteEdge, bool realtimeShadow, bool faxx, bool cropBlur)
     {
-        ViewSet((long)ctrl, "VIEW_RenderShaderEffect", new[] { environmentLight, floorShadow, planeReflection, ambientOcclusion, silhouetteEdge, realtimeShadow, faxx, cropBlur });
+        EngineSet((long)ctrl, "VIEW_RenderShaderEffect", new[] { environmentLight, floorShadow, planeReflection, ambientOcclusion, silhouetteEdge, realtimeShadow, faxx, cropBlur });
     }
 
-    internal static unsafe void JalreRexCtrl_SetFadeoutRatioPreset(JalreRexCtrl* ctrl, int preset) { ViewSet((long)ctrl, "VIEW_FadeoutRatioPreset", preset); }
-    internal static unsafe void JalreRexCtrl_SetSilhouetteEdgeWidth(JalreRexCtrl* ctrl, float width) { ViewSet((long)ctrl, "VIEW_SilhouetteEdgeWidth", width); }
-    internal static unsafe float JalreRexCtrl_GetSilhouetteEdgeWidth(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "VIEW_SilhouetteEdgeWidth", 1.5f); }
+    internal static unsafe void JalreRexCtrl_SetFadeoutRatioPreset(JalreRexCtrl* ctrl, int preset) { EngineSet((long)ctrl, "VIEW_FadeoutRatioPreset", preset); }
+    internal static unsafe void JalreRexCtrl_SetSilhouetteEdgeWidth(JalreRexCtrl* ctrl, float width) { EngineSet((long)ctrl, "VIEW_SilhouetteEdgeWidth", width); }
+    internal static unsafe float JalreRexCtrl_GetSilhouetteEdgeWidth(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "VIEW_SilhouetteEdgeWidth", 1.5f); }
 
     internal static unsafe void JalreRexCtrl_SetUseNodeCustomSilhouetteEdgeColorClear(JalreRexCtrl* ctrl)
     {
@@ -234,15 +224,15 @@ internal partial class Module1
         if (e != null) e.Set("VIEW_NodeCustomSilhouetteEdgeColors", new Dictionary<int, uint>());
     }
 
-    internal static unsafe void JalreRexCtrl_SetCropBlurBackgroundRatio(JalreRexCtrl* ctrl, float ratio) { ViewSet((long)ctrl, "VIEW_CropBlurBackgroundRatio", ratio); }
-    internal static unsafe float JalreRexCtrl_GetCropBlurBackgroundRatio(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "VIEW_CropBlurBackgroundRatio", 0.5f); }
+    internal static unsafe void JalreRexCtrl_SetCropBlurBackgroundRatio(JalreRexCtrl* ctrl, float ratio) { EngineSet((long)ctrl, "VIEW_CropBlurBackgroundRatio", ratio); }
+    internal static unsafe float JalreRexCtrl_GetCropBlurBackgroundRatio(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "VIEW_CropBlurBackgroundRatio", 0.5f); }
     internal static unsafe void JalreRexCtrl_SetCropBlurArea(JalreRexCtrl* ctrl, float xMin, float yMin, float xMax, float yMax)
     {
-        ViewSet((long)ctrl, "VIEW_CropBlurArea", new[] { xMin, yMin, xMax, yMax });
+        EngineSet((long)ctrl, "VIEW_CropBlurArea", new[] { xMin, yMin, xMax, yMax });
     }
-    internal static unsafe void JalreRexCtrl_ReverseCropBlur(JalreRexCtrl* ctrl) { ViewSet((long)ctrl, "VIEW_CropBlurReversed", !ViewGet((long)ctrl, "VIEW_CropBlurReversed", false)); }
+    internal static unsafe void JalreRexCtrl_ReverseCropBlur(JalreRexCtrl* ctrl) { EngineSet((long)ctrl, "VIEW_CropBlurReversed", !EngineGet((long)ctrl, "VIEW_CropBlurReversed", false)); }
 
-    internal static unsafe uint JalreRexCtrl_GetPMICustomColor(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "PMI_CustomColor", 0xFFFF0000u); }
+    internal static unsafe uint JalreRexCtrl_GetPMICustomColor(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "PMI_CustomColor", 0xFFFF0000u); }
 
     // ---- cursor (user32 stand-ins: the current cursor is kept) ----
     /// <summary>The cursor that SetCursor last set on this thread (a LoadCursorW handle: the resource id); per thread, as a
@@ -259,42 +249,42 @@ internal partial class Module1
     }
 
     /// <summary>1 normal (hand), 2 zoom, 3 select all, 4 select part, 5 good/bad.</summary>
-    internal static unsafe int JalreRexCtrl_GetCursorState(JalreRexCtrl* ctrl) { return ViewGet((long)ctrl, "VIEW_CursorState", 1); }
+    internal static unsafe int JalreRexCtrl_GetCursorState(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "VIEW_CursorState", 1); }
 
-    internal static unsafe void JalreRexCtrl_SetMouseSelectMode(JalreRexCtrl* ctrl) { ViewSet((long)ctrl, "VIEW_CursorState", 3); }
+    internal static unsafe void JalreRexCtrl_SetMouseSelectMode(JalreRexCtrl* ctrl) { EngineSet((long)ctrl, "VIEW_CursorState", 3); }
 
     internal static unsafe void JalreRexCtrl_SetSelectionTopology(JalreRexCtrl* ctrl, int topology)
     {
-        ViewSet((long)ctrl, "VIEW_SelectionTopology", topology);
-        ViewSet((long)ctrl, "VIEW_CursorState", topology == 0 ? 3 : 4);
+        EngineSet((long)ctrl, "VIEW_SelectionTopology", topology);
+        EngineSet((long)ctrl, "VIEW_CursorState", topology == 0 ? 3 : 4);
     }
 
     // ---- background rendering, ghost, wire box, selected node edge, marine axis, x-ray ----
-    internal static void VIEW_CONTROL_BeginBackgroundRenderingMode(int core) { ViewSet(core, "VIEW_BackgroundRenderingMode", true); }
-    internal static void VIEW_CONTROL_EndBackgroundRenderingMode(int core, bool render) { ViewSet(core, "VIEW_BackgroundRenderingMode", false); }
+    internal static void VIEW_CONTROL_BeginBackgroundRenderingMode(int core) { EngineSet(core, "VIEW_BackgroundRenderingMode", true); }
+    internal static void VIEW_CONTROL_EndBackgroundRenderingMode(int core, bool render) { EngineSet(core, "VIEW_BackgroundRenderingMode", false); }
     internal static void VIEW_CONTROL_SetBackgroundRenderingModeFBOSize(int core, int width, int height)
     {
-        ViewSet(core, "VIEW_BackgroundRenderingFBOSize", new[] { width, height });
+        EngineSet(core, "VIEW_BackgroundRenderingFBOSize", new[] { width, height });
     }
-    internal static unsafe bool View_GetBackgroundRenderingMode(CRMViewerCtrl* view) { return ViewGet((long)view, "VIEW_BackgroundRenderingMode", false); }
+    internal static unsafe bool View_GetBackgroundRenderingMode(CRMViewerCtrl* view) { return EngineGet((long)view, "VIEW_BackgroundRenderingMode", false); }
 
     /// <summary>Ghost view toggles: this says whether the next state is on.</summary>
-    internal static bool VIEW_CONTROL_GhostView(int core) { return Engine(core) != null && !ViewGet(core, "VIEW_Ghost", false); }
-    internal static void VIEW_CONTROL_EnableGhostView(int core) { ViewSet(core, "VIEW_Ghost", true); }
-    internal static void VIEW_CONTROL_DisableGhostView(int core) { ViewSet(core, "VIEW_Ghost", false); }
+    internal static bool VIEW_CONTROL_GhostView(int core) { return Engine(core) != null && !EngineGet(core, "VIEW_Ghost", false); }
+    internal static void VIEW_CONTROL_EnableGhostView(int core) { EngineSet(core, "VIEW_Ghost", true); }
+    internal static void VIEW_CONTROL_DisableGhostView(int core) { EngineSet(core, "VIEW_Ghost", false); }
 
-    internal static void VIEW_CONTROL_UseWireBoxRenderMode(int core, bool use) { ViewSet(core, "VIEW_UseWireBoxRenderMode", use); }
-    internal static bool VIEW_CONTROL_IsUseWireBoxRenderMode(int core) { return ViewGet(core, "VIEW_UseWireBoxRenderMode", false); }
-    internal static void VIEW_CONTROL_SetWireBoxRenderModeLineWidth(int core, float width) { ViewSet(core, "VIEW_WireBoxRenderModeLineWidth", width); }
-    internal static float VIEW_CONTROL_GetWireBoxRenderModeLineWidth(int core) { return ViewGet(core, "VIEW_WireBoxRenderModeLineWidth", 1f); }
+    internal static void VIEW_CONTROL_UseWireBoxRenderMode(int core, bool use) { EngineSet(core, "VIEW_UseWireBoxRenderMode", use); }
+    internal static bool VIEW_CONTROL_IsUseWireBoxRenderMode(int core) { return EngineGet(core, "VIEW_UseWireBoxRenderMode", false); }
+    internal static void VIEW_CONTROL_SetWireBoxRenderModeLineWidth(int core, float width) { EngineSet(core, "VIEW_WireBoxRenderModeLineWidth", width); }
+    internal static float VIEW_CONTROL_GetWireBoxRenderModeLineWidth(int core) { return EngineGet(core, "VIEW_WireBoxRenderModeLineWidth", 1f); }
 
-    internal static void VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeEnable(int core) { ViewSet(core, "VIEW_ShowSelectedNodeEdge", true); }
-    internal static void VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeDisable(int core) { ViewSet(core, "VIEW_ShowSelectedNodeEdge", false); }
+    internal static void VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeEnable(int core) { EngineSet(core, "VIEW_ShowSelectedNodeEdge", true); }
+    internal static void VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeDisable(int core) { EngineSet(core, "VIEW_ShowSelectedNodeEdge", false); }
 
-    internal static void VIEW_MARINE_AXIS_SetAxisPos(int core, float x, float y) { ViewSet(core, "VIEW_MARINE_AXIS_Pos", new[] { x, y }); }
-    internal static void VIEW_MARINE_AXIS_SetAxisLength(int core, float length) { ViewSet(core, "VIEW_MARINE_AXIS_Length", length); }
-    internal static void VIEW_MARINE_AXIS_SetAxisFontSize(int core, int kind) { ViewSet(core, "VIEW_MARINE_AXIS_FontSize", kind); }
-    internal static int VIEW_MARINE_AXIS_GetAxisFontSize(int core) { return ViewGet(core, "VIEW_MARINE_AXIS_FontSize", 0); }
+    internal static void VIEW_MARINE_AXIS_SetAxisPos(int core, float x, float y) { EngineSet(core, "VIEW_MARINE_AXIS_Pos", new[] { x, y }); }
+    internal static void VIEW_MARINE_AXIS_SetAxisLength(int core, float length) { EngineSet(core, "VIEW_MARINE_AXIS_Length", length); }
+    internal static void VIEW_MARINE_AXIS_SetAxisFontSize(int core, int kind) { EngineSet(core, "VIEW_MARINE_AXIS_FontSize", kind); }
+    internal static int VIEW_MARINE_AXIS_GetAxisFontSize(int core) { return EngineGet(core, "VIEW_MARINE_AXIS_FontSize", 0); }
 
     internal static void COpenGLViewer_SetXrayItem(int core, int index, bool selected)
     {
@@ -318,8 +308,8 @@ internal partial class Module1
     // ---- mini view ----
     internal static void COpenGLViewer_ShowMiniView(int core, bool visible, int width, int height)
     {
-        ViewSet(core, "VIEW_MiniView_Show", visible);
-        if (visible) ViewSet(core, "VIEW_MiniView_Size", new[] { width, height });
+        EngineSet(core, "VIEW_MiniView_Show", visible);
+        if (visible) EngineSet(core, "VIEW_MiniView_Size", new[] { width, height });
     }
 
     internal static void COpenGLViewer_RenderMiniView(int core)
@@ -332,7 +322,7 @@ internal partial class Module1
     {
         int[] items = new int[Math.Max(0, count)];
         for (int i = 0; i < items.Length; i++) items[i] = index[i];
-        ViewSet((long)mini, "VIEW_MiniView_Objects", items);
+        EngineSet((long)mini, "VIEW_MiniView_Objects", items);
     }
 
     private static unsafe void ViewMiniButton(void* mini, int button, int x, int y)
@@ -365,8 +355,8 @@ internal partial class Module1
     }
 
     // ---- mold lines ----
-    internal static unsafe void CDSMEMountSimul_ShowFlatnessHoleFlow(CDSMEMountSimul* mold, bool show) { ViewSet((long)mold, "VIEW_Mold_ShowMoldLine", show); }
-    internal static unsafe bool CDSMEMountSimul_GetVisibleFlatnessHoleFlow(CDSMEMountSimul* mold) { return ViewGet((long)mold, "VIEW_Mold_ShowMoldLine", false); }
+    internal static unsafe void CDSMEMountSimul_ShowFlatnessHoleFlow(CDSMEMountSimul* mold, bool show) { EngineSet((long)mold, "VIEW_Mold_ShowMoldLine", show); }
+    internal static unsafe bool CDSMEMountSimul_GetVisibleFlatnessHoleFlow(CDSMEMountSimul* mold) { return EngineGet((long)mold, "VIEW_Mold_ShowMoldLine", false); }
 
     internal static unsafe void CDSMEMountSimul_SetVisibleFlatnessHoleFlowSegment(CDSMEMountSimul* mold, int nodeId, int order, bool show)
     {
@@ -389,22 +379,22 @@ internal partial class Module1
     }
 
     // ---- model comparison ----
-    internal static void COpenGLViewer_FileComparisonSetViewMode(int core, bool enable) { ViewSet(core, "VIEW_MODELCOMPARISON_ViewMode", enable); }
-    internal static bool COpenGLViewer_FileComparisonGetViewMode(int core) { return ViewGet(core, "VIEW_MODELCOMPARISON_ViewMode", false); }
-    internal static void COpenGLViewer_FileComparisonSetTolerence(int core, float tolerence) { ViewSet(core, "VIEW_MODELCOMPARISON_Tolerence", tolerence); }
-    internal static float COpenGLViewer_FileComparisonGetTolerence(int core) { return ViewGet(core, "VIEW_MODELCOMPARISON_Tolerence", 0.1f); }
-    internal static void COpenGLViewer_FileComparisonSetDisplayMode(int core, COpenGLFileCompare.DISPLAY_TYPE mode) { ViewSet(core, "VIEW_MODELCOMPARISON_DisplayMode", (int)mode); }
-    internal static void COpenGLViewer_UseOriginalColor(int core, bool source, bool target) { ViewSet(core, "VIEW_MODELCOMPARISON_OriginalColor", new[] { source, target }); }
-    internal static void COpenGLViewer_UseSolidTransaprency(int core, bool use) { ViewSet(core, "VIEW_MODELCOMPARISON_SolidTransparency", use); }
-    internal static void COpenGLViewer_UseWireTransaprency(int core, bool use) { ViewSet(core, "VIEW_MODELCOMPARISON_WireTransparency", use); }
+    internal static void COpenGLViewer_FileComparisonSetViewMode(int core, bool enable) { EngineSet(core, "VIEW_MODELCOMPARISON_ViewMode", enable); }
+    internal static bool COpenGLViewer_FileComparisonGetViewMode(int core) { return EngineGet(core, "VIEW_MODELCOMPARISON_ViewMode", false); }
+    internal static void COpenGLViewer_FileComparisonSetTolerence(int core, float tolerence) { EngineSet(core, "VIEW_MODELCOMPARISON_Tolerence", tolerence); }
+    internal static float COpenGLViewer_FileComparisonGetTolerence(int core) { return EngineGet(core, "VIEW_MODELCOMPARISON_Tolerence", 0.1f); }
+    internal static void COpenGLViewer_FileComparisonSetDisplayMode(int core, COpenGLFileCompare.DISPLAY_TYPE mode) { EngineSet(core, "VIEW_MODELCOMPARISON_DisplayMode", (int)mode); }
+    internal static void COpenGLViewer_UseOriginalColor(int core, bool source, bool target) { EngineSet(core, "VIEW_MODELCOMPARISON_OriginalColor", new[] { source, target }); }
+    internal static void COpenGLViewer_UseSolidTransaprency(int core, bool use) { EngineSet(core, "VIEW_MODELCOMPARISON_SolidTransparency", use); }
+    internal static void COpenGLViewer_UseWireTransaprency(int core, bool use) { EngineSet(core, "VIEW_MODELCOMPARISON_WireTransparency", use); }
 
     // ---- avatar ----
-    internal static void COpenGLViewer_UsePerspectiveBeforeAvatarMode(int core, bool use) { ViewSet(core, "VIEW_AVATAR_PerspectiveBefore", use); }
-    internal static unsafe void CRMAvatarMan_ResetAvatarIndex(CRMAvatarMan* man) { ViewSet((long)man, "VIEW_AVATAR_Index", ViewGet((long)man, "VIEW_WALK_AVATAR_MODEL", 0)); }
-    internal static void COpenGLAvatar_SetVisible(int core, bool visible) { ViewSet(core, "VIEW_AVATAR_Show", visible); }
-    internal static bool COpenGLAvatar_IsVisible(int core) { return ViewGet(core, "VIEW_AVATAR_Show", false); }
-    internal static void COpenGLAvatar_ResetTextures(int core) { ViewSet(core, "VIEW_AVATAR_TextureResets", ViewGet(core, "VIEW_AVATAR_TextureResets", 0) + 1); }
-    internal static unsafe void COpenGLAvatar_ReleaseCollision(COpenGLAvatar* avatar) { ViewSet((long)avatar, "VIEW_AVATAR_Collision", false); }
+    internal static void COpenGLViewer_UsePerspectiveBeforeAvatarMode(int core, bool use) { EngineSet(core, "VIEW_AVATAR_PerspectiveBefore", use); }
+    internal static unsafe void CRMAvatarMan_ResetAvatarIndex(CRMAvatarMan* man) { EngineSet((long)man, "VIEW_AVATAR_Index", EngineGet((long)man, "VIEW_WALK_AVATAR_MODEL", 0)); }
+    internal static void COpenGLAvatar_SetVisible(int core, bool visible) { EngineSet(core, "VIEW_AVATAR_Show", visible); }
+    internal static bool COpenGLAvatar_IsVisible(int core) { return EngineGet(core, "VIEW_AVATAR_Show", false); }
+    internal static void COpenGLAvatar_ResetTextures(int core) { EngineSet(core, "VIEW_AVATAR_TextureResets", EngineGet(core, "VIEW_AVATAR_TextureResets", 0) + 1); }
+    internal static unsafe void COpenGLAvatar_ReleaseCollision(COpenGLAvatar* avatar) { EngineSet((long)avatar, "VIEW_AVATAR_Collision", false); }
 
     /// <summary>Takes off one equipment item, or all of them for -1.</summary>
     internal static unsafe void COpenGLAvatar_ReleaseEquipment(COpenGLAvatar* avatar, int id)
@@ -471,64 +461,64 @@ internal partial class Module1
     }
 
     // ---- view settings read and written through the view (m_pView) ----
-    internal static unsafe bool View_GetEnableBKSkyBox(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_EanbleBKSkyBox", false); }
-    internal static unsafe void View_SetEnableBKSkyBox(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_EanbleBKSkyBox", on); }
-    internal static unsafe bool View_GetEnableOcean(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_EanbleOcean", false); }
-    internal static unsafe void View_SetEnableOcean(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_EanbleOcean", on); }
-    internal static unsafe float View_GetOceanHeight(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_OceanHeight", 0f); }
-    internal static unsafe void View_SetOceanHeight(CRMViewerCtrl* v, float height) { ViewSet((long)v, "VIEW_OceanHeight", height); }
-    internal static unsafe bool View_GetEnableOceanHeightAuto(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_EanbleOceanHeightAuto", false); }
-    internal static unsafe void View_SetEnableOceanHeightAuto(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_EanbleOceanHeightAuto", on); }
-    internal static unsafe bool View_GetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_EnableBoxSelectionFrontObjectOnly", false); }
-    internal static unsafe void View_SetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_EnableBoxSelectionFrontObjectOnly", on); }
-    internal static unsafe int View_GetXRayColorType(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_XRAY_ColorType", 0); }
-    internal static unsafe void View_SetXRayColorType(CRMViewerCtrl* v, int type) { ViewSet((long)v, "VIEW_XRAY_ColorType", type); }
-    internal static unsafe bool View_GetWalkLockZ(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_LockZ", true); }
-    internal static unsafe void View_SetWalkLockZ(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_LockZ", on); }
-    internal static unsafe bool View_GetWalkLockZAngleRange(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_LockZAngleRange", true); }
-    internal static unsafe void View_SetWalkLockZAngleRange(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_LockZAngleRange", on); }
+    internal static unsafe bool View_GetEnableBKSkyBox(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EanbleBKSkyBox", false); }
+    internal static unsafe void View_SetEnableBKSkyBox(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EanbleBKSkyBox", on); }
+    internal static unsafe bool View_GetEnableOcean(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EanbleOcean", false); }
+    internal static unsafe void View_SetEnableOcean(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EanbleOcean", on); }
+    internal static unsafe float View_GetOceanHeight(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_OceanHeight", 0f); }
+    internal static unsafe void View_SetOceanHeight(CRMViewerCtrl* v, float height) { EngineSet((long)v, "VIEW_OceanHeight", height); }
+    internal static unsafe bool View_GetEnableOceanHeightAuto(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EanbleOceanHeightAuto", false); }
+    internal static unsafe void View_SetEnableOceanHeightAuto(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EanbleOceanHeightAuto", on); }
+    internal static unsafe bool View_GetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EnableBoxSelectionFrontObjectOnly", false); }
+    internal static unsafe void View_SetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EnableBoxSelectionFrontObjectOnly", on); }
+    internal static unsafe int View_GetXRayColorType(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_XRAY_ColorType", 0); }
+    internal static unsafe void View_SetXRayColorType(CRMViewerCtrl* v, int type) { EngineSet((long)v, "VIEW_XRAY_ColorType", type); }
+    internal static unsafe bool View_GetWalkLockZ(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_LockZ", true); }
+    internal static unsafe void View_SetWalkLockZ(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_LockZ", on); }
+    internal static unsafe bool View_GetWalkLockZAngleRange(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_LockZAngleRange", true); }
+    internal static unsafe void View_SetWalkLockZAngleRange(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_LockZAngleRange", on); }
     /// <summary>Walk speed in millimetres a second (the wrapper shows metres).</summary>
-    internal static unsafe float View_GetWalkSpeed(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_Speed", 1000f); }
-    internal static unsafe void View_SetWalkSpeed(CRMViewerCtrl* v, float speed) { ViewSet((long)v, "VIEW_WALK_Speed", speed); }
+    internal static unsafe float View_GetWalkSpeed(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_Speed", 1000f); }
+    internal static unsafe void View_SetWalkSpeed(CRMViewerCtrl* v, float speed) { EngineSet((long)v, "VIEW_WALK_Speed", speed); }
     /// <summary>Turn speed in degrees a second.</summary>
-    internal static unsafe float View_GetWalkAngularSpeed(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AngularSpeed", 30f); }
-    internal static unsafe void View_SetWalkAngularSpeed(CRMViewerCtrl* v, float speed) { ViewSet((long)v, "VIEW_WALK_AngularSpeed", speed); }
-    internal static unsafe float View_GetWalkHeight(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_Height", 1700f); }
-    internal static unsafe void View_SetWalkHeight(CRMViewerCtrl* v, float height) { ViewSet((long)v, "VIEW_WALK_Height", height); }
-    internal static unsafe float View_GetWalkCollisionRadius(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_CollisionRadius", 300f); }
-    internal static unsafe void View_SetWalkCollisionRadius(CRMViewerCtrl* v, float radius) { ViewSet((long)v, "VIEW_WALK_CollisionRadius", radius); }
-    internal static unsafe float View_GetWalkBowWalkHeight(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_BowWalkHeight", 1200f); }
-    internal static unsafe void View_SetWalkBowWalkHeight(CRMViewerCtrl* v, float height) { ViewSet((long)v, "VIEW_WALK_BowWalkHeight", height); }
-    internal static unsafe int View_GetWalkAvatarModel(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AVATAR_MODEL", 0); }
-    internal static unsafe void View_SetWalkAvatarModel(CRMViewerCtrl* v, int model) { ViewSet((long)v, "VIEW_WALK_AVATAR_MODEL", model); }
-    internal static unsafe bool View_GetWalkAvatarUseCollision(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AvatarUseCollision", false); }
-    internal static unsafe void View_SetWalkAvatarUseCollision(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarUseCollision", on); }
-    internal static unsafe bool View_GetWalkAvatarUseGravity(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AvatarUseGravity", false); }
-    internal static unsafe void View_SetWalkAvatarUseGravity(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarUseGravity", on); }
-    internal static unsafe bool View_GetWalkAvatarUseBowWalk(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AvatarUseBowWalk", false); }
-    internal static unsafe void View_SetWalkAvatarUseBowWalk(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarUseBowWalk", on); }
-    internal static unsafe bool View_GetWalkAvatarCollisionCylinder(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AvatarCollisionCylinder", false); }
-    internal static unsafe void View_SetWalkAvatarCollisionCylinder(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarCollisionCylinder", on); }
-    internal static unsafe bool View_GetWalkAvatarAutoZoom(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AvatarAutoZoom", false); }
-    internal static unsafe void View_SetWalkAvatarAutoZoom(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarAutoZoom", on); }
-    internal static unsafe bool View_GetWalkAvatarCameraMode(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_WALK_AvatarCameraMode", false); }
-    internal static unsafe void View_SetWalkAvatarCameraMode(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_WALK_AvatarCameraMode", on); }
-    internal static unsafe bool View_GetPerspectiveView(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_PerspectiveView", false); }
-    internal static unsafe void View_SetPerspectiveView(CRMViewerCtrl* v, bool on) { ViewSet((long)v, "VIEW_PerspectiveView", on); }
+    internal static unsafe float View_GetWalkAngularSpeed(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AngularSpeed", 30f); }
+    internal static unsafe void View_SetWalkAngularSpeed(CRMViewerCtrl* v, float speed) { EngineSet((long)v, "VIEW_WALK_AngularSpeed", speed); }
+    internal static unsafe float View_GetWalkHeight(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_Height", 1700f); }
+    internal static unsafe void View_SetWalkHeight(CRMViewerCtrl* v, float height) { EngineSet((long)v, "VIEW_WALK_Height", height); }
+    internal static unsafe float View_GetWalkCollisionRadius(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_CollisionRadius", 300f); }
+    internal static unsafe void View_SetWalkCollisionRadius(CRMViewerCtrl* v, float radius) { EngineSet((long)v, "VIEW_WALK_CollisionRadius", radius); }
+    internal static unsafe float View_GetWalkBowWalkHeight(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_BowWalkHeight", 1200f); }
+    internal static unsafe void View_SetWalkBowWalkHeight(CRMViewerCtrl* v, float height) { EngineSet((long)v, "VIEW_WALK_BowWalkHeight", height); }
+    internal static unsafe int View_GetWalkAvatarModel(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AVATAR_MODEL", 0); }
+    internal static unsafe void View_SetWalkAvatarModel(CRMViewerCtrl* v, int model) { EngineSet((long)v, "VIEW_WALK_AVATAR_MODEL", model); }
+    internal static unsafe bool View_GetWalkAvatarUseCollision(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarUseCollision", false); }
+    internal static unsafe void View_SetWalkAvatarUseCollision(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarUseCollision", on); }
+    internal static unsafe bool View_GetWalkAvatarUseGravity(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarUseGravity", false); }
+    internal static unsafe void View_SetWalkAvatarUseGravity(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarUseGravity", on); }
+    internal static unsafe bool View_GetWalkAvatarUseBowWalk(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarUseBowWalk", false); }
+    internal static unsafe void View_SetWalkAvatarUseBowWalk(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarUseBowWalk", on); }
+    internal static unsafe bool View_GetWalkAvatarCollisionCylinder(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarCollisionCylinder", false); }
+    internal static unsafe void View_SetWalkAvatarCollisionCylinder(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarCollisionCylinder", on); }
+    internal static unsafe bool View_GetWalkAvatarAutoZoom(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarAutoZoom", false); }
+    internal static unsafe void View_SetWalkAvatarAutoZoom(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarAutoZoom", on); }
+    internal static unsafe bool View_GetWalkAvatarCameraMode(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarCameraMode", false); }
+    internal static unsafe void View_SetWalkAvatarCameraMode(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarCameraMode", on); }
+    internal static unsafe bool View_GetPerspectiveView(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_PerspectiveView", false); }
+    internal static unsafe void View_SetPerspectiveView(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_PerspectiveView", on); }
     /// <summary>Field of view in radians (the wrapper shows degrees).</summary>
-    internal static unsafe float View_GetFieldOfView(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_FOV", 0.7853982f); }
-    internal static unsafe void View_SetFieldOfView(CRMViewerCtrl* v, float fov) { ViewSet((long)v, "VIEW_FOV", fov); }
-    internal static unsafe uint View_GetBackgroundColor1(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_BACKGROUD_COLOR1", 0xFFFFFFFFu); }
-    internal static unsafe void View_SetBackgroundColor1(CRMViewerCtrl* v, uint color) { ViewSet((long)v, "VIEW_BACKGROUD_COLOR1", color); }
-    internal static unsafe uint View_GetBackgroundColor2(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_BACKGROUD_COLOR2", 0xFFA0B4C8u); }
-    internal static unsafe void View_SetBackgroundColor2(CRMViewerCtrl* v, uint color) { ViewSet((long)v, "VIEW_BACKGROUD_COLOR2", color); }
-    internal static unsafe int View_GetBackgroundMode(CRMViewerCtrl* v) { return ViewGet((long)v, "VIEW_BACKGROUD_MODE", 0); }
-    internal static unsafe void View_SetBackgroundMode(CRMViewerCtrl* v, COpenGLRenderBK.BK_TYPE mode) { ViewSet((long)v, "VIEW_BACKGROUD_MODE", (int)mode); }
+    internal static unsafe float View_GetFieldOfView(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_FOV", 0.7853982f); }
+    internal static unsafe void View_SetFieldOfView(CRMViewerCtrl* v, float fov) { EngineSet((long)v, "VIEW_FOV", fov); }
+    internal static unsafe uint View_GetBackgroundColor1(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_BACKGROUD_COLOR1", 0xFFFFFFFFu); }
+    internal static unsafe void View_SetBackgroundColor1(CRMViewerCtrl* v, uint color) { EngineSet((long)v, "VIEW_BACKGROUD_COLOR1", color); }
+    internal static unsafe uint View_GetBackgroundColor2(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_BACKGROUD_COLOR2", 0xFFA0B4C8u); }
+    internal static unsafe void View_SetBackgroundColor2(CRMViewerCtrl* v, uint color) { EngineSet((long)v, "VIEW_BACKGROUD_COLOR2", color); }
+    internal static unsafe int View_GetBackgroundMode(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_BACKGROUD_MODE", 0); }
+    internal static unsafe void View_SetBackgroundMode(CRMViewerCtrl* v, COpenGLRenderBK.BK_TYPE mode) { EngineSet((long)v, "VIEW_BACKGROUD_MODE", (int)mode); }
 
     // ---- frame (grid) visibility that SetVisibleState sets ----
     internal static bool lca(int model) { return Engine(model) != null; }
-    internal static void lnx(int core, bool visible) { ViewSet(core, "FRAME_Show", visible); }
-    internal static void lnw(int model, bool visible) { ViewSet(model, "FRAME_GridShow", visible); }
+    internal static void lnx(int core, bool visible) { EngineSet(core, "FRAME_Show", visible); }
+    internal static void lnw(int model, bool visible) { EngineSet(model, "FRAME_GridShow", visible); }
 
     // ---- memalloc/memfree: native blocks in the low 2 GB, where the wrapper's int casts hold ----
     private const int ViewHeapSize = 0x1000000;

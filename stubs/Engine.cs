@@ -226,6 +226,29 @@ internal partial class Module1
         return Engine((long)address);
     }
 
+    /// <summary>A plain setting of the engine that holds this handle, or the fallback.</summary>
+    internal static T EngineGet<T>(long handle, string name, T fallback)
+    {
+        EngineState e = Engine(handle);
+        return e == null ? fallback : e.Get(name, fallback);
+    }
+
+    internal static void EngineSet(long handle, string name, object value)
+    {
+        EngineState e = Engine(handle);
+        if (e != null) e.Set(name, value);
+    }
+
+    internal static unsafe T EngineGet<T>(void* handle, string name, T fallback)
+    {
+        return EngineGet((long)handle, name, fallback);
+    }
+
+    internal static unsafe void EngineSet(void* handle, string name, object value)
+    {
+        EngineSet((long)handle, name, value);
+    }
+
     /// <summary>Reads a NUL-terminated UTF-16 string that the wrapper passes, or null.</summary>
     internal static unsafe string EngineString(char* text)
     {
