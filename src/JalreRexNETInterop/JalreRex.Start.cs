@@ -142,17 +142,15 @@ namespace JalreRexNETInterop
             Func<int, string> S = k => d[k] == 0 ? null : new string((char*)d[k]);
             switch ((EngineEvent)eventID)
             {
-                case EngineEvent.Progress: raise_OnProgressEvent(this, new ProgressEventArgs(d[0], d[1])); break;
+                case EngineEvent.Progress: ProgressEvent(d[0], d[1]); break;
                 case EngineEvent.ObjectSelected: raise_OnObjectSelectedEvent(this, new ObjectSelectedEventArgs(S(0))); break;
                 case EngineEvent.ObjectSelecting:
                     // The second slot takes the subscribers' answer back to the engine, as for ReviewDeleting.
-                    ObjectSelectingEventArgs selecting = new ObjectSelectingEventArgs(d[0]);
-                    raise_OnObjectSelectingEvent(this, selecting);
-                    d[1] = selecting.Cancel ? 1 : 0;
+                    d[1] = OnSelectingObject(d[0]) ? 1 : 0;
                     break;
                 case EngineEvent.CustomObjectSelected: raise_OnCustomObjectSelectedEvent(this, new ObjectSelectedEventArgs(S(0))); break;
-                case EngineEvent.CameraStateChanged: raise_OnCameraStateChangedEvent(this, EventArgs.Empty); break;
-                case EngineEvent.MouseClicked: raise_OnMouseClickedEvent(this, new MouseClickedEvnetArgs(d[0], d[1], B(2))); break;
+                case EngineEvent.CameraStateChanged: OnCameraStateChanged(); break;
+                case EngineEvent.MouseClicked: OnMouseClicked(d[0], d[1], B(2)); break;
                 case EngineEvent.ModelTreeScrollUpdate: raise_OnModelTreeScrollUpdateEvent(this, new ModelTreeScrollUpdateArgs((IntPtr)d[0], d[1], d[2], d[3], d[4])); break;
                 case EngineEvent.ModelTreeContextMenu: raise_OnModelTreeContextMenuEvent(this, new ContextMenuArgs(d[0], d[1], d[2])); break;
                 case EngineEvent.ModelTreeNodeVisibleChanged: raise_OnModelTreeNodeVisibleChangedEvent(this, new ModelTreeNodeVisibleChangedEventArgs(S(0), B(1))); break;
@@ -203,7 +201,7 @@ namespace JalreRexNETInterop
                 case EngineEvent.MouseBaseObjectMove:
                     raise_OnMouseBaseObjectMoveEvent(this, new MouseBaseObjectMoveEventArgs(d[0], d[1], (int*)d[2], d[3], F(4), F(5), F(6), d[7], d[8]));
                     break;
-                case EngineEvent.MouseDoubleClick: raise_OnMouseDoubleClickEvent(this, new MouseDoubleClickedEvnetArgs(d[0], d[1], d[2])); break;
+                case EngineEvent.MouseDoubleClick: OnMouseDoubleClicked(d[0], d[1], d[2]); break;
                 case EngineEvent.EdgePolylineMove: raise_OnEdgePolylineMoveEvent(this, new EdgePolylineItemsEventArgs(S(0))); break;
                 case EngineEvent.ViewInputMessage: raise_OnViewInputMessageEvent(this, new ViewInputMessageArgs(d[0], d[1], d[2], S(3))); break;
                 case EngineEvent.Drawing2DContextMenu: raise_OnDrawing2DContextMenuEvent(this, new ContextMenu2DArgs(d[0], d[1], d[2], d[3])); break;
