@@ -51,5 +51,17 @@ namespace JalreRex.NET.Interop.Tests
                     }
             }
         }
+
+        [Fact]
+        public void StandaloneCheckIsRefusedAndRecordsTheProductUnderCheck()
+        {
+            Assert.NotEqual(1, JalreRexNETInterop.JalreRex.LICENSE_CheckStandalone("127.0.0.1", 27000, "3.1", true, 67, "host"));
+            Assert.Equal(67, JalreRexNETInterop.JalreRex.LICENSE_GetAuthProductID());
+            Assert.NotEqual(1, JalreRexNETInterop.JalreRex.LICENSE_CheckStandalone("127.0.0.1", 27000, "3.1", true, 0, "host"));
+            Assert.Equal(-1, JalreRexNETInterop.JalreRex.LICENSE_GetAuthProductID());
+            JalreRexNETInterop.JalreRex.LICENSE_CheckStandalone("127.0.0.1", 27000, "3.1", true, 67, "host");
+            Assert.Equal(0, JalreRexNETInterop.JalreRex.LICENSE_CheckStandalone("127.0.0.1", 27000, "3.1", false, 5, "host"));
+            Assert.Equal(-1, JalreRexNETInterop.JalreRex.LICENSE_GetAuthProductID());
+        }
     }
 }

@@ -80,6 +80,18 @@ namespace JalreRexNETInterop
             get { return Module1.cmk; }
         }
 
+        /// <summary>
+        /// Checks the licence server at ip:port for the product (0: the default product) without
+        /// a viewer; LICENSE_GetAuthProductID then reports the product under check.
+        /// </summary>
+        public static int LICENSE_CheckStandalone(string ip, int port, string version, bool x86, int product, string process)
+        {
+            fixed (char* pIp = ip, pVersion = version, pProcess = process)
+            {
+                return Module1.CheckLicenseStandalone(pIp, port, pVersion, x86, product, pProcess);
+            }
+        }
+
         private bool JalreRex_KeepConnection(JalreRexCtrl* ctrl)
         {
             return Module1.ShLicense_KeepConnection((ShLicense*)ctrl->mAuthID);
