@@ -49,8 +49,11 @@ namespace JalreRex.NET.Interop.Tests
             Module1.ModelMetaData_GetBlock(e.Ctrl, 1)->mStatus |= 1;
             Assert.Equal((4, 2, 8, -1), (r.MODEL_METADATA_GetCount(), r.MODEL_METADATA_GetCount(7), r.MODEL_METADATA_GetMaxId(7), r.MODEL_METADATA_GetMaxId(5)));
             Assert.Equal(new[] { 3, 6 }, r.MODEL_METADATA_GetBlockIdList(7));
-            Assert.Equal((false, 1, null), (r.MODEL_METADATA_Exist(7, 8), r.MODEL_METADATA_GetBlock(7, 8).Length, r.MODEL_METADATA_GetBlock(7, 6)));
+            Assert.Equal((false, null, null), (r.MODEL_METADATA_Exist(7, 8), r.MODEL_METADATA_GetBlock(7, 8), r.MODEL_METADATA_GetBlock(7, 6)));
             Assert.Null(r.MODEL_METADATA_GetBlock(9, 3));
+            // A block added again under the deleted one's type and id is the one read back.
+            e.ModelAddMetaData(7, 8, new byte[] { 5 });
+            Assert.Equal(new byte[] { 5 }, r.MODEL_METADATA_GetBlock(7, 8));
         }
 
         [Fact]

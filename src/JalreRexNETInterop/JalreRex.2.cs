@@ -487,8 +487,8 @@ namespace JalreRexNETInterop
         }
 
         /// <summary>
-        /// Returns the data of the first block matching both type and id. The deleted bit is not
-        /// tested here. Returns null both when no block matches and when the matching block has a
+        /// Returns the data of the first block matching both type and id that is not flagged as
+        /// deleted. Returns null both when no block matches and when the matching block has a
         /// size of 0.
         /// </summary>
         public unsafe byte[] MODEL_METADATA_GetBlock(int blockType, int blockId)
@@ -501,7 +501,7 @@ namespace JalreRexNETInterop
 
                 var _blockType = ModelMetaData_Block_GetBlockType(_blockInstance);
                 var _blockId = ModelMetaData_Block_GetBlockId(_blockInstance);
-                if (blockType == _blockType && blockId == _blockId)
+                if (blockType == _blockType && blockId == _blockId && (int)(_blockInstance->mStatus & 1) != 1)
                 {
                     byte* bytes = ModelMetaData_Block_GetData(_blockInstance);
                     uint size = ModelMetaData_Block_GetDateSize(_blockInstance);

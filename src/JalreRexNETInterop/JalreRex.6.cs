@@ -443,7 +443,9 @@ namespace JalreRexNETInterop {
                 Bitmap t_Bump = new Bitmap(bumpPath);
 
                 nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, t_Bitmap, t_Bump);
+                t_Bump.Dispose();
             }
+            t_Bitmap.Dispose();
 
 
             return nID;
@@ -457,7 +459,9 @@ namespace JalreRexNETInterop {
 
             Bitmap t_Bitmap = new Bitmap(path);
 
-            return Module1.OBJECT3D_MATERIAL_Add(controlPointer, t_Bitmap);
+            int nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, t_Bitmap);
+            t_Bitmap.Dispose();
+            return nID;
         }
 
         #endregion
@@ -561,7 +565,9 @@ namespace JalreRexNETInterop {
             System.IntPtr ptr = Marshal.StringToHGlobalUni(title);
             ch = (char*)ptr.ToPointer();
 
-            return Module1.Drawing2D_CanvasSetTitle(CoreHandle, ch);
+            int titleId = Module1.Drawing2D_CanvasSetTitle(CoreHandle, ch);
+            Marshal.FreeHGlobal(ptr);
+            return titleId;
         }
 
         #endregion
@@ -590,6 +596,7 @@ namespace JalreRexNETInterop {
             ch = (char*)ptr.ToPointer();
 
             Module1.Drawing2D_CanvasSetTitle(CoreHandle, titleIdx, ch);
+            Marshal.FreeHGlobal(ptr);
         }
 
         #endregion
@@ -1579,6 +1586,7 @@ namespace JalreRexNETInterop {
             // The file name is passed along with two trailing zeros through the same create-object
             // switch used by the code-only modes.
             Module1.Drawing2D_Set2DViewCreateObjectMode(CoreHandle, 1003, ch, 0, 0);
+            Marshal.FreeHGlobal(ptr);
         }
 
         #endregion

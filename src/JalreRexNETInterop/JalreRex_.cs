@@ -72,6 +72,7 @@ namespace JalreRexNETInterop
             char* title = (char*)ptr.ToPointer();
 
             int id = Module1.lup(CADDrawingEditor2DController, true, title);
+            Marshal.FreeHGlobal(ptr);
             return id;
         }
 
@@ -189,8 +190,8 @@ namespace JalreRexNETInterop
         }
 
         /// <summary>
-        /// The selection is mapped to a list index through lvv and lwn. When no index is found, the
-        /// result stays 0.0.
+        /// The selection is mapped to a list index through lvv and lwn. When no index or no object
+        /// is found, the result stays 0.0.
         /// </summary>
         public float Drawing2D_GetSelectedObjectScaleBy2DView()
         {
@@ -202,7 +203,8 @@ namespace JalreRexNETInterop
             if (nIndex >= 0)
             {
                 CD2DWnd_Objects* Objects = Module1.lwm(View2DObjectList, nIndex);
-                fScale = *(float*)((byte*)Objects + ObjectItemScaleOffset);
+                if (Objects != null)
+                    fScale = *(float*)((byte*)Objects + ObjectItemScaleOffset);
             }
             return fScale;
         }
@@ -214,6 +216,7 @@ namespace JalreRexNETInterop
             char* templatePath = (char*)ptr.ToPointer();
 
             Module1.ltm(CADDrawingEditor2DController, templatePath);
+            Marshal.FreeHGlobal(ptr);
         }
 
         // 정의된 지정번호의 도면화 템플릿 삽입
@@ -231,6 +234,7 @@ namespace JalreRexNETInterop
             // Both anchors are lowered by one before the native call, so a caller's 1 arrives as
             // 0. Callers must pass the shifted form.
             Module1.ltl(CADDrawingEditor2DController, templatePath, x, y, horizontalAnchor - 1, verticalAnchor - 1);
+            Marshal.FreeHGlobal(ptr);
         }
 
         // 도면화 템플릿 그리기
@@ -240,6 +244,7 @@ namespace JalreRexNETInterop
             char* templatePath = (char*)ptr.ToPointer();
 
             Module1.ltl(CADDrawingEditor2DController, templatePath, x, y);
+            Marshal.FreeHGlobal(ptr);
         }
 
         // 도면화 템플릿 그리기
@@ -250,6 +255,7 @@ namespace JalreRexNETInterop
 
             // Passes -1 for both coordinates, the same as calling the x, y overload with -1, -1.
             Module1.ltl(CADDrawingEditor2DController, templatePath, -1, -1);
+            Marshal.FreeHGlobal(ptr);
         }
 
         public void Drawing2D_RemoveEmptyTemplateBorders()
@@ -269,6 +275,8 @@ namespace JalreRexNETInterop
             char* reverseImage = (char*)ptr2.ToPointer();
 
             Module1.ltk(CADDrawingEditor2DController, standardImage, reverseImage);
+            Marshal.FreeHGlobal(ptr);
+            Marshal.FreeHGlobal(ptr2);
         }
 
         public void Drawing2D_ExportCurrentModelToDWG(string fileName, int fileVersion)
@@ -294,6 +302,7 @@ namespace JalreRexNETInterop
                 case 5: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2022; break;
             }
             Module1.lti(CADDrawingEditor2DController, exportPath, (int)eVersion);
+            Marshal.FreeHGlobal(ptr);
         }
 
         public void Drawing2D_Set2DViewPointGapByFinish()
@@ -478,6 +487,7 @@ namespace JalreRexNETInterop
             char* userId = (char*)ptr.ToPointer();
 
             Module1.lsk(View2DGapMeasurementCtrl, userId);
+            Marshal.FreeHGlobal(ptr);
         }
 
         /// <summary>
