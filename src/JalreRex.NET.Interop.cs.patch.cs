@@ -114,10 +114,10 @@ internal partial class Module1
 
     internal static unsafe uint GetVectorElementCount(std.MovableValue12* self)
     {
-        // The element count uses the words at offsets 4 and 8. GetVectorCapacity and
-        // ComputeGrownCapacity use offsets 0 and 8 of the same struct, so the two results are
-        // measured from different start words.
-        return (uint)(*(int*)((byte*)self + 8) - *(int*)((byte*)self + 4) >> 2);
+        // The element count is the distance from the first element (offset 0) to the last
+        // (offset 4); the capacity in ComputeGrownCapacity is measured from the same start word to
+        // the end of storage (offset 8).
+        return (uint)(*(int*)((byte*)self + 4) - *(int*)self >> 2);
     }
 
     internal static unsafe void NoOpCopyBz(std.CopyTagBz* self, std.CopyTagBz* other)

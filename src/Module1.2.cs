@@ -222,7 +222,7 @@ internal partial class Module1
 	{
 		// The HWND is read from offset 32 of the wrapper; every tree and window call here depends
 		// on that layout.
-		return SendMessageW(*(int*)((nint)tree + 32), 4414u, 0u, pItem);
+		return SendMessageW(*(int*)((nint)tree + 32), 4415u, 0u, pItem);
 	}
 
 	internal unsafe static int DeleteTreeItem(CTreeCtrl* tree, _TREEITEM* hItem)

@@ -187,21 +187,22 @@ partial class Module1 {
   }
 
   /// <summary>
-  /// Walks sibling links starting at hItem's next sibling, so hItem itself is not counted. A null
-  /// hItem or an item with no next sibling gives 0.
+  /// Takes hItem's first child, then walks the sibling links from it, so hItem itself is not
+  /// counted. An item with no children gives 0.
   /// </summary>
   internal static unsafe int CountChildItems(CPropertyTree* propertyTree, _TREEITEM* hItem) {
     _TREEITEM* nextItem;
     HWND__* treeWindow;
     int count = 0;
     treeWindow = (HWND__*)*(int*)Unsafe.Add<int>((void*)propertyTree, 8);
-    // Message 0x110A with code 3 asks the tree control for an item relative to the given one.
-    nextItem = (_TREEITEM*)SendMessageW(treeWindow, 4362u, 3U, hItem);
+    // Message 0x110A asks the tree control for an item relative to the given one: code 4 for
+    // its first child, code 1 for its next sibling.
+    nextItem = (_TREEITEM*)SendMessageW(treeWindow, 4362u, 4U, hItem);
     if (nextItem != null)
       do {
         ++count;
         treeWindow = (HWND__*)*(int*)Unsafe.Add<int>((void*)propertyTree, 8);
-        nextItem = (_TREEITEM*)SendMessageW(treeWindow, 4362u, 3U, nextItem);
+        nextItem = (_TREEITEM*)SendMessageW(treeWindow, 4362u, 1U, nextItem);
       }
       while (nextItem != null);
     return count;

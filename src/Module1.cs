@@ -13,7 +13,9 @@ internal partial class Module1
 	private const uint TVGN_CHILD = 4u;
 	private const uint TVGN_FIRSTVISIBLE = 5u;
 	private const uint TVGN_NEXTVISIBLE = 6u;
+	private const uint TVGN_PREVIOUSVISIBLE = 7u;
 	private const uint TVGN_CARET = 9u;
+	private const uint TVGN_LASTVISIBLE = 10u;
 	private const uint TVE_COLLAPSE = 1u;
 	private const uint TVE_EXPAND = 2u;
 	private const uint TVIS_SELECTED = 2u;
@@ -59,7 +61,7 @@ internal partial class Module1
 
 	internal static unsafe void InflateRectBy(CRect* rect, int x, int y)
 	{
-		InflateRect((tagRECT*)rect, -x, -y);
+		InflateRect((tagRECT*)rect, x, y);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -699,7 +701,7 @@ internal partial class Module1
 
 	internal static unsafe _TREEITEM* GetLastVisibleItem(CTreeCtrl* tree)
 	{
-		return GetNextItemByCode(tree, null, TVGN_FIRSTVISIBLE);
+		return GetNextItemByCode(tree, null, TVGN_LASTVISIBLE);
 	}
 
 	internal static unsafe _TREEITEM* GetParentItem(CTreeCtrl* tree, _TREEITEM* hItem)
@@ -709,7 +711,7 @@ internal partial class Module1
 
 	internal static unsafe _TREEITEM* GetPreviousItem(CTreeCtrl* tree, _TREEITEM* hItem)
 	{
-		return GetNextItemByCode(tree, hItem, TVGN_NEXTVISIBLE);
+		return GetNextItemByCode(tree, hItem, TVGN_PREVIOUSVISIBLE);
 	}
 
 	internal static unsafe _TREEITEM* GetRootItem(CTreeCtrl* tree)
@@ -881,11 +883,15 @@ internal partial class Module1
 			_TREEITEM* child = GetChildItem(ctrl, node);
 			while (child != null)
 			{
-				ApplySelectionRecursive(tree, child);
-				// The next sibling is read before ApplyNodeVisibility, because that call deletes
-				// the child item and its handle.
+				// The next sibling is read first, because the recursive call or ApplyNodeVisibility
+				// deletes the child item and its handle.
 				_TREEITEM* next = GetNextItemByCode(ctrl, child, TVGN_NEXT);
-				ApplyNodeVisibility(tree, child);
+				ApplySelectionRecursive(tree, child);
+				// With no stored current item, the recursive call has already applied the child.
+				if (*(_TREEITEM**)((byte*)tree + 172) != null)
+				{
+					ApplyNodeVisibility(tree, child);
+				}
 				child = next;
 			}
 		}

@@ -276,7 +276,7 @@ internal partial class Module1
                     catch (OutOfMemoryException)
                     {
                         // After a failed large growth, this retries with a much smaller increase.
-                        intPtr = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+                        intPtr = new IntPtr((int)(*__pexit_list_size * 4 + 16));
                         IntPtr intPtr7 = new IntPtr(ptr);
                         IntPtr source = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(intPtr7, intPtr);
                         ptr2 = (delegate*<void>*)((nint)source.ToPointer() - (nint)ptr + (nint)ptr2);
