@@ -72,7 +72,7 @@ namespace JalreRexNETInterop
             return Module1.ModelMetaData_Block_GetData(block);
         }
 
-        private uint ModelMetaData_Block_GetDateSize(BstBinaryBlock* block)
+        private uint ModelMetaData_Block_GetDataSize(BstBinaryBlock* block)
         {
             return Module1.ModelMetaData_Block_GetDateSize(block);
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using JalreRexNETInterop;
-
 namespace JalreRexNETInterop
 {
     //JalreRexAPI 외부에 공개되는 Wrapping 클래스
@@ -422,13 +420,13 @@ namespace JalreRexNETInterop
                 idx < ModelMetaData_GetBlockCount(controlPointer);
                 idx++)
             {
-                BstBinaryBlock* _blockInstance = ModelMetaData_GetBlock(controlPointer, idx);
+                BstBinaryBlock* block = ModelMetaData_GetBlock(controlPointer, idx);
 
-                if (blockType == ModelMetaData_Block_GetBlockType(_blockInstance))
+                if (blockType == ModelMetaData_Block_GetBlockType(block))
                 {
                     // Bit 0 of mStatus marks a block deleted through MODEL_METADATA_Delete or
                     // MODEL_METADATA_Clear. Such blocks are not counted.
-                    if((int)(_blockInstance->mStatus & 1) != 1)
+                    if((block->mStatus & 1) != 1)
                         findCount++;
                 }
             }
@@ -445,23 +443,23 @@ namespace JalreRexNETInterop
         /// 지정한 BlockType과 일치하는 아이템이 최소 하나 이상 있는지
         public unsafe bool MODEL_METADATA_Exist(int blockType, int blockId)
         {
-            bool Exist = false;
+            bool exists = false;
             for (int idx = 0;
                 idx < ModelMetaData_GetBlockCount(controlPointer);
                 idx++)
             {
-                BstBinaryBlock* _blockInstance = ModelMetaData_GetBlock(controlPointer, idx);
+                BstBinaryBlock* block = ModelMetaData_GetBlock(controlPointer, idx);
 
-                if (blockType == ModelMetaData_Block_GetBlockType(_blockInstance) &&
-                    blockId == ModelMetaData_Block_GetBlockId(_blockInstance) &&
-                    (int)(_blockInstance->mStatus & 1) != 1)
+                if (blockType == ModelMetaData_Block_GetBlockType(block) &&
+                    blockId == ModelMetaData_Block_GetBlockId(block) &&
+                    (block->mStatus & 1) != 1)
                 {
-                    Exist = true;
+                    exists = true;
                     break;
                 }
             }
 
-            return Exist;
+            return exists;
         }
 
         /// 지정한 BlockType의 아이템 중 가장 큰 ID값
@@ -472,14 +470,14 @@ namespace JalreRexNETInterop
                 idx < ModelMetaData_GetBlockCount(controlPointer);
                 idx++)
             {
-                BstBinaryBlock* _blockInstance = ModelMetaData_GetBlock(controlPointer, idx);
+                BstBinaryBlock* block = ModelMetaData_GetBlock(controlPointer, idx);
 
-                var _blockType = ModelMetaData_Block_GetBlockType(_blockInstance);
-                var _blockId = ModelMetaData_Block_GetBlockId(_blockInstance);
-                if (blockType == _blockType)
+                var type = ModelMetaData_Block_GetBlockType(block);
+                var id = ModelMetaData_Block_GetBlockId(block);
+                if (blockType == type)
                 {
-                    if (_blockId > maxId)
-                        maxId = _blockId;
+                    if (id > maxId)
+                        maxId = id;
                 }
             }
 
@@ -497,14 +495,14 @@ namespace JalreRexNETInterop
                 idx < ModelMetaData_GetBlockCount(controlPointer);
                 idx++)
             {
-                BstBinaryBlock* _blockInstance = ModelMetaData_GetBlock(controlPointer, idx);
+                BstBinaryBlock* block = ModelMetaData_GetBlock(controlPointer, idx);
 
-                var _blockType = ModelMetaData_Block_GetBlockType(_blockInstance);
-                var _blockId = ModelMetaData_Block_GetBlockId(_blockInstance);
-                if (blockType == _blockType && blockId == _blockId && (int)(_blockInstance->mStatus & 1) != 1)
+                var type = ModelMetaData_Block_GetBlockType(block);
+                var id = ModelMetaData_Block_GetBlockId(block);
+                if (blockType == type && blockId == id && (block->mStatus & 1) != 1)
                 {
-                    byte* bytes = ModelMetaData_Block_GetData(_blockInstance);
-                    uint size = ModelMetaData_Block_GetDateSize(_blockInstance);
+                    byte* bytes = ModelMetaData_Block_GetData(block);
+                    uint size = ModelMetaData_Block_GetDataSize(block);
 
                     byte[] managedData = null;
                     // A size of 0 skips marshalling, so managedData stays null.
@@ -531,16 +529,16 @@ namespace JalreRexNETInterop
                 idx < ModelMetaData_GetBlockCount(controlPointer);
                 idx++)
             {
-                BstBinaryBlock* _blockInstance = ModelMetaData_GetBlock(controlPointer, idx);
+                BstBinaryBlock* block = ModelMetaData_GetBlock(controlPointer, idx);
 
-                var _blockType = ModelMetaData_Block_GetBlockType(_blockInstance);
-                var _blockId = ModelMetaData_Block_GetBlockId(_blockInstance);
-                if (blockType == _blockType)
+                var type = ModelMetaData_Block_GetBlockType(block);
+                var id = ModelMetaData_Block_GetBlockId(block);
+                if (blockType == type)
                 {
                     //사용자 지우기 삭제된 블록은 검색되지 않도록 조건 처리
-                    if ((int)(_blockInstance->mStatus & 1) != 1)
+                    if ((block->mStatus & 1) != 1)
                     {
-                        blockIdList[findCount] = _blockId;
+                        blockIdList[findCount] = id;
                         ++findCount;
                     }
                 }
@@ -562,16 +560,15 @@ namespace JalreRexNETInterop
                 idx < ModelMetaData_GetBlockCount(controlPointer);
                 idx++)
             {
-                BstBinaryBlock* _blockInstance = ModelMetaData_GetBlock(controlPointer, idx);
+                BstBinaryBlock* block = ModelMetaData_GetBlock(controlPointer, idx);
 
-                var _blockType = ModelMetaData_Block_GetBlockType(_blockInstance);
-                var _blockId = ModelMetaData_Block_GetBlockId(_blockInstance);
-                if (blockType == _blockType && blockId == _blockId)
+                var type = ModelMetaData_Block_GetBlockType(block);
+                var id = ModelMetaData_Block_GetBlockId(block);
+                if (blockType == type && blockId == id)
                 {
-                    int _valueFlag = (int)_blockInstance->mStatus;
                     // ORing keeps the other status bits. Deleting an already deleted block still
                     // returns true.
-                    _blockInstance->mStatus = _valueFlag | 1;
+                    block->mStatus |= 1;
                     return true;
                 }
             }
@@ -588,26 +585,25 @@ namespace JalreRexNETInterop
             if (!LICENSE_IsAuthManagerProduct())
                 return false;
 
-            bool IsClear = false;
+            bool cleared = false;
 
             for (int idx = 0;
                 idx < ModelMetaData_GetBlockCount(controlPointer);
                 idx++)
             {
-                BstBinaryBlock* _blockInstance = ModelMetaData_GetBlock(controlPointer, idx);
+                BstBinaryBlock* block = ModelMetaData_GetBlock(controlPointer, idx);
 
-                var _blockType = ModelMetaData_Block_GetBlockType(_blockInstance);
-                var _blockId = ModelMetaData_Block_GetBlockId(_blockInstance);
-                if(blockType == _blockType)
+                var type = ModelMetaData_Block_GetBlockType(block);
+                var id = ModelMetaData_Block_GetBlockId(block);
+                if(blockType == type)
                 {
-                    int _valueFlag = (int)_blockInstance->mStatus;
-                    _blockInstance->mStatus = _valueFlag | 1;
+                    block->mStatus |= 1;
 
-                    IsClear = true;
+                    cleared = true;
                 }    
             }
 
-            return IsClear;
+            return cleared;
         }
         #endregion
 
@@ -700,13 +696,13 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_ResetView()
         {
-            if (VIEW_IsWalkthroughSceneMode() == false)
+            if (!VIEW_IsWalkthroughSceneMode())
                 JalreRex_ResetView();
         }
 
         public unsafe void VIEW_BoxZoom(int x1, int y1, int x2, int y2)
         {
-            if (VIEW_IsWalkthroughSceneMode() == false)
+            if (!VIEW_IsWalkthroughSceneMode())
                 JalreRex_v2i_BoxZoom(x1, y1, x2, y2);
         }
 
@@ -759,11 +755,11 @@ namespace JalreRexNETInterop
         {
             if (JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.SPACEWALK && JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.FLY)
             {
-                if (xAxis == true)
+                if (xAxis)
                 {
-                    if (yAxis == false)
+                    if (!yAxis)
                     {
-                        if (zAxis == false)
+                        if (!zAxis)
                         {
                             JalreRex_MoveCameraFrontRightUp();
                         }
@@ -774,7 +770,7 @@ namespace JalreRexNETInterop
                     }
                     else
                     {
-                        if (zAxis == false)
+                        if (!zAxis)
                         {
                             JalreRex_MoveCameraFrontLeftUp();
                         }
@@ -786,27 +782,27 @@ namespace JalreRexNETInterop
                 }
                 else
                 {
-                    if (yAxis == false)
+                    if (!yAxis)
                     {
-                        if (zAxis == false)
+                        if (!zAxis)
                         {
                             JalreRex_MoveCameraBackRightUp();
                         }
                         else
                         {
-                            if (zAxis == true)
+                            if (zAxis)
                                 JalreRex_MoveCameraBackRightDown();
                         }
                     }
                     else
                     {
-                        if (zAxis == false)
+                        if (!zAxis)
                         {
                             JalreRex_MoveCameraBackLeftUp();
                         }
                         else
                         {
-                            if (zAxis == true)
+                            if (zAxis)
                                 JalreRex_MoveCameraBackLeftDown();
                         }
                     }
