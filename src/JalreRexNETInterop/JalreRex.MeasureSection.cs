@@ -439,34 +439,7 @@ namespace JalreRexNETInterop {
         /// </summary>
         public void SECTION_EnableRotatePlane(bool xy, bool yz, bool zx) {
             unsafe {
-                byte flag;
-                byte flagax;
-                byte flagay;
-                if (!zx)
-                {
-                    flag = 1;
-                }
-                else
-                {
-                    flag = 0;
-                }
-                if (!yz)
-                {
-                    flagay = 1;
-                }
-                else
-                {
-                    flagay = 0;
-                }
-                if (!xy)
-                {
-                    flagax = 1;
-                }
-                else
-                {
-                    flagax = 0;
-                }
-                Module1.lbl(controlPointer->document, flagax != 0, flagay != 0, flag != 0);
+                Module1.lbl(controlPointer->document, !xy, !yz, !zx);
                 }
         }
             
@@ -514,7 +487,7 @@ namespace JalreRexNETInterop {
                 int focusDepth = -1;
                 Module1.ipd(this.controlPointer, false);
                 int i = 0;
-                if ((uint)i < (uint)index.Length) {
+                if (i < index.Length) {
                   do {
                     nodeIndex = index[i];
                     node = Module1.ipi(this.controlPointer, nodeIndex);
@@ -537,7 +510,7 @@ namespace JalreRexNETInterop {
                         }
                       i++;
                     }
-                  while ((uint)i < (uint)index.Length);
+                  while (i < index.Length);
                   // Focus is moved only if at least one index resolved to a node.
                   if (focusIndex >= 0) {
                    Module1.evt(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex);
@@ -577,7 +550,7 @@ namespace JalreRexNETInterop {
                     int focusDepth = -1;
                     Module1.ipd(this.controlPointer, false);
                     int i = 0;
-                    if ((uint)i < (uint)index.Length) {
+                    if (i < index.Length) {
                     do {
                         nodeIndex = index[i];
                         node = Module1.ipi(this.controlPointer, nodeIndex);
@@ -597,7 +570,7 @@ namespace JalreRexNETInterop {
                             }
                         i++;
                         }
-                    while ((uint)i < (uint)index.Length);
+                    while (i < index.Length);
                     if (focusIndex >= 0) {
                         Module1.evt(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex);
                         Module1.evu(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex, true);
@@ -621,7 +594,7 @@ namespace JalreRexNETInterop {
                     int focusDepth = -1;
                     Module1.ipd(this.controlPointer, false);
                     int i = 0;
-                    if ((uint)i < (uint)index.Length) {
+                    if (i < index.Length) {
                     do {
                         nodeIndex = index[i];
                         node = Module1.ipi(this.controlPointer, nodeIndex);
@@ -641,14 +614,14 @@ namespace JalreRexNETInterop {
                             }
                         i++;
                         }
-                    while ((uint)i < (uint)index.Length);
+                    while (i < index.Length);
                     }
                     // When locking, rendering resumes before focus moves, then resumes again
                     // below.
                     if (bLock) {
                     Module1.ipd(this.controlPointer, true);
                     }
-                    if ((focusIndex >= 0)) {
+                    if (focusIndex >= 0) {
                         if (Module1.evt(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex)) {
                             Module1.evu(this.controlPointer->modeltree.ph_modeltree_wg + 7200, focusIndex, true);
                         }
@@ -709,7 +682,7 @@ namespace JalreRexNETInterop {
         public bool FRAME_IsEmpty() {
           unsafe
           {
-            bool flag1;
+            bool empty;
             BstGridSystem* pGridSystem = Module1.lod(this.controlPointer->document + 24);
             if (pGridSystem == null)
             {
@@ -718,7 +691,7 @@ namespace JalreRexNETInterop {
             // When this check is true, the grid is reported empty without the three count checks.
             if (Module1.mhm(pGridSystem))
             {
-              flag1 = true;
+              empty = true;
             }
             else
             {
@@ -734,9 +707,9 @@ namespace JalreRexNETInterop {
               {
                 return true;
               }
-              flag1 = false;
+              empty = false;
             }
-            return flag1;
+            return empty;
           }
         }
 
@@ -761,8 +734,7 @@ namespace JalreRexNETInterop {
                     pGridSystem = controlPointer->document + 24;
                     // Returns false unless the stored flag is in use; only then is the stored
                     // visibility read.
-                    bool isUse = Module1.mhh(pGridSystem);
-                    if (!isUse) { return false; }
+                    if (!Module1.mhh(pGridSystem)) { return false; }
                     return Module1.mhg(pGridSystem);
                 }
         }
@@ -786,11 +758,11 @@ namespace JalreRexNETInterop {
         public void SHAPE_DRAWING_Delete(int[] id) {
             unsafe {
                 Module1.SetAutoRefresh(controlPointer, false);
-                int num;
+                int i;
                 // A null array throws at Length. An empty array only toggles auto refresh.
                 if (0 < id.Length) {
-                for (num = 0; num < id.Length; num++) {
-                    Module1.ncc(controlPointer->document, id[num]);
+                for (i = 0; i < id.Length; i++) {
+                    Module1.ncc(controlPointer->document, id[i]);
                     }
                 }
                 Module1.SetAutoRefresh(controlPointer, true);
@@ -800,10 +772,10 @@ namespace JalreRexNETInterop {
         public void SHAPE_DRAWING_DeleteGroup(int[] groupId) {
             unsafe {
                 Module1.SetAutoRefresh(controlPointer, false);
-                int num;
+                int i;
                 if (0 < groupId.Length) {
-                for (num = 0; num < groupId.Length; num++) {
-                    Module1.ncb(controlPointer->document, groupId[num]);
+                for (i = 0; i < groupId.Length; i++) {
+                    Module1.ncb(controlPointer->document, groupId[i]);
                     }
                 }
                 Module1.SetAutoRefresh(controlPointer, true);
@@ -829,10 +801,10 @@ namespace JalreRexNETInterop {
         public void SHAPE_DRAWING_Show(int[] id, bool visible)  {
             unsafe {
                 Module1.SetAutoRefresh(controlPointer, false);
-                int num;
+                int i;
                 if (0 < id.Length) {
-                for (num = 0; num < id.Length; num++) {
-                    Module1.nbz(controlPointer->document, id[num], visible);
+                for (i = 0; i < id.Length; i++) {
+                    Module1.nbz(controlPointer->document, id[i], visible);
                  }
                 }
             Module1.SetAutoRefresh(controlPointer, true);
@@ -857,12 +829,11 @@ namespace JalreRexNETInterop {
           {
             Module1.SetAutoRefresh(controlPointer, false);
             if (0 < id.Length) {
-                for (int num = 0; num < id.Length; num++) {
-                    int num2 = id[num];
+                for (int i = 0; i < id.Length; i++) {
                     // The material is applied through jfd once per id before the shape is assigned
                     // it. Nothing is done for an empty array.
                     Module1.jfd(controlPointer, material);
-                    Module1.nbw(controlPointer->document, num2, material);
+                    Module1.nbw(controlPointer->document, id[i], material);
                 }
             }
             Module1.SetAutoRefresh(controlPointer, true);
@@ -873,12 +844,11 @@ namespace JalreRexNETInterop {
             unsafe {
                 Module1.SetAutoRefresh(controlPointer, false);
                 if (0 < groupId.Length) {
-                    for (int num = 0; num < groupId.Length; num++) {
-                        int num2 = groupId[num];
+                    for (int i = 0; i < groupId.Length; i++) {
                         // Same per-item order as SetMaterial: jfd first, then assign the material
                         // to the group.
                         Module1.jfd(controlPointer, material);
-                        Module1.nbv(controlPointer->document, num2, material);
+                        Module1.nbv(controlPointer->document, groupId[i], material);
                     }
                 }
                 Module1.SetAutoRefresh(controlPointer, true);
