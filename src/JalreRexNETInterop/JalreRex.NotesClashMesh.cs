@@ -19,11 +19,11 @@ namespace JalreRexNETInterop
             {
                 // The loop counter is a position in the review list, not an id. GetReview and
                 // DeleteReview take the id that GetReviewId returns for that position.
-                int index = Module1.GetReviewId(controlPointer->csmCrThis, i);
-                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, index);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                 // Only reviews whose flag equals the argument are removed. Null reviews are
                 // skipped.
-                if (r != null && Module1.GetReviewFlag(controlPointer->csmCrThis, index) == flag)
+                if (r != null && Module1.GetReviewFlag(controlPointer->csmCrThis, reviewId) == flag)
                 {
                     switch (r->type)
                     {
@@ -34,7 +34,7 @@ namespace JalreRexNETInterop
                         case 2:
                         case 65:
 
-                            Module1.DeleteReview(controlPointer->csmCrThis + 0x1190, index);
+                            Module1.DeleteReview(controlPointer->csmCrThis + 0x1190, reviewId);
                             break;
 
                     }
@@ -49,8 +49,8 @@ namespace JalreRexNETInterop
             // positions still to be visited.
             for (int i = Module1.GetReviewCount(controlPointer->csmCrThis) - 1; i >= 0; i--)
             {
-                int index = Module1.GetReviewId(controlPointer->csmCrThis, i);
-                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, index);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                 if (r != null)
                 {
                     switch (r->type)
@@ -62,7 +62,7 @@ namespace JalreRexNETInterop
                         case 2:
                         case 65:
 
-                            Module1.DeleteReview(controlPointer->csmCrThis + 0x1190, index);
+                            Module1.DeleteReview(controlPointer->csmCrThis + 0x1190, reviewId);
                             break;
 
                     }
@@ -176,11 +176,11 @@ namespace JalreRexNETInterop
             int count = Module1.GetReviewCount(controlPointer->csmCrThis);
             for (int i = 0; i < count; i++)
             {
-                int nSCRMCAD3D_REVIEWId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
                
-                if (nSCRMCAD3D_REVIEWId == id)
+                if (reviewId == id)
                 {
-                    SCRMCAD3D_REVIEW* pNote = Module1.GetReview(controlPointer->csmCrThis, nSCRMCAD3D_REVIEWId);
+                    SCRMCAD3D_REVIEW* pNote = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                     if (pNote != null)
                     {
                         if (pNote->type != (int)SCRMCAD3D_REVIEW.Type.TEXT)
@@ -244,8 +244,8 @@ namespace JalreRexNETInterop
             int count = Module1.GetReviewCount(controlPointer->csmCrThis);
             for (int i = 0; i < count; i++)
             {
-                int index = Module1.GetReviewId(controlPointer->csmCrThis, i);
-                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, index);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                 if (r != null && r->type == 66)
                     placedCount++;
             }
@@ -262,8 +262,8 @@ namespace JalreRexNETInterop
             int count = Module1.GetReviewCount(controlPointer->csmCrThis);
             for (int i = 0; i < count; i++)
             {
-                int index = Module1.GetReviewId(controlPointer->csmCrThis, i);
-                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, index);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                 if (r != null && r->type == 66)
                 {
                     placed++;
@@ -288,8 +288,8 @@ namespace JalreRexNETInterop
             int count = Module1.GetReviewCount(controlPointer->csmCrThis);
             for (int i = 0; i < count; i++)
             {
-                int index = Module1.GetReviewId(controlPointer->csmCrThis, i);
-                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, index);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                 if (r != null && r->type == 66)
                 {
                     placed++;
@@ -313,8 +313,8 @@ namespace JalreRexNETInterop
             int count = Module1.GetReviewCount(controlPointer->csmCrThis);
             for (int i = 0; i < count; i++)
             {
-                int index = Module1.GetReviewId(controlPointer->csmCrThis, i);
-                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, index);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                 if (r != null && r->type == 66)
                 {
                     placed++;
@@ -335,8 +335,8 @@ namespace JalreRexNETInterop
             int count = Module1.GetReviewCount(controlPointer->csmCrThis);
             for (int i = 0; i < count; i++)
             {
-                int index = Module1.GetReviewId(controlPointer->csmCrThis, i);
-                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, index);
+                int reviewId = Module1.GetReviewId(controlPointer->csmCrThis, i);
+                SCRMCAD3D_REVIEW* r = Module1.GetReview(controlPointer->csmCrThis, reviewId);
                 if (r != null && r->type == 66)
                 {
                     placed++;
