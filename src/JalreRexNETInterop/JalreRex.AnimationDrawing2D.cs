@@ -663,10 +663,8 @@ namespace JalreRexNETInterop {
         public int Drawing2D_Is2DViewCreateMode()
         {
 
-            bool bCreateMode = Module1.Drawing2D_Is2DViewCreateMode(CoreHandle + Model2DOffset);
-
             // The native bool is exposed as 1 or 0.
-            return bCreateMode == true ? 1 : 0;
+            return Module1.Drawing2D_Is2DViewCreateMode(CoreHandle + Model2DOffset) ? 1 : 0;
         }
 
         #endregion
@@ -965,7 +963,7 @@ namespace JalreRexNETInterop {
 
             int nObjIdx = Module1.Drawing2D_FindObjectIndexByID(CoreHandle, nID);
             // Only the value 1 selects. Any other value, including 2 or -1, deselects.
-            bSelected = select == 1 ? true : false;
+            bSelected = select == 1;
 
             Module1.Drawing2D_SelectObjectBy2DView(CoreHandle, nObjIdx, bSelected);
         }
@@ -1413,9 +1411,7 @@ namespace JalreRexNETInterop {
 
         public void Drawing2D_Set2DViewCreateObjectAutoGroup(bool bUse)
         {
-            int core = CoreHandle;
-
-            Module1.Drawing2D_Set2DViewCreateObjectAutoGroup(core, bUse);
+            Module1.Drawing2D_Set2DViewCreateObjectAutoGroup(CoreHandle, bUse);
         }
 
         #endregion
@@ -1501,13 +1497,10 @@ namespace JalreRexNETInterop {
 
         public int Drawing2D_Get2DViewUseMeasureWithBracket(int objID)
         {
-            bool bUse;
-
             int nObjIdx = Module1.Drawing2D_SelectObjectIndexByID(CoreHandle + View2DOffset, objID);
-            bUse = Module1.Drawing2D_Get2DViewUseMeasureWithBracket(CoreHandle + View2DOffset, nObjIdx);
 
             // The native bool is exposed as 1 or 0.
-            return bUse == true ? 1 : 0;
+            return Module1.Drawing2D_Get2DViewUseMeasureWithBracket(CoreHandle + View2DOffset, nObjIdx) ? 1 : 0;
         }
 
         #endregion
