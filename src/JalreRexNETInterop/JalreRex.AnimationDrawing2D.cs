@@ -763,7 +763,7 @@ namespace JalreRexNETInterop {
             // pointer.
             if ( pObject == null ) return 0;
 
-            return ( int)pObject->m_Table.m_nRowNum;
+            return pObject->m_Table.m_nRowNum;
         }
 
         #endregion
@@ -783,7 +783,7 @@ namespace JalreRexNETInterop {
             SD2DWND_OBJECTS_TABLE_ROW* pRow = pObject->m_Table.m_pRow;
             if ( pRow == null ) return 0;
 
-            return ( int)pRow->m_nColumnNum;
+            return pRow->m_nColumnNum;
         }
 
         #endregion
@@ -807,7 +807,7 @@ namespace JalreRexNETInterop {
 
                 // Slots that are null, of type 1002, not in use or marked erased are skipped. Only
                 // live, visible entries are reported.
-                if ( pObject != null && pObject->m_nObjectType != 1002 && pObject->m_bUse != (byte) 0 && pObject->m_bErase == (byte) 0 ) {
+                if ( pObject != null && pObject->m_nObjectType != 1002 && pObject->m_bUse != 0 && pObject->m_bErase == 0 ) {
 
                     // Build one record per live object with nine fields joined by "§", in this
                     // order: slot index, ID, object type, 3D state, measurement mode, work mode,
@@ -819,13 +819,13 @@ namespace JalreRexNETInterop {
                                         "{0}§{1}§{2}§{3}§{4}§{5}§{6}§{7}§{8}",
                                         index,
                                         pObject->m_ID,
-                                        ( int)( pObject->m_nObjectType),
-                                        ( int)( pObject->m_nState_3D),
-                                        ( int)( pObject->m_nMeasurementMode),
-                                        ( int)( pObject->m_nWorkMode),
-                                        new string(( char*)( (byte*)pObject + 44)),
-                                        ( int)( pObject->m_bResource == (byte) 0 ? 0 : 1),
-                                        ( int)( pObject->m_bSelected == (byte) 0 ? 0 : 1)
+                                        pObject->m_nObjectType,
+                                        pObject->m_nState_3D,
+                                        pObject->m_nMeasurementMode,
+                                        pObject->m_nWorkMode,
+                                        new string(pObject->m_szTitle),
+                                        pObject->m_bResource == 0 ? 0 : 1,
+                                        pObject->m_bSelected == 0 ? 0 : 1
                     );
 
                     // The "↕" separator goes only between records, so there is never a leading or
@@ -863,8 +863,8 @@ namespace JalreRexNETInterop {
             if ( pObject == null ) return sb.ToString();
 
             if ( pObject->m_nObjectType == 1002 ) return sb.ToString();
-            if ( pObject->m_bUse == (byte) 0 ) return sb.ToString();
-            if ( pObject->m_bErase != (byte) 0 ) return sb.ToString();
+            if ( pObject->m_bUse == 0 ) return sb.ToString();
+            if ( pObject->m_bErase != 0 ) return sb.ToString();
 
             // Uses the same nine-field "§" layout as the all-objects scan, so one parser handles
             // both.
@@ -873,13 +873,13 @@ namespace JalreRexNETInterop {
                             "{0}§{1}§{2}§{3}§{4}§{5}§{6}§{7}§{8}",
                             index,
                             pObject->m_ID,
-                            ( int)( pObject->m_nObjectType),
-                            ( int)( pObject->m_nState_3D),
-                            ( int)( pObject->m_nMeasurementMode),
-                            ( int)( pObject->m_nWorkMode),
-                            new string(( char*)( (byte*)pObject + 44)),
-                            ( int)( pObject->m_bResource == (byte)0 ? 0 : 1),
-                            ( int)( pObject->m_bSelected == (byte)0 ? 0 : 1)
+                            pObject->m_nObjectType,
+                            pObject->m_nState_3D,
+                            pObject->m_nMeasurementMode,
+                            pObject->m_nWorkMode,
+                            new string(pObject->m_szTitle),
+                            pObject->m_bResource == 0 ? 0 : 1,
+                            pObject->m_bSelected == 0 ? 0 : 1
             );
 
             return sb.ToString();
