@@ -428,7 +428,7 @@ namespace JalreRexNETInterop {
             // Returns -1 without touching native state when the main texture file is absent.
             if ( !File.Exists(path) ) return -1;
 
-            Bitmap t_Bitmap = new Bitmap(path);
+            Bitmap bitmap = new Bitmap(path);
             int nID;
 
             // The bump map is optional. A missing bump file, including a null path, for which
@@ -436,16 +436,16 @@ namespace JalreRexNETInterop {
             // does not fail.
             if ( !File.Exists(bumpPath) ) {
 
-                nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, t_Bitmap);
+                nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, bitmap);
 
             } else {
 
-                Bitmap t_Bump = new Bitmap(bumpPath);
+                Bitmap bump = new Bitmap(bumpPath);
 
-                nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, t_Bitmap, t_Bump);
-                t_Bump.Dispose();
+                nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, bitmap, bump);
+                bump.Dispose();
             }
-            t_Bitmap.Dispose();
+            bitmap.Dispose();
 
 
             return nID;
@@ -457,10 +457,10 @@ namespace JalreRexNETInterop {
 
             if ( !File.Exists(path) ) return -1;
 
-            Bitmap t_Bitmap = new Bitmap(path);
+            Bitmap bitmap = new Bitmap(path);
 
-            int nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, t_Bitmap);
-            t_Bitmap.Dispose();
+            int nID = Module1.OBJECT3D_MATERIAL_Add(controlPointer, bitmap);
+            bitmap.Dispose();
             return nID;
         }
 
