@@ -18,34 +18,24 @@ namespace JalreRexNETInterop
         private const int ObjectLineThicknessOffset = 17244;
         private const int ObjectItemScaleOffset = 17520;
 
-        /// <summary>
-        /// Reads a 32-bit int at byte 16 of the native control and uses it as the base address for
-        /// the drawing editor. Every 2D accessor below adds a fixed byte offset to this value, so
-        /// they all move with it.
-        /// </summary>
-        private int CADDrawingEditor2DController
-        {
-            get { return *(int*)((byte*)controlPointer + 16); }
-        }
-
         private int View2DObjectList
         {
-            get { return CADDrawingEditor2DController + 1443144; }
+            get { return CoreHandle + View2DOffset; }
         }
 
         private int View2DWindow
         {
-            get { return CADDrawingEditor2DController + 1419296; }
+            get { return CoreHandle + Redraw2DOffset; }
         }
 
         private int View2DGapMeasurementCtrl
         {
-            get { return CADDrawingEditor2DController + 98386416; }
+            get { return CoreHandle + Model2DOffset; }
         }
 
         private int View2DMountSimulationCtrl
         {
-            get { return CADDrawingEditor2DController + 98411912; }
+            get { return CoreHandle + 98411912; }
         }
 
         /// <summary>
@@ -71,7 +61,7 @@ namespace JalreRexNETInterop
             IntPtr ptr = Marshal.StringToHGlobalUni(szTitle);
             char* title = (char*)ptr.ToPointer();
 
-            int id = Module1.lup(CADDrawingEditor2DController, true, title);
+            int id = Module1.lup(CoreHandle, true, title);
             Marshal.FreeHGlobal(ptr);
             return id;
         }
@@ -82,48 +72,48 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_Set2DViewCreateWithLevelMeasurePoint()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10004);
+            Module1.lvk(CoreHandle, 10004);
         }
 
         public void Drawing2D_Set2DViewCreateWithLevelMeasureCrossPoint()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10005);
+            Module1.lvk(CoreHandle, 10005);
         }
 
         public void Drawing2D_Set2DViewCreateWithMeasureLengthByXAxisWithBracket()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10012);
+            Module1.lvk(CoreHandle, 10012);
         }
 
         public void Drawing2D_Set2DViewCreateWithMeasureLengthByYAxisWithBracket()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10013);
+            Module1.lvk(CoreHandle, 10013);
         }
 
         public void Drawing2D_Set2DViewSelectWithMeasurePointBasePosition()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10001);
+            Module1.lvk(CoreHandle, 10001);
         }
 
         // 도면화 한다(선택된 수준측량점의 실측점을 기준점으로 사용)
         public void Drawing2D_Set2DViewSelectWithMeasureLevelPointBasePosition()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10002);
+            Module1.lvk(CoreHandle, 10002);
         }
 
         public void Drawing2D_Set2DViewCreateWithSelectMeasureLevelPointBasePosition()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10003);
+            Module1.lvk(CoreHandle, 10003);
         }
 
         public void Drawing2D_Set2DViewCreateWithMeasureModelEdgeExpand()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10007);
+            Module1.lvk(CoreHandle, 10007);
         }
 
         public void Drawing2D_Set2DViewMoveWithMeasureModelSamePosition()
         {
-            Module1.lvk(CADDrawingEditor2DController, 10009);
+            Module1.lvk(CoreHandle, 10009);
         }
 
         /// <summary>
@@ -149,7 +139,7 @@ namespace JalreRexNETInterop
 
         public void Drawing2D_Set2DViewRulerByCreate3DWithISPlane(bool bAddRuler)
         {
-            Module1.ltp(CADDrawingEditor2DController, bAddRuler);
+            Module1.ltp(CoreHandle, bAddRuler);
         }
 
         /// <summary>
@@ -157,17 +147,17 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_Set2DViewCreateObjectWithCP0()
         {
-            Module1.lto(CADDrawingEditor2DController, 1);
+            Module1.lto(CoreHandle, 1);
         }
 
         public void Drawing2D_Set2DViewCreateObjectWithCP1()
         {
-            Module1.lto(CADDrawingEditor2DController, 2);
+            Module1.lto(CoreHandle, 2);
         }
 
         public void Drawing2D_Set2DViewCreateObjectWithCP2()
         {
-            Module1.lto(CADDrawingEditor2DController, 3);
+            Module1.lto(CoreHandle, 3);
         }
 
         /// <summary>
@@ -178,14 +168,14 @@ namespace JalreRexNETInterop
         {
             bool bShow = true;
 
-            int nIndex = Module1.lvi(CADDrawingEditor2DController, nID);
+            int nIndex = Module1.lvi(CoreHandle, nID);
             if (show == true)
             {
-                Module1.ltn(CADDrawingEditor2DController, nIndex, bShow);
+                Module1.ltn(CoreHandle, nIndex, bShow);
             }
             else
             {
-                Module1.ltn(CADDrawingEditor2DController, nIndex, false);
+                Module1.ltn(CoreHandle, nIndex, false);
             }
         }
 
@@ -215,14 +205,14 @@ namespace JalreRexNETInterop
             IntPtr ptr = Marshal.StringToHGlobalUni(path);
             char* templatePath = (char*)ptr.ToPointer();
 
-            Module1.ltm(CADDrawingEditor2DController, templatePath);
+            Module1.ltm(CoreHandle, templatePath);
             Marshal.FreeHGlobal(ptr);
         }
 
         // 정의된 지정번호의 도면화 템플릿 삽입
         public void Drawing2D_Set2DViewDefaultTemplate(int nTemplet)
         {
-            Module1.ltm(CADDrawingEditor2DController, nTemplet);
+            Module1.ltm(CoreHandle, nTemplet);
         }
 
         // 도면화 템플릿 그리기
@@ -233,7 +223,7 @@ namespace JalreRexNETInterop
 
             // Both anchors are lowered by one before the native call, so a caller's 1 arrives as
             // 0. Callers must pass the shifted form.
-            Module1.ltl(CADDrawingEditor2DController, templatePath, x, y, horizontalAnchor - 1, verticalAnchor - 1);
+            Module1.ltl(CoreHandle, templatePath, x, y, horizontalAnchor - 1, verticalAnchor - 1);
             Marshal.FreeHGlobal(ptr);
         }
 
@@ -243,7 +233,7 @@ namespace JalreRexNETInterop
             IntPtr ptr = Marshal.StringToHGlobalUni(path);
             char* templatePath = (char*)ptr.ToPointer();
 
-            Module1.ltl(CADDrawingEditor2DController, templatePath, x, y);
+            Module1.ltl(CoreHandle, templatePath, x, y);
             Marshal.FreeHGlobal(ptr);
         }
 
@@ -254,7 +244,7 @@ namespace JalreRexNETInterop
             char* templatePath = (char*)ptr.ToPointer();
 
             // Passes -1 for both coordinates, the same as calling the x, y overload with -1, -1.
-            Module1.ltl(CADDrawingEditor2DController, templatePath, -1, -1);
+            Module1.ltl(CoreHandle, templatePath, -1, -1);
             Marshal.FreeHGlobal(ptr);
         }
 
@@ -274,7 +264,7 @@ namespace JalreRexNETInterop
             IntPtr ptr2 = Marshal.StringToHGlobalUni(reverseImageFile);
             char* reverseImage = (char*)ptr2.ToPointer();
 
-            Module1.ltk(CADDrawingEditor2DController, standardImage, reverseImage);
+            Module1.ltk(CoreHandle, standardImage, reverseImage);
             Marshal.FreeHGlobal(ptr);
             Marshal.FreeHGlobal(ptr2);
         }
@@ -301,7 +291,7 @@ namespace JalreRexNETInterop
                 case 4: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2020; break;
                 case 5: eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2022; break;
             }
-            Module1.lti(CADDrawingEditor2DController, exportPath, (int)eVersion);
+            Module1.lti(CoreHandle, exportPath, (int)eVersion);
             Marshal.FreeHGlobal(ptr);
         }
 
@@ -329,7 +319,7 @@ namespace JalreRexNETInterop
 
         public void Drawing2D_Set2DViewSelect3DObjectWithIResultSection(bool bSet)
         {
-            Module1.lsz(CADDrawingEditor2DController, bSet);
+            Module1.lsz(CoreHandle, bSet);
             Module1.lnv(View2DWindow);
         }
 
@@ -337,7 +327,7 @@ namespace JalreRexNETInterop
         {
             bool bSet;
 
-            bSet = Module1.lsy(CADDrawingEditor2DController);
+            bSet = Module1.lsy(CoreHandle);
 
             return bSet;
 
@@ -345,12 +335,12 @@ namespace JalreRexNETInterop
 
         public void Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex(int ectelecSimulIndex)
         {
-            Module1.lsx(CADDrawingEditor2DController, ectelecSimulIndex);
+            Module1.lsx(CoreHandle, ectelecSimulIndex);
         }
 
         public int Drawing2D_Get2DViewSelect3DObjectEctelecSimulIndex()
         {
-            return Module1.lsw(CADDrawingEditor2DController);
+            return Module1.lsw(CoreHandle);
         }
 
         public void Drawing2D_Set2DViewTextUnderLine(int nID, bool bEnable)
@@ -519,7 +509,7 @@ namespace JalreRexNETInterop
 
         public void Drawing2D_AddGeoAutoCreateLevelMeasurePoints(bool bBevelRootgap)
         {
-            Module1.lsj(CADDrawingEditor2DController, bBevelRootgap);
+            Module1.lsj(CoreHandle, bBevelRootgap);
         }
 
         /// <summary>
@@ -528,57 +518,57 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_AddGeoLevelMeasurePointByPoints()
         {
-            Module1.lsg(CADDrawingEditor2DController, 0);
+            Module1.lsg(CoreHandle, 0);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointBySurface()
         {
-            Module1.lsg(CADDrawingEditor2DController, 1);
+            Module1.lsg(CoreHandle, 1);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByLineCross()
         {
-            Module1.lsg(CADDrawingEditor2DController, 2);
+            Module1.lsg(CoreHandle, 2);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByLine2SurfaceCross()
         {
-            Module1.lsg(CADDrawingEditor2DController, 4);
+            Module1.lsg(CoreHandle, 4);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointBy3SurfaceCross()
         {
-            Module1.lsg(CADDrawingEditor2DController, 5);
+            Module1.lsg(CoreHandle, 5);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByCircleCenter()
         {
-            Module1.lsg(CADDrawingEditor2DController, 6);
+            Module1.lsg(CoreHandle, 6);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointByOffsetPos()
         {
-            Module1.lsg(CADDrawingEditor2DController, 7);
+            Module1.lsg(CoreHandle, 7);
         }
 
         public void Drawing2D_AddGeoLevelMeasurePointPickData()
         {
-            Module1.lsg(CADDrawingEditor2DController, 100);
+            Module1.lsg(CoreHandle, 100);
         }
 
         public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByRefEdge()
         {
-            Module1.lse(CADDrawingEditor2DController);
+            Module1.lse(CoreHandle);
         }
 
         public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByCircleEdge()
         {
-            Module1.lsd(CADDrawingEditor2DController);
+            Module1.lsd(CoreHandle);
         }
 
         public void Drawing2D_AddGeoMoveLevelMeasureDesignPointByRefAxis()
         {
-            Module1.lsc(CADDrawingEditor2DController);
+            Module1.lsc(CoreHandle);
         }
 
         /// <summary>
@@ -590,21 +580,21 @@ namespace JalreRexNETInterop
             bool bPointVerticalMeasure, bool bPointStepMeasure, bool bPointDesignMeasure, bool bPointLevel,
             bool bWeldShrinkage, bool bRootGap)
         {
-            Module1.lsb(CADDrawingEditor2DController, pointKind, bPoint3DMeasure,
+            Module1.lsb(CoreHandle, pointKind, bPoint3DMeasure,
                 bPointVerticalMeasure, bPointStepMeasure, bPointDesignMeasure, bPointLevel, bWeldShrinkage, bRootGap);
         }
 
         public void Drawing2D_UpdateLevelMeasurePointOption(int reviewID, bool bPoint3DMeasure,
             bool bPointVerticalMeasure, bool bPointStepMeasure, bool bPointDesignMeasure, bool bPointLevel)
         {
-            Module1.lsa(CADDrawingEditor2DController, reviewID, bPoint3DMeasure, 
+            Module1.lsa(CoreHandle, reviewID, bPoint3DMeasure, 
                 bPointVerticalMeasure, bPointStepMeasure, bPointDesignMeasure, bPointLevel);
         }
 
         public void Drawing2D_SetLevelMeasureVerticalPointOption(bool bLeft, bool bRight,
             bool bBack, bool bFront, bool bBottom, bool bTop)
         {
-            Module1.lrz(CADDrawingEditor2DController, bLeft, bRight, bBack, bFront, bBottom, bTop);
+            Module1.lrz(CoreHandle, bLeft, bRight, bBack, bFront, bBottom, bTop);
         }
 
         public void Drawing2D_SetMountSimulMode(bool bEnable)
@@ -618,7 +608,7 @@ namespace JalreRexNETInterop
         /// </summary>
         public int Drawing2D_CreateMountSimulSectionResult()
         {
-            int nResultID = Module1.lrq(CADDrawingEditor2DController);
+            int nResultID = Module1.lrq(CoreHandle);
 
             Module1.jgb(controlPointer);
             return nResultID;
