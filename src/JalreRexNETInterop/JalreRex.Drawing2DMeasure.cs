@@ -166,12 +166,10 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_ShowObjectBy2DView(int nID, bool show)
         {
-            bool bShow = true;
-
             int nIndex = Module1.lvi(CoreHandle, nID);
-            if (show == true)
+            if (show)
             {
-                Module1.ltn(CoreHandle, nIndex, bShow);
+                Module1.ltn(CoreHandle, nIndex, true);
             }
             else
             {
@@ -185,16 +183,14 @@ namespace JalreRexNETInterop
         /// </summary>
         public float Drawing2D_GetSelectedObjectScaleBy2DView()
         {
-            int nIndex;
-
             float fScale = 0.0f;
 
-            nIndex = Module1.lwn(View2DObjectList, Module1.lvv(View2DObjectList));
+            int nIndex = Module1.lwn(View2DObjectList, Module1.lvv(View2DObjectList));
             if (nIndex >= 0)
             {
-                CD2DWnd_Objects* Objects = Module1.lwm(View2DObjectList, nIndex);
-                if (Objects != null)
-                    fScale = *(float*)((byte*)Objects + ObjectItemScaleOffset);
+                CD2DWnd_Objects* selectedObject = Module1.lwm(View2DObjectList, nIndex);
+                if (selectedObject != null)
+                    fScale = *(float*)((byte*)selectedObject + ObjectItemScaleOffset);
             }
             return fScale;
         }
@@ -258,21 +254,21 @@ namespace JalreRexNETInterop
 
         public void Drawing2D_Set2DViewTemplateMark(string standardImageFile, string reverseImageFile)
         {
-            IntPtr ptr = Marshal.StringToHGlobalUni(standardImageFile);
-            char* standardImage = (char*)ptr.ToPointer();
+            IntPtr standardPtr = Marshal.StringToHGlobalUni(standardImageFile);
+            char* standardImage = (char*)standardPtr.ToPointer();
 
-            IntPtr ptr2 = Marshal.StringToHGlobalUni(reverseImageFile);
-            char* reverseImage = (char*)ptr2.ToPointer();
+            IntPtr reversePtr = Marshal.StringToHGlobalUni(reverseImageFile);
+            char* reverseImage = (char*)reversePtr.ToPointer();
 
             Module1.ltk(CoreHandle, standardImage, reverseImage);
-            Marshal.FreeHGlobal(ptr);
-            Marshal.FreeHGlobal(ptr2);
+            Marshal.FreeHGlobal(standardPtr);
+            Marshal.FreeHGlobal(reversePtr);
         }
 
         public void Drawing2D_ExportCurrentModelToDWG(string fileName, int fileVersion)
         {
             // When imy reports false, nothing is exported and the caller gets no error.
-            if (Module1.imy(controlPointer) != true)
+            if (!Module1.imy(controlPointer))
                 return;
 
             OPENGL_EXPORT2D_DWG_VERSION eVersion = OPENGL_EXPORT2D_DWG_VERSION._RELEASE2010;
@@ -303,18 +299,12 @@ namespace JalreRexNETInterop
 
         public int Drawing2D_Get2DViewPointGapByAxis()
         {
-            int Axis = Module1.ltd(View2DGapMeasurementCtrl);
-
-            return Axis;
+            return Module1.ltd(View2DGapMeasurementCtrl);
         }
 
         public int Drawing2D_Get2DViewPointGapDataCurrentNum()
         {
-            int cnt;
-
-            cnt = Module1.lta(View2DGapMeasurementCtrl);
-
-            return cnt;
+            return Module1.lta(View2DGapMeasurementCtrl);
         }
 
         public void Drawing2D_Set2DViewSelect3DObjectWithIResultSection(bool bSet)
@@ -325,12 +315,7 @@ namespace JalreRexNETInterop
 
         public bool Drawing2D_Get2DViewSelect3DObjectWithIResultSection()
         {
-            bool bSet;
-
-            bSet = Module1.lsy(CoreHandle);
-
-            return bSet;
-
+            return Module1.lsy(CoreHandle);
         }
 
         public void Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex(int ectelecSimulIndex)
@@ -348,10 +333,10 @@ namespace JalreRexNETInterop
             // The id is mapped to an index, and the object is changed only if that index yields a
             // non-null record.
             int nIndex = Module1.lwn(View2DObjectList, nID);
-            CD2DWnd_Objects* objList = Module1.lwm(View2DObjectList, nIndex);
-            if (objList != null)
+            CD2DWnd_Objects* obj = Module1.lwm(View2DObjectList, nIndex);
+            if (obj != null)
             {
-                Module1.lsu(objList, bEnable);
+                Module1.lsu(obj, bEnable);
             }
         }
 
@@ -359,11 +344,11 @@ namespace JalreRexNETInterop
         {
             bool bEnable = false;
             int nIndex = Module1.lwn(View2DObjectList, nID);
-            CD2DWnd_Objects* objList = Module1.lwm(View2DObjectList, nIndex);
-            if (objList != null)
+            CD2DWnd_Objects* obj = Module1.lwm(View2DObjectList, nIndex);
+            if (obj != null)
             {
                 // Any nonzero byte counts as underlined, not just 1.
-                bEnable = *((byte*)objList + ObjectUnderLinedOffset) != 0;
+                bEnable = *((byte*)obj + ObjectUnderLinedOffset) != 0;
             }
             return bEnable;
         }
@@ -372,14 +357,14 @@ namespace JalreRexNETInterop
         {
             int objectList = View2DObjectList;
             int objectIndex = Module1.lwn(objectList, objectID);
-            CD2DWnd_Objects* objList = Module1.lwm(objectList, objectIndex);
-            if (objList == null)
+            CD2DWnd_Objects* obj = Module1.lwm(objectList, objectIndex);
+            if (obj == null)
                 return;
 
             // The control receives the object's own id, read from byte 4 of the record, and not
-            // the objID the caller passed. The two ids differ, so the lookup through the list is
+            // the objectID the caller passed. The two ids differ, so the lookup through the list is
             // required.
-            Module1.lst(View2DGapMeasurementCtrl, *(int*)((byte*)objList + ObjectD3DObjectIdOffset), bMirrorX, bMirrorY, bMirrorZ);
+            Module1.lst(View2DGapMeasurementCtrl, *(int*)((byte*)obj + ObjectD3DObjectIdOffset), bMirrorX, bMirrorY, bMirrorZ);
             Module1.lnv(View2DWindow);
         }
 
@@ -387,11 +372,11 @@ namespace JalreRexNETInterop
         {
             int objectList = View2DObjectList;
             int objectIndex = Module1.lwn(objectList, objID);
-            CD2DWnd_Objects* objList = Module1.lwm(objectList, objectIndex);
-            if (objList == null)
+            CD2DWnd_Objects* obj = Module1.lwm(objectList, objectIndex);
+            if (obj == null)
                 return;
 
-            Module1.lsr(objList, fAngleT, fAngleF);
+            Module1.lsr(obj, fAngleT, fAngleF);
         }
 
         /// <summary>
@@ -424,8 +409,7 @@ namespace JalreRexNETInterop
             {
                 return 0;
             }
-            float roundDrawScale = *(float*)((byte*)obj + ObjectRoundDrawScaleOffset);
-            return roundDrawScale;
+            return *(float*)((byte*)obj + ObjectRoundDrawScaleOffset);
         }
 
         /// <summary>
@@ -599,8 +583,7 @@ namespace JalreRexNETInterop
 
         public void Drawing2D_SetMountSimulMode(bool bEnable)
         {
-            bool bValue = bEnable ? true : false;
-            Module1.lrt(View2DMountSimulationCtrl, bValue);
+            Module1.lrt(View2DMountSimulationCtrl, bEnable);
         }
 
         /// <summary>
@@ -619,14 +602,14 @@ namespace JalreRexNETInterop
         /// </summary>
         public void Drawing2D_ShowSingleBlockTolArrow(bool bBaseBlock, bool bShow)
         {
-            Module1.lrp(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false);
+            Module1.lrp(View2DMountSimulationCtrl, bBaseBlock, bShow);
 
             Module1.jgb(controlPointer);
         }
 
         public void Drawing2D_ShowSingleBlockTolArrowByDistance(bool bBaseBlock, bool bShow, float fDistanceLimit)
         {
-            Module1.lro(View2DMountSimulationCtrl, bBaseBlock ? true : false, bShow ? true : false, fDistanceLimit);
+            Module1.lro(View2DMountSimulationCtrl, bBaseBlock, bShow, fDistanceLimit);
 
             Module1.jgb(controlPointer);
         }
