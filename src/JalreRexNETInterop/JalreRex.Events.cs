@@ -73,7 +73,7 @@ namespace JalreRexNETInterop
 		private System.EventHandler<Drawing2DChangeTableTextNumberEventArgs> drawing2DChangeTableTextNumberHandler;
 		private System.EventHandler<Drawing2DChangeBracketTextBy2DViewEventArgs> drawing2DChangeBracketTextHandler;
 		private System.EventHandler<Drawing2DSelectedHeightRoundBy2DViewEventArgs> drawing2DSelectedHeightRoundHandler;
-		private System.EventHandler<System.EventArgs> drawing2DGenericHandler;
+		private System.EventHandler<System.EventArgs> drawing2DSetEditValueModeStartHandler;
 		private System.EventHandler<Drawing2DSelectedObjectBy2DViewEventArgs> drawing2DSelectedObjectHandler;
 		private System.EventHandler<Drawing2DLevelMeasurePickDataEventArgs> drawing2DLevelMeasurePickHandler;
 		private System.EventHandler<Drawing2DMoveLevelMeasureDesignPointByRefAxisEventArgs> drawing2DMoveLevelMeasureByRefAxisHandler;
@@ -103,15 +103,16 @@ namespace JalreRexNETInterop
         private unsafe void CtrlCallbackFunc3(int eventID, byte* pData, void* pThis, int iNodeId, int iBodyId, [MarshalAs(UnmanagedType.U1)] bool bAddFile)
         {
             // Read the pointer once so the null test and the field read below use the same value.
-            JalreRexCtrl* tpCtrl = controlPointer;
+            JalreRexCtrl* ctrl = controlPointer;
             // No native control is attached, so there is nothing to forward to.
-            if (tpCtrl == null) return;
+            if (ctrl == null) return;
             // Tree notifications are ignored unless the native control reports its model tree as
             // active.
-            if (tpCtrl->m_bActivateModelTree == false) return;
+            if (!ctrl->m_bActivateModelTree) return;
 
-            // Only event 39 is handled. Any other ID arriving on this route is silently ignored.
-            if (eventID == 39)
+            // Only the node-tree-changing event is handled. Any other ID arriving on this route is
+            // silently ignored.
+            if ((EngineEvent)eventID == EngineEvent.NodeTreeChanging)
             {
                 // The first argument is always false on this path. The node, body and add-file
                 // values pass through unchanged.

@@ -538,12 +538,12 @@ namespace JalreRexNETInterop
         /// </remarks>
         public event EventHandler<EventArgs> OnDrawing2DSetEditValueModeStartBy2DViewEvent
         {
-            // This event has a plain EventArgs payload and its own field, drawing2DGenericHandler,
-            // which no other event in this class uses.
+            // This event has a plain EventArgs payload and its own field,
+            // drawing2DSetEditValueModeStartHandler, which no other event in this class uses.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { drawing2DGenericHandler += value; }
+            add { drawing2DSetEditValueModeStartHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { drawing2DGenericHandler -= value; }
+            remove { drawing2DSetEditValueModeStartHandler -= value; }
         }
 
         /// <summary>
@@ -554,7 +554,7 @@ namespace JalreRexNETInterop
             // Read once; with no payload, handlers can only react to the fact that the mode
             // started.
             EventHandler<EventArgs> eh;
-            eh = drawing2DGenericHandler;
+            eh = drawing2DSetEditValueModeStartHandler;
             if (eh != null) eh(value0, value1);
         }
 
@@ -714,8 +714,8 @@ namespace JalreRexNETInterop
         /// </summary>
         internal void ProgressEvent(Int32 Mode, Int32 Percent)
         {
-            // The progress field has no accessor in this class, so this snapshot is the only read
-            // of it.
+            // The progress field and its accessor are in JalreRex.Events.cs; the engine's progress
+            // notifications reach it here.
             EventHandler<ProgressEventArgs> eh;
             ProgressEventArgs e = new ProgressEventArgs(Mode, Percent);
             // Snapshot after building the arguments; a subscriber added in between still receives
@@ -741,9 +741,7 @@ namespace JalreRexNETInterop
             if (eh != null)
                 eh(this, args);
 
-            // The comparison with true is kept explicit; it gives the same result as returning
-            // Cancel directly.
-            return (args.Cancel == true);
+            return args.Cancel;
         }
 
         /// <summary>
@@ -769,7 +767,7 @@ namespace JalreRexNETInterop
         {
             EventHandler<MouseClickedEvnetArgs> eh;
             MouseClickedEvnetArgs e = new MouseClickedEvnetArgs(x, y, containsModel);
-            // Snapshot of the click field, which has no accessor in this class.
+            // Snapshot of the click field, whose accessor is in JalreRex.Events.cs.
             eh = mouseClickedHandler;
             if (eh != null)
                 eh(this, e);
