@@ -8,16 +8,16 @@ namespace JalreRexNETInterop
     /// </summary>
     public class ModelTreeNodeVisibleChangedEventArgs : EventArgs
     {
-        private string szObejcts;
+        private string objects;
         private bool visible;
 
         public ModelTreeNodeVisibleChangedEventArgs(string szObjects, [MarshalAs(UnmanagedType.U1)] bool visible)
         {
-            szObejcts = szObjects;
+            objects = szObjects;
             this.visible = visible;
         }
 
-        public string ObjectsString => szObejcts;
+        public string ObjectsString => objects;
 
         public bool Visible
         {

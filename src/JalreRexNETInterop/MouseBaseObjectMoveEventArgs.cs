@@ -33,17 +33,16 @@ namespace JalreRexNETInterop
             mouseType = mouseEventType;
             mouseBaseObjectMoveType = baseType;
             _groupId = new int[groupIdNum];
-            int num = 0;
+            int index = 0;
             if (0 < groupIdNum)
             {
                 do
                 {
-                    ref int reference = ref _groupId[num];
-                    // Reads the element at a byte offset of num * 4, one 4-byte int per element.
-                    reference = *(int*)(num * 4 + (nint)groupsId);
-                    num++;
+                    // Reads the element at a byte offset of index * 4, one 4-byte int per element.
+                    _groupId[index] = groupsId[index];
+                    index++;
                 }
-                while (num < groupIdNum);
+                while (index < groupIdNum);
             }
 
             move_x = moveX;

@@ -7,13 +7,13 @@ namespace JalreRexNETInterop
     /// </summary>
     public class ObjectSelectedEventArgs : EventArgs
     {
-        private string szObejcts;
+        private string objects;
 
         public ObjectSelectedEventArgs(string szObjects)
         {
-            szObejcts = szObjects;
+            objects = szObjects;
         }
 
-        public string ObjectsString => szObejcts;
+        public string ObjectsString => objects;
     }
 }

@@ -11,9 +11,9 @@ namespace JalreRexNETInterop
     {
         private int mousePoint_x;
         private int mousePoint_y;
-        private bool bHitNodeSelctionGroup;
+        private bool bHitNodeSelectionGroup;
         private bool bHitSelectNode;
-        private bool bHitReviewSelctionGroup;
+        private bool bHitReviewSelectionGroup;
         private bool bHitReviewItem;
         private bool bHitSelectionBox;
         private int nodeIndex;
@@ -28,9 +28,9 @@ namespace JalreRexNETInterop
         {
             mousePoint_x = x;
             mousePoint_y = y;
-            bHitNodeSelctionGroup = hitNodeGroup;
+            bHitNodeSelectionGroup = hitNodeGroup;
             bHitSelectNode = hitNode;
-            bHitReviewSelctionGroup = hitReviewGroup;
+            bHitReviewSelectionGroup = hitReviewGroup;
             bHitReviewItem = hitReview;
             bHitSelectionBox = hitSelectionBox;
             this.nodeIndex = nodeIndex;
@@ -60,7 +60,7 @@ namespace JalreRexNETInterop
         public bool HitNodeGroup
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get => bHitNodeSelctionGroup;
+            get => bHitNodeSelectionGroup;
         }
 
         public bool HitNodeItem
@@ -72,7 +72,7 @@ namespace JalreRexNETInterop
         public bool HitReviewGroup
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get => bHitReviewSelctionGroup;
+            get => bHitReviewSelectionGroup;
         }
 
         public bool HitReviewItem

@@ -11,7 +11,7 @@ namespace JalreRexNETInterop
     {
         private int Kind;
 
-        private int[] ID;
+        private int[] reviewIDs;
 
         /// <summary>
         /// reviewID must point to num ints; the data is copied, so the caller may free its buffer
@@ -20,28 +20,23 @@ namespace JalreRexNETInterop
         public unsafe ReviewEventArgs(int eventKind, int* reviewID, int num)
         {
             Kind = eventKind;
-            ID = new int[num];
-            int num2 = 0;
+            reviewIDs = new int[num];
+            int index = 0;
             if (0 < num)
             {
                 do
                 {
-                    ref int reference = ref ID[num2];
-                    reference = *(int*)(num2 * 4 + (nint)reviewID);
-                    num2++;
+                    reviewIDs[index] = reviewID[index];
+                    index++;
                 }
-                while (num2 < num);
+                while (index < num);
             }
         }
 
         public ReviewEventArgs(int eventKind, int reviewID)
         {
             Kind = eventKind;
-            int[] iD = new int[1]
-            {
-            reviewID
-            };
-            ID = iD;
+            reviewIDs = new int[] { reviewID };
         }
 
         public int EventKind => Kind;
@@ -49,13 +44,13 @@ namespace JalreRexNETInterop
         /// <summary>
         /// Throws IndexOutOfRangeException when the event was built with num equal to 0.
         /// </summary>
-        public int ReviewID => ID[0];
+        public int ReviewID => reviewIDs[0];
 
         /// <summary>
         /// Multi is true only when two or more ids are present.
         /// </summary>
-        public bool Multi => ID.Length > 1;
+        public bool Multi => reviewIDs.Length > 1;
 
-        public int[] ReviewItems => ID;
+        public int[] ReviewItems => reviewIDs;
     }
 }

@@ -9,19 +9,19 @@ namespace JalreRexNETInterop
     {
         private int id;
         private int kind;
-        private int event_item;
+        private int eventCode;
 
         public SelectionBoxArgs(int id, int kind, int @event)
         {
             this.id = id;
             this.kind = kind;
-            event_item = @event;
+            eventCode = @event;
         }
 
         public int ID => id;
 
         public int KIND => kind;
 
-        public int EVENT => event_item;
+        public int EVENT => eventCode;
     }
 }

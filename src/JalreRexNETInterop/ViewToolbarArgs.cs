@@ -17,18 +17,7 @@ namespace JalreRexNETInterop
         public ViewToolbarArgs(int btnNum, int useViewChaging)
         {
             buttonNum = btnNum;
-            int num;
-            if (useViewChaging != 1)
-            {
-                num = 1;
-            }
-            else
-            {
-                num = 0;
-            }
-
-            bool flag = num != 0;
-            bCancel = flag;
+            bCancel = useViewChaging != 1;
         }
 
         public int button => buttonNum;
