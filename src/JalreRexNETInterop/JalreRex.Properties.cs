@@ -1,4 +1,3 @@
-using Interop = Module1;
 namespace JalreRexNETInterop
 {
     using System;
@@ -61,7 +60,7 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetBackgroundRenderingMode(this.controlPointer->m_pView);
+                return Module1.View_GetBackgroundRenderingMode(this.controlPointer->m_pView);
             }
         }
 
@@ -78,16 +77,16 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetEnableBKSkyBox(this.controlPointer->m_pView);
+                return Module1.View_GetEnableBKSkyBox(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
                 // The setter does not check for a view, unlike the getter.
-                Interop.View_SetEnableBKSkyBox(this.controlPointer->m_pView, value);
+                Module1.View_SetEnableBKSkyBox(this.controlPointer->m_pView, value);
                 // Render is called after the flag is set, so the frame drawn reflects the new
                 // value. Swapping the two calls would draw the old state.
-                Interop.Ctrl_Render(this.controlPointer);
+                Module1.Ctrl_Render(this.controlPointer);
             }
         }
 
@@ -103,13 +102,13 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetEnableOcean(this.controlPointer->m_pView);
+                return Module1.View_GetEnableOcean(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetEnableOcean(this.controlPointer->m_pView, value);
-                Interop.Ctrl_Render(this.controlPointer);
+                Module1.View_SetEnableOcean(this.controlPointer->m_pView, value);
+                Module1.Ctrl_Render(this.controlPointer);
             }
         }
 
@@ -125,12 +124,12 @@ namespace JalreRexNETInterop
                 {
                     return 0f;
                 }
-                return Interop.View_GetOceanHeight(this.controlPointer->m_pView);
+                return Module1.View_GetOceanHeight(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetOceanHeight(this.controlPointer->m_pView, value);
-                Interop.Ctrl_Render(this.controlPointer);
+                Module1.View_SetOceanHeight(this.controlPointer->m_pView, value);
+                Module1.Ctrl_Render(this.controlPointer);
             }
         }
         /// <summary>
@@ -145,13 +144,13 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetEnableOceanHeightAuto(this.controlPointer->m_pView);
+                return Module1.View_GetEnableOceanHeightAuto(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetEnableOceanHeightAuto(this.controlPointer->m_pView, value);
-                Interop.Ctrl_Render(this.controlPointer);
+                Module1.View_SetEnableOceanHeightAuto(this.controlPointer->m_pView, value);
+                Module1.Ctrl_Render(this.controlPointer);
             }
         }
 
@@ -168,12 +167,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetEnableBoxSelectionFrontObjectOnly(this.controlPointer->m_pView);
+                return Module1.View_GetEnableBoxSelectionFrontObjectOnly(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetEnableBoxSelectionFrontObjectOnly(this.controlPointer->m_pView, value);
+                Module1.View_SetEnableBoxSelectionFrontObjectOnly(this.controlPointer->m_pView, value);
             }
         }
         /// <summary>
@@ -188,11 +187,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetXRayColorType(this.controlPointer->m_pView);
+                return Module1.View_GetXRayColorType(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetXRayColorType(this.controlPointer->m_pView, value);
+                Module1.View_SetXRayColorType(this.controlPointer->m_pView, value);
             }
         }
 
@@ -222,12 +221,12 @@ namespace JalreRexNETInterop
                 {
                     return true;
                 }
-                return Interop.View_GetWalkLockZ(this.controlPointer->m_pView);
+                return Module1.View_GetWalkLockZ(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkLockZ(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkLockZ(this.controlPointer->m_pView, value);
             }
         }
 
@@ -243,12 +242,12 @@ namespace JalreRexNETInterop
                 {
                     return true;
                 }
-                return Interop.View_GetWalkLockZAngleRange(this.controlPointer->m_pView);
+                return Module1.View_GetWalkLockZAngleRange(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkLockZAngleRange(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkLockZAngleRange(this.controlPointer->m_pView, value);
             }
         }
         /// <summary>
@@ -265,13 +264,13 @@ namespace JalreRexNETInterop
                 }
                 // The scaling goes through double and back to float, so a round trip can differ in
                 // the last float digits.
-                return (float) (((double) Interop.View_GetWalkSpeed(this.controlPointer->m_pView)) * 0.001);
+                return (float) (((double) Module1.View_GetWalkSpeed(this.controlPointer->m_pView)) * 0.001);
             }
             set
             {
                 // Multiply by 1000 here so that it exactly mirrors the 0.001 in the getter.
                 // Changing one factor without the other breaks the round trip.
-                Interop.View_SetWalkSpeed(this.controlPointer->m_pView, (float) (((double) value) * 1000.0));
+                Module1.View_SetWalkSpeed(this.controlPointer->m_pView, (float) (((double) value) * 1000.0));
             }
         }
 
@@ -286,11 +285,11 @@ namespace JalreRexNETInterop
                 {
                     return 0f;
                 }
-                return Interop.View_GetWalkAngularSpeed(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAngularSpeed(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetWalkAngularSpeed(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAngularSpeed(this.controlPointer->m_pView, value);
             }
         }
 
@@ -305,11 +304,11 @@ namespace JalreRexNETInterop
                 {
                     return 0f;
                 }
-                return Interop.View_GetWalkHeight(this.controlPointer->m_pView);
+                return Module1.View_GetWalkHeight(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetWalkHeight(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkHeight(this.controlPointer->m_pView, value);
             }
         }
 
@@ -324,11 +323,11 @@ namespace JalreRexNETInterop
                 {
                     return 0f;
                 }
-                return Interop.View_GetWalkCollisionRadius(this.controlPointer->m_pView);
+                return Module1.View_GetWalkCollisionRadius(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetWalkCollisionRadius(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkCollisionRadius(this.controlPointer->m_pView, value);
             }
         }
 
@@ -343,11 +342,11 @@ namespace JalreRexNETInterop
                 {
                     return 0f;
                 }
-                return Interop.View_GetWalkBowWalkHeight(this.controlPointer->m_pView);
+                return Module1.View_GetWalkBowWalkHeight(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetWalkBowWalkHeight(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkBowWalkHeight(this.controlPointer->m_pView, value);
             }
         }
 
@@ -362,11 +361,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetWalkAvatarModel(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAvatarModel(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetWalkAvatarModel(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAvatarModel(this.controlPointer->m_pView, value);
             }
         }
         /// <summary>
@@ -382,12 +381,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetWalkAvatarUseCollision(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAvatarUseCollision(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkAvatarUseCollision(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAvatarUseCollision(this.controlPointer->m_pView, value);
             }
         }
 
@@ -400,12 +399,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetWalkAvatarUseGravity(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAvatarUseGravity(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkAvatarUseGravity(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAvatarUseGravity(this.controlPointer->m_pView, value);
             }
         }
 
@@ -418,12 +417,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetWalkAvatarUseBowWalk(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAvatarUseBowWalk(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkAvatarUseBowWalk(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAvatarUseBowWalk(this.controlPointer->m_pView, value);
             }
         }
 
@@ -436,12 +435,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetWalkAvatarCollisionCylinder(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAvatarCollisionCylinder(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkAvatarCollisionCylinder(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAvatarCollisionCylinder(this.controlPointer->m_pView, value);
             }
         }
         public unsafe bool VIEW_WALK_AvatarAutoZoom
@@ -453,12 +452,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetWalkAvatarAutoZoom(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAvatarAutoZoom(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkAvatarAutoZoom(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAvatarAutoZoom(this.controlPointer->m_pView, value);
             }
         }
 
@@ -471,12 +470,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetWalkAvatarCameraMode(this.controlPointer->m_pView);
+                return Module1.View_GetWalkAvatarCameraMode(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetWalkAvatarCameraMode(this.controlPointer->m_pView, value);
+                Module1.View_SetWalkAvatarCameraMode(this.controlPointer->m_pView, value);
             }
         }
         /// <summary>
@@ -492,13 +491,13 @@ namespace JalreRexNETInterop
                 {
                     return 0f;
                 }
-                return (float) (((double) Interop.View_GetFieldOfView(this.controlPointer->m_pView)) * 57.2957795);
+                return (float) (((double) Module1.View_GetFieldOfView(this.controlPointer->m_pView)) * 57.2957795);
             }
             set
             {
                 // Divide here to mirror the multiply in the getter. Both sides must use the same
                 // constant.
-                Interop.View_SetFieldOfView(this.controlPointer->m_pView, (float) (((double) value) / 57.2957795));
+                Module1.View_SetFieldOfView(this.controlPointer->m_pView, (float) (((double) value) / 57.2957795));
             }
         }
 
@@ -513,11 +512,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetBackgroundColor1(this.controlPointer->m_pView);
+                return Module1.View_GetBackgroundColor1(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetBackgroundColor1(this.controlPointer->m_pView, value);
+                Module1.View_SetBackgroundColor1(this.controlPointer->m_pView, value);
             }
         }
 
@@ -529,11 +528,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetBackgroundColor2(this.controlPointer->m_pView);
+                return Module1.View_GetBackgroundColor2(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetBackgroundColor2(this.controlPointer->m_pView, value);
+                Module1.View_SetBackgroundColor2(this.controlPointer->m_pView, value);
             }
         }
 
@@ -549,13 +548,13 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetBackgroundMode(this.controlPointer->m_pView);
+                return Module1.View_GetBackgroundMode(this.controlPointer->m_pView);
             }
             set
             {
                 // The cast does not validate the value. An int outside the enum is passed through
                 // as is.
-                Interop.View_SetBackgroundMode(this.controlPointer->m_pView, (COpenGLRenderBK.BK_TYPE) value);
+                Module1.View_SetBackgroundMode(this.controlPointer->m_pView, (COpenGLRenderBK.BK_TYPE) value);
             }
         }
         /// <summary>
@@ -570,13 +569,13 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetEnableVertexColor(this.controlPointer->m_pView);
+                return Module1.View_GetEnableVertexColor(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetEnableVertexColor(this.controlPointer->m_pView, value);
-                Interop.Ctrl_Render(this.controlPointer);
+                Module1.View_SetEnableVertexColor(this.controlPointer->m_pView, value);
+                Module1.Ctrl_Render(this.controlPointer);
             }
         }
         /// <summary>
@@ -587,7 +586,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetReviewEnableSelection(this.controlPointer->m_pView, value);
+                Module1.View_SetReviewEnableSelection(this.controlPointer->m_pView, value);
             }
         }
 
@@ -599,7 +598,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetReviewEnableArrowSelection(this.controlPointer->m_pView, value);
+                Module1.View_SetReviewEnableArrowSelection(this.controlPointer->m_pView, value);
             }
         }
 
@@ -612,12 +611,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetNoteTextBackgroundTransparent(this.controlPointer->m_pView);
+                return Module1.View_GetNoteTextBackgroundTransparent(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetNoteTextBackgroundTransparent(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteTextBackgroundTransparent(this.controlPointer->m_pView, value);
             }
         }
 
@@ -630,12 +629,12 @@ namespace JalreRexNETInterop
                 {
                     return false;
                 }
-                return Interop.View_GetNoteTextBackgroundTransparentRectangle(this.controlPointer->m_pView);
+                return Module1.View_GetNoteTextBackgroundTransparentRectangle(this.controlPointer->m_pView);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetNoteTextBackgroundTransparentRectangle(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteTextBackgroundTransparentRectangle(this.controlPointer->m_pView, value);
             }
         }
 
@@ -647,7 +646,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetNotePlaneDirection(this.controlPointer->m_pView, value);
+                Module1.View_SetNotePlaneDirection(this.controlPointer->m_pView, value);
             }
         }
 
@@ -662,11 +661,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetNoteFontColor(this.controlPointer->m_pView);
+                return Module1.View_GetNoteFontColor(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetNoteFontColor(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteFontColor(this.controlPointer->m_pView, value);
             }
         }
 
@@ -678,11 +677,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetNoteTextBoxLineColor(this.controlPointer->m_pView);
+                return Module1.View_GetNoteTextBoxLineColor(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetNoteTextBoxLineColor(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteTextBoxLineColor(this.controlPointer->m_pView, value);
             }
         }
 
@@ -697,11 +696,11 @@ namespace JalreRexNETInterop
                 {
                     return 14;
                 }
-                return Interop.View_GetNoteFontSize(this.controlPointer->m_pView);
+                return Module1.View_GetNoteFontSize(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetNoteFontSize(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteFontSize(this.controlPointer->m_pView, value);
             }
         }
 
@@ -713,11 +712,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetNoteBackgroundBoxSmooth(this.controlPointer->m_pView);
+                return Module1.View_GetNoteBackgroundBoxSmooth(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetNoteBackgroundBoxSmooth(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteBackgroundBoxSmooth(this.controlPointer->m_pView, value);
             }
         }
 
@@ -732,11 +731,11 @@ namespace JalreRexNETInterop
                 {
                     return 1;
                 }
-                return Interop.View_GetNoteTextHAlignDefault(this.controlPointer->m_pView);
+                return Module1.View_GetNoteTextHAlignDefault(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetNoteTextHAlignDefault(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteTextHAlignDefault(this.controlPointer->m_pView, value);
             }
         }
 
@@ -752,11 +751,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return (int) Interop.View_GetNoteLineWidth(this.controlPointer->m_pView);
+                return (int) Module1.View_GetNoteLineWidth(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetNoteLineWidth(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteLineWidth(this.controlPointer->m_pView, value);
             }
         }
 
@@ -771,11 +770,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return (int) Interop.View_GetNoteArrowWidth(this.controlPointer->m_pView);
+                return (int) Module1.View_GetNoteArrowWidth(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetNoteArrowWidth(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteArrowWidth(this.controlPointer->m_pView, value);
             }
         }
 
@@ -787,12 +786,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetNoteRepeatMode(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetNoteRepeatMode(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetNoteRepeatMode(this.controlPointer->m_pView, value);
+                Module1.View_SetNoteRepeatMode(this.controlPointer->m_pView, value);
             }
         }
 
@@ -801,12 +800,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetMeasureRepeatMode(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetMeasureRepeatMode(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetMeasureRepeatMode(this.controlPointer->m_pView, value);
+                Module1.View_SetMeasureRepeatMode(this.controlPointer->m_pView, value);
             }
         }
 
@@ -815,12 +814,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetSymbolRepeatMode(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetSymbolRepeatMode(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetSymbolRepeatMode(this.controlPointer->m_pView, value);
+                Module1.View_SetSymbolRepeatMode(this.controlPointer->m_pView, value);
             }
         }
 
@@ -833,7 +832,7 @@ namespace JalreRexNETInterop
         {
             set
             {
-                *((int*) ((byte*) Interop.View_GetDrawStyle(this.controlPointer->m_pView) + 0x30)) = value;
+                *((int*) ((byte*) Module1.View_GetDrawStyle(this.controlPointer->m_pView) + 0x30)) = value;
             }
         }
 
@@ -842,7 +841,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                *((bool*) ((byte*) Interop.View_GetDrawStyle(this.controlPointer->m_pView) + 0x44)) = value;
+                *((bool*) ((byte*) Module1.View_GetDrawStyle(this.controlPointer->m_pView) + 0x44)) = value;
             }
         }
 
@@ -850,7 +849,7 @@ namespace JalreRexNETInterop
         {
             set
             {
-                *((int*) ((byte*) Interop.View_GetDrawStyle(this.controlPointer->m_pView) + 0x48)) = value;
+                *((int*) ((byte*) Module1.View_GetDrawStyle(this.controlPointer->m_pView) + 0x48)) = value;
             }
         }
 
@@ -862,7 +861,7 @@ namespace JalreRexNETInterop
         {
             set
             {
-                *((bool*) ((byte*) Interop.View_GetDrawStyle(this.controlPointer->m_pView) + 0x4c)) = value != 0;
+                *((bool*) ((byte*) Module1.View_GetDrawStyle(this.controlPointer->m_pView) + 0x4c)) = value != 0;
             }
         }
 
@@ -874,12 +873,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetFrameXYPlane(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetFrameXYPlane(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameXYPlane(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameXYPlane(this.controlPointer->m_pView, value);
             }
         }
 
@@ -888,12 +887,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetFrameYZPlane(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetFrameYZPlane(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameYZPlane(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameYZPlane(this.controlPointer->m_pView, value);
             }
         }
 
@@ -902,12 +901,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetFrameZXPlane(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetFrameZXPlane(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameZXPlane(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameZXPlane(this.controlPointer->m_pView, value);
             }
         }
 
@@ -916,12 +915,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetFramePlanLine(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetFramePlanLine(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFramePlanLine(this.controlPointer->m_pView, value);
+                Module1.View_SetFramePlanLine(this.controlPointer->m_pView, value);
             }
         }
 
@@ -930,12 +929,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetFrameSectionLine(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetFrameSectionLine(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameSectionLine(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameSectionLine(this.controlPointer->m_pView, value);
             }
         }
 
@@ -944,12 +943,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetFrameElevationLine(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetFrameElevationLine(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameElevationLine(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameElevationLine(this.controlPointer->m_pView, value);
             }
         }
 
@@ -964,11 +963,11 @@ namespace JalreRexNETInterop
                 {
                     return 0;
                 }
-                return Interop.View_GetFrameColor(this.controlPointer->m_pView);
+                return Module1.View_GetFrameColor(this.controlPointer->m_pView);
             }
             set
             {
-                Interop.View_SetFrameColor(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameColor(this.controlPointer->m_pView, value);
             }
         }
 
@@ -980,12 +979,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView == null) || Interop.View_GetFrameNumber(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView == null) || Module1.View_GetFrameNumber(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameNumber(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameNumber(this.controlPointer->m_pView, value);
             }
         }
 
@@ -997,7 +996,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameNumberAllStep(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameNumberAllStep(this.controlPointer->m_pView, value);
             }
         }
 
@@ -1009,12 +1008,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView != null) && Interop.View_GetFrameBringToFront(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView != null) && Module1.View_GetFrameBringToFront(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameBringToFront(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameBringToFront(this.controlPointer->m_pView, value);
             }
         }
 
@@ -1027,7 +1026,7 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView != null) && Interop.Frame_HasGridSystem((byte*) this.controlPointer->m_pView + 0x18));
+                return ((this.controlPointer->m_pView != null) && Module1.Frame_HasGridSystem((byte*) this.controlPointer->m_pView + 0x18));
             }
         }
 
@@ -1039,7 +1038,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameFitSectionBox(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameFitSectionBox(this.controlPointer->m_pView, value);
             }
         }
 
@@ -1048,7 +1047,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameResizable(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameResizable(this.controlPointer->m_pView, value);
             }
         }
 
@@ -1057,7 +1056,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetFrameShowCustomSize(this.controlPointer->m_pView, value);
+                Module1.View_SetFrameShowCustomSize(this.controlPointer->m_pView, value);
             }
         }
 
@@ -1120,7 +1119,7 @@ namespace JalreRexNETInterop
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetSectionMoveFrameGrid(this.controlPointer->m_pView, value);
+                Module1.View_SetSectionMoveFrameGrid(this.controlPointer->m_pView, value);
             }
         }
 
@@ -1132,12 +1131,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView != null) && Interop.View_GetSectionShowSectionLine(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView != null) && Module1.View_GetSectionShowSectionLine(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetSectionShowSectionLine(this.controlPointer->m_pView, value);
+                Module1.View_SetSectionShowSectionLine(this.controlPointer->m_pView, value);
             }
         }
 
@@ -1146,12 +1145,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                return ((this.controlPointer->m_pView != null) && Interop.View_GetSectionShowSectionPlane(this.controlPointer->m_pView));
+                return ((this.controlPointer->m_pView != null) && Module1.View_GetSectionShowSectionPlane(this.controlPointer->m_pView));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                Interop.View_SetSectionShowSectionPlane(this.controlPointer->m_pView, value);
+                Module1.View_SetSectionShowSectionPlane(this.controlPointer->m_pView, value);
             }
         }
     }

@@ -1,4 +1,3 @@
-using JalreRexInterop = Module1;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -13,8 +12,8 @@ namespace JalreRexNETInterop
             // 0x10. controlPointer must point at a live control; only VIEW_MiniView_Show tests it
             // for null.
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_ResetPivotPosition(*(int*)viewerPtr);
-            JalreRexInterop.JalreRexCtrl_Render(this.controlPointer);
+            Module1.VIEW_CONTROL_ResetPivotPosition(*(int*)viewerPtr);
+            Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         /// <summary>
@@ -24,16 +23,16 @@ namespace JalreRexNETInterop
         public unsafe void VIEW_BeginBackgroundRenderingMode(int width, int height)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.VIEW_CONTROL_SetBackgroundRenderingModeFBOSize(*(int*)viewerPtr, width, height);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_SetBackgroundRenderingModeFBOSize(*(int*)viewerPtr, width, height);
         }
 
         public unsafe void VIEW_EndBackgroundRederingMode()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Ending the mode passes true and is followed by a render, unlike the begin call.
-            JalreRexInterop.VIEW_CONTROL_EndBackgroundRenderingMode(*(int*)viewerPtr, true);
-            JalreRexInterop.JalreRexCtrl_Render(this.controlPointer);
+            Module1.VIEW_CONTROL_EndBackgroundRenderingMode(*(int*)viewerPtr, true);
+            Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         public unsafe void VIEW_CommandOut()
@@ -41,7 +40,7 @@ namespace JalreRexNETInterop
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Pending inertia movement is cancelled on the viewer address plus 0x5F29D50, with
             // false as the second argument.
-            JalreRexInterop.VIEW_INERTIA_CancelInertiaMove(*(int*)viewerPtr + 0x5F29D50, false);
+            Module1.VIEW_INERTIA_CancelInertiaMove(*(int*)viewerPtr + 0x5F29D50, false);
         }
 
         public unsafe void VIEW_Ghost()
@@ -49,24 +48,24 @@ namespace JalreRexNETInterop
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Ghost view enters background rendering mode and renders, but does not end the mode.
             // The view is enabled when VIEW_CONTROL_GhostView returns true and disabled otherwise.
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            if (JalreRexInterop.VIEW_CONTROL_GhostView(*(int*)viewerPtr) == true)
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            if (Module1.VIEW_CONTROL_GhostView(*(int*)viewerPtr) == true)
             {
-                JalreRexInterop.VIEW_CONTROL_EnableGhostView(*(int*)viewerPtr);
+                Module1.VIEW_CONTROL_EnableGhostView(*(int*)viewerPtr);
             }
             else
             {
-                JalreRexInterop.VIEW_CONTROL_DisableGhostView(*(int*)viewerPtr);
+                Module1.VIEW_CONTROL_DisableGhostView(*(int*)viewerPtr);
             }
 
-            JalreRexInterop.JalreRexCtrl_Render(this.controlPointer);
+            Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         public unsafe void VIEW_SetRotateCameraByPivot(float degreeX, float degreeY)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // The third rotation angle is always 0, so only the X and Y degrees take effect.
-            JalreRexInterop.RotateView(*(int*)viewerPtr, degreeX, degreeY, 0.0F);
+            Module1.RotateView(*(int*)viewerPtr, degreeX, degreeY, 0.0F);
         }
 
         public unsafe void VIEW_ShowSelectedNodeEdge([MarshalAs(UnmanagedType.U1)] bool visible)
@@ -74,80 +73,80 @@ namespace JalreRexNETInterop
             // The cursor is shown and the selection topology is set to 0 before the change. Auto
             // refresh is paused around it. The cursor is left hidden afterwards, whatever its
             // earlier state.
-            JalreRexInterop.SetCursorVisible(this.controlPointer, true);
-            JalreRexInterop.JalreRexCtrl_SetSelectionTopology(this.controlPointer, 0);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.SetCursorVisible(this.controlPointer, true);
+            Module1.JalreRexCtrl_SetSelectionTopology(this.controlPointer, 0);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             bool flag = visible == true;
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             if (flag == true)
             {
-                JalreRexInterop.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeEnable(*(int*)viewerPtr);
+                Module1.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeEnable(*(int*)viewerPtr);
             }
             else
             {
-                JalreRexInterop.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeDisable(*(int*)viewerPtr);
+                Module1.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeDisable(*(int*)viewerPtr);
             }
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
-            JalreRexInterop.SetCursorVisible(this.controlPointer, false);
+            Module1.SetAutoRefresh(this.controlPointer, true);
+            Module1.SetCursorVisible(this.controlPointer, false);
         }
 
         public unsafe void VIEW_UseWireBoxRenderMode([MarshalAs(UnmanagedType.U1)] bool use)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_UseWireBoxRenderMode(*(int*)viewerPtr, use);
+            Module1.VIEW_CONTROL_UseWireBoxRenderMode(*(int*)viewerPtr, use);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_IsUseWireBoxRenderMode()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            bool flag = JalreRexInterop.VIEW_CONTROL_IsUseWireBoxRenderMode(*(int*)viewerPtr);
+            bool flag = Module1.VIEW_CONTROL_IsUseWireBoxRenderMode(*(int*)viewerPtr);
             return flag;
         }
 
         public unsafe void VIEW_SetWireBoxRenderModeLineWidth(float width)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_SetWireBoxRenderModeLineWidth(*(int*)viewerPtr, width);
+            Module1.VIEW_CONTROL_SetWireBoxRenderModeLineWidth(*(int*)viewerPtr, width);
         }
 
         public unsafe float VIEW_GetWireBoxRenderModeLineWidth()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            float width = JalreRexInterop.VIEW_CONTROL_GetWireBoxRenderModeLineWidth(*(int*)viewerPtr);
+            float width = Module1.VIEW_CONTROL_GetWireBoxRenderModeLineWidth(*(int*)viewerPtr);
             return width;
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetPos(float x, float y)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_MARINE_AXIS_SetAxisPos(*(int*)viewerPtr, x, y);
+            Module1.VIEW_MARINE_AXIS_SetAxisPos(*(int*)viewerPtr, x, y);
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetLength(float length)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_MARINE_AXIS_SetAxisLength(*(int*)viewerPtr, length);
+            Module1.VIEW_MARINE_AXIS_SetAxisLength(*(int*)viewerPtr, length);
         }
 
         public unsafe int VIEW_MARINE_AXIS_GetFontSize()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            int fontSize = JalreRexInterop.VIEW_MARINE_AXIS_GetAxisFontSize(*(int*)viewerPtr);
+            int fontSize = Module1.VIEW_MARINE_AXIS_GetAxisFontSize(*(int*)viewerPtr);
             return fontSize;
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetFontSize(int fontHeightKind)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_MARINE_AXIS_SetAxisFontSize(*(int*)viewerPtr, fontHeightKind);
+            Module1.VIEW_MARINE_AXIS_SetAxisFontSize(*(int*)viewerPtr, fontHeightKind);
             // Setting the font size renders at once. The position and length setters above do not.
-            JalreRexInterop.JalreRexCtrl_Render(this.controlPointer);
+            Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         public unsafe void VIEW_AVATAR_SetShortcut_Restore()
         {
-            JalreRexInterop.JalreRexCtrl_SetKeyDown_R(this.controlPointer);
+            Module1.JalreRexCtrl_SetKeyDown_R(this.controlPointer);
         }
 
         public unsafe void VIEW_AVATAR_Show([MarshalAs(UnmanagedType.U1)] bool visible)
@@ -160,11 +159,11 @@ namespace JalreRexNETInterop
                 // The perspective request is recorded before any switch into avatar navigation.
                 if (this.VIEW_PerspectiveView == false)
                 {
-                    JalreRexInterop.COpenGLViewer_UsePerspectiveBeforeAvatarMode(*(int*)viewerPtr, true);
+                    Module1.COpenGLViewer_UsePerspectiveBeforeAvatarMode(*(int*)viewerPtr, true);
                 }
 
                 CCad3DInterface2.SCENE_MODE sceneMode;
-                sceneMode = JalreRexInterop.COpenGLViewer_GetSceneMode(*(int*)viewerPtr);
+                sceneMode = Module1.COpenGLViewer_GetSceneMode(*(int*)viewerPtr);
                 // Navigation mode 3 is set only when the scene is not already in avatar mode, so
                 // repeated calls do not switch again.
                 if (sceneMode != CCad3DInterface2.SCENE_MODE.SCENE_MODE_AVATAR)
@@ -175,9 +174,9 @@ namespace JalreRexNETInterop
                 // The avatar index is reset on every call, for hiding as well as showing, and
                 // textures are reset before the render.
                 CRMAvatarMan* manPtr = (CRMAvatarMan*)(*(int*)viewerPtr + 0xCF758);
-                JalreRexInterop.CRMAvatarMan_ResetAvatarIndex(manPtr);
-                JalreRexInterop.COpenGLAvatar_SetVisible(*(int*)viewerPtr, visible);
-                JalreRexInterop.COpenGLAvatar_ResetTextures(*(int*)viewerPtr);
+                Module1.CRMAvatarMan_ResetAvatarIndex(manPtr);
+                Module1.COpenGLAvatar_SetVisible(*(int*)viewerPtr, visible);
+                Module1.COpenGLAvatar_ResetTextures(*(int*)viewerPtr);
                 this.Render();
             }
         }
@@ -186,14 +185,14 @@ namespace JalreRexNETInterop
         public unsafe bool VIEW_AVATAR_IsShow()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            bool flag = JalreRexInterop.COpenGLAvatar_IsVisible(*(int*)viewerPtr);
+            bool flag = Module1.COpenGLAvatar_IsVisible(*(int*)viewerPtr);
             return flag;
         }
 
         public unsafe void VIEW_AVATAR_SetPosition()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            CCad3DInterface2.SCENE_MODE sceneMode = JalreRexInterop.COpenGLViewer_GetSceneMode(*(int*)viewerPtr);
+            CCad3DInterface2.SCENE_MODE sceneMode = Module1.COpenGLViewer_GetSceneMode(*(int*)viewerPtr);
             // Only the avatar and shop scene modes place the avatar near the ground. In any other
             // mode the call returns without change.
             if (sceneMode != CCad3DInterface2.SCENE_MODE.SCENE_MODE_AVATAR && sceneMode != CCad3DInterface2.SCENE_MODE.SCENE_MODE_SHOP)
@@ -201,34 +200,34 @@ namespace JalreRexNETInterop
                 return;
             }
 
-            JalreRexInterop.COpenGLAvatar_SetStepNearGround(*(int*)viewerPtr);
+            Module1.COpenGLAvatar_SetStepNearGround(*(int*)viewerPtr);
         }
 
         public unsafe void VIEW_AVATAR_MoveFrame(float rateForward, float rateLeft)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Each frame moves forward first, then sideways. Both rates are passed unchanged.
-            JalreRexInterop.COpenGLAvatar_Goes(*(int*)viewerPtr, rateForward);
-            JalreRexInterop.COpenGLAvatar_Straffes(*(int*)viewerPtr, rateLeft);
+            Module1.COpenGLAvatar_Goes(*(int*)viewerPtr, rateForward);
+            Module1.COpenGLAvatar_Straffes(*(int*)viewerPtr, rateLeft);
         }
 
         public unsafe void VIEW_AVATAR_RotateFrame(float rate)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLAvatar_Spin(*(int*)viewerPtr, rate);
+            Module1.COpenGLAvatar_Spin(*(int*)viewerPtr, rate);
         }
 
         public unsafe void VIEW_AVATAR_UpFrame(float rate)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLAvatar_Up(*(int*)viewerPtr, rate);
+            Module1.COpenGLAvatar_Up(*(int*)viewerPtr, rate);
         }
 
         public unsafe void VIEW_AVATAR_ViewRotateFrame(float rateVAngle, float rateHAngle)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLAvatar_UpdateViewVAngle(*(int*)viewerPtr, rateVAngle);
-            JalreRexInterop.COpenGLAvatar_UpdateViewHAngle(*(int*)viewerPtr, rateHAngle);
+            Module1.COpenGLAvatar_UpdateViewVAngle(*(int*)viewerPtr, rateVAngle);
+            Module1.COpenGLAvatar_UpdateViewHAngle(*(int*)viewerPtr, rateHAngle);
         }
 
         public unsafe void VIEW_AVATAR_ResetTexture()
@@ -236,20 +235,20 @@ namespace JalreRexNETInterop
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Rendering is switched off while the textures are reset, then switched back on.
             VIEW_EnableRender(false);
-            JalreRexInterop.COpenGLAvatar_ResetTextures(*(int*)viewerPtr);
+            Module1.COpenGLAvatar_ResetTextures(*(int*)viewerPtr);
             VIEW_EnableRender(true);
         }
 
         public unsafe void VIEW_AVATAR_SetCameraDistance(float distance)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLAvatar_SetViewDistance(*(int*)viewerPtr, distance);
+            Module1.COpenGLAvatar_SetViewDistance(*(int*)viewerPtr, distance);
         }
 
         public unsafe void VIEW_AVATAR_SetCameraDistanceFrame([MarshalAs(UnmanagedType.U1)] bool bZoomIn)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLAvatar_ViewDistanceOut(*(int*)viewerPtr, bZoomIn);
+            Module1.COpenGLAvatar_ViewDistanceOut(*(int*)viewerPtr, bZoomIn);
         }
 
         public unsafe void VIEW_AVATAR_SetPose(int pose)
@@ -263,7 +262,7 @@ namespace JalreRexNETInterop
                 *(byte*)((int)objPtr + 2580) = 0;
                 *(int*)((int)objPtr + 2584) = 0;
             }
-            else if (pose <= 3 || JalreRexInterop.COpenGLViewer_GetNavigationMode(*(int*)((int)this.controlPointer + 0x10)) == 3)
+            else if (pose <= 3 || Module1.COpenGLViewer_GetNavigationMode(*(int*)((int)this.controlPointer + 0x10)) == 3)
             {
                 CRMViewerCtrl* ptr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                 COpenGLAvatar* ptr2 = (COpenGLAvatar*)(*(int*)ptr + 0xD7B98);
@@ -275,20 +274,20 @@ namespace JalreRexNETInterop
         public unsafe void VIEW_AVATAR_ReleaseCollision()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLAvatar_ReleaseCollision((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98));
+            Module1.COpenGLAvatar_ReleaseCollision((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98));
         }
 
         public unsafe void VIEW_AVATAR_EQUIP_Clear()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Clear passes -1 where VIEW_AVATAR_EQUIP_DeleteItem passes an item id.
-            JalreRexInterop.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98), -1);
+            Module1.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98), -1);
         }
 
         public unsafe void VIEW_AVATAR_EQUIP_DeleteItem(int id)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98), id);
+            Module1.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98), id);
         }
 
         public unsafe void VIEW_XRAY_SetSelected(int[] index, [MarshalAs(UnmanagedType.U1)] bool selected)
@@ -301,32 +300,32 @@ namespace JalreRexNETInterop
                 do
                 {
                     int item = index[i];
-                    JalreRexInterop.COpenGLViewer_SetXrayItem(*(int*)viewerPtr, item, selected);
+                    Module1.COpenGLViewer_SetXrayItem(*(int*)viewerPtr, item, selected);
                     i = i + 1;
                 }
                 while (i < index.Length);
             }
 
-            JalreRexInterop.JalreRexCtrl_Render(this.controlPointer);
+            Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         public unsafe void VIEW_XRAY_Clear()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ReleaseXrayItem(*(int*)viewerPtr);
-            JalreRexInterop.JalreRexCtrl_Render(this.controlPointer);
+            Module1.COpenGLViewer_ReleaseXrayItem(*(int*)viewerPtr);
+            Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         public unsafe void VIEW_VERTEXCOLOR_ReleaseVertexColor(int index)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_VColorDeleteBody(*(int*)viewerPtr, index);
+            Module1.COpenGLViewer_VColorDeleteBody(*(int*)viewerPtr, index);
         }
 
         public unsafe void VIEW_MiniView_Render()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_RenderMiniView(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RenderMiniView(*(int*)viewerPtr);
         }
 
         public unsafe void VIEW_MiniView_Show([MarshalAs(UnmanagedType.U1)] bool visible, int width, int height)
@@ -339,7 +338,7 @@ namespace JalreRexNETInterop
             }
 
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ShowMiniView(*(int*)viewerPtr, visible, width, height);
+            Module1.COpenGLViewer_ShowMiniView(*(int*)viewerPtr, visible, width, height);
         }
 
         public unsafe void VIEW_MiniView_SetObject3DByIndex(int[] index)
@@ -352,33 +351,33 @@ namespace JalreRexNETInterop
                 void* value = null;
                 // The native buffer holds 4 bytes per index, so 3 indices take 12 bytes. It is
                 // freed as soon as the call returns, so it lives only for that one call.
-                value = JalreRexInterop.memalloc((uint)index.Length * 4u);
+                value = Module1.memalloc((uint)index.Length * 4u);
                 for (int i = 0; i < index.Length; i++)
                 {
                     *(int*)((int)value + i * 4) = index[i];
                 }
 
-                JalreRexInterop.COpenGLViewer_MiniView_SetObject3DByIndex((COpenGLViewerMiniView*)(*(int*)viewerPtr + 0x5F5474C), (int*)value, index.Length);
-                JalreRexInterop.memfree(value);
+                Module1.COpenGLViewer_MiniView_SetObject3DByIndex((COpenGLViewerMiniView*)(*(int*)viewerPtr + 0x5F5474C), (int*)value, index.Length);
+                Module1.memfree(value);
                 // The mini view is re-rendered after its object set changes; the main view is not.
-                JalreRexInterop.COpenGLViewer_RenderMiniView(*(int*)viewerPtr);
+                Module1.COpenGLViewer_RenderMiniView(*(int*)viewerPtr);
             }
             else
             {
-                JalreRexInterop.COpenGLViewer_ShowMiniView(*(int*)viewerPtr, false, 0, 0);
+                Module1.COpenGLViewer_ShowMiniView(*(int*)viewerPtr, false, 0, 0);
             }
         }
 
         public unsafe void VIEW_MiniView_OnLButtonDown(int x, int y)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnLButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnLButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnLButtonUp(int x, int y)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnLButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnLButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
         }
 
         public void VIEW_MiniView_OnLButtonDblClk(int x, int y)
@@ -390,7 +389,7 @@ namespace JalreRexNETInterop
             // Right-button events are routed to the mini view's middle-button handlers, so right
             // and middle buttons act the same in the mini view.
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnMButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnRButtonUp(int x, int y)
@@ -398,32 +397,32 @@ namespace JalreRexNETInterop
             // This pairs with VIEW_MiniView_OnRButtonDown and also goes to the middle-button
             // handler.
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnMButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnMButtonDown(int x, int y)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnMButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnMButtonUp(int x, int y)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnMButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnMouseMove(int x, int y)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnMouseMove((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMouseMove((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
             *(byte*)((int)this.controlPointer + 75) = 1;
         }
 
         public unsafe void VIEW_MiniView_OnMouseWheel(short zDelta, int x, int y)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewerMiniView_OnMouseWheel((void*)(*(int*)viewerPtr + 0x5F5474C), x, y, zDelta);
+            Module1.COpenGLViewerMiniView_OnMouseWheel((void*)(*(int*)viewerPtr + 0x5F5474C), x, y, zDelta);
         }
 
         public void VIEW_MiniView_OnTimer()
@@ -434,7 +433,7 @@ namespace JalreRexNETInterop
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
-            JalreRexInterop.CDSMEMountSimul_ShowFlatnessHoleFlow(ptr, bShow);
+            Module1.CDSMEMountSimul_ShowFlatnessHoleFlow(ptr, bShow);
             this.Render();
         }
 
@@ -443,7 +442,7 @@ namespace JalreRexNETInterop
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
-            bool flag = JalreRexInterop.CDSMEMountSimul_GetVisibleFlatnessHoleFlow(ptr);
+            bool flag = Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlow(ptr);
             return flag;
         }
 
@@ -465,7 +464,7 @@ namespace JalreRexNETInterop
                     {
                         int nodeId = nodeIdOrder[i - 1];
                         int order = nodeIdOrder[i];
-                        JalreRexInterop.CDSMEMountSimul_SetVisibleFlatnessHoleFlowSegment(ptr, nodeId, order, bShow);
+                        Module1.CDSMEMountSimul_SetVisibleFlatnessHoleFlowSegment(ptr, nodeId, order, bShow);
                         i += 2;
                     }
                     while (i < nodeIdOrder.Length);
@@ -473,7 +472,7 @@ namespace JalreRexNETInterop
 
                 this.Render();
                 // After the render, the control is put back into mouse select mode.
-                JalreRexInterop.JalreRexCtrl_SetMouseSelectMode(this.controlPointer);
+                Module1.JalreRexCtrl_SetMouseSelectMode(this.controlPointer);
             }
         }
 
@@ -482,7 +481,7 @@ namespace JalreRexNETInterop
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
-            bool flag = JalreRexInterop.CDSMEMountSimul_GetVisibleFlatnessHoleFlowTexture(ptr, nodeId, order);
+            bool flag = Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlowTexture(ptr, nodeId, order);
             return flag;
         }
 
@@ -490,11 +489,11 @@ namespace JalreRexNETInterop
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
-            JalreRexInterop.CDSMEMountSimul_ClearVisibleFlatnessHoleFlowSegment(ptr);
+            Module1.CDSMEMountSimul_ClearVisibleFlatnessHoleFlowSegment(ptr);
             this.Render();
             // As in VIEW_Mold_SetMoldLineSegmentShow, the render is followed by a return to mouse
             // select mode.
-            JalreRexInterop.JalreRexCtrl_SetMouseSelectMode(this.controlPointer);
+            Module1.JalreRexCtrl_SetMouseSelectMode(this.controlPointer);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetViewMode([MarshalAs(UnmanagedType.U1)] bool enable)
@@ -504,7 +503,7 @@ namespace JalreRexNETInterop
             if (this.LICENSE_IsAuthManagerProduct() == true)
             {
                 CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_FileComparisonSetViewMode(*(int*)viewerPtr, enable);
+                Module1.COpenGLViewer_FileComparisonSetViewMode(*(int*)viewerPtr, enable);
             }
         }
 
@@ -512,20 +511,20 @@ namespace JalreRexNETInterop
         public unsafe bool VIEW_MODELCOMPARISON_GetViewMode()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            bool flag = JalreRexInterop.COpenGLViewer_FileComparisonGetViewMode(*(int*)viewerPtr);
+            bool flag = Module1.COpenGLViewer_FileComparisonGetViewMode(*(int*)viewerPtr);
             return flag;
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetTolerence(float tolerence)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_FileComparisonSetTolerence(*(int*)viewerPtr, tolerence);
+            Module1.COpenGLViewer_FileComparisonSetTolerence(*(int*)viewerPtr, tolerence);
         }
 
         public unsafe float VIEW_MODELCOMPARISON_GetTolerence()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            float tolerence = JalreRexInterop.COpenGLViewer_FileComparisonGetTolerence(*(int*)viewerPtr);
+            float tolerence = Module1.COpenGLViewer_FileComparisonGetTolerence(*(int*)viewerPtr);
             return tolerence;
         }
 
@@ -533,43 +532,43 @@ namespace JalreRexNETInterop
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // mode is cast to DISPLAY_TYPE without a range check.
-            JalreRexInterop.COpenGLViewer_FileComparisonSetDisplayMode(*(int*)viewerPtr, (COpenGLFileCompare.DISPLAY_TYPE)mode);
+            Module1.COpenGLViewer_FileComparisonSetDisplayMode(*(int*)viewerPtr, (COpenGLFileCompare.DISPLAY_TYPE)mode);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_UseOriginalColor([MarshalAs(UnmanagedType.U1)] bool source, [MarshalAs(UnmanagedType.U1)] bool target)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_UseOriginalColor(*(int*)viewerPtr, source, target);
+            Module1.COpenGLViewer_UseOriginalColor(*(int*)viewerPtr, source, target);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetSolidTransparency([MarshalAs(UnmanagedType.U1)] bool use)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_UseSolidTransaprency(*(int*)viewerPtr, use);
+            Module1.COpenGLViewer_UseSolidTransaprency(*(int*)viewerPtr, use);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetWireTransparency([MarshalAs(UnmanagedType.U1)] bool use)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_UseWireTransaprency(*(int*)viewerPtr, use);
+            Module1.COpenGLViewer_UseWireTransaprency(*(int*)viewerPtr, use);
         }
 
         public unsafe void REFERENCEAXIS_AddBy3Point()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ReferenceAxisInput3Pts(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisInput3Pts(*(int*)viewerPtr);
         }
 
         public unsafe void REFERENCEAXIS_AddBy2Point1Edge()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ReferenceAxisInput2Pts1Edge(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisInput2Pts1Edge(*(int*)viewerPtr);
         }
 
         public unsafe void REFERENCEAXIS_AddBySurfaceNormal1Edge()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ReferenceAxisInput1Surf1Edge(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisInput1Surf1Edge(*(int*)viewerPtr);
         }
 
         public unsafe void REFERENCEAXIS_Select(int id, [MarshalAs(UnmanagedType.U1)] bool selection)
@@ -577,39 +576,39 @@ namespace JalreRexNETInterop
             if (id != -1 && selection == true)
             {
                 CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_ReferenceAxisSelect(*(int*)viewerPtr, id);
+                Module1.COpenGLViewer_ReferenceAxisSelect(*(int*)viewerPtr, id);
             }
             else
             {
                 CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_ReferenceAxisSelect(*(int*)viewerPtr, -1);
+                Module1.COpenGLViewer_ReferenceAxisSelect(*(int*)viewerPtr, -1);
             }
         }
 
         public unsafe int REFERENCEAXIS_GetSelected()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            int selectedIndex = JalreRexInterop.COpenGLViewer_ReferenceAxisGetSelectedIndex(*(int*)viewerPtr);
+            int selectedIndex = Module1.COpenGLViewer_ReferenceAxisGetSelectedIndex(*(int*)viewerPtr);
             return selectedIndex;
         }
 
         public unsafe void REFERENCEAXIS_Activate(int id, [MarshalAs(UnmanagedType.U1)] bool render)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ReferenceAxisActivate(*(int*)viewerPtr, id, render);
+            Module1.COpenGLViewer_ReferenceAxisActivate(*(int*)viewerPtr, id, render);
         }
 
         public unsafe int REFERENCEAXIS_GetActivated()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            int activatedIndex = JalreRexInterop.COpenGLViewer_ReferenceAxisGetActivatedIndex(*(int*)viewerPtr);
+            int activatedIndex = Module1.COpenGLViewer_ReferenceAxisGetActivatedIndex(*(int*)viewerPtr);
             return activatedIndex;
         }
 
         public unsafe void REFERENCEAXIS_Reset()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ReferenceAxisReset(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisReset(*(int*)viewerPtr);
         }
 
         public unsafe int OBJECT3D_GetNodeIndex(int id)
@@ -617,13 +616,13 @@ namespace JalreRexNETInterop
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // The lookup runs on the viewer address plus 0x18. If the id is unknown or the node
             // has no leaf, the result is -1. Otherwise it is the int at offset 0xC of the leaf.
-            BstNode* ptr = JalreRexInterop.CRMObject3DCtrl_GetNodeById(*(int*)viewerPtr + 0x18, id);
+            BstNode* ptr = Module1.CRMObject3DCtrl_GetNodeById(*(int*)viewerPtr + 0x18, id);
             if (ptr == null)
             {
                 return -1;
             }
 
-            CRMCad3DNode* ptr2 = (CRMCad3DNode*)JalreRexInterop.BstShapeWithAttr_leaf((BstShapeWithAttr*)ptr);
+            CRMCad3DNode* ptr2 = (CRMCad3DNode*)Module1.BstShapeWithAttr_leaf((BstShapeWithAttr*)ptr);
             if (ptr2 == null)
             {
                 return -1;
@@ -637,13 +636,13 @@ namespace JalreRexNETInterop
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // This follows the same rules as OBJECT3D_GetNodeIndex, but for bodies: -1 means the
             // body or its leaf was not found.
-            BstBody* ptr = JalreRexInterop.CRMObject3DCtrl_GetBodyById(*(int*)viewerPtr + 0x18, id);
+            BstBody* ptr = Module1.CRMObject3DCtrl_GetBodyById(*(int*)viewerPtr + 0x18, id);
             if (ptr == null)
             {
                 return -1;
             }
 
-            CRMCad3DNode* ptr2 = (CRMCad3DNode*)JalreRexInterop.BstShapeWithAttr_leaf((BstShapeWithAttr*)ptr);
+            CRMCad3DNode* ptr2 = (CRMCad3DNode*)Module1.BstShapeWithAttr_leaf((BstShapeWithAttr*)ptr);
             if (ptr2 == null)
             {
                 return -1;
@@ -655,7 +654,7 @@ namespace JalreRexNETInterop
         public unsafe int OBJECT3D_GetSiblingIndex(int index)
         {
             JalreRexCtrl* ptr = this.controlPointer;
-            int siblingIndex = JalreRexInterop.JalreRexCtrl_GetNextSiblingIndex(ptr, index);
+            int siblingIndex = Module1.JalreRexCtrl_GetNextSiblingIndex(ptr, index);
             return siblingIndex;
         }
 
@@ -667,7 +666,7 @@ namespace JalreRexNETInterop
             if (count > 0)
             {
                 void* value = null;
-                value = JalreRexInterop.memalloc((uint)count * 4u);
+                value = Module1.memalloc((uint)count * 4u);
                 for (int i = 0; i < index.Length; i++)
                 {
                     *(int*)((int)value + i * 4) = index[i];
@@ -677,8 +676,8 @@ namespace JalreRexNETInterop
                 // argument, and visible false gives true. Changing this flips show and hide for
                 // every caller.
                 byte b = (!visible) ? (byte)1 : (byte)0;
-                JalreRexInterop.JalreRexCtrl_SetObjectVisibleByIndexArray(this.controlPointer, (int*)value, (uint)index.Length, b != 0, false, false, false, false);
-                JalreRexInterop.memfree(value);
+                Module1.JalreRexCtrl_SetObjectVisibleByIndexArray(this.controlPointer, (int*)value, (uint)index.Length, b != 0, false, false, false, false);
+                Module1.memfree(value);
             }
         }
 
@@ -687,7 +686,7 @@ namespace JalreRexNETInterop
             bool flag = visible == true;
             // Auto refresh is off during the switch so that the change ends with the single
             // explicit refresh below, after which auto refresh is turned back on.
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             // Type 0 shows or hides all objects. Type 1 applies to rigid objects and type 2 to
             // fitting objects. Type 3 can only hide all, and type 4 can only show all. Any other
             // type changes nothing but still refreshes.
@@ -698,11 +697,11 @@ namespace JalreRexNETInterop
                     CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        JalreRexInterop.COpenGLViewer_SetEnableVisibleAll(*(int*)viewerPtr);
+                        Module1.COpenGLViewer_SetEnableVisibleAll(*(int*)viewerPtr);
                     }
                     else
                     {
-                        JalreRexInterop.COpenGLViewer_SetDisableVisibleAll(*(int*)viewerPtr);
+                        Module1.COpenGLViewer_SetDisableVisibleAll(*(int*)viewerPtr);
                     }
 
                     break;
@@ -713,11 +712,11 @@ namespace JalreRexNETInterop
                     CRMViewerCtrl* viewerPtr2 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        JalreRexInterop.COpenGLViewer_RigidObjectShowAll(*(int*)viewerPtr2);
+                        Module1.COpenGLViewer_RigidObjectShowAll(*(int*)viewerPtr2);
                     }
                     else
                     {
-                        JalreRexInterop.COpenGLViewer_RigidObjectHideAll(*(int*)viewerPtr2);
+                        Module1.COpenGLViewer_RigidObjectHideAll(*(int*)viewerPtr2);
                     }
 
                     break;
@@ -728,11 +727,11 @@ namespace JalreRexNETInterop
                     CRMViewerCtrl* viewerPtr3 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        JalreRexInterop.JalreRexCtrl_FittingObjectShowAll(*(int*)viewerPtr3, false);
+                        Module1.JalreRexCtrl_FittingObjectShowAll(*(int*)viewerPtr3, false);
                     }
                     else
                     {
-                        JalreRexInterop.JalreRexCtrl_FittingObjectHideAll(*(int*)viewerPtr3, false);
+                        Module1.JalreRexCtrl_FittingObjectHideAll(*(int*)viewerPtr3, false);
                     }
 
                     break;
@@ -743,7 +742,7 @@ namespace JalreRexNETInterop
                     CRMViewerCtrl* viewerPtr4 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == false)
                     {
-                        JalreRexInterop.COpenGLViewer_SetDisableVisibleAll(*(int*)viewerPtr4);
+                        Module1.COpenGLViewer_SetDisableVisibleAll(*(int*)viewerPtr4);
                     }
 
                     break;
@@ -754,7 +753,7 @@ namespace JalreRexNETInterop
                     CRMViewerCtrl* viewerPtr5 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        JalreRexInterop.COpenGLViewer_SetEnableVisibleAll(*(int*)viewerPtr5);
+                        Module1.COpenGLViewer_SetEnableVisibleAll(*(int*)viewerPtr5);
                     }
 
                     break;
@@ -764,14 +763,14 @@ namespace JalreRexNETInterop
             *(byte*)((int)this.controlPointer + 52) = 1;
             // The byte at offset 52 of the control is set to 1 just before this refresh, whichever
             // case ran.
-            JalreRexInterop.JalreRexCtrl_Refresh(this.controlPointer);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.JalreRexCtrl_Refresh(this.controlPointer);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_Disassemble([MarshalAs(UnmanagedType.U1)] bool animation, int axis, int target, float distance, float sideGap)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_DisassemblyObjects(*(int*)viewerPtr, animation, axis, target, distance, sideGap);
+            Module1.COpenGLViewer_DisassemblyObjects(*(int*)viewerPtr, animation, axis, target, distance, sideGap);
         }
 
         public unsafe void OBJECT3D_DisassemblyOption(int option)
@@ -782,27 +781,27 @@ namespace JalreRexNETInterop
             if (option == 0)
             {
                 CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr, false);
-                JalreRexInterop.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr, false);
+                Module1.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr, false);
+                Module1.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr, false);
             }
             else if (option == 1)
             {
                 CRMViewerCtrl* viewerPtr2 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr2, false);
-                JalreRexInterop.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr2, true);
+                Module1.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr2, false);
+                Module1.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr2, true);
             }
             else if (option == 2)
             {
                 CRMViewerCtrl* viewerPtr3 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr3, false);
-                JalreRexInterop.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr3, true);
+                Module1.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr3, false);
+                Module1.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr3, true);
             }
         }
 
         public unsafe void OBJECT3D_DisassemblyClear()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ReleaseDisassemblyObjects(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReleaseDisassemblyObjects(*(int*)viewerPtr);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -821,7 +820,7 @@ namespace JalreRexNETInterop
             else
             {
                 CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_DisassemblyObjSet(*(int*)viewerPtr, index, id, recursive);
+                Module1.COpenGLViewer_DisassemblyObjSet(*(int*)viewerPtr, index, id, recursive);
                 return true;
             }
         }
@@ -832,7 +831,7 @@ namespace JalreRexNETInterop
             // after it.
             this.VIEW_EnableRender(false);
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_ExplodeRadiusRadtioAnimation(*(int*)viewerPtr, bAnimation, rate, useGroup);
+            Module1.COpenGLViewer_ExplodeRadiusRadtioAnimation(*(int*)viewerPtr, bAnimation, rate, useGroup);
             this.VIEW_EnableRender(true);
         }
 
@@ -847,11 +846,11 @@ namespace JalreRexNETInterop
                 if (*(byte*)((int)ptr + 78) != 0)
                 {
                     CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)ptr + 0x10);
-                    JalreRexInterop.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr, false);
+                    Module1.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr, false);
                 }
 
                 CRMViewerCtrl* viewerPtr2 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr2, true);
+                Module1.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr2, true);
                 *(byte*)((int)this.controlPointer + 76) = 0;
                 *(byte*)((int)this.controlPointer + 77) = 1;
                 *(byte*)((int)this.controlPointer + 78) = 0;
@@ -862,11 +861,11 @@ namespace JalreRexNETInterop
                 if (*(byte*)((int)ptr2 + 77) != 0)
                 {
                     CRMViewerCtrl* viewerPtr3 = (CRMViewerCtrl*)((int)ptr2 + 0x10);
-                    JalreRexInterop.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr3, false);
+                    Module1.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr3, false);
                 }
 
                 CRMViewerCtrl* viewerPtr4 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                JalreRexInterop.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr4, true);
+                Module1.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr4, true);
                 *(byte*)((int)this.controlPointer + 76) = 0;
                 *(byte*)((int)this.controlPointer + 77) = 0;
                 *(byte*)((int)this.controlPointer + 78) = 1;
@@ -879,14 +878,14 @@ namespace JalreRexNETInterop
                 if (*(byte*)((int)ptr3 + 77) != 0)
                 {
                     CRMViewerCtrl* viewerPtr5 = (CRMViewerCtrl*)((int)ptr3 + 0x10);
-                    JalreRexInterop.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr5, false);
+                    Module1.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr5, false);
                 }
 
                 JalreRexCtrl* ptr4 = this.controlPointer;
                 if (*(byte*)((int)ptr4 + 0x4E) != 0)
                 {
                     CRMViewerCtrl* viewerPtr6 = (CRMViewerCtrl*)((int)ptr4 + 0x10);
-                    JalreRexInterop.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr6, false);
+                    Module1.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr6, false);
                 }
 
                 *(byte*)((int)this.controlPointer + 76) = 1;
@@ -899,27 +898,27 @@ namespace JalreRexNETInterop
         {
             // Auto refresh is off for the whole loop. The model tree is rendered once after the
             // loop and then auto refresh is restored. index must not be null.
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             int i = 0;
             if (0 < index.Length)
             {
                 do
                 {
                     int objectIndex = index[i];
-                    JalreRexInterop.CRMCad3DNode_ChangeSelectedState(JalreRexInterop.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex), selection, true, true);
+                    Module1.CRMCad3DNode_ChangeSelectedState(Module1.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex), selection, true, true);
                     // When selecting, the render state is changed only if ChangeObjectRenderMode
                     // returns false. When deselecting, it is reset to all-false only if
                     // ChangeObjectRenderMode returns true.
                     if (selection == true)
                     {
-                        if (JalreRexInterop.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex) == false)
+                        if (Module1.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex) == false)
                         {
-                            JalreRexInterop.JalreRexCtrl_ChangeObjectRenderState(this.controlPointer, objectIndex, false, true, false, false);
+                            Module1.JalreRexCtrl_ChangeObjectRenderState(this.controlPointer, objectIndex, false, true, false, false);
                         }
                     }
-                    else if (JalreRexInterop.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex) == true)
+                    else if (Module1.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex) == true)
                     {
-                        JalreRexInterop.JalreRexCtrl_ChangeObjectRenderState(this.controlPointer, objectIndex, false, false, false, false);
+                        Module1.JalreRexCtrl_ChangeObjectRenderState(this.controlPointer, objectIndex, false, false, false, false);
                     }
 
                     i = i + 1;
@@ -928,32 +927,32 @@ namespace JalreRexNETInterop
             }
 
             this.MODELTREE_Render();
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_SELECTION_Select(int mode)
         {
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             // Mode 0 clears the selection of all objects. Mode 1 selects all objects, and mode 2
             // selects all fitting objects. Any other mode only re-renders the model tree.
             if (mode == 0)
             {
-                JalreRexInterop.JalreRexCtrl_ChangeAllObjectSeletedState(this.controlPointer, false);
+                Module1.JalreRexCtrl_ChangeAllObjectSeletedState(this.controlPointer, false);
             }
             else if (mode == 1)
             {
-                JalreRexInterop.JalreRexCtrl_RenderObjectSeletedAll(this.controlPointer, false);
+                Module1.JalreRexCtrl_RenderObjectSeletedAll(this.controlPointer, false);
             }
             else if (mode == 2)
             {
                 CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                 // All fitting objects are made visible first, then selected.
-                JalreRexInterop.COpenGLViewer_ShowAllFittingObject(*(int*)viewerPtr);
-                JalreRexInterop.JalreRexCtrl_RenderFittingObjectSelectedAll(this.controlPointer, false);
+                Module1.COpenGLViewer_ShowAllFittingObject(*(int*)viewerPtr);
+                Module1.JalreRexCtrl_RenderFittingObjectSelectedAll(this.controlPointer, false);
             }
 
             this.MODELTREE_Render();
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_SELECTION_SelectByScreenBox(int x1, int y1, int x2, int y2, [MarshalAs(UnmanagedType.U1)] bool bInclude)
@@ -1003,7 +1002,7 @@ namespace JalreRexNETInterop
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // The native call receives the viewer address plus 0xCC4, not the viewer address
             // itself.
-            JalreRexInterop.COpenGLViewer_SelectObjectByScreenPos(*(int*)viewerPtr + 0xCC4, left, top, right, bottom, bInclude);
+            Module1.COpenGLViewer_SelectObjectByScreenPos(*(int*)viewerPtr + 0xCC4, left, top, right, bottom, bInclude);
         }
 
         public unsafe void OBJECT3D_SELECTION_SelectAsFrontViewByScreenBox(int x1, int y1, int x2, int y2, [MarshalAs(UnmanagedType.U1)] bool bInclude)
@@ -1051,7 +1050,7 @@ namespace JalreRexNETInterop
             }
 
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.COpenGLViewer_SelectFrontObjectByScreenPos(*(int*)viewerPtr + 0xCC4, left, top, right, bottom, bInclude);
+            Module1.COpenGLViewer_SelectFrontObjectByScreenPos(*(int*)viewerPtr + 0xCC4, left, top, right, bottom, bInclude);
         }
 
         public unsafe void OBJECT3D_COLOR_SetColorSelected(uint color)
@@ -1060,35 +1059,35 @@ namespace JalreRexNETInterop
             // Every colour and alpha method below enters background rendering mode and leaves it
             // entered. VIEW_EndBackgroundRederingMode is the shown call that ends the mode and
             // renders.
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
-            JalreRexInterop.COpenGLViewer_SetSelectedNodesColor(*(int*)viewerPtr, color);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
+            Module1.COpenGLViewer_SetSelectedNodesColor(*(int*)viewerPtr, color);
+            Module1.SetAutoRefresh(this.controlPointer, true);
             *(byte*)((int)this.controlPointer + 52) = 1;
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreColorSelected()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
-            JalreRexInterop.COpenGLViewer_RestoreSelectedNodesColor(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
+            Module1.COpenGLViewer_RestoreSelectedNodesColor(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreColorAll()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
-            JalreRexInterop.COpenGLViewer_RestoreNodesColorAll(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
+            Module1.COpenGLViewer_RestoreNodesColorAll(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_COLOR_SetAlpha(int[] index, int alpha)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
             int value;
             // An alpha of 0 is raised to 1 before scaling, so the smallest opacity sent is 0.01,
             // never 0. Other values go through unchanged and are scaled by 0.01: 50 becomes 0.5
@@ -1103,18 +1102,18 @@ namespace JalreRexNETInterop
             }
 
             alpha = value;
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             int i = 0;
             if (0 < index.Length)
             {
                 do
                 {
                     int objectIndex = index[i];
-                    CRMCad3DNode* ptr = JalreRexInterop.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
+                    CRMCad3DNode* ptr = Module1.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
                     // Indices that do not resolve to a node are skipped without error.
                     if (ptr != null)
                     {
-                        JalreRexInterop.CRMCad3DNode_SetAlphaTransparency(ptr, true, (float)alpha * 0.01F, true);
+                        Module1.CRMCad3DNode_SetAlphaTransparency(ptr, true, (float)alpha * 0.01F, true);
                     }
 
                     i = i + 1;
@@ -1122,7 +1121,7 @@ namespace JalreRexNETInterop
                 while (i < index.Length);
             }
 
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.SetAutoRefresh(this.controlPointer, true);
             *(byte*)((int)this.controlPointer + 52) = 1;
         }
 
@@ -1142,31 +1141,31 @@ namespace JalreRexNETInterop
 
             alpha = value;
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             // This applies only to the currently selected nodes; nothing is passed by index.
-            JalreRexInterop.COpenGLViewer_SetSelectedNodesAlpha(*(int*)viewerPtr, (float)alpha * 0.01F);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.COpenGLViewer_SetSelectedNodesAlpha(*(int*)viewerPtr, (float)alpha * 0.01F);
+            Module1.SetAutoRefresh(this.controlPointer, true);
             *(byte*)((int)this.controlPointer + 52) = 1;
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreAlpha(int[] index)
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             int i = 0;
             if (0 < index.Length)
             {
                 do
                 {
                     int objectIndex = index[i];
-                    CRMCad3DNode* ptr = JalreRexInterop.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
+                    CRMCad3DNode* ptr = Module1.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
                     if (ptr != null)
                     {
                         // Restoring passes false with an alpha of 1, which is full opacity on the
                         // 0.01 scale used by OBJECT3D_COLOR_SetAlpha.
-                        JalreRexInterop.CRMCad3DNode_SetAlphaTransparency(ptr, false, 1f, true);
+                        Module1.CRMCad3DNode_SetAlphaTransparency(ptr, false, 1f, true);
                     }
 
                     i = i + 1;
@@ -1174,47 +1173,47 @@ namespace JalreRexNETInterop
                 while (i < index.Length);
             }
 
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreAlphaSelected()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
-            JalreRexInterop.COpenGLViewer_RestoreSelectedNodeTransparency(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
+            Module1.COpenGLViewer_RestoreSelectedNodeTransparency(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreAlphaAll()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
-            JalreRexInterop.COpenGLViewer_RestoreNodesTransparencyAll(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
+            Module1.COpenGLViewer_RestoreNodesTransparencyAll(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OJBECT3D_COLOR_Restore()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
             // Colour is restored first, then transparency. The pair has the same effect as
             // OBJECT3D_COLOR_RestoreColorAll followed by OBJECT3D_COLOR_RestoreAlphaAll, inside
             // one auto-refresh pause.
-            JalreRexInterop.COpenGLViewer_RestoreNodesColorAll(*(int*)viewerPtr);
-            JalreRexInterop.COpenGLViewer_RestoreNodesTransparencyAll(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.COpenGLViewer_RestoreNodesColorAll(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RestoreNodesTransparencyAll(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OJBECT3D_COLOR_RestoreSelected()
         {
             CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            JalreRexInterop.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, false);
-            JalreRexInterop.COpenGLViewer_RestoreSelectedNodesResource(*(int*)viewerPtr);
-            JalreRexInterop.SetAutoRefresh(this.controlPointer, true);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, false);
+            Module1.COpenGLViewer_RestoreSelectedNodesResource(*(int*)viewerPtr);
+            Module1.SetAutoRefresh(this.controlPointer, true);
         }
     }
 }
