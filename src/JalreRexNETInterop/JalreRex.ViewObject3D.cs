@@ -8,11 +8,10 @@ namespace JalreRexNETInterop
     {
         public unsafe void VIEW_ResetPivotPosition()
         {
-            // Every method here reaches the viewer by reading the int stored at controlPointer +
+            // Every method here reaches the viewer through CoreHandle, the int at controlPointer +
             // 0x10. controlPointer must point at a live control; only VIEW_MiniView_Show tests it
             // for null.
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_ResetPivotPosition(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_ResetPivotPosition(CoreHandle);
             Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
@@ -22,40 +21,36 @@ namespace JalreRexNETInterop
         /// </summary>
         public unsafe void VIEW_BeginBackgroundRenderingMode(int width, int height)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            Module1.VIEW_CONTROL_SetBackgroundRenderingModeFBOSize(*(int*)viewerPtr, width, height);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
+            Module1.VIEW_CONTROL_SetBackgroundRenderingModeFBOSize(CoreHandle, width, height);
         }
 
         public unsafe void VIEW_EndBackgroundRederingMode()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Ending the mode passes true and is followed by a render, unlike the begin call.
-            Module1.VIEW_CONTROL_EndBackgroundRenderingMode(*(int*)viewerPtr, true);
+            Module1.VIEW_CONTROL_EndBackgroundRenderingMode(CoreHandle, true);
             Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         public unsafe void VIEW_CommandOut()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            // Pending inertia movement is cancelled on the viewer address plus 0x5F29D50, with
+            // Pending inertia movement is cancelled on CoreHandle plus 0x5F29D50, with
             // false as the second argument.
-            Module1.VIEW_INERTIA_CancelInertiaMove(*(int*)viewerPtr + 0x5F29D50, false);
+            Module1.VIEW_INERTIA_CancelInertiaMove(CoreHandle + 0x5F29D50, false);
         }
 
         public unsafe void VIEW_Ghost()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Ghost view enters background rendering mode and renders, but does not end the mode.
             // The view is enabled when VIEW_CONTROL_GhostView returns true and disabled otherwise.
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
-            if (Module1.VIEW_CONTROL_GhostView(*(int*)viewerPtr) == true)
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
+            if (Module1.VIEW_CONTROL_GhostView(CoreHandle) == true)
             {
-                Module1.VIEW_CONTROL_EnableGhostView(*(int*)viewerPtr);
+                Module1.VIEW_CONTROL_EnableGhostView(CoreHandle);
             }
             else
             {
-                Module1.VIEW_CONTROL_DisableGhostView(*(int*)viewerPtr);
+                Module1.VIEW_CONTROL_DisableGhostView(CoreHandle);
             }
 
             Module1.JalreRexCtrl_Render(this.controlPointer);
@@ -63,9 +58,8 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_SetRotateCameraByPivot(float degreeX, float degreeY)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // The third rotation angle is always 0, so only the X and Y degrees take effect.
-            Module1.RotateView(*(int*)viewerPtr, degreeX, degreeY, 0.0F);
+            Module1.RotateView(CoreHandle, degreeX, degreeY, 0.0F);
         }
 
         public unsafe void VIEW_ShowSelectedNodeEdge([MarshalAs(UnmanagedType.U1)] bool visible)
@@ -77,14 +71,13 @@ namespace JalreRexNETInterop
             Module1.JalreRexCtrl_SetSelectionTopology(this.controlPointer, 0);
             Module1.SetAutoRefresh(this.controlPointer, false);
             bool flag = visible == true;
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             if (flag == true)
             {
-                Module1.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeEnable(*(int*)viewerPtr);
+                Module1.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeEnable(CoreHandle);
             }
             else
             {
-                Module1.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeDisable(*(int*)viewerPtr);
+                Module1.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeDisable(CoreHandle);
             }
             Module1.SetAutoRefresh(this.controlPointer, true);
             Module1.SetCursorVisible(this.controlPointer, false);
@@ -92,54 +85,46 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_UseWireBoxRenderMode([MarshalAs(UnmanagedType.U1)] bool use)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_UseWireBoxRenderMode(*(int*)viewerPtr, use);
+            Module1.VIEW_CONTROL_UseWireBoxRenderMode(CoreHandle, use);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_IsUseWireBoxRenderMode()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            bool flag = Module1.VIEW_CONTROL_IsUseWireBoxRenderMode(*(int*)viewerPtr);
+            bool flag = Module1.VIEW_CONTROL_IsUseWireBoxRenderMode(CoreHandle);
             return flag;
         }
 
         public unsafe void VIEW_SetWireBoxRenderModeLineWidth(float width)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_SetWireBoxRenderModeLineWidth(*(int*)viewerPtr, width);
+            Module1.VIEW_CONTROL_SetWireBoxRenderModeLineWidth(CoreHandle, width);
         }
 
         public unsafe float VIEW_GetWireBoxRenderModeLineWidth()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            float width = Module1.VIEW_CONTROL_GetWireBoxRenderModeLineWidth(*(int*)viewerPtr);
+            float width = Module1.VIEW_CONTROL_GetWireBoxRenderModeLineWidth(CoreHandle);
             return width;
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetPos(float x, float y)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_MARINE_AXIS_SetAxisPos(*(int*)viewerPtr, x, y);
+            Module1.VIEW_MARINE_AXIS_SetAxisPos(CoreHandle, x, y);
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetLength(float length)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_MARINE_AXIS_SetAxisLength(*(int*)viewerPtr, length);
+            Module1.VIEW_MARINE_AXIS_SetAxisLength(CoreHandle, length);
         }
 
         public unsafe int VIEW_MARINE_AXIS_GetFontSize()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            int fontSize = Module1.VIEW_MARINE_AXIS_GetAxisFontSize(*(int*)viewerPtr);
+            int fontSize = Module1.VIEW_MARINE_AXIS_GetAxisFontSize(CoreHandle);
             return fontSize;
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetFontSize(int fontHeightKind)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_MARINE_AXIS_SetAxisFontSize(*(int*)viewerPtr, fontHeightKind);
+            Module1.VIEW_MARINE_AXIS_SetAxisFontSize(CoreHandle, fontHeightKind);
             // Setting the font size renders at once. The position and length setters above do not.
             Module1.JalreRexCtrl_Render(this.controlPointer);
         }
@@ -155,15 +140,14 @@ namespace JalreRexNETInterop
             // even when visible is false.
             if (this.LICENSE_IsAuthManagerProduct() == true)
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                 // The perspective request is recorded before any switch into avatar navigation.
                 if (this.VIEW_PerspectiveView == false)
                 {
-                    Module1.COpenGLViewer_UsePerspectiveBeforeAvatarMode(*(int*)viewerPtr, true);
+                    Module1.COpenGLViewer_UsePerspectiveBeforeAvatarMode(CoreHandle, true);
                 }
 
                 CCad3DInterface2.SCENE_MODE sceneMode;
-                sceneMode = Module1.COpenGLViewer_GetSceneMode(*(int*)viewerPtr);
+                sceneMode = Module1.COpenGLViewer_GetSceneMode(CoreHandle);
                 // Navigation mode 3 is set only when the scene is not already in avatar mode, so
                 // repeated calls do not switch again.
                 if (sceneMode != CCad3DInterface2.SCENE_MODE.SCENE_MODE_AVATAR)
@@ -173,10 +157,10 @@ namespace JalreRexNETInterop
 
                 // The avatar index is reset on every call, for hiding as well as showing, and
                 // textures are reset before the render.
-                CRMAvatarMan* manPtr = (CRMAvatarMan*)(*(int*)viewerPtr + 0xCF758);
+                CRMAvatarMan* manPtr = (CRMAvatarMan*)(CoreHandle + 0xCF758);
                 Module1.CRMAvatarMan_ResetAvatarIndex(manPtr);
-                Module1.COpenGLAvatar_SetVisible(*(int*)viewerPtr, visible);
-                Module1.COpenGLAvatar_ResetTextures(*(int*)viewerPtr);
+                Module1.COpenGLAvatar_SetVisible(CoreHandle, visible);
+                Module1.COpenGLAvatar_ResetTextures(CoreHandle);
                 this.Render();
             }
         }
@@ -184,15 +168,13 @@ namespace JalreRexNETInterop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_AVATAR_IsShow()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            bool flag = Module1.COpenGLAvatar_IsVisible(*(int*)viewerPtr);
+            bool flag = Module1.COpenGLAvatar_IsVisible(CoreHandle);
             return flag;
         }
 
         public unsafe void VIEW_AVATAR_SetPosition()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            CCad3DInterface2.SCENE_MODE sceneMode = Module1.COpenGLViewer_GetSceneMode(*(int*)viewerPtr);
+            CCad3DInterface2.SCENE_MODE sceneMode = Module1.COpenGLViewer_GetSceneMode(CoreHandle);
             // Only the avatar and shop scene modes place the avatar near the ground. In any other
             // mode the call returns without change.
             if (sceneMode != CCad3DInterface2.SCENE_MODE.SCENE_MODE_AVATAR && sceneMode != CCad3DInterface2.SCENE_MODE.SCENE_MODE_SHOP)
@@ -200,55 +182,48 @@ namespace JalreRexNETInterop
                 return;
             }
 
-            Module1.COpenGLAvatar_SetStepNearGround(*(int*)viewerPtr);
+            Module1.COpenGLAvatar_SetStepNearGround(CoreHandle);
         }
 
         public unsafe void VIEW_AVATAR_MoveFrame(float rateForward, float rateLeft)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Each frame moves forward first, then sideways. Both rates are passed unchanged.
-            Module1.COpenGLAvatar_Goes(*(int*)viewerPtr, rateForward);
-            Module1.COpenGLAvatar_Straffes(*(int*)viewerPtr, rateLeft);
+            Module1.COpenGLAvatar_Goes(CoreHandle, rateForward);
+            Module1.COpenGLAvatar_Straffes(CoreHandle, rateLeft);
         }
 
         public unsafe void VIEW_AVATAR_RotateFrame(float rate)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLAvatar_Spin(*(int*)viewerPtr, rate);
+            Module1.COpenGLAvatar_Spin(CoreHandle, rate);
         }
 
         public unsafe void VIEW_AVATAR_UpFrame(float rate)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLAvatar_Up(*(int*)viewerPtr, rate);
+            Module1.COpenGLAvatar_Up(CoreHandle, rate);
         }
 
         public unsafe void VIEW_AVATAR_ViewRotateFrame(float rateVAngle, float rateHAngle)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLAvatar_UpdateViewVAngle(*(int*)viewerPtr, rateVAngle);
-            Module1.COpenGLAvatar_UpdateViewHAngle(*(int*)viewerPtr, rateHAngle);
+            Module1.COpenGLAvatar_UpdateViewVAngle(CoreHandle, rateVAngle);
+            Module1.COpenGLAvatar_UpdateViewHAngle(CoreHandle, rateHAngle);
         }
 
         public unsafe void VIEW_AVATAR_ResetTexture()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Rendering is switched off while the textures are reset, then switched back on.
             VIEW_EnableRender(false);
-            Module1.COpenGLAvatar_ResetTextures(*(int*)viewerPtr);
+            Module1.COpenGLAvatar_ResetTextures(CoreHandle);
             VIEW_EnableRender(true);
         }
 
         public unsafe void VIEW_AVATAR_SetCameraDistance(float distance)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLAvatar_SetViewDistance(*(int*)viewerPtr, distance);
+            Module1.COpenGLAvatar_SetViewDistance(CoreHandle, distance);
         }
 
         public unsafe void VIEW_AVATAR_SetCameraDistanceFrame([MarshalAs(UnmanagedType.U1)] bool bZoomIn)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLAvatar_ViewDistanceOut(*(int*)viewerPtr, bZoomIn);
+            Module1.COpenGLAvatar_ViewDistanceOut(CoreHandle, bZoomIn);
         }
 
         public unsafe void VIEW_AVATAR_SetPose(int pose)
@@ -257,15 +232,13 @@ namespace JalreRexNETInterop
             // of the avatar object. A pose that is accepted writes 1 and the pose instead.
             if (pose < 0)
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                COpenGLAvatar* objPtr = (COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98);
+                COpenGLAvatar* objPtr = (COpenGLAvatar*)(CoreHandle + 0xD7B98);
                 *(byte*)((int)objPtr + 2580) = 0;
                 *(int*)((int)objPtr + 2584) = 0;
             }
-            else if (pose <= 3 || Module1.COpenGLViewer_GetNavigationMode(*(int*)((int)this.controlPointer + 0x10)) == 3)
+            else if (pose <= 3 || Module1.COpenGLViewer_GetNavigationMode(CoreHandle) == 3)
             {
-                CRMViewerCtrl* ptr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                COpenGLAvatar* ptr2 = (COpenGLAvatar*)(*(int*)ptr + 0xD7B98);
+                COpenGLAvatar* ptr2 = (COpenGLAvatar*)(CoreHandle + 0xD7B98);
                 *(byte*)((int)ptr2 + 2580) = 1;
                 *(int*)((int)ptr2 + 2584) = pose;
             }
@@ -273,26 +246,22 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_AVATAR_ReleaseCollision()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLAvatar_ReleaseCollision((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98));
+            Module1.COpenGLAvatar_ReleaseCollision((COpenGLAvatar*)(CoreHandle + 0xD7B98));
         }
 
         public unsafe void VIEW_AVATAR_EQUIP_Clear()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Clear passes -1 where VIEW_AVATAR_EQUIP_DeleteItem passes an item id.
-            Module1.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98), -1);
+            Module1.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(CoreHandle + 0xD7B98), -1);
         }
 
         public unsafe void VIEW_AVATAR_EQUIP_DeleteItem(int id)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(*(int*)viewerPtr + 0xD7B98), id);
+            Module1.COpenGLAvatar_ReleaseEquipment((COpenGLAvatar*)(CoreHandle + 0xD7B98), id);
         }
 
         public unsafe void VIEW_XRAY_SetSelected(int[] index, [MarshalAs(UnmanagedType.U1)] bool selected)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             int i = 0;
             // An empty array sends nothing but still renders. index must not be null.
             if (0 < index.Length)
@@ -300,7 +269,7 @@ namespace JalreRexNETInterop
                 do
                 {
                     int item = index[i];
-                    Module1.COpenGLViewer_SetXrayItem(*(int*)viewerPtr, item, selected);
+                    Module1.COpenGLViewer_SetXrayItem(CoreHandle, item, selected);
                     i = i + 1;
                 }
                 while (i < index.Length);
@@ -311,21 +280,18 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_XRAY_Clear()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ReleaseXrayItem(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReleaseXrayItem(CoreHandle);
             Module1.JalreRexCtrl_Render(this.controlPointer);
         }
 
         public unsafe void VIEW_VERTEXCOLOR_ReleaseVertexColor(int index)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_VColorDeleteBody(*(int*)viewerPtr, index);
+            Module1.COpenGLViewer_VColorDeleteBody(CoreHandle, index);
         }
 
         public unsafe void VIEW_MiniView_Render()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_RenderMiniView(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RenderMiniView(CoreHandle);
         }
 
         public unsafe void VIEW_MiniView_Show([MarshalAs(UnmanagedType.U1)] bool visible, int width, int height)
@@ -337,13 +303,11 @@ namespace JalreRexNETInterop
                 return;
             }
 
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ShowMiniView(*(int*)viewerPtr, visible, width, height);
+            Module1.COpenGLViewer_ShowMiniView(CoreHandle, visible, width, height);
         }
 
         public unsafe void VIEW_MiniView_SetObject3DByIndex(int[] index)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // A null or empty array does not clear the mini view's objects; it hides the mini view
             // with size 0 by 0.
             if (index != null && index.Length > 0)
@@ -357,27 +321,25 @@ namespace JalreRexNETInterop
                     *(int*)((int)value + i * 4) = index[i];
                 }
 
-                Module1.COpenGLViewer_MiniView_SetObject3DByIndex((COpenGLViewerMiniView*)(*(int*)viewerPtr + 0x5F5474C), (int*)value, index.Length);
+                Module1.COpenGLViewer_MiniView_SetObject3DByIndex((COpenGLViewerMiniView*)(CoreHandle + 0x5F5474C), (int*)value, index.Length);
                 Module1.memfree(value);
                 // The mini view is re-rendered after its object set changes; the main view is not.
-                Module1.COpenGLViewer_RenderMiniView(*(int*)viewerPtr);
+                Module1.COpenGLViewer_RenderMiniView(CoreHandle);
             }
             else
             {
-                Module1.COpenGLViewer_ShowMiniView(*(int*)viewerPtr, false, 0, 0);
+                Module1.COpenGLViewer_ShowMiniView(CoreHandle, false, 0, 0);
             }
         }
 
         public unsafe void VIEW_MiniView_OnLButtonDown(int x, int y)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnLButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnLButtonDown((void*)(CoreHandle + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnLButtonUp(int x, int y)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnLButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnLButtonUp((void*)(CoreHandle + 0x5F5474C), x, y);
         }
 
         public void VIEW_MiniView_OnLButtonDblClk(int x, int y)
@@ -388,41 +350,35 @@ namespace JalreRexNETInterop
         {
             // Right-button events are routed to the mini view's middle-button handlers, so right
             // and middle buttons act the same in the mini view.
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnMButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonDown((void*)(CoreHandle + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnRButtonUp(int x, int y)
         {
             // This pairs with VIEW_MiniView_OnRButtonDown and also goes to the middle-button
             // handler.
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnMButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonUp((void*)(CoreHandle + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnMButtonDown(int x, int y)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnMButtonDown((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonDown((void*)(CoreHandle + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnMButtonUp(int x, int y)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnMButtonUp((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMButtonUp((void*)(CoreHandle + 0x5F5474C), x, y);
         }
 
         public unsafe void VIEW_MiniView_OnMouseMove(int x, int y)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnMouseMove((void*)(*(int*)viewerPtr + 0x5F5474C), x, y);
+            Module1.COpenGLViewerMiniView_OnMouseMove((void*)(CoreHandle + 0x5F5474C), x, y);
             *(byte*)((int)this.controlPointer + 75) = 1;
         }
 
         public unsafe void VIEW_MiniView_OnMouseWheel(short zDelta, int x, int y)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewerMiniView_OnMouseWheel((void*)(*(int*)viewerPtr + 0x5F5474C), x, y, zDelta);
+            Module1.COpenGLViewerMiniView_OnMouseWheel((void*)(CoreHandle + 0x5F5474C), x, y, zDelta);
         }
 
         public void VIEW_MiniView_OnTimer()
@@ -431,8 +387,7 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_Mold_SetShowMoldLine([MarshalAs(UnmanagedType.U1)] bool bShow)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
+            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
             Module1.CDSMEMountSimul_ShowFlatnessHoleFlow(ptr, bShow);
             this.Render();
         }
@@ -440,8 +395,7 @@ namespace JalreRexNETInterop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_Mold_GetShowMoldLine()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
+            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
             bool flag = Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlow(ptr);
             return flag;
         }
@@ -451,8 +405,7 @@ namespace JalreRexNETInterop
             // A null array returns at once, with no render and no reset of the mouse select mode.
             if (nodeIdOrder != null)
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
+                CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
                 int i;
                 // The array is read as flat (nodeId, order) pairs: i starts at 1 and steps by 2.
                 // For {10, 0, 10, 1, 12} the pairs are (10, 0) and (10, 1), and the trailing 12 is
@@ -479,16 +432,14 @@ namespace JalreRexNETInterop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_Mold_GetMoldLineSegmentShow(int nodeId, int order)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
+            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
             bool flag = Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlowTexture(ptr, nodeId, order);
             return flag;
         }
 
         public unsafe void VIEW_Mold_ResetMoldLineSegmentShow()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(*(int*)viewerPtr + 0x5DDA588);
+            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
             Module1.CDSMEMountSimul_ClearVisibleFlatnessHoleFlowSegment(ptr);
             this.Render();
             // As in VIEW_Mold_SetMoldLineSegmentShow, the render is followed by a return to mouse
@@ -502,121 +453,103 @@ namespace JalreRexNETInterop
             // silently. The getter has no such check.
             if (this.LICENSE_IsAuthManagerProduct() == true)
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_FileComparisonSetViewMode(*(int*)viewerPtr, enable);
+                Module1.COpenGLViewer_FileComparisonSetViewMode(CoreHandle, enable);
             }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_MODELCOMPARISON_GetViewMode()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            bool flag = Module1.COpenGLViewer_FileComparisonGetViewMode(*(int*)viewerPtr);
+            bool flag = Module1.COpenGLViewer_FileComparisonGetViewMode(CoreHandle);
             return flag;
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetTolerence(float tolerence)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_FileComparisonSetTolerence(*(int*)viewerPtr, tolerence);
+            Module1.COpenGLViewer_FileComparisonSetTolerence(CoreHandle, tolerence);
         }
 
         public unsafe float VIEW_MODELCOMPARISON_GetTolerence()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            float tolerence = Module1.COpenGLViewer_FileComparisonGetTolerence(*(int*)viewerPtr);
+            float tolerence = Module1.COpenGLViewer_FileComparisonGetTolerence(CoreHandle);
             return tolerence;
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetDisplayMode(int mode)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // mode is cast to DISPLAY_TYPE without a range check.
-            Module1.COpenGLViewer_FileComparisonSetDisplayMode(*(int*)viewerPtr, (COpenGLFileCompare.DISPLAY_TYPE)mode);
+            Module1.COpenGLViewer_FileComparisonSetDisplayMode(CoreHandle, (COpenGLFileCompare.DISPLAY_TYPE)mode);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_UseOriginalColor([MarshalAs(UnmanagedType.U1)] bool source, [MarshalAs(UnmanagedType.U1)] bool target)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_UseOriginalColor(*(int*)viewerPtr, source, target);
+            Module1.COpenGLViewer_UseOriginalColor(CoreHandle, source, target);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetSolidTransparency([MarshalAs(UnmanagedType.U1)] bool use)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_UseSolidTransaprency(*(int*)viewerPtr, use);
+            Module1.COpenGLViewer_UseSolidTransaprency(CoreHandle, use);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetWireTransparency([MarshalAs(UnmanagedType.U1)] bool use)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_UseWireTransaprency(*(int*)viewerPtr, use);
+            Module1.COpenGLViewer_UseWireTransaprency(CoreHandle, use);
         }
 
         public unsafe void REFERENCEAXIS_AddBy3Point()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ReferenceAxisInput3Pts(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisInput3Pts(CoreHandle);
         }
 
         public unsafe void REFERENCEAXIS_AddBy2Point1Edge()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ReferenceAxisInput2Pts1Edge(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisInput2Pts1Edge(CoreHandle);
         }
 
         public unsafe void REFERENCEAXIS_AddBySurfaceNormal1Edge()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ReferenceAxisInput1Surf1Edge(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisInput1Surf1Edge(CoreHandle);
         }
 
         public unsafe void REFERENCEAXIS_Select(int id, [MarshalAs(UnmanagedType.U1)] bool selection)
         {
             if (id != -1 && selection == true)
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_ReferenceAxisSelect(*(int*)viewerPtr, id);
+                Module1.COpenGLViewer_ReferenceAxisSelect(CoreHandle, id);
             }
             else
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_ReferenceAxisSelect(*(int*)viewerPtr, -1);
+                Module1.COpenGLViewer_ReferenceAxisSelect(CoreHandle, -1);
             }
         }
 
         public unsafe int REFERENCEAXIS_GetSelected()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            int selectedIndex = Module1.COpenGLViewer_ReferenceAxisGetSelectedIndex(*(int*)viewerPtr);
+            int selectedIndex = Module1.COpenGLViewer_ReferenceAxisGetSelectedIndex(CoreHandle);
             return selectedIndex;
         }
 
         public unsafe void REFERENCEAXIS_Activate(int id, [MarshalAs(UnmanagedType.U1)] bool render)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ReferenceAxisActivate(*(int*)viewerPtr, id, render);
+            Module1.COpenGLViewer_ReferenceAxisActivate(CoreHandle, id, render);
         }
 
         public unsafe int REFERENCEAXIS_GetActivated()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            int activatedIndex = Module1.COpenGLViewer_ReferenceAxisGetActivatedIndex(*(int*)viewerPtr);
+            int activatedIndex = Module1.COpenGLViewer_ReferenceAxisGetActivatedIndex(CoreHandle);
             return activatedIndex;
         }
 
         public unsafe void REFERENCEAXIS_Reset()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ReferenceAxisReset(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReferenceAxisReset(CoreHandle);
         }
 
         public unsafe int OBJECT3D_GetNodeIndex(int id)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            // The lookup runs on the viewer address plus 0x18. If the id is unknown or the node
+            // The lookup runs on CoreHandle plus 0x18. If the id is unknown or the node
             // has no leaf, the result is -1. Otherwise it is the int at offset 0xC of the leaf.
-            BstNode* ptr = Module1.CRMObject3DCtrl_GetNodeById(*(int*)viewerPtr + 0x18, id);
+            BstNode* ptr = Module1.CRMObject3DCtrl_GetNodeById(CoreHandle + 0x18, id);
             if (ptr == null)
             {
                 return -1;
@@ -633,10 +566,9 @@ namespace JalreRexNETInterop
 
         public unsafe int OBJECT3D_GetBodyIndex(int id)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // This follows the same rules as OBJECT3D_GetNodeIndex, but for bodies: -1 means the
             // body or its leaf was not found.
-            BstBody* ptr = Module1.CRMObject3DCtrl_GetBodyById(*(int*)viewerPtr + 0x18, id);
+            BstBody* ptr = Module1.CRMObject3DCtrl_GetBodyById(CoreHandle + 0x18, id);
             if (ptr == null)
             {
                 return -1;
@@ -694,14 +626,13 @@ namespace JalreRexNETInterop
             {
                 case 0:
                 {
-                    CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        Module1.COpenGLViewer_SetEnableVisibleAll(*(int*)viewerPtr);
+                        Module1.COpenGLViewer_SetEnableVisibleAll(CoreHandle);
                     }
                     else
                     {
-                        Module1.COpenGLViewer_SetDisableVisibleAll(*(int*)viewerPtr);
+                        Module1.COpenGLViewer_SetDisableVisibleAll(CoreHandle);
                     }
 
                     break;
@@ -709,14 +640,13 @@ namespace JalreRexNETInterop
 
                 case 1:
                 {
-                    CRMViewerCtrl* viewerPtr2 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        Module1.COpenGLViewer_RigidObjectShowAll(*(int*)viewerPtr2);
+                        Module1.COpenGLViewer_RigidObjectShowAll(CoreHandle);
                     }
                     else
                     {
-                        Module1.COpenGLViewer_RigidObjectHideAll(*(int*)viewerPtr2);
+                        Module1.COpenGLViewer_RigidObjectHideAll(CoreHandle);
                     }
 
                     break;
@@ -724,14 +654,13 @@ namespace JalreRexNETInterop
 
                 case 2:
                 {
-                    CRMViewerCtrl* viewerPtr3 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        Module1.JalreRexCtrl_FittingObjectShowAll(*(int*)viewerPtr3, false);
+                        Module1.JalreRexCtrl_FittingObjectShowAll(CoreHandle, false);
                     }
                     else
                     {
-                        Module1.JalreRexCtrl_FittingObjectHideAll(*(int*)viewerPtr3, false);
+                        Module1.JalreRexCtrl_FittingObjectHideAll(CoreHandle, false);
                     }
 
                     break;
@@ -739,10 +668,9 @@ namespace JalreRexNETInterop
 
                 case 3:
                 {
-                    CRMViewerCtrl* viewerPtr4 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == false)
                     {
-                        Module1.COpenGLViewer_SetDisableVisibleAll(*(int*)viewerPtr4);
+                        Module1.COpenGLViewer_SetDisableVisibleAll(CoreHandle);
                     }
 
                     break;
@@ -750,10 +678,9 @@ namespace JalreRexNETInterop
 
                 case 4:
                 {
-                    CRMViewerCtrl* viewerPtr5 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                     if (flag == true)
                     {
-                        Module1.COpenGLViewer_SetEnableVisibleAll(*(int*)viewerPtr5);
+                        Module1.COpenGLViewer_SetEnableVisibleAll(CoreHandle);
                     }
 
                     break;
@@ -769,8 +696,7 @@ namespace JalreRexNETInterop
 
         public unsafe void OBJECT3D_Disassemble([MarshalAs(UnmanagedType.U1)] bool animation, int axis, int target, float distance, float sideGap)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_DisassemblyObjects(*(int*)viewerPtr, animation, axis, target, distance, sideGap);
+            Module1.COpenGLViewer_DisassemblyObjects(CoreHandle, animation, axis, target, distance, sideGap);
         }
 
         public unsafe void OBJECT3D_DisassemblyOption(int option)
@@ -780,28 +706,24 @@ namespace JalreRexNETInterop
             // as they were.
             if (option == 0)
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr, false);
-                Module1.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr, false);
+                Module1.COpenGLViewer_ExplodeSetFlow(CoreHandle, false);
+                Module1.COpenGLViewer_ExplodeSetUpward(CoreHandle, false);
             }
             else if (option == 1)
             {
-                CRMViewerCtrl* viewerPtr2 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr2, false);
-                Module1.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr2, true);
+                Module1.COpenGLViewer_ExplodeSetUpward(CoreHandle, false);
+                Module1.COpenGLViewer_ExplodeSetFlow(CoreHandle, true);
             }
             else if (option == 2)
             {
-                CRMViewerCtrl* viewerPtr3 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_ExplodeSetFlow(*(int*)viewerPtr3, false);
-                Module1.COpenGLViewer_ExplodeSetUpward(*(int*)viewerPtr3, true);
+                Module1.COpenGLViewer_ExplodeSetFlow(CoreHandle, false);
+                Module1.COpenGLViewer_ExplodeSetUpward(CoreHandle, true);
             }
         }
 
         public unsafe void OBJECT3D_DisassemblyClear()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ReleaseDisassemblyObjects(*(int*)viewerPtr);
+            Module1.COpenGLViewer_ReleaseDisassemblyObjects(CoreHandle);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -819,8 +741,7 @@ namespace JalreRexNETInterop
             }
             else
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_DisassemblyObjSet(*(int*)viewerPtr, index, id, recursive);
+                Module1.COpenGLViewer_DisassemblyObjSet(CoreHandle, index, id, recursive);
                 return true;
             }
         }
@@ -830,8 +751,7 @@ namespace JalreRexNETInterop
             // Rendering is turned off for the duration of the explode call and turned back on
             // after it.
             this.VIEW_EnableRender(false);
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_ExplodeRadiusRadtioAnimation(*(int*)viewerPtr, bAnimation, rate, useGroup);
+            Module1.COpenGLViewer_ExplodeRadiusRadtioAnimation(CoreHandle, bAnimation, rate, useGroup);
             this.VIEW_EnableRender(true);
         }
 
@@ -845,12 +765,10 @@ namespace JalreRexNETInterop
                 JalreRexCtrl* ptr = this.controlPointer;
                 if (*(byte*)((int)ptr + 78) != 0)
                 {
-                    CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)ptr + 0x10);
-                    Module1.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr, false);
+                    Module1.COpenGLViewer_EnableEdgeBox(CoreHandle, false);
                 }
 
-                CRMViewerCtrl* viewerPtr2 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr2, true);
+                Module1.COpenGLViewer_EnableMoveBox(CoreHandle, true);
                 *(byte*)((int)this.controlPointer + 76) = 0;
                 *(byte*)((int)this.controlPointer + 77) = 1;
                 *(byte*)((int)this.controlPointer + 78) = 0;
@@ -860,12 +778,10 @@ namespace JalreRexNETInterop
                 JalreRexCtrl* ptr2 = this.controlPointer;
                 if (*(byte*)((int)ptr2 + 77) != 0)
                 {
-                    CRMViewerCtrl* viewerPtr3 = (CRMViewerCtrl*)((int)ptr2 + 0x10);
-                    Module1.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr3, false);
+                    Module1.COpenGLViewer_EnableMoveBox(CoreHandle, false);
                 }
 
-                CRMViewerCtrl* viewerPtr4 = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-                Module1.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr4, true);
+                Module1.COpenGLViewer_EnableEdgeBox(CoreHandle, true);
                 *(byte*)((int)this.controlPointer + 76) = 0;
                 *(byte*)((int)this.controlPointer + 77) = 0;
                 *(byte*)((int)this.controlPointer + 78) = 1;
@@ -877,15 +793,13 @@ namespace JalreRexNETInterop
                 JalreRexCtrl* ptr3 = this.controlPointer;
                 if (*(byte*)((int)ptr3 + 77) != 0)
                 {
-                    CRMViewerCtrl* viewerPtr5 = (CRMViewerCtrl*)((int)ptr3 + 0x10);
-                    Module1.COpenGLViewer_EnableMoveBox(*(int*)viewerPtr5, false);
+                    Module1.COpenGLViewer_EnableMoveBox(CoreHandle, false);
                 }
 
                 JalreRexCtrl* ptr4 = this.controlPointer;
                 if (*(byte*)((int)ptr4 + 0x4E) != 0)
                 {
-                    CRMViewerCtrl* viewerPtr6 = (CRMViewerCtrl*)((int)ptr4 + 0x10);
-                    Module1.COpenGLViewer_EnableEdgeBox(*(int*)viewerPtr6, false);
+                    Module1.COpenGLViewer_EnableEdgeBox(CoreHandle, false);
                 }
 
                 *(byte*)((int)this.controlPointer + 76) = 1;
@@ -945,9 +859,8 @@ namespace JalreRexNETInterop
             }
             else if (mode == 2)
             {
-                CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
                 // All fitting objects are made visible first, then selected.
-                Module1.COpenGLViewer_ShowAllFittingObject(*(int*)viewerPtr);
+                Module1.COpenGLViewer_ShowAllFittingObject(CoreHandle);
                 Module1.JalreRexCtrl_RenderFittingObjectSelectedAll(this.controlPointer, false);
             }
 
@@ -999,10 +912,8 @@ namespace JalreRexNETInterop
                 bottom = y1;
             }
 
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            // The native call receives the viewer address plus 0xCC4, not the viewer address
-            // itself.
-            Module1.COpenGLViewer_SelectObjectByScreenPos(*(int*)viewerPtr + 0xCC4, left, top, right, bottom, bInclude);
+            // The native call receives CoreHandle plus 0xCC4, not CoreHandle itself.
+            Module1.COpenGLViewer_SelectObjectByScreenPos(CoreHandle + 0xCC4, left, top, right, bottom, bInclude);
         }
 
         public unsafe void OBJECT3D_SELECTION_SelectAsFrontViewByScreenBox(int x1, int y1, int x2, int y2, [MarshalAs(UnmanagedType.U1)] bool bInclude)
@@ -1049,45 +960,40 @@ namespace JalreRexNETInterop
                 bottom = y1;
             }
 
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.COpenGLViewer_SelectFrontObjectByScreenPos(*(int*)viewerPtr + 0xCC4, left, top, right, bottom, bInclude);
+            Module1.COpenGLViewer_SelectFrontObjectByScreenPos(CoreHandle + 0xCC4, left, top, right, bottom, bInclude);
         }
 
         public unsafe void OBJECT3D_COLOR_SetColorSelected(uint color)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
             // Every colour and alpha method below enters background rendering mode and leaves it
             // entered. VIEW_EndBackgroundRederingMode is the shown call that ends the mode and
             // renders.
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
-            Module1.COpenGLViewer_SetSelectedNodesColor(*(int*)viewerPtr, color);
+            Module1.COpenGLViewer_SetSelectedNodesColor(CoreHandle, color);
             Module1.SetAutoRefresh(this.controlPointer, true);
             *(byte*)((int)this.controlPointer + 52) = 1;
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreColorSelected()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
-            Module1.COpenGLViewer_RestoreSelectedNodesColor(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RestoreSelectedNodesColor(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreColorAll()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
-            Module1.COpenGLViewer_RestoreNodesColorAll(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RestoreNodesColorAll(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_COLOR_SetAlpha(int[] index, int alpha)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             int value;
             // An alpha of 0 is raised to 1 before scaling, so the smallest opacity sent is 0.01,
             // never 0. Other values go through unchanged and are scaled by 0.01: 50 becomes 0.5
@@ -1140,19 +1046,17 @@ namespace JalreRexNETInterop
             }
 
             alpha = value;
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
             // This applies only to the currently selected nodes; nothing is passed by index.
-            Module1.COpenGLViewer_SetSelectedNodesAlpha(*(int*)viewerPtr, (float)alpha * 0.01F);
+            Module1.COpenGLViewer_SetSelectedNodesAlpha(CoreHandle, (float)alpha * 0.01F);
             Module1.SetAutoRefresh(this.controlPointer, true);
             *(byte*)((int)this.controlPointer + 52) = 1;
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreAlpha(int[] index)
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
             int i = 0;
             if (0 < index.Length)
@@ -1178,41 +1082,37 @@ namespace JalreRexNETInterop
 
         public unsafe void OBJECT3D_COLOR_RestoreAlphaSelected()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
-            Module1.COpenGLViewer_RestoreSelectedNodeTransparency(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RestoreSelectedNodeTransparency(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OBJECT3D_COLOR_RestoreAlphaAll()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
-            Module1.COpenGLViewer_RestoreNodesTransparencyAll(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RestoreNodesTransparencyAll(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OJBECT3D_COLOR_Restore()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
             // Colour is restored first, then transparency. The pair has the same effect as
             // OBJECT3D_COLOR_RestoreColorAll followed by OBJECT3D_COLOR_RestoreAlphaAll, inside
             // one auto-refresh pause.
-            Module1.COpenGLViewer_RestoreNodesColorAll(*(int*)viewerPtr);
-            Module1.COpenGLViewer_RestoreNodesTransparencyAll(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RestoreNodesColorAll(CoreHandle);
+            Module1.COpenGLViewer_RestoreNodesTransparencyAll(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, true);
         }
 
         public unsafe void OJBECT3D_COLOR_RestoreSelected()
         {
-            CRMViewerCtrl* viewerPtr = (CRMViewerCtrl*)((int)this.controlPointer + 0x10);
-            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(*(int*)viewerPtr);
+            Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, false);
-            Module1.COpenGLViewer_RestoreSelectedNodesResource(*(int*)viewerPtr);
+            Module1.COpenGLViewer_RestoreSelectedNodesResource(CoreHandle);
             Module1.SetAutoRefresh(this.controlPointer, true);
         }
     }
