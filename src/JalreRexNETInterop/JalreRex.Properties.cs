@@ -16,15 +16,13 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                JalreRexCtrl* t = this.controlPointer;
                 // With no view, this always reports true, whatever was stored in the flag.
-                return ((t->m_pView == null) || t->m_bEnableSelection);
+                return ((this.controlPointer->m_pView == null) || this.controlPointer->m_bEnableSelection);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                JalreRexCtrl* t = this.controlPointer;
-                t->m_bEnableSelection = value;
+                this.controlPointer->m_bEnableSelection = value;
             }
         }
 
@@ -37,14 +35,12 @@ namespace JalreRexNETInterop
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                JalreRexCtrl* t = this.controlPointer;
-                return ((t->m_pView == null) || t->m_bEnableSelectionRButtonUp);
+                return ((this.controlPointer->m_pView == null) || this.controlPointer->m_bEnableSelectionRButtonUp);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
-                JalreRexCtrl* t = this.controlPointer;
-                t->m_bEnableSelectionRButtonUp = value;
+                this.controlPointer->m_bEnableSelectionRButtonUp = value;
             }
         }
 

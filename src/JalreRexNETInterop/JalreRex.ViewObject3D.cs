@@ -44,7 +44,7 @@ namespace JalreRexNETInterop
             // Ghost view enters background rendering mode and renders, but does not end the mode.
             // The view is enabled when VIEW_CONTROL_GhostView returns true and disabled otherwise.
             Module1.VIEW_CONTROL_BeginBackgroundRenderingMode(CoreHandle);
-            if (Module1.VIEW_CONTROL_GhostView(CoreHandle) == true)
+            if (Module1.VIEW_CONTROL_GhostView(CoreHandle))
             {
                 Module1.VIEW_CONTROL_EnableGhostView(CoreHandle);
             }
@@ -70,8 +70,7 @@ namespace JalreRexNETInterop
             Module1.SetCursorVisible(this.controlPointer, true);
             Module1.JalreRexCtrl_SetSelectionTopology(this.controlPointer, 0);
             Module1.SetAutoRefresh(this.controlPointer, false);
-            bool flag = visible == true;
-            if (flag == true)
+            if (visible)
             {
                 Module1.VIEW_SELECTEDNODEEDGE_SetSelectedNodeEdgeEnable(CoreHandle);
             }
@@ -91,8 +90,7 @@ namespace JalreRexNETInterop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_IsUseWireBoxRenderMode()
         {
-            bool flag = Module1.VIEW_CONTROL_IsUseWireBoxRenderMode(CoreHandle);
-            return flag;
+            return Module1.VIEW_CONTROL_IsUseWireBoxRenderMode(CoreHandle);
         }
 
         public unsafe void VIEW_SetWireBoxRenderModeLineWidth(float width)
@@ -102,8 +100,7 @@ namespace JalreRexNETInterop
 
         public unsafe float VIEW_GetWireBoxRenderModeLineWidth()
         {
-            float width = Module1.VIEW_CONTROL_GetWireBoxRenderModeLineWidth(CoreHandle);
-            return width;
+            return Module1.VIEW_CONTROL_GetWireBoxRenderModeLineWidth(CoreHandle);
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetPos(float x, float y)
@@ -118,8 +115,7 @@ namespace JalreRexNETInterop
 
         public unsafe int VIEW_MARINE_AXIS_GetFontSize()
         {
-            int fontSize = Module1.VIEW_MARINE_AXIS_GetAxisFontSize(CoreHandle);
-            return fontSize;
+            return Module1.VIEW_MARINE_AXIS_GetAxisFontSize(CoreHandle);
         }
 
         public unsafe void VIEW_MARINE_AXIS_SetFontSize(int fontHeightKind)
@@ -141,13 +137,12 @@ namespace JalreRexNETInterop
             if (this.LICENSE_IsAuthManagerProduct() == true)
             {
                 // The perspective request is recorded before any switch into avatar navigation.
-                if (this.VIEW_PerspectiveView == false)
+                if (!this.VIEW_PerspectiveView)
                 {
                     Module1.COpenGLViewer_UsePerspectiveBeforeAvatarMode(CoreHandle, true);
                 }
 
-                CCad3DInterface2.SCENE_MODE sceneMode;
-                sceneMode = Module1.COpenGLViewer_GetSceneMode(CoreHandle);
+                CCad3DInterface2.SCENE_MODE sceneMode = Module1.COpenGLViewer_GetSceneMode(CoreHandle);
                 // Navigation mode 3 is set only when the scene is not already in avatar mode, so
                 // repeated calls do not switch again.
                 if (sceneMode != CCad3DInterface2.SCENE_MODE.SCENE_MODE_AVATAR)
@@ -168,8 +163,7 @@ namespace JalreRexNETInterop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_AVATAR_IsShow()
         {
-            bool flag = Module1.COpenGLAvatar_IsVisible(CoreHandle);
-            return flag;
+            return Module1.COpenGLAvatar_IsVisible(CoreHandle);
         }
 
         public unsafe void VIEW_AVATAR_SetPosition()
@@ -296,9 +290,8 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_MiniView_Show([MarshalAs(UnmanagedType.U1)] bool visible, int width, int height)
         {
-            JalreRexCtrl* ptr = this.controlPointer;
             // This is the only method here that checks controlPointer for null before using it.
-            if (ptr == null)
+            if (this.controlPointer == null)
             {
                 return;
             }
@@ -312,10 +305,9 @@ namespace JalreRexNETInterop
             // with size 0 by 0.
             if (index != null && index.Length > 0)
             {
-                void* value = null;
                 // The native buffer holds 4 bytes per index, so 3 indices take 12 bytes. It is
                 // freed as soon as the call returns, so it lives only for that one call.
-                value = Module1.memalloc((uint)index.Length * 4u);
+                void* value = Module1.memalloc((uint)index.Length * 4u);
                 for (int i = 0; i < index.Length; i++)
                 {
                     *(int*)((int)value + i * 4) = index[i];
@@ -396,8 +388,7 @@ namespace JalreRexNETInterop
         public unsafe bool VIEW_Mold_GetShowMoldLine()
         {
             CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
-            bool flag = Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlow(ptr);
-            return flag;
+            return Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlow(ptr);
         }
 
         public unsafe void VIEW_Mold_SetMoldLineSegmentShow(int[] nodeIdOrder, [MarshalAs(UnmanagedType.U1)] bool bShow)
@@ -433,8 +424,7 @@ namespace JalreRexNETInterop
         public unsafe bool VIEW_Mold_GetMoldLineSegmentShow(int nodeId, int order)
         {
             CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
-            bool flag = Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlowTexture(ptr, nodeId, order);
-            return flag;
+            return Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlowTexture(ptr, nodeId, order);
         }
 
         public unsafe void VIEW_Mold_ResetMoldLineSegmentShow()
@@ -460,8 +450,7 @@ namespace JalreRexNETInterop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_MODELCOMPARISON_GetViewMode()
         {
-            bool flag = Module1.COpenGLViewer_FileComparisonGetViewMode(CoreHandle);
-            return flag;
+            return Module1.COpenGLViewer_FileComparisonGetViewMode(CoreHandle);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetTolerence(float tolerence)
@@ -471,8 +460,7 @@ namespace JalreRexNETInterop
 
         public unsafe float VIEW_MODELCOMPARISON_GetTolerence()
         {
-            float tolerence = Module1.COpenGLViewer_FileComparisonGetTolerence(CoreHandle);
-            return tolerence;
+            return Module1.COpenGLViewer_FileComparisonGetTolerence(CoreHandle);
         }
 
         public unsafe void VIEW_MODELCOMPARISON_SetDisplayMode(int mode)
@@ -513,7 +501,7 @@ namespace JalreRexNETInterop
 
         public unsafe void REFERENCEAXIS_Select(int id, [MarshalAs(UnmanagedType.U1)] bool selection)
         {
-            if (id != -1 && selection == true)
+            if (id != -1 && selection)
             {
                 Module1.COpenGLViewer_ReferenceAxisSelect(CoreHandle, id);
             }
@@ -525,8 +513,7 @@ namespace JalreRexNETInterop
 
         public unsafe int REFERENCEAXIS_GetSelected()
         {
-            int selectedIndex = Module1.COpenGLViewer_ReferenceAxisGetSelectedIndex(CoreHandle);
-            return selectedIndex;
+            return Module1.COpenGLViewer_ReferenceAxisGetSelectedIndex(CoreHandle);
         }
 
         public unsafe void REFERENCEAXIS_Activate(int id, [MarshalAs(UnmanagedType.U1)] bool render)
@@ -536,8 +523,7 @@ namespace JalreRexNETInterop
 
         public unsafe int REFERENCEAXIS_GetActivated()
         {
-            int activatedIndex = Module1.COpenGLViewer_ReferenceAxisGetActivatedIndex(CoreHandle);
-            return activatedIndex;
+            return Module1.COpenGLViewer_ReferenceAxisGetActivatedIndex(CoreHandle);
         }
 
         public unsafe void REFERENCEAXIS_Reset()
@@ -585,9 +571,7 @@ namespace JalreRexNETInterop
 
         public unsafe int OBJECT3D_GetSiblingIndex(int index)
         {
-            JalreRexCtrl* ptr = this.controlPointer;
-            int siblingIndex = Module1.JalreRexCtrl_GetNextSiblingIndex(ptr, index);
-            return siblingIndex;
+            return Module1.JalreRexCtrl_GetNextSiblingIndex(this.controlPointer, index);
         }
 
         public unsafe void OBJECT3D_Show(int[] index, [MarshalAs(UnmanagedType.U1)] bool visible)
@@ -597,25 +581,21 @@ namespace JalreRexNETInterop
             int count = index.Length;
             if (count > 0)
             {
-                void* value = null;
-                value = Module1.memalloc((uint)count * 4u);
+                void* value = Module1.memalloc((uint)count * 4u);
                 for (int i = 0; i < index.Length; i++)
                 {
                     *(int*)((int)value + i * 4) = index[i];
                 }
 
-                // The flag is inverted here: visible true gives b = 0, so false goes as the fourth
-                // argument, and visible false gives true. Changing this flips show and hide for
-                // every caller.
-                byte b = (!visible) ? (byte)1 : (byte)0;
-                Module1.JalreRexCtrl_SetObjectVisibleByIndexArray(this.controlPointer, (int*)value, (uint)index.Length, b != 0, false, false, false, false);
+                // The flag is inverted here: visible true sends false as the fourth argument, and
+                // visible false sends true. Changing this flips show and hide for every caller.
+                Module1.JalreRexCtrl_SetObjectVisibleByIndexArray(this.controlPointer, (int*)value, (uint)index.Length, !visible, false, false, false, false);
                 Module1.memfree(value);
             }
         }
 
         public unsafe void OBJECT3D_Show(int type, [MarshalAs(UnmanagedType.U1)] bool visible)
         {
-            bool flag = visible == true;
             // Auto refresh is off during the switch so that the change ends with the single
             // explicit refresh below, after which auto refresh is turned back on.
             Module1.SetAutoRefresh(this.controlPointer, false);
@@ -626,7 +606,7 @@ namespace JalreRexNETInterop
             {
                 case 0:
                 {
-                    if (flag == true)
+                    if (visible)
                     {
                         Module1.COpenGLViewer_SetEnableVisibleAll(CoreHandle);
                     }
@@ -640,7 +620,7 @@ namespace JalreRexNETInterop
 
                 case 1:
                 {
-                    if (flag == true)
+                    if (visible)
                     {
                         Module1.COpenGLViewer_RigidObjectShowAll(CoreHandle);
                     }
@@ -654,7 +634,7 @@ namespace JalreRexNETInterop
 
                 case 2:
                 {
-                    if (flag == true)
+                    if (visible)
                     {
                         Module1.JalreRexCtrl_FittingObjectShowAll(CoreHandle, false);
                     }
@@ -668,7 +648,7 @@ namespace JalreRexNETInterop
 
                 case 3:
                 {
-                    if (flag == false)
+                    if (!visible)
                     {
                         Module1.COpenGLViewer_SetDisableVisibleAll(CoreHandle);
                     }
@@ -678,7 +658,7 @@ namespace JalreRexNETInterop
 
                 case 4:
                 {
-                    if (flag == true)
+                    if (visible)
                     {
                         Module1.COpenGLViewer_SetEnableVisibleAll(CoreHandle);
                     }
@@ -762,8 +742,7 @@ namespace JalreRexNETInterop
             // only if its byte was set.
             if (mode == 1)
             {
-                JalreRexCtrl* ptr = this.controlPointer;
-                if (*(byte*)((int)ptr + 78) != 0)
+                if (*(byte*)((int)this.controlPointer + 78) != 0)
                 {
                     Module1.COpenGLViewer_EnableEdgeBox(CoreHandle, false);
                 }
@@ -775,8 +754,7 @@ namespace JalreRexNETInterop
             }
             else if (mode == 2)
             {
-                JalreRexCtrl* ptr2 = this.controlPointer;
-                if (*(byte*)((int)ptr2 + 77) != 0)
+                if (*(byte*)((int)this.controlPointer + 77) != 0)
                 {
                     Module1.COpenGLViewer_EnableMoveBox(CoreHandle, false);
                 }
@@ -790,14 +768,12 @@ namespace JalreRexNETInterop
             {
                 // Any mode other than 1 or 2 turns off both the move box and the edge box, then
                 // sets byte 76.
-                JalreRexCtrl* ptr3 = this.controlPointer;
-                if (*(byte*)((int)ptr3 + 77) != 0)
+                if (*(byte*)((int)this.controlPointer + 77) != 0)
                 {
                     Module1.COpenGLViewer_EnableMoveBox(CoreHandle, false);
                 }
 
-                JalreRexCtrl* ptr4 = this.controlPointer;
-                if (*(byte*)((int)ptr4 + 0x4E) != 0)
+                if (*(byte*)((int)this.controlPointer + 78) != 0)
                 {
                     Module1.COpenGLViewer_EnableEdgeBox(CoreHandle, false);
                 }
@@ -823,14 +799,14 @@ namespace JalreRexNETInterop
                     // When selecting, the render state is changed only if ChangeObjectRenderMode
                     // returns false. When deselecting, it is reset to all-false only if
                     // ChangeObjectRenderMode returns true.
-                    if (selection == true)
+                    if (selection)
                     {
-                        if (Module1.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex) == false)
+                        if (!Module1.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex))
                         {
                             Module1.JalreRexCtrl_ChangeObjectRenderState(this.controlPointer, objectIndex, false, true, false, false);
                         }
                     }
-                    else if (Module1.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex) == true)
+                    else if (Module1.JalreRexCtrl_ChangeObjectRenderMode(this.controlPointer, objectIndex))
                     {
                         Module1.JalreRexCtrl_ChangeObjectRenderState(this.controlPointer, objectIndex, false, false, false, false);
                     }
