@@ -226,15 +226,15 @@ namespace JalreRexNETInterop
             // of the avatar object. A pose that is accepted writes 1 and the pose instead.
             if (pose < 0)
             {
-                COpenGLAvatar* objPtr = (COpenGLAvatar*)(CoreHandle + 0xD7B98);
-                *(byte*)((int)objPtr + 2580) = 0;
-                *(int*)((int)objPtr + 2584) = 0;
+                COpenGLAvatar* avatar = (COpenGLAvatar*)(CoreHandle + 0xD7B98);
+                *(byte*)((int)avatar + 2580) = 0;
+                *(int*)((int)avatar + 2584) = 0;
             }
             else if (pose <= 3 || Module1.COpenGLViewer_GetNavigationMode(CoreHandle) == 3)
             {
-                COpenGLAvatar* ptr2 = (COpenGLAvatar*)(CoreHandle + 0xD7B98);
-                *(byte*)((int)ptr2 + 2580) = 1;
-                *(int*)((int)ptr2 + 2584) = pose;
+                COpenGLAvatar* avatar = (COpenGLAvatar*)(CoreHandle + 0xD7B98);
+                *(byte*)((int)avatar + 2580) = 1;
+                *(int*)((int)avatar + 2584) = pose;
             }
         }
 
@@ -307,14 +307,14 @@ namespace JalreRexNETInterop
             {
                 // The native buffer holds 4 bytes per index, so 3 indices take 12 bytes. It is
                 // freed as soon as the call returns, so it lives only for that one call.
-                void* value = Module1.memalloc((uint)index.Length * 4u);
+                void* buffer = Module1.memalloc((uint)index.Length * 4u);
                 for (int i = 0; i < index.Length; i++)
                 {
-                    *(int*)((int)value + i * 4) = index[i];
+                    *(int*)((int)buffer + i * 4) = index[i];
                 }
 
-                Module1.COpenGLViewer_MiniView_SetObject3DByIndex((COpenGLViewerMiniView*)(CoreHandle + 0x5F5474C), (int*)value, index.Length);
-                Module1.memfree(value);
+                Module1.COpenGLViewer_MiniView_SetObject3DByIndex((COpenGLViewerMiniView*)(CoreHandle + 0x5F5474C), (int*)buffer, index.Length);
+                Module1.memfree(buffer);
                 // The mini view is re-rendered after its object set changes; the main view is not.
                 Module1.COpenGLViewer_RenderMiniView(CoreHandle);
             }
@@ -379,16 +379,16 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_Mold_SetShowMoldLine([MarshalAs(UnmanagedType.U1)] bool bShow)
         {
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
-            Module1.CDSMEMountSimul_ShowFlatnessHoleFlow(ptr, bShow);
+            CDSMEMountSimul* mountSimul = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
+            Module1.CDSMEMountSimul_ShowFlatnessHoleFlow(mountSimul, bShow);
             this.Render();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_Mold_GetShowMoldLine()
         {
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
-            return Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlow(ptr);
+            CDSMEMountSimul* mountSimul = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
+            return Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlow(mountSimul);
         }
 
         public unsafe void VIEW_Mold_SetMoldLineSegmentShow(int[] nodeIdOrder, [MarshalAs(UnmanagedType.U1)] bool bShow)
@@ -396,7 +396,7 @@ namespace JalreRexNETInterop
             // A null array returns at once, with no render and no reset of the mouse select mode.
             if (nodeIdOrder != null)
             {
-                CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
+                CDSMEMountSimul* mountSimul = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
                 int i;
                 // The array is read as flat (nodeId, order) pairs: i starts at 1 and steps by 2.
                 // For {10, 0, 10, 1, 12} the pairs are (10, 0) and (10, 1), and the trailing 12 is
@@ -408,7 +408,7 @@ namespace JalreRexNETInterop
                     {
                         int nodeId = nodeIdOrder[i - 1];
                         int order = nodeIdOrder[i];
-                        Module1.CDSMEMountSimul_SetVisibleFlatnessHoleFlowSegment(ptr, nodeId, order, bShow);
+                        Module1.CDSMEMountSimul_SetVisibleFlatnessHoleFlowSegment(mountSimul, nodeId, order, bShow);
                         i += 2;
                     }
                     while (i < nodeIdOrder.Length);
@@ -423,14 +423,14 @@ namespace JalreRexNETInterop
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool VIEW_Mold_GetMoldLineSegmentShow(int nodeId, int order)
         {
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
-            return Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlowTexture(ptr, nodeId, order);
+            CDSMEMountSimul* mountSimul = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
+            return Module1.CDSMEMountSimul_GetVisibleFlatnessHoleFlowTexture(mountSimul, nodeId, order);
         }
 
         public unsafe void VIEW_Mold_ResetMoldLineSegmentShow()
         {
-            CDSMEMountSimul* ptr = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
-            Module1.CDSMEMountSimul_ClearVisibleFlatnessHoleFlowSegment(ptr);
+            CDSMEMountSimul* mountSimul = (CDSMEMountSimul*)(CoreHandle + 0x5DDA588);
+            Module1.CDSMEMountSimul_ClearVisibleFlatnessHoleFlowSegment(mountSimul);
             this.Render();
             // As in VIEW_Mold_SetMoldLineSegmentShow, the render is followed by a return to mouse
             // select mode.
@@ -535,38 +535,38 @@ namespace JalreRexNETInterop
         {
             // The lookup runs on CoreHandle plus 0x18. If the id is unknown or the node
             // has no leaf, the result is -1. Otherwise it is the int at offset 0xC of the leaf.
-            BstNode* ptr = Module1.CRMObject3DCtrl_GetNodeById(CoreHandle + 0x18, id);
-            if (ptr == null)
+            BstNode* node = Module1.CRMObject3DCtrl_GetNodeById(CoreHandle + 0x18, id);
+            if (node == null)
             {
                 return -1;
             }
 
-            CRMCad3DNode* ptr2 = (CRMCad3DNode*)Module1.BstShapeWithAttr_leaf((BstShapeWithAttr*)ptr);
-            if (ptr2 == null)
+            CRMCad3DNode* leaf = (CRMCad3DNode*)Module1.BstShapeWithAttr_leaf((BstShapeWithAttr*)node);
+            if (leaf == null)
             {
                 return -1;
             }
 
-            return *(int*)((int)ptr2 + 0xC);
+            return *(int*)((int)leaf + 0xC);
         }
 
         public unsafe int OBJECT3D_GetBodyIndex(int id)
         {
             // This follows the same rules as OBJECT3D_GetNodeIndex, but for bodies: -1 means the
             // body or its leaf was not found.
-            BstBody* ptr = Module1.CRMObject3DCtrl_GetBodyById(CoreHandle + 0x18, id);
-            if (ptr == null)
+            BstBody* body = Module1.CRMObject3DCtrl_GetBodyById(CoreHandle + 0x18, id);
+            if (body == null)
             {
                 return -1;
             }
 
-            CRMCad3DNode* ptr2 = (CRMCad3DNode*)Module1.BstShapeWithAttr_leaf((BstShapeWithAttr*)ptr);
-            if (ptr2 == null)
+            CRMCad3DNode* leaf = (CRMCad3DNode*)Module1.BstShapeWithAttr_leaf((BstShapeWithAttr*)body);
+            if (leaf == null)
             {
                 return -1;
             }
 
-            return *(int*)((int)ptr2 + 0xC);
+            return *(int*)((int)leaf + 0xC);
         }
 
         public unsafe int OBJECT3D_GetSiblingIndex(int index)
@@ -581,16 +581,16 @@ namespace JalreRexNETInterop
             int count = index.Length;
             if (count > 0)
             {
-                void* value = Module1.memalloc((uint)count * 4u);
+                void* buffer = Module1.memalloc((uint)count * 4u);
                 for (int i = 0; i < index.Length; i++)
                 {
-                    *(int*)((int)value + i * 4) = index[i];
+                    *(int*)((int)buffer + i * 4) = index[i];
                 }
 
                 // The flag is inverted here: visible true sends false as the fourth argument, and
                 // visible false sends true. Changing this flips show and hide for every caller.
-                Module1.JalreRexCtrl_SetObjectVisibleByIndexArray(this.controlPointer, (int*)value, (uint)index.Length, !visible, false, false, false, false);
-                Module1.memfree(value);
+                Module1.JalreRexCtrl_SetObjectVisibleByIndexArray(this.controlPointer, (int*)buffer, (uint)index.Length, !visible, false, false, false, false);
+                Module1.memfree(buffer);
             }
         }
 
@@ -991,11 +991,11 @@ namespace JalreRexNETInterop
                 do
                 {
                     int objectIndex = index[i];
-                    CRMCad3DNode* ptr = Module1.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
+                    CRMCad3DNode* node = Module1.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
                     // Indices that do not resolve to a node are skipped without error.
-                    if (ptr != null)
+                    if (node != null)
                     {
-                        Module1.CRMCad3DNode_SetAlphaTransparency(ptr, true, (float)alpha * 0.01F, true);
+                        Module1.CRMCad3DNode_SetAlphaTransparency(node, true, (float)alpha * 0.01F, true);
                     }
 
                     i = i + 1;
@@ -1040,12 +1040,12 @@ namespace JalreRexNETInterop
                 do
                 {
                     int objectIndex = index[i];
-                    CRMCad3DNode* ptr = Module1.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
-                    if (ptr != null)
+                    CRMCad3DNode* node = Module1.JalreRexCtrl_GetNodePtr(this.controlPointer, objectIndex);
+                    if (node != null)
                     {
                         // Restoring passes false with an alpha of 1, which is full opacity on the
                         // 0.01 scale used by OBJECT3D_COLOR_SetAlpha.
-                        Module1.CRMCad3DNode_SetAlphaTransparency(ptr, false, 1f, true);
+                        Module1.CRMCad3DNode_SetAlphaTransparency(node, false, 1f, true);
                     }
 
                     i = i + 1;
