@@ -547,7 +547,7 @@ namespace JalreRexNETInterop
                 return -1;
             }
 
-            return *(int*)((int)leaf + 0xC);
+            return leaf->m_nIndex;
         }
 
         public unsafe int OBJECT3D_GetBodyIndex(int id)
@@ -566,7 +566,7 @@ namespace JalreRexNETInterop
                 return -1;
             }
 
-            return *(int*)((int)leaf + 0xC);
+            return leaf->m_nIndex;
         }
 
         public unsafe int OBJECT3D_GetSiblingIndex(int index)
