@@ -777,7 +777,7 @@ internal partial class Module1
 	internal unsafe static CD2DWnd_Objects* FindObjectById(CD2DWnd_Canvas* canvas, int ID)
 	{
 		// Resolves the ID to an index first, then fetches the object by that index.
-		return Module1.lwm(canvas, Module1.lwn(canvas, ID));
+		return Module1.CD2DWnd_Canvas_GetObjectAt(canvas, Module1.CD2DWnd_Canvas_FindObjectIndexByID(canvas, ID));
 	}
 
 	/// <summary>

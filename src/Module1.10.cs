@@ -489,8 +489,8 @@ internal unsafe partial class Module1
         // otherwise the call does nothing.
         if (lca(*(int*)((byte*)a + 16) + 24))
         {
-            lnx(*(int*)((byte*)a + 16), visible);
-            lnw(*(int*)((byte*)a + 16) + 24, visible);
+            Frame_SetVisible(*(int*)((byte*)a + 16), visible);
+            Frame_SetGridVisible(*(int*)((byte*)a + 16) + 24, visible);
         }
     }
 
@@ -1359,7 +1359,7 @@ internal unsafe partial class Module1
         uint num = (uint)(*(int*)((byte*)a + 16));
         if (num != 0U)
         {
-            kvg(num);
+            FreeBuffer(num);
         }
         *(int*)((byte*)a + 16) = 0;
         *((long*)a) = 0;

@@ -23,7 +23,7 @@ internal partial class Module1
 		uint buffer = (uint)(*(int*)((nint)a + 16));
 		if (buffer != 0)
 		{
-			kvg(buffer);
+			FreeBuffer(buffer);
 		}
 		*(int*)((nint)a + 16) = 0;
 	}
@@ -50,7 +50,7 @@ internal partial class Module1
 		uint buffer = (uint)(*(int*)((nint)a + 16));
 		if (buffer != 0)
 		{
-			kvg(buffer);
+			FreeBuffer(buffer);
 		}
 		*(int*)((nint)a + 16) = 0;
 	}
@@ -81,7 +81,7 @@ internal partial class Module1
 
 	internal static unsafe BstNode* GetNodeHandle(JalreRexCtrl* pCtrl, int index)
 	{
-		CRMCad3DNode* cadNode = ipi(pCtrl, index);
+		CRMCad3DNode* cadNode = JalreRexCtrl_GetNodeByIndex(pCtrl, index);
 		if (cadNode == null)
 		{
 			return null;
@@ -114,7 +114,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		CRMCad3DNode* cadNode = ipi(pCtrl, index);
+		CRMCad3DNode* cadNode = JalreRexCtrl_GetNodeByIndex(pCtrl, index);
 		if (cadNode == null)
 		{
 			return;
@@ -698,7 +698,7 @@ internal partial class Module1
 
 	internal static unsafe void RotateView(CCad3DInterface2* a, float rotateX, float rotateY)
 	{
-		krv(a, rotateX, rotateY, 0f);
+		CCad3DInterface2_Rotate(a, rotateX, rotateY, 0f);
 	}
 
 	internal static unsafe void SetIsoViewDirection(CCad3DInterface2* a, CCad3DInterface2.ISO_VIEW_DIRECTION_STYLE style)
@@ -763,7 +763,7 @@ internal partial class Module1
 		uint buffer = (uint)(*(int*)((nint)a + 16));
 		if (buffer != 0)
 		{
-			// This buffer type is released with ksp and the extra argument 3, unlike the kvg path
+			// This buffer type is released with ksp and the extra argument 3, unlike the FreeBuffer path
 			// used for the other headers.
 			ksp(buffer, 3u);
 		}

@@ -645,7 +645,7 @@ partial class Module1 {
   internal static unsafe void ReleaseColumns(SHTree_Column* column) {
     uint columns = (uint)*(int*)Unsafe.Add<int>((void*)column, 4);
     if (columns != 0)
-      kvg(columns);
+      FreeBuffer(columns);
     *(int*)Unsafe.Add<int>((void*)column, 4) = 0;
     *(int*)Unsafe.Add<int>((void*)column, 2) = 0;
     *(int*)Unsafe.Add<int>((void*)column, 3) = 0;

@@ -916,7 +916,7 @@ internal partial class Module1
 		*(int*)((nint)(void*)info + 40) = 0;
 	}
 	/// <summary>
-	/// Any buffer held at offset 8 is released through kvg before the fields are zeroed. Because
+	/// Any buffer held at offset 8 is released through FreeBuffer before the fields are zeroed. Because
 	/// the pointer is cleared afterwards, a repeated reset never releases the same buffer twice.
 	/// </summary>
 	internal unsafe static void ResetTreeItemViewInfo(SHTree_ItemViewInfo* info)
@@ -924,7 +924,7 @@ internal partial class Module1
 		uint buffer = (uint)(*(int*)((nint)(void*)info + 8));
 		if (buffer != 0)
 		{
-			kvg(buffer);
+			FreeBuffer(buffer);
 		}
 		*(int*)((nint)(void*)info + 8) = 0;
 		*(int*)((nint)(void*)info + 12) = 0;

@@ -742,27 +742,27 @@ internal partial class Module1 {
 	/// to the engine, so that field must be set before any of them is used.
 	/// </summary>
 	internal static unsafe void SetControlId(JalreRexCtrl* a, int id) {
-		lmn(*(int*)((byte*)a + 16), id);
+		Animation_Delete(*(int*)((byte*)a + 16), id);
 	}
 
 	internal static unsafe void ResetControl(JalreRexCtrl* a) {
-		lmm(*(int*)((byte*)a + 16));
+		Animation_Clear(*(int*)((byte*)a + 16));
 	}
 
 	internal static unsafe void StartControlId(JalreRexCtrl* a, int id) {
-		lml(*(int*)((byte*)a + 16), id);
+		Animation_Select(*(int*)((byte*)a + 16), id);
 	}
 
 	internal static unsafe void SetAnimationPosition(JalreRexCtrl* a, [MarshalAs(UnmanagedType.U1)] bool bCurrentPosition, float fTime) {
-		lmk(*(int*)((byte*)a + 16), bCurrentPosition, fTime);
+		Animation_Start(*(int*)((byte*)a + 16), bCurrentPosition, fTime);
 	}
 
 	internal static unsafe float GetAnimationTime(JalreRexCtrl* a) {
-		return lmj(*(int*)((byte*)a + 16));
+		return Animation_Pause(*(int*)((byte*)a + 16));
 	}
 
 	internal static unsafe int RunAnimation(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel) {
-		return lmi(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel);
+		return Animation_AddKey(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel);
 	}
 
 	/// <summary>
@@ -774,15 +774,15 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe int GetKeyFrameValue(JalreRexCtrl* a, float fTime, int keyid) {
-		return lmg(*(int*)((byte*)a + 16), fTime, keyid);
+		return Animation_CopyKey(*(int*)((byte*)a + 16), fTime, keyid);
 	}
 
 	internal static unsafe void SetKeyFrameTime(JalreRexCtrl* a, int keyid, float fTime) {
-		lmf(*(int*)((byte*)a + 16), keyid, fTime);
+		Animation_MoveKey(*(int*)((byte*)a + 16), keyid, fTime);
 	}
 
 	internal static unsafe void SetAnimationId(JalreRexCtrl* a, int id) {
-		lme(*(int*)((byte*)a + 16), id);
+		Animation_DeleteKey(*(int*)((byte*)a + 16), id);
 	}
 
 	internal static unsafe void NoOpGroupKey(SOPENGLANIMATION_GROUPANIMATION_KEY* a) {
@@ -792,11 +792,11 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe float GetControlValueY(JalreRexCtrl* a) {
-		return lly(*(int*)((byte*)a + 16));
+		return Animation_GetCurrentPlayingTime(*(int*)((byte*)a + 16));
 	}
 
 	internal static unsafe float GetControlValueX(JalreRexCtrl* a) {
-		return llx(*(int*)((byte*)a + 16));
+		return Animation_GetAnimationTimeLength(*(int*)((byte*)a + 16));
 	}
 
 	/// <summary>
@@ -804,7 +804,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void SetUseCameraKey(JalreRexCtrl* a, int nUseCameraKey) {
 		bool bCameraTargetAnimation = (nUseCameraKey == 1) ? true : false;
-		llt(*(int*)((byte*)a + 16), bCameraTargetAnimation);
+		Animation_SetAniKeyAnimationUseCameraKeyMode(*(int*)((byte*)a + 16), bCameraTargetAnimation);
 	}
 
 	/// <summary>
@@ -812,7 +812,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void SetRepeat(JalreRexCtrl* a, int nRepeat) {
 		bool bRepeat = (nRepeat == 1) ? true : false;
-		lls(*(int*)((byte*)a + 16), bRepeat);
+		Animation_SetAniKeyAnimationRepeatMode(*(int*)((byte*)a + 16), bRepeat);
 	}
 
 	/// <summary>
@@ -820,39 +820,39 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void SetShow(JalreRexCtrl* a, int bShow) {
 		bool bAnimationMarker_Show = (bShow == 1) ? true : false;
-		llr(*(int*)((byte*)a + 16), bAnimationMarker_Show);
+		Animation_SetShowAnimationMoveLine(*(int*)((byte*)a + 16), bAnimationMarker_Show);
 	}
 
 	internal static unsafe void SetAxis(JalreRexCtrl* a, int nAxis) {
-		lll(*(int*)((byte*)a + 16), nAxis);
+		Animation_SetAniKeyAnimationShowEffectMoveAxis(*(int*)((byte*)a + 16), nAxis);
 	}
 
 	internal static unsafe int GetAxisState(JalreRexCtrl* a) {
-		return llk(*(int*)((byte*)a + 16));
+		return Animation_GetAniKeyAnimationShowEffectMoveAxis(*(int*)((byte*)a + 16));
 	}
 
 	internal static unsafe void SetSecondLength(JalreRexCtrl* a, float fSecondLength) {
-		llj(*(int*)((byte*)a + 16), fSecondLength);
+		Animation_SetAniKeyAnimationShowEffectTimeLength(*(int*)((byte*)a + 16), fSecondLength);
 	}
 
 	internal static unsafe float GetSecondLength(JalreRexCtrl* a) {
-		return lli(*(int*)((byte*)a + 16));
+		return Animation_GetAniKeyAnimationShowEffectTimeLength(*(int*)((byte*)a + 16));
 	}
 
 	internal static unsafe void SetMoveLength(JalreRexCtrl* a, float fMoveLength) {
-		llh(*(int*)((byte*)a + 16), fMoveLength);
+		Animation_SetAniKeyAnimationShowEffectMoveLength(*(int*)((byte*)a + 16), fMoveLength);
 	}
 
 	internal static unsafe float GetMoveLength(JalreRexCtrl* a) {
-		return llg(*(int*)((byte*)a + 16));
+		return Animation_GetAniKeyAnimationShowEffectMoveLength(*(int*)((byte*)a + 16));
 	}
 
 	internal static unsafe int GetCountCtrl(JalreRexCtrl* a) {
-		return lmr(*(int*)((byte*)a + 16));
+		return Animation_GetAniKeyAnimationNumber(*(int*)((byte*)a + 16));
 	}
 
 	internal static unsafe int GetItemAtIndex(JalreRexCtrl* a, int index) {
-		return lmq(*(int*)((byte*)a + 16), index);
+		return Animation_GetAniKeyAnimationID(*(int*)((byte*)a + 16), index);
 	}
 
 	/// <summary>

@@ -65,14 +65,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_Delete.</summary>
-    internal static unsafe void lmn(int core, int id)
+    internal static unsafe void Animation_Delete(int core, int id)
     {
         EngineState e = Engine(core);
         if (e != null) e.Animations.Remove(id);
     }
 
     /// <summary>ANIMATION_Clear.</summary>
-    internal static unsafe void lmm(int core)
+    internal static unsafe void Animation_Clear(int core)
     {
         EngineState e = Engine(core);
         if (e == null) return;
@@ -82,7 +82,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_Select: an unknown id leaves the current animation as it is.</summary>
-    internal static unsafe void lml(int core, int id)
+    internal static unsafe void Animation_Select(int core, int id)
     {
         EngineState e = Engine(core);
         if (e == null || !e.Animations.ContainsKey(id)) return;
@@ -92,7 +92,7 @@ internal unsafe partial class Module1
 
     /// <summary>ANIMATION_Start: plays from the current position or from fTime; at or past the
     /// end (and not repeating) it finishes at once.</summary>
-    internal static unsafe void lmk(int core, bool bCurrentPosition, float fTime)
+    internal static unsafe void Animation_Start(int core, bool bCurrentPosition, float fTime)
     {
         EngineState e = Engine(core);
         if (e == null || AnimKeys(e) == null) return;
@@ -107,7 +107,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_Pause: returns the position it stops at.</summary>
-    internal static unsafe float lmj(int core)
+    internal static unsafe float Animation_Pause(int core)
     {
         EngineState e = Engine(core);
         if (e == null) return 0f;
@@ -116,7 +116,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_AddKey: returns the new key id.</summary>
-    internal static unsafe int lmi(int core, float fTime, bool bUseCamera, bool bUseModel)
+    internal static unsafe int Animation_AddKey(int core, float fTime, bool bUseCamera, bool bUseModel)
     {
         EngineState e = Engine(core);
         if (e == null) return -1;
@@ -128,7 +128,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_CopyKey: a copy of key keyid at fTime in the same animation, or -1.</summary>
-    internal static unsafe int lmg(int core, float fTime, int keyid)
+    internal static unsafe int Animation_CopyKey(int core, float fTime, int keyid)
     {
         EngineState e = Engine(core);
         if (e == null) return -1;
@@ -144,7 +144,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_MoveKey.</summary>
-    internal static unsafe void lmf(int core, int keyid, float fTime)
+    internal static unsafe void Animation_MoveKey(int core, int keyid, float fTime)
     {
         EngineState e = Engine(core);
         AnimKey k = e == null ? null : AnimFindKey(e, keyid);
@@ -152,7 +152,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_DeleteKey.</summary>
-    internal static unsafe void lme(int core, int id)
+    internal static unsafe void Animation_DeleteKey(int core, int id)
     {
         EngineState e = Engine(core);
         if (e == null) return;
@@ -175,47 +175,47 @@ internal unsafe partial class Module1
     }
 
     /// <summary>ANIMATION_GetCurrentPlayingTime.</summary>
-    internal static unsafe float lly(int core)
+    internal static unsafe float Animation_GetCurrentPlayingTime(int core)
     {
         EngineState e = Engine(core);
         return e == null ? 0f : e.AnimTime;
     }
 
     /// <summary>ANIMATION_GetAnimationTimeLength: the length set, else the last key's time.</summary>
-    internal static unsafe float llx(int core)
+    internal static unsafe float Animation_GetAnimationTimeLength(int core)
     {
         EngineState e = Engine(core);
         return e == null ? 0f : AnimLength(e);
     }
 
-    internal static unsafe void lv_SetAnimationTimeLength(int core, float fTime)
+    internal static unsafe void Animation_SetAnimationTimeLength(int core, float fTime)
     {
         EngineSet(core, "ANIMATION_AnimationTimeLength", fTime);
     }
 
 
 
-    internal static unsafe void llt(int core, bool b) { EngineSet(core, "ANIMATION_AniKeyAnimationUseCameraKeyMode", b); }
-    internal static unsafe void lls(int core, bool b) { EngineSet(core, "ANIMATION_AniKeyAnimationRepeatMode", b); }
-    internal static unsafe void llr(int core, bool b) { EngineSet(core, "ANIMATION_ShowAnimationMoveLine", b); }
-    internal static unsafe void lll(int core, int axis) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", axis); }
-    internal static unsafe int llk(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", 0); }
-    internal static unsafe void llj(int core, float f) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", f); }
-    internal static unsafe float lli(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", 1f); }
-    internal static unsafe void llh(int core, float f) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", f); }
-    internal static unsafe float llg(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", 1f); }
+    internal static unsafe void Animation_SetAniKeyAnimationUseCameraKeyMode(int core, bool b) { EngineSet(core, "ANIMATION_AniKeyAnimationUseCameraKeyMode", b); }
+    internal static unsafe void Animation_SetAniKeyAnimationRepeatMode(int core, bool b) { EngineSet(core, "ANIMATION_AniKeyAnimationRepeatMode", b); }
+    internal static unsafe void Animation_SetShowAnimationMoveLine(int core, bool b) { EngineSet(core, "ANIMATION_ShowAnimationMoveLine", b); }
+    internal static unsafe void Animation_SetAniKeyAnimationShowEffectMoveAxis(int core, int axis) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", axis); }
+    internal static unsafe int Animation_GetAniKeyAnimationShowEffectMoveAxis(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveAxis", 0); }
+    internal static unsafe void Animation_SetAniKeyAnimationShowEffectTimeLength(int core, float f) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", f); }
+    internal static unsafe float Animation_GetAniKeyAnimationShowEffectTimeLength(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectTimeLength", 1f); }
+    internal static unsafe void Animation_SetAniKeyAnimationShowEffectMoveLength(int core, float f) { EngineSet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", f); }
+    internal static unsafe float Animation_GetAniKeyAnimationShowEffectMoveLength(int core) { return EngineGet(core, "ANIMATION_AniKeyAnimationShowEffectMoveLength", 1f); }
     internal static unsafe bool Animation_GetUseEffect(int core) { return EngineGet(core, "ANIMATION_UseEffect", false); }
     internal static unsafe void Animation_SetUseEffect(int core, bool b) { EngineSet(core, "ANIMATION_UseEffect", b); }
 
     /// <summary>ANIMATION_GetAniKeyAnimationNumber.</summary>
-    internal static unsafe int lmr(int core)
+    internal static unsafe int Animation_GetAniKeyAnimationNumber(int core)
     {
         EngineState e = Engine(core);
         return e == null ? 0 : e.Animations.Count;
     }
 
     /// <summary>ANIMATION_GetAniKeyAnimationID: ids in ascending order, -1 past the end.</summary>
-    internal static unsafe int lmq(int core, int index)
+    internal static unsafe int Animation_GetAniKeyAnimationID(int core, int index)
     {
         EngineState e = Engine(core);
         if (e == null || index < 0 || index >= e.Animations.Count) return -1;
@@ -265,14 +265,14 @@ internal unsafe partial class Module1
         return e != null && AvatarPathFind(e, e.AvatarPathCurrent) != null ? e : null;
     }
 
-    internal static unsafe bool lv_IsPlaying(int core)
+    internal static unsafe bool AvatarPath_IsPlaying(int core)
     {
         EngineState e = Engine(core);
         return e != null && e.AvatarPathPlaying;
     }
 
     /// <summary>Plays the current path from tickStartPosition; at or past its end it finishes at once.</summary>
-    internal static unsafe void lv_Play(int core, int tickStartPosition)
+    internal static unsafe void AvatarPath_Play(int core, int tickStartPosition)
     {
         EngineState e = AvatarPathEngine(core);
         if (e == null) return;
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
         AvatarPathSeek(e, tickStartPosition, 0);
     }
 
-    internal static unsafe void lv_Stop(int core)
+    internal static unsafe void AvatarPath_Stop(int core)
     {
         EngineState e = Engine(core);
         if (e == null) return;
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Returns the tick it pauses at.</summary>
-    internal static unsafe int lv_Pause(int core)
+    internal static unsafe int AvatarPath_Pause(int core)
     {
         EngineState e = Engine(core);
         if (e == null) return 0;
@@ -297,31 +297,31 @@ internal unsafe partial class Module1
         return e.AvatarPathTick;
     }
 
-    internal static unsafe void lv_Rewind(int core)
+    internal static unsafe void AvatarPath_Rewind(int core)
     {
         EngineState e = AvatarPathEngine(core);
         if (e != null) AvatarPathSeek(e, 0, 2);
     }
 
-    internal static unsafe int lv_TickPosition(int core)
+    internal static unsafe int AvatarPath_GetTickPosition(int core)
     {
         EngineState e = Engine(core);
         return e == null ? 0 : e.AvatarPathTick;
     }
 
-    internal static unsafe int lv_AnimationTime(int core)
+    internal static unsafe int AvatarPath_GetAnimationTime(int core)
     {
         EngineState e = Engine(core);
         return e == null ? 0 : AvatarPathLength(e);
     }
 
-    internal static unsafe void lv_ShowAvatarPosition_Index(int core, int index)
+    internal static unsafe void AvatarPath_ShowAvatarPositionIndex(int core, int index)
     {
         EngineState e = AvatarPathEngine(core);
         if (e != null) AvatarPathSeek(e, index * AvatarPathSegment(e), 1);
     }
 
-    internal static unsafe void lv_ShowAvatarPosition_Tick(int core, int tick)
+    internal static unsafe void AvatarPath_ShowAvatarPositionTick(int core, int tick)
     {
         EngineState e = AvatarPathEngine(core);
         if (e != null) AvatarPathSeek(e, tick, 1);
@@ -462,6 +462,6 @@ internal unsafe partial class Module1
     /// <summary>Shows the current path's position index, as AVATARPATH_ShowAvatarPositionIndex.</summary>
     internal static unsafe void AvatarPath_SetCurrentPosition(int core, int index)
     {
-        lv_ShowAvatarPosition_Index(core, index);
+        AvatarPath_ShowAvatarPositionIndex(core, index);
     }
 }

@@ -287,9 +287,9 @@ internal unsafe partial class Module1
         if (d != null) d.Redraws++;
     }
 
-    internal static void lnv(int window) { Drawing2D_SetCursorRedraw(window); }
+    internal static void Drawing2D_RefreshWindow(int window) { Drawing2D_SetCursorRedraw(window); }
 
-    internal static void jgb(JalreRexCtrl* ctrl) { Drawing2D_SetCursorRedraw((int)ctrl); }
+    internal static void JalreRexCtrl_Redraw(JalreRexCtrl* ctrl) { Drawing2D_SetCursorRedraw((int)ctrl); }
 
     internal static void Drawing2D_Render(int window) { Drawing2D_SetCursorRedraw(window); }
 
@@ -310,9 +310,9 @@ internal unsafe partial class Module1
     // Objects by slot index and id.
     internal static CD2DWnd_Objects* Drawing2D_SelectObjectByIndex(int view, int index) { return D2DObject(view, index); }
 
-    internal static CD2DWnd_Objects* lwm(int list, int index) { return D2DObject(list, index); }
+    internal static CD2DWnd_Objects* CD2DWnd_Canvas_GetObjectAt(int list, int index) { return D2DObject(list, index); }
 
-    internal static CD2DWnd_Objects* lwm(CD2DWnd_Canvas* list, int index) { return D2DObject((long)list, index); }
+    internal static CD2DWnd_Objects* CD2DWnd_Canvas_GetObjectAt(CD2DWnd_Canvas* list, int index) { return D2DObject((long)list, index); }
 
     internal static int Drawing2D_SelectObjectIndexByID(int view, int id)
     {
@@ -322,14 +322,14 @@ internal unsafe partial class Module1
 
     internal static int Drawing2D_FindObjectIndexByID(int core, int id) { return Drawing2D_SelectObjectIndexByID(core, id); }
 
-    internal static int lwn(int list, int id) { return Drawing2D_SelectObjectIndexByID(list, id); }
+    internal static int CD2DWnd_Canvas_FindObjectIndexByID(int list, int id) { return Drawing2D_SelectObjectIndexByID(list, id); }
 
-    internal static int lwn(CD2DWnd_Canvas* list, int id) { return Drawing2D_SelectObjectIndexByID((int)list, id); }
+    internal static int CD2DWnd_Canvas_FindObjectIndexByID(CD2DWnd_Canvas* list, int id) { return Drawing2D_SelectObjectIndexByID((int)list, id); }
 
-    internal static int lvi(int core, int id) { return Drawing2D_SelectObjectIndexByID(core, id); }
+    internal static int Drawing2D_GetObjectIndexByID(int core, int id) { return Drawing2D_SelectObjectIndexByID(core, id); }
 
     /// <summary>The id of the first selected object, or -1.</summary>
-    internal static int lvv(int list)
+    internal static int CD2DWnd_Canvas_GetSelectedObjectID(int list)
     {
         Drawing2DState d = D2D(list);
         if (d != null) foreach (int at in d.Objects) if (((CD2DWnd_Objects*)at)->m_bSelected != 0) return ((CD2DWnd_Objects*)at)->m_ID;
@@ -434,7 +434,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < d.Objects.Count; i++) if (d.Is3D(i) == b3D) d.At(i)->m_bShow = (byte)(bShow ? 1 : 0);
     }
 
-    internal static void ltn(int core, int index, bool bShow)
+    internal static void Drawing2D_ShowObjectByIndex(int core, int index, bool bShow)
     {
         CD2DWnd_Objects* o = D2DObject(core, index);
         if (o != null) o->m_bShow = (byte)(bShow ? 1 : 0);
@@ -485,9 +485,9 @@ internal unsafe partial class Module1
         if (d != null) d.SetMode(mode, EngineString(fileName));
     }
 
-    internal static void lvk(int core, int mode) { Drawing2D_Set2DViewCreateObjectMode(core, mode); }
+    internal static void Drawing2D_Set2DViewMeasureMode(int core, int mode) { Drawing2D_Set2DViewCreateObjectMode(core, mode); }
 
-    internal static void lto(int core, int cpCode) { Drawing2D_Set2DViewCreateObjectMode(core, cpCode); }
+    internal static void Drawing2D_Set2DViewCreateObjectWithCP(int core, int cpCode) { Drawing2D_Set2DViewCreateObjectMode(core, cpCode); }
 
     internal static bool Drawing2D_Is2DViewCreateMode(int model)
     {
@@ -507,7 +507,7 @@ internal unsafe partial class Module1
         return d == null ? -1 : d.Create(D2DGroupType, EngineString(title), 0, 0, 0, 0);
     }
 
-    internal static int lup(int core, bool bFolder, char* title)
+    internal static int Drawing2D_CreateNewGroupOrFolder(int core, bool bFolder, char* title)
     {
         Drawing2DState d = D2D(core);
         return d == null ? -1 : d.At(d.Create(bFolder ? D2DFolderType : D2DGroupType, EngineString(title), 0, 0, 0, 0))->m_ID;
@@ -637,51 +637,51 @@ internal unsafe partial class Module1
         return e == null ? 0 : e.Get("Drawing2D_ModelScale", 1f);
     }
 
-    internal static void ltq(CD2DWnd_Objects* o)
+    internal static void CD2DWnd_Objects_ResetWorkMode(CD2DWnd_Objects* o)
     {
         if (o != null) o->m_nWorkMode = 0;
     }
 
     /// <summary>Ends the base-position select mode that picked the object.</summary>
-    internal static void ltr(CD2DWnd_Objects* o)
+    internal static void CD2DWnd_Objects_ReleaseBasePositionSelect(CD2DWnd_Objects* o)
     {
         Drawing2DState d = D2D((long)o);
         if (d != null) d.SetMode(0, null);
     }
 
-    internal static void lsu(CD2DWnd_Objects* o, bool bEnable)
+    internal static void CD2DWnd_Objects_SetUnderLined(CD2DWnd_Objects* o, bool bEnable)
     {
         if (o != null) o->m_bUnderLined = (byte)(bEnable ? 1 : 0);
     }
 
-    internal static void lsr(CD2DWnd_Objects* o, float fAngleT, float fAngleF)
+    internal static void CD2DWnd_Objects_SetTFAngle(CD2DWnd_Objects* o, float fAngleT, float fAngleF)
     {
         if (o == null) return;
         o->m_fAngleT = fAngleT;
         o->m_fAngleF = fAngleF;
     }
 
-    internal static void lst(int gapCtrl, int d3dObjectId, bool bMirrorX, bool bMirrorY, bool bMirrorZ)
+    internal static void CD2DWnd_Control_SetMeasureObjectMirror(int gapCtrl, int d3dObjectId, bool bMirrorX, bool bMirrorY, bool bMirrorZ)
     {
         EngineState e = Engine(gapCtrl);
         if (e != null) e.Set("Drawing2D_SetMeasureObjectMirrorBy2DView:" + d3dObjectId, new[] { bMirrorX, bMirrorY, bMirrorZ });
     }
 
     // Templates.
-    internal static void ltm(int core, char* path) { EngineSet(core, "Drawing2D_Set2DViewDefaultTemplate", EngineString(path)); }
+    internal static void Drawing2D_SetDefaultTemplate(int core, char* path) { EngineSet(core, "Drawing2D_Set2DViewDefaultTemplate", EngineString(path)); }
 
-    internal static void ltm(int core, int nTemplet) { EngineSet(core, "Drawing2D_Set2DViewDefaultTemplate", nTemplet); }
+    internal static void Drawing2D_SetDefaultTemplate(int core, int nTemplet) { EngineSet(core, "Drawing2D_Set2DViewDefaultTemplate", nTemplet); }
 
-    internal static void ltk(int core, char* standardImage, char* reverseImage)
+    internal static void Drawing2D_SetTemplateMark(int core, char* standardImage, char* reverseImage)
     {
         EngineSet(core, "Drawing2D_Set2DViewTemplateMark", new[] { EngineString(standardImage), EngineString(reverseImage) });
     }
 
-    internal static void ltl(int core, char* path, int x, int y) { ltl(core, path, x, y, 0, 0); }
+    internal static void Drawing2D_DrawTemplate(int core, char* path, int x, int y) { Drawing2D_DrawTemplate(core, path, x, y, 0, 0); }
 
     /// <summary>Places a template border object at the point (-1: the origin), its anchors moving it
     /// by half (1) or all (2) of the selected canvas's size.</summary>
-    internal static void ltl(int core, char* path, int x, int y, int horizontalAnchor, int verticalAnchor)
+    internal static void Drawing2D_DrawTemplate(int core, char* path, int x, int y, int horizontalAnchor, int verticalAnchor)
     {
         Drawing2DState d = D2D(core);
         if (d == null) return;
@@ -691,7 +691,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Removes the template borders that hold no other object.</summary>
-    internal static void lpt(int list, float tolerance, int arg)
+    internal static void CD2DWnd_Canvas_RemoveEmptyTemplateBorders(int list, float tolerance, int arg)
     {
         Drawing2DState d = D2D(list);
         if (d == null) return;
@@ -711,30 +711,30 @@ internal unsafe partial class Module1
 
 
 
-    internal static void ltp(int core, bool bAddRuler) { EngineSet(core, "Drawing2D_Set2DViewRulerByCreate3DWithISPlane", bAddRuler); }
+    internal static void Drawing2D_SetRulerByCreate3DWithISPlane(int core, bool bAddRuler) { EngineSet(core, "Drawing2D_Set2DViewRulerByCreate3DWithISPlane", bAddRuler); }
 
-    internal static void lsz(int core, bool bSet) { EngineSet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", bSet); }
+    internal static void Drawing2D_SetSelect3DObjectWithIResultSection(int core, bool bSet) { EngineSet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", bSet); }
 
-    internal static bool lsy(int core) { return EngineGet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", false); }
+    internal static bool Drawing2D_GetSelect3DObjectWithIResultSection(int core) { return EngineGet(core, "Drawing2D_Set2DViewSelect3DObjectWithIResultSection", false); }
 
-    internal static void lsx(int core, int index) { EngineSet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", index); }
+    internal static void Drawing2D_SetSelect3DObjectEctelecSimulIndex(int core, int index) { EngineSet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", index); }
 
-    internal static int lsw(int core) { return EngineGet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", -1); }
+    internal static int Drawing2D_GetSelect3DObjectEctelecSimulIndex(int core) { return EngineGet(core, "Drawing2D_Set2DViewSelect3DObjectEctelecSimulIndex", -1); }
 
     // Gap measures: a data (1) or offset data (2) measure runs until the review add ends, which counts it.
-    internal static void ltu(int gapCtrl)
+    internal static void CD2DWnd_Control_SetCreateGapMeasureData(int gapCtrl)
     {
         Drawing2DState d = D2D(gapCtrl);
         if (d != null) d.GapMode = 1;
     }
 
-    internal static void ltt(int gapCtrl)
+    internal static void CD2DWnd_Control_SetCreateGapMeasureOffsetData(int gapCtrl)
     {
         Drawing2DState d = D2D(gapCtrl);
         if (d != null) d.GapMode = 2;
     }
 
-    internal static void ltf(int gapCtrl, CD2DWnd_Control.RM_D2DCTRL_GAPMEASURE_CMD cmd, float value, int flag)
+    internal static void CD2DWnd_Control_SendGapMeasureCmd(int gapCtrl, CD2DWnd_Control.RM_D2DCTRL_GAPMEASURE_CMD cmd, float value, int flag)
     {
         Drawing2DState d = D2D(gapCtrl);
         if (d == null || cmd != CD2DWnd_Control.RM_D2DCTRL_GAPMEASURE_CMD.RM_D2DCTRL_GAPMEASURE_REVIEW_ADD_END || d.GapMode == 0) return;
@@ -742,23 +742,23 @@ internal unsafe partial class Module1
         d.GapMode = 0;
     }
 
-    internal static int lta(int gapCtrl)
+    internal static int CD2DWnd_Control_GetPointGapDataCurrentNum(int gapCtrl)
     {
         Drawing2DState d = D2D(gapCtrl);
         return d == null ? 0 : d.GapCount;
     }
 
-    internal static int ltd(int gapCtrl) { return EngineGet(gapCtrl, "Drawing2D_PointGapAxis", 0); }
+    internal static int CD2DWnd_Control_GetPointGapAxis(int gapCtrl) { return EngineGet(gapCtrl, "Drawing2D_PointGapAxis", 0); }
 
     // Edit authority: the creator, or a user type at least the asked one, may edit an object.
-    internal static void lsk(int gapCtrl, char* userId) { EngineSet(gapCtrl, "Drawing2D_Set2DViewControlUserID", EngineString(userId)); }
+    internal static void CD2DWnd_Control_SetUserID(int gapCtrl, char* userId) { EngineSet(gapCtrl, "Drawing2D_Set2DViewControlUserID", EngineString(userId)); }
 
-    internal static void lsl(int gapCtrl, CD2DWnd_Control.RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE userType)
+    internal static void CD2DWnd_Control_SetAuthorityUserType(int gapCtrl, CD2DWnd_Control.RM_D2DCTRL_EDIT_AUTHORITY_USER_TYPE userType)
     {
         EngineSet(gapCtrl, "Drawing2D_Set2DViewAuthorityUserType", (int)userType);
     }
 
-    internal static bool lsm(int gapCtrl, int index, int authorityType)
+    internal static bool CD2DWnd_Control_IsEditAuthorityUser(int gapCtrl, int index, int authorityType)
     {
         Drawing2DState d = D2D(gapCtrl);
         CD2DWnd_Objects* o = d == null ? null : d.At(index);
@@ -769,46 +769,46 @@ internal unsafe partial class Module1
     }
 
     // Level measures: the way the next point is made, and the point options.
-    internal static void lsj(int core, bool bBevelRootgap) { EngineSet(core, "Drawing2D_AddGeoAutoCreateLevelMeasurePoints", bBevelRootgap); }
+    internal static void Drawing2D_AutoCreateLevelMeasurePoints(int core, bool bBevelRootgap) { EngineSet(core, "Drawing2D_AddGeoAutoCreateLevelMeasurePoints", bBevelRootgap); }
 
-    internal static void lsg(int core, int method) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "Point:" + method); }
+    internal static void Drawing2D_AddGeoLevelMeasurePoint(int core, int method) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "Point:" + method); }
 
-    internal static void lse(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefEdge"); }
+    internal static void Drawing2D_MoveLevelMeasureDesignPointByRefEdge(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefEdge"); }
 
-    internal static void lsd(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByCircleEdge"); }
+    internal static void Drawing2D_MoveLevelMeasureDesignPointByCircleEdge(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByCircleEdge"); }
 
-    internal static void lsc(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefAxis"); }
+    internal static void Drawing2D_MoveLevelMeasureDesignPointByRefAxis(int core) { EngineSet(core, "Drawing2D_LevelMeasureMethod", "MoveDesignPointByRefAxis"); }
 
-    internal static void lsb(int core, int pointKind, bool b3D, bool bVertical, bool bStep, bool bDesign, bool bLevel, bool bWeldShrinkage, bool bRootGap)
+    internal static void Drawing2D_SetNewLevelMeasurePointOption(int core, int pointKind, bool b3D, bool bVertical, bool bStep, bool bDesign, bool bLevel, bool bWeldShrinkage, bool bRootGap)
     {
         EngineSet(core, "Drawing2D_SetLevelMeasurePointOption", new object[] { pointKind, b3D, bVertical, bStep, bDesign, bLevel, bWeldShrinkage, bRootGap });
     }
 
-    internal static void lsa(int core, int reviewID, bool b3D, bool bVertical, bool bStep, bool bDesign, bool bLevel)
+    internal static void Drawing2D_UpdateLevelMeasureReviewPointOption(int core, int reviewID, bool b3D, bool bVertical, bool bStep, bool bDesign, bool bLevel)
     {
         EngineSet(core, "Drawing2D_UpdateLevelMeasurePointOption:" + reviewID, new[] { b3D, bVertical, bStep, bDesign, bLevel });
     }
 
-    internal static void lrz(int core, bool bLeft, bool bRight, bool bBack, bool bFront, bool bBottom, bool bTop)
+    internal static void Drawing2D_SetLevelMeasureVerticalOption(int core, bool bLeft, bool bRight, bool bBack, bool bFront, bool bBottom, bool bTop)
     {
         EngineSet(core, "Drawing2D_SetLevelMeasureVerticalPointOption", new[] { bLeft, bRight, bBack, bFront, bBottom, bTop });
     }
 
     // Mount simulation.
-    internal static void lrt(int mount, bool bEnable) { EngineSet(mount, "Drawing2D_SetMountSimulMode", bEnable); }
+    internal static void CDSMEMountSimul_SetSimulMode(int mount, bool bEnable) { EngineSet(mount, "Drawing2D_SetMountSimulMode", bEnable); }
 
-    internal static void lrp(int mount, bool bBaseBlock, bool bShow)
+    internal static void CDSMEMountSimul_ShowSingleBlockTolArrow(int mount, bool bBaseBlock, bool bShow)
     {
         EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrow:" + bBaseBlock, bShow);
     }
 
-    internal static void lro(int mount, bool bBaseBlock, bool bShow, float fDistanceLimit)
+    internal static void CDSMEMountSimul_ShowSingleBlockTolArrowByDistance(int mount, bool bBaseBlock, bool bShow, float fDistanceLimit)
     {
         EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrow:" + bBaseBlock, bShow);
         EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrowByDistance:" + bBaseBlock, fDistanceLimit);
     }
 
-    internal static void lrn(int mount, int reviewID, int linkReviewID, bool bShow)
+    internal static void CDSMEMountSimul_ShowSingleBlockTolArrowByReview(int mount, int reviewID, int linkReviewID, bool bShow)
     {
         EngineSet(mount, "Drawing2D_ShowSingleBlockTolArrowByReview:" + reviewID + ":" + linkReviewID, bShow);
     }
@@ -823,16 +823,16 @@ internal unsafe partial class Module1
         return id;
     }
 
-    internal static int lrq(int core) { return D2DNewId(core, "SectionResult", 0); }
+    internal static int Drawing2D_AddMountSimulSectionResult(int core) { return D2DNewId(core, "SectionResult", 0); }
 
-    internal static int lrm(int mount, int nReviewID) { return D2DNewId(mount, "MeasurePtFromDesignPt", nReviewID); }
+    internal static int CDSMEMountSimul_AddMeasurePtFromDesignPt(int mount, int nReviewID) { return D2DNewId(mount, "MeasurePtFromDesignPt", nReviewID); }
 
-    internal static int lrk(int mount, int nReviewID, int index) { return D2DNewId(mount, "CopyPointFromCPData", nReviewID); }
+    internal static int CDSMEMountSimul_AddCopyPointFromCPData(int mount, int nReviewID, int index) { return D2DNewId(mount, "CopyPointFromCPData", nReviewID); }
 
     // Export: DXF/DWG can't be produced here, so the file holds the objects as plain text lines.
-    internal static bool imy(JalreRexCtrl* ctrl) { return Engine(ctrl) != null; }
+    internal static bool JalreRexCtrl_CanExportDWG(JalreRexCtrl* ctrl) { return Engine(ctrl) != null; }
 
-    internal static void lti(int core, char* path, int version)
+    internal static void Drawing2D_ExportToDWG(int core, char* path, int version)
     {
         Drawing2DState d = D2D(core);
         string file = EngineString(path);

@@ -193,17 +193,17 @@ internal unsafe partial class Module1
     }
 
     // ---- nodes and bodies by index and id ----
-    internal static unsafe CRMCad3DNode* ipi(JalreRexCtrl* ctrl, int index)
+    internal static unsafe CRMCad3DNode* JalreRexCtrl_GetNodeByIndex(JalreRexCtrl* ctrl, int index)
     {
         EngineState e = Engine(ctrl);
         ModelNode n = e == null ? null : e.ModelAt(index);
         return n == null ? null : n.Native;
     }
 
-    internal static unsafe CRMCad3DNode* JalreRexCtrl_GetNodePtr(JalreRexCtrl* ctrl, int index) { return ipi(ctrl, index); }
+    internal static unsafe CRMCad3DNode* JalreRexCtrl_GetNodePtr(JalreRexCtrl* ctrl, int index) { return JalreRexCtrl_GetNodeByIndex(ctrl, index); }
 
     /// <summary>Index past the node's subtree (the index itself for an unknown node).</summary>
-    internal static unsafe int ipm(JalreRexCtrl* ctrl, int index)
+    internal static unsafe int JalreRexCtrl_GetSubtreeEndIndex(JalreRexCtrl* ctrl, int index)
     {
         EngineState e = Engine(ctrl);
         return e == null || e.ModelAt(index) == null ? index : e.ModelSubtreeEnd(index);
@@ -262,7 +262,7 @@ internal unsafe partial class Module1
         return e == null ? 0 : e.ModelAuthorityFiles;
     }
 
-    internal static void ndm(int model)
+    internal static void CModel_ClearUDA(int model)
     {
         EngineState e = Engine(model);
         if (e != null) e.ModelUda.Clear();
@@ -322,7 +322,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Pauses (false) or resumes (true) the tree view; resuming repaints it.</summary>
-    internal static unsafe void ipd(JalreRexCtrl* ctrl, bool enable)
+    internal static unsafe void ModelTree_EnableRender(JalreRexCtrl* ctrl, bool enable)
     {
         EngineState e = Engine(ctrl);
         if (e == null) return;
@@ -339,7 +339,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Expands the node (and, with parents, its ancestors).</summary>
-    internal static void dpz(int tree, int index, bool parents, bool recursive)
+    internal static void ModelTree_ExpandItem(int tree, int index, bool parents, bool recursive)
     {
         EngineState e = Engine(tree);
         ModelNode n = e == null ? null : e.ModelAt(index);
@@ -348,7 +348,7 @@ internal unsafe partial class Module1
         for (ModelNode p = n.Parent; parents && p != null; p = p.Parent) p.Expanded = true;
     }
 
-    internal static void dqa(int tree, int index, bool self, bool recursive)
+    internal static void ModelTree_CollapseItem(int tree, int index, bool self, bool recursive)
     {
         EngineState e = Engine(tree);
         ModelNode n = e == null ? null : e.ModelAt(index);
@@ -357,7 +357,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Locks or unlocks the node and its subtree.</summary>
-    internal static void dqb(int tree, bool bLock, int index, bool notify)
+    internal static void ModelTree_LockUnlockItem(int tree, bool bLock, int index, bool notify)
     {
         EngineState e = Engine(tree);
         if (e == null) return;
@@ -365,20 +365,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Expands the node's ancestors so that its row is shown.</summary>
-    internal static void dsb(int tree, int index)
+    internal static void ModelTree_ExpandToItem(int tree, int index)
     {
         EngineState e = Engine(tree);
         for (ModelNode p = e == null || e.ModelAt(index) == null ? null : e.ModelAt(index).Parent; p != null; p = p.Parent) p.Expanded = true;
     }
 
     /// <summary>True when the node has a row in the tree (every ancestor expanded).</summary>
-    internal static bool evt(int tree, int index)
+    internal static bool ModelTree_HasItemRow(int tree, int index)
     {
         EngineState e = Engine(tree);
         return e != null && ModelTreeRows(e).Contains(index);
     }
 
-    internal static void evu(int tree, int index, bool scroll)
+    internal static void ModelTree_FocusItem(int tree, int index, bool scroll)
     {
         EngineState e = Engine(tree);
         if (e == null || e.ModelAt(index) == null) return;
@@ -387,7 +387,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Moves the focus by move rows.</summary>
-    internal static void dqc(int tree, int move)
+    internal static void ModelTree_MoveFocus(int tree, int move)
     {
         EngineState e = Engine(tree);
         if (e == null) return;
@@ -399,7 +399,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The control follows the tree focus: the focused node becomes the selection.</summary>
-    internal static unsafe void ipe(JalreRexCtrl* ctrl)
+    internal static unsafe void ModelTree_SelectFocusedItem(JalreRexCtrl* ctrl)
     {
         EngineState e = Engine(ctrl);
         ModelNode f = e == null ? null : e.ModelAt(e.ModelTreeFocus);
@@ -410,7 +410,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The node whose row is at (x, y) in the tree view, or -1.</summary>
-    internal static int dqe(int tree, int x, int y)
+    internal static int ModelTree_HitTest(int tree, int x, int y)
     {
         EngineState e = Engine(tree);
         if (e == null || x < 0 || y < 0) return -1;
@@ -664,14 +664,14 @@ internal unsafe partial class Module1
     }
 
     // ---- FRAME: the grid system of the model and the frame view options ----
-    internal static unsafe BstGridSystem* lod(int model)
+    internal static unsafe BstGridSystem* Frame_GetGridSystem(int model)
     {
         EngineState e = Engine(model);
         return e == null || e.ModelGrid == null ? null : e.ModelGridNative;
     }
 
     /// <summary>Begins a new, empty grid system.</summary>
-    internal static unsafe void mhl(int model)
+    internal static unsafe void Frame_BeginCreateGridSystem(int model)
     {
         EngineState e = Engine(model);
         if (e == null) return;
@@ -681,7 +681,7 @@ internal unsafe partial class Module1
 
     /// <summary>Adds a grid line on axis 0 (X), 1 (Y) or 2 (Z); false without a grid system, for
     /// another axis or a grid id already on that axis.</summary>
-    internal static bool mhj(int model, int axis, int gridId, float offset)
+    internal static bool Frame_AddGridLine(int model, int axis, int gridId, float offset)
     {
         EngineState e = Engine(model);
         if (e == null || e.ModelGrid == null || axis < 0 || axis > 2 || e.ModelGrid.Exists(l => l[0] == axis && l[1] == gridId)) return false;
@@ -695,21 +695,21 @@ internal unsafe partial class Module1
         return e == null || e.ModelGrid == null ? 0 : e.ModelGrid.FindAll(l => axis < 0 || l[0] == axis).Count;
     }
 
-    internal static unsafe bool mhm(BstGridSystem* grid) { return ModelGridCount(grid, -1) == 0; }
-    internal static unsafe int loc(BstGridSystem* grid) { return ModelGridCount(grid, 0); }
-    internal static unsafe int lob(BstGridSystem* grid) { return ModelGridCount(grid, 1); }
-    internal static unsafe int loa(BstGridSystem* grid) { return ModelGridCount(grid, 2); }
+    internal static unsafe bool BstGridSystem_IsEmpty(BstGridSystem* grid) { return ModelGridCount(grid, -1) == 0; }
+    internal static unsafe int BstGridSystem_GetXGridCount(BstGridSystem* grid) { return ModelGridCount(grid, 0); }
+    internal static unsafe int BstGridSystem_GetYGridCount(BstGridSystem* grid) { return ModelGridCount(grid, 1); }
+    internal static unsafe int BstGridSystem_GetZGridCount(BstGridSystem* grid) { return ModelGridCount(grid, 2); }
 
-    internal static unsafe void iaw(JalreRexCtrl* ctrl)
+    internal static unsafe void Frame_Clear(JalreRexCtrl* ctrl)
     {
         EngineState e = Engine(ctrl);
         if (e != null) e.ModelGrid = null;
     }
 
     /// <summary>Whether the grid came with a visible flag from a VIZXML file, and that flag.</summary>
-    internal static bool mhh(int model) { EngineState e = Engine(model); return e != null && e.ModelGrid != null && e.ModelGridVizXmlVisible.HasValue; }
-    internal static bool mhg(int model) { EngineState e = Engine(model); return e != null && e.ModelGridVizXmlVisible == true; }
-    internal static bool mhp(int document) { return EngineGet(document, "FRAME_Show", false); }
+    internal static bool Frame_HasVisibleFlagFromVIZXML(int model) { EngineState e = Engine(model); return e != null && e.ModelGrid != null && e.ModelGridVizXmlVisible.HasValue; }
+    internal static bool Frame_GetVisibleFlagFromVIZXML(int model) { EngineState e = Engine(model); return e != null && e.ModelGridVizXmlVisible == true; }
+    internal static bool Frame_IsVisible(int document) { return EngineGet(document, "FRAME_Show", false); }
     internal static unsafe bool Frame_HasGridSystem(byte* grid) { EngineState e = Engine(grid); return e != null && e.ModelGrid != null; }
 
     internal static unsafe bool View_GetFrameXYPlane(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_XYPlane", true); }
@@ -738,8 +738,8 @@ internal unsafe partial class Module1
     // ---- SHAPE_DRAWING: shapes of the document ----
     internal static unsafe bool View_GetEnableVertexColor(CRMViewerCtrl* v) { return EngineGet((long)v, "SHAPE_DRAWING_EnableVertexColor", false); }
     internal static unsafe void View_SetEnableVertexColor(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "SHAPE_DRAWING_EnableVertexColor", on); }
-    internal static void nce(int document, bool use) { EngineSet(document, "SHAPE_DRAWING_UseDepthTest", use); }
-    internal static bool ncd(int document) { return EngineGet(document, "SHAPE_DRAWING_UseDepthTest", true); }
+    internal static void ShapeDrawing_SetUseDepthTest(int document, bool use) { EngineSet(document, "SHAPE_DRAWING_UseDepthTest", use); }
+    internal static bool ShapeDrawing_IsUseDepthTest(int document) { return EngineGet(document, "SHAPE_DRAWING_UseDepthTest", true); }
 
     private static IEnumerable<ModelShape> ModelShapesOf(int document, int id, int group)
     {
@@ -749,13 +749,13 @@ internal unsafe partial class Module1
             if ((id < 0 || s.Key == id) && (group < 0 || s.Value.Group == group)) yield return s.Value;
     }
 
-    internal static void ncc(int document, int id)
+    internal static void ShapeDrawing_Delete(int document, int id)
     {
         EngineState e = Engine(document);
         if (e != null) e.ModelShapes.Remove(id);
     }
 
-    internal static void ncb(int document, int group)
+    internal static void ShapeDrawing_DeleteGroup(int document, int group)
     {
         EngineState e = Engine(document);
         if (e == null) return;
@@ -763,16 +763,16 @@ internal unsafe partial class Module1
             if (s.Value.Group == group) e.ModelShapes.Remove(s.Key);
     }
 
-    internal static void nca(int document)
+    internal static void ShapeDrawing_Clear(int document)
     {
         EngineState e = Engine(document);
         if (e != null) e.ModelShapes.Clear();
     }
 
-    internal static void nbx(int document, bool visible) { foreach (ModelShape s in ModelShapesOf(document, -1, -1)) s.Visible = visible; }
-    internal static void nbz(int document, int id, bool visible) { if (id >= 0) foreach (ModelShape s in ModelShapesOf(document, id, -1)) s.Visible = visible; }
-    internal static void nby(int document, int group, bool visible) { if (group >= 0) foreach (ModelShape s in ModelShapesOf(document, -1, group)) s.Visible = visible; }
-    internal static void nbw(int document, int id, int material) { if (id >= 0) foreach (ModelShape s in ModelShapesOf(document, id, -1)) s.Material = material; }
-    internal static void nbv(int document, int group, int material) { if (group >= 0) foreach (ModelShape s in ModelShapesOf(document, -1, group)) s.Material = material; }
-    internal static void ncf(int vertexColors, int id) { if (id >= 0) foreach (ModelShape s in ModelShapesOf(vertexColors, id, -1)) s.VertexColor = false; }
+    internal static void ShapeDrawing_ShowAll(int document, bool visible) { foreach (ModelShape s in ModelShapesOf(document, -1, -1)) s.Visible = visible; }
+    internal static void ShapeDrawing_Show(int document, int id, bool visible) { if (id >= 0) foreach (ModelShape s in ModelShapesOf(document, id, -1)) s.Visible = visible; }
+    internal static void ShapeDrawing_ShowGroup(int document, int group, bool visible) { if (group >= 0) foreach (ModelShape s in ModelShapesOf(document, -1, group)) s.Visible = visible; }
+    internal static void ShapeDrawing_SetMaterial(int document, int id, int material) { if (id >= 0) foreach (ModelShape s in ModelShapesOf(document, id, -1)) s.Material = material; }
+    internal static void ShapeDrawing_SetMaterialGroup(int document, int group, int material) { if (group >= 0) foreach (ModelShape s in ModelShapesOf(document, -1, group)) s.Material = material; }
+    internal static void ShapeDrawing_VertexColor_Release(int vertexColors, int id) { if (id >= 0) foreach (ModelShape s in ModelShapesOf(vertexColors, id, -1)) s.VertexColor = false; }
 }

@@ -278,7 +278,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Readies the material for drawing: false when there is no such material.</summary>
-    internal static unsafe bool jfd(JalreRexCtrl* ctrl, int material)
+    internal static unsafe bool Object3D_Material_Prepare(JalreRexCtrl* ctrl, int material)
     {
         EngineState e = Engine(ctrl);
         return e != null && e.Object3DMaterials.ContainsKey(material);
@@ -296,14 +296,14 @@ internal unsafe partial class Module1
     internal static unsafe void Object3D_Transform_SetRotationOffset(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_TRANSFORM_RotationOffset", value); }
 
     /// <summary>Resets the handle (off, no pivot).</summary>
-    internal static unsafe void lyw(OPENGL_HANDLE3D* handle)
+    internal static unsafe void Object3D_Transform_ResetHandle(OPENGL_HANDLE3D* handle)
     {
         EngineState e = Engine(handle);
         if (e != null) e.Object3DHandlePivot = null;
     }
 
     /// <summary>Turns the handle on at the centre of the selected bodies, or off.</summary>
-    internal static unsafe void ndl(OBJECT3D_TRANSFORM* transform, bool enable)
+    internal static unsafe void Object3D_Transform_EnableHandle(OBJECT3D_TRANSFORM* transform, bool enable)
     {
         EngineState e = Engine(transform);
         if (e == null) return;
@@ -313,32 +313,32 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The next osnap pick sets the handle pivot.</summary>
-    internal static unsafe void ndi(OBJECT3D_TRANSFORM* transform) { EngineSet((long)transform, "OBJECT3D_TRANSFORM_PivotByOsnap", true); }
+    internal static unsafe void Object3D_Transform_SetHandlePivotByOsnap(OBJECT3D_TRANSFORM* transform) { EngineSet((long)transform, "OBJECT3D_TRANSFORM_PivotByOsnap", true); }
 
     /// <summary>Ends a running transform: the move queue is dropped.</summary>
-    internal static unsafe void ljk(OBJECT3D_TRANSFORM* transform)
+    internal static unsafe void Object3D_Transform_End(OBJECT3D_TRANSFORM* transform)
     {
         EngineState e = Engine(transform);
         if (e != null) e.Object3DMoveQueue.Clear();
     }
 
-    internal static unsafe void ndg(OBJECT3D_TRANSFORM* transform, int* index, int count)
+    internal static unsafe void Object3D_Transform_RestoreObjects(OBJECT3D_TRANSFORM* transform, int* index, int count)
     {
         EngineState e = Engine(transform);
         if (e == null) return;
         for (int i = 0; i < count; i++) foreach (ModelNode n in e.ModelSubtree(index[i])) n.Move = new float[3];
     }
 
-    internal static unsafe void ndf(OBJECT3D_TRANSFORM* transform) { Object3DEach((long)transform, n => true, n => n.Move = new float[3]); }
-    internal static unsafe void nde(OBJECT3D_TRANSFORM* transform) { Object3DEach((long)transform, n => n.Selected, n => n.Move = new float[3]); }
+    internal static unsafe void Object3D_Transform_RestoreAll(OBJECT3D_TRANSFORM* transform) { Object3DEach((long)transform, n => true, n => n.Move = new float[3]); }
+    internal static unsafe void Object3D_Transform_RestoreSelected(OBJECT3D_TRANSFORM* transform) { Object3DEach((long)transform, n => n.Selected, n => n.Move = new float[3]); }
 
-    internal static unsafe void lag(OPENGL_QUEUE* queue)
+    internal static unsafe void Object3D_Transform_ClearQueue(OPENGL_QUEUE* queue)
     {
         EngineState e = Engine(queue);
         if (e != null) e.Object3DMoveQueue.Clear();
     }
 
-    internal static unsafe void kzb(CRMCad3DNode* node, bool a, bool b, bool c)
+    internal static unsafe void Object3D_Transform_QueueNode(CRMCad3DNode* node, bool a, bool b, bool c)
     {
         EngineState e = Engine(node);
         ModelNode n = e == null ? null : e.ModelAt(node);
@@ -347,7 +347,7 @@ internal unsafe partial class Module1
 
     /// <summary>Moves the queued nodes (and their subtrees) by the translate offset: type 0-2 along
     /// +x, +y, +z, 3-5 along -x, -y, -z.</summary>
-    internal static unsafe void ncj(OBJECT3D_TRANSFORM* transform, int type)
+    internal static unsafe void Object3D_Transform_MoveWithDistance(OBJECT3D_TRANSFORM* transform, int type)
     {
         EngineState e = Engine(transform);
         if (e == null || type < 0 || type > 5) return;
@@ -359,48 +359,48 @@ internal unsafe partial class Module1
     }
 
     // ---- move body: groups and grips ----
-    internal static unsafe void mul(OBJECT3D_MOVE_BODY* mb)
+    internal static unsafe void Object3D_MoveBody_Clear(OBJECT3D_MOVE_BODY* mb)
     {
         EngineState e = Engine(mb);
         if (e != null) e.Object3DMoveGroups.Clear();
     }
 
-    internal static unsafe void muk(OBJECT3D_MOVE_BODY* mb, int index, int groupId)
+    internal static unsafe void Object3D_MoveBody_Add(OBJECT3D_MOVE_BODY* mb, int index, int groupId)
     {
         EngineState e = Engine(mb);
         if (e != null && e.ModelAt(index) != null) e.Object3DMoveGroups[index] = groupId;
     }
 
-    internal static unsafe int muj(OBJECT3D_MOVE_BODY* mb, int index)
+    internal static unsafe int Object3D_MoveBody_GetGroupId(OBJECT3D_MOVE_BODY* mb, int index)
     {
         EngineState e = Engine(mb);
         int group;
         return e != null && e.Object3DMoveGroups.TryGetValue(index, out group) ? group : -1;
     }
 
-    internal static unsafe void mui(OBJECT3D_MOVE_BODY* mb, bool enable, bool kind)
+    internal static unsafe void Object3D_MoveBody_Enable(OBJECT3D_MOVE_BODY* mb, bool enable, bool kind)
     {
         EngineSet((long)mb, "OBJECT3D_MOVE_BODY_Enable", enable);
         EngineSet((long)mb, "OBJECT3D_MOVE_BODY_Kind", kind);
     }
 
-    internal static unsafe void muh(OBJECT3D_MOVE_BODY* mb, bool enable) { EngineSet((long)mb, "OBJECT3D_MOVE_BODY_CustomPlane", enable); }
+    internal static unsafe void Object3D_MoveBody_EnableCustomPlane(OBJECT3D_MOVE_BODY* mb, bool enable) { EngineSet((long)mb, "OBJECT3D_MOVE_BODY_CustomPlane", enable); }
 
-    internal static unsafe void mue(OBJECT3D_MOVE_BODY* mb, int index, bool enable)
+    internal static unsafe void Object3D_MoveBody_AddGrip(OBJECT3D_MOVE_BODY* mb, int index, bool enable)
     {
         EngineState e = Engine(mb);
         if (e == null || e.ModelAt(index) == null) return;
         if (enable) e.Object3DGrips.Add(index); else e.Object3DGrips.Remove(index);
     }
 
-    internal static unsafe void mud(OBJECT3D_MOVE_BODY* mb, int x, int y, bool centerBase)
+    internal static unsafe void Object3D_MoveBody_BeginGrip(OBJECT3D_MOVE_BODY* mb, int x, int y, bool centerBase)
     {
         EngineState e = Engine(mb);
         if (e != null) e.Object3DGripAt = new[] { x, y };
     }
 
     /// <summary>Drags the grip nodes by the pointer's move (a pixel a unit, screen y down).</summary>
-    internal static unsafe void muc(OBJECT3D_MOVE_BODY* mb, int x, int y)
+    internal static unsafe void Object3D_MoveBody_UpdateGrip(OBJECT3D_MOVE_BODY* mb, int x, int y)
     {
         EngineState e = Engine(mb);
         if (e == null || e.Object3DGripAt == null) return;
@@ -410,7 +410,7 @@ internal unsafe partial class Module1
             foreach (ModelNode n in e.ModelSubtree(grip)) { n.Move[0] += dx; n.Move[1] -= dy; }
     }
 
-    internal static unsafe void mub(OBJECT3D_MOVE_BODY* mb)
+    internal static unsafe void Object3D_MoveBody_ClearGrip(OBJECT3D_MOVE_BODY* mb)
     {
         EngineState e = Engine(mb);
         if (e == null) return;
@@ -420,7 +420,7 @@ internal unsafe partial class Module1
 
     // ---- geometry, custom groups, locked-hidden ----
     /// <summary>Each body's solid volume and area, from its bound box.</summary>
-    internal static unsafe void mhr(OBJECT3D_GEOMETRY_PROPERTY* geometry)
+    internal static unsafe void Object3D_GeometryProperty_UpdateSolidVolumeAndArea(OBJECT3D_GEOMETRY_PROPERTY* geometry)
     {
         Object3DEach((long)geometry, n => n.IsBody, n =>
         {
@@ -430,7 +430,7 @@ internal unsafe partial class Module1
         });
     }
 
-    internal static unsafe OPENGL_NODE_GROUP* mwa(int* list, int groupId)
+    internal static unsafe OPENGL_NODE_GROUP* Object3D_CustomGroup_FindNodeGroup(int* list, int groupId)
     {
         EngineState e = Engine(list);
         IntPtr p;
@@ -438,7 +438,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>True when the node is locked by the authority of its file (it cannot be unlocked).</summary>
-    internal static unsafe bool lyj(CRMCad3DNode* node)
+    internal static unsafe bool CRMCad3DNode_IsLockedHidden(CRMCad3DNode* node)
     {
         EngineState e = Engine(node);
         ModelNode n = e == null ? null : e.ModelAt(node);

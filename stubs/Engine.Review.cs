@@ -289,35 +289,35 @@ internal partial class Module1
     }
 
     // --- Native buffers the wrapper asks for (operator new / delete).
-    internal static unsafe void* kyh(uint size)
+    internal static unsafe void* AllocateBuffer(uint size)
     {
         void* p = malloc((UIntPtr)(size == 0 ? 1u : size));
         if (p == null) throw new OutOfMemoryException();
         return p;
     }
 
-    /// <summary>Frees a kyh buffer; engine memory (the arena) is not freed one block at a time.</summary>
-    internal static unsafe void kvg(void* p)
+    /// <summary>Frees a AllocateBuffer buffer; engine memory (the arena) is not freed one block at a time.</summary>
+    internal static unsafe void FreeBuffer(void* p)
     {
         if (p != null && Engine(p) == null) free(p);
     }
 
     /// <summary>A buffer held in a 4-byte slot: only engine memory fits one, and the arena is not freed
     /// one block at a time.</summary>
-    internal static void kvg(uint p)
+    internal static void FreeBuffer(uint p)
     {
     }
 
     // --- The store through &controlPointer->REVIEW (SCRMCAD3D_REVIEWS) and its neighbours.
-    internal static unsafe bool jbz(JalreRexCtrl* control, int kind) { return IsNoteKind(kind); }
-    internal static unsafe bool jca(JalreRexCtrl* control, int kind) { return IsMeasureKind(kind); }
-    internal static unsafe int ljy(SCRMCAD3D_REVIEWS* reviews) { return GetReviewCount((int)reviews); }
-    internal static unsafe int ljx(SCRMCAD3D_REVIEWS* reviews, int position) { return GetReviewId((int)reviews, position); }
-    internal static unsafe SCRMCAD3D_REVIEW* ljw(SCRMCAD3D_REVIEWS* reviews, int id) { return ReviewData(ReviewOf(reviews, id)); }
-    internal static unsafe SCRMCAD3D_REVIEW* ljw(int document, int id) { return ReviewData(ReviewOf(document, id)); }
+    internal static unsafe bool Review_IsNoteKind(JalreRexCtrl* control, int kind) { return IsNoteKind(kind); }
+    internal static unsafe bool Review_IsMeasureKind(JalreRexCtrl* control, int kind) { return IsMeasureKind(kind); }
+    internal static unsafe int Review_GetCount(SCRMCAD3D_REVIEWS* reviews) { return GetReviewCount((int)reviews); }
+    internal static unsafe int Review_GetReviewID(SCRMCAD3D_REVIEWS* reviews, int position) { return GetReviewId((int)reviews, position); }
+    internal static unsafe SCRMCAD3D_REVIEW* Review_GetReview(SCRMCAD3D_REVIEWS* reviews, int id) { return ReviewData(ReviewOf(reviews, id)); }
+    internal static unsafe SCRMCAD3D_REVIEW* Review_GetReview(int document, int id) { return ReviewData(ReviewOf(document, id)); }
 
     /// <summary>Selects (alone) or deselects one review; with animation the camera is sent to it.</summary>
-    internal static unsafe void ljz(SCRMCAD3D_REVIEWS* reviews, int id, bool selection, bool animation, bool addSelection)
+    internal static unsafe void Review_Select(SCRMCAD3D_REVIEWS* reviews, int id, bool selection, bool animation, bool addSelection)
     {
         EngineState e = Engine(reviews);
         if (e == null || e.ReviewFind(id) == null) return;
@@ -328,19 +328,19 @@ internal partial class Module1
     }
 
     /// <summary>Starts box selection of reviews.</summary>
-    internal static unsafe void mxu(SCRMCAD3D_REVIEWS* reviews) { EngineSet((long)reviews, "REVIEW_SelectBox", true); }
-    internal static unsafe bool mxz(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); return e != null && e.ReviewsChanged; }
-    internal static unsafe void mxt(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.EnableSelect = enable; }
-    internal static unsafe bool mxs(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.EnableSelect; }
-    internal static unsafe void mxr(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.EnableMove = enable; }
-    internal static unsafe bool mxq(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.EnableMove; }
-    internal static unsafe void mxp(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.FixedText = enable; }
-    internal static unsafe bool mxo(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.FixedText; }
-    internal static unsafe void mxm(SCRMCAD3D_REVIEWS* reviews, int id, uint flag) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.CustomFlag = flag; }
-    internal static unsafe uint mxn(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r == null ? 0u : r.CustomFlag; }
+    internal static unsafe void Review_SelectBox(SCRMCAD3D_REVIEWS* reviews) { EngineSet((long)reviews, "REVIEW_SelectBox", true); }
+    internal static unsafe bool Review_IsChanged(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); return e != null && e.ReviewsChanged; }
+    internal static unsafe void Review_SetEnableSelect(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.EnableSelect = enable; }
+    internal static unsafe bool Review_GetEnableSelect(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.EnableSelect; }
+    internal static unsafe void Review_SetEnableMove(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.EnableMove = enable; }
+    internal static unsafe bool Review_GetEnableMove(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.EnableMove; }
+    internal static unsafe void Review_SetEnableFixedText(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.FixedText = enable; }
+    internal static unsafe bool Review_GetEnableFixedText(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.FixedText; }
+    internal static unsafe void Review_SetCustomFlag(SCRMCAD3D_REVIEWS* reviews, int id, uint flag) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.CustomFlag = flag; }
+    internal static unsafe uint Review_GetCustomFlag(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r == null ? 0u : r.CustomFlag; }
 
     /// <summary>Puts a review into a folder (parent 0: the top level).</summary>
-    internal static unsafe void mxg(SCRMCAD3D_REVIEWS* reviews, int parentId, int id)
+    internal static unsafe void Review_MoveItem(SCRMCAD3D_REVIEWS* reviews, int parentId, int id)
     {
         EngineState e = Engine(reviews);
         if (e == null || id == parentId || (parentId != 0 && e.ReviewFind(parentId) == null)) return;
@@ -348,14 +348,14 @@ internal partial class Module1
     }
 
     // REVIEW_Clear: measures, then notes, symbols and text, then whatever is left.
-    internal static unsafe void mxk(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); if (e != null) e.ReviewDeleteKinds(IsMeasureKind); }
-    internal static unsafe void mxj(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); if (e != null) e.ReviewDeleteKinds(k => IsNoteKind(k) || k == ReviewKindSymbol); }
-    internal static unsafe void mxi(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); if (e != null) e.ReviewDeleteKinds(k => true); }
+    internal static unsafe void Review_ClearMeasures(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); if (e != null) e.ReviewDeleteKinds(IsMeasureKind); }
+    internal static unsafe void Review_ClearNotesAndSymbols(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); if (e != null) e.ReviewDeleteKinds(k => IsNoteKind(k) || k == ReviewKindSymbol); }
+    internal static unsafe void Review_ClearAll(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); if (e != null) e.ReviewDeleteKinds(k => true); }
 
-    internal static unsafe void mxl(SCRMCAD3D_REMOVE_AND_DELETE* remover, int id) { EngineState e = Engine(remover); if (e != null) e.ReviewDelete(id); }
+    internal static unsafe void Review_Delete(SCRMCAD3D_REMOVE_AND_DELETE* remover, int id) { EngineState e = Engine(remover); if (e != null) e.ReviewDelete(id); }
 
     /// <summary>Deletes the review when it is of the given kind.</summary>
-    internal static unsafe void mlw(SCRMCAD3D_REMOVE_AND_DELETE* remover, int id, int kind)
+    internal static unsafe void Review_DeleteItemOfKind(SCRMCAD3D_REMOVE_AND_DELETE* remover, int id, int kind)
     {
         EngineState e = Engine(remover);
         ReviewItem r = e == null ? null : e.ReviewFind(id);
@@ -363,25 +363,25 @@ internal partial class Module1
     }
 
     /// <summary>Remakes a measure's text: its label goes back to its place.</summary>
-    internal static unsafe void mlu(SCRMCAD3D_REMOVE_AND_DELETE* remover, int id)
+    internal static unsafe void Measure_RemakeText(SCRMCAD3D_REMOVE_AND_DELETE* remover, int id)
     {
         ReviewChange((long)remover, id, r => r.TextOffsetX = r.TextOffsetY = r.TextRotation = 0);
     }
 
-    internal static unsafe void mzz(SCRMCAD3D_USERVIEWS* userViews) { EngineState e = Engine(userViews); if (e != null) e.ReviewUserViews.Clear(); }
+    internal static unsafe void Review_UserView_Clear(SCRMCAD3D_USERVIEWS* userViews) { EngineState e = Engine(userViews); if (e != null) e.ReviewUserViews.Clear(); }
 
     // --- Review drawing: the tool of a kind, and the drawn items (reviews of ReviewKindDraw).
-    internal static unsafe void mym(SCRMCAD3D_REVIEW_DRAW* draw, int kind) { EngineSet((long)draw, "REVIEW_DRAW_Kind", kind); }
-    internal static unsafe void myn(SCRMCAD3D_REVIEW_DRAW* draw) { EngineSet((long)draw, "REVIEW_DRAW_Kind", -1); }
+    internal static unsafe void Review_Draw_Add(SCRMCAD3D_REVIEW_DRAW* draw, int kind) { EngineSet((long)draw, "REVIEW_DRAW_Kind", kind); }
+    internal static unsafe void Review_Draw_Exit(SCRMCAD3D_REVIEW_DRAW* draw) { EngineSet((long)draw, "REVIEW_DRAW_Kind", -1); }
 
-    internal static unsafe void myl(SCRMCAD3D_REVIEW_DRAW* draw)
+    internal static unsafe void Review_Draw_DeleteSelected(SCRMCAD3D_REVIEW_DRAW* draw)
     {
         EngineState e = Engine(draw);
         if (e == null) return;
         foreach (ReviewItem r in e.ReviewsOfKind(k => k == ReviewKindDraw)) if (r.Data->isSelection) e.ReviewDelete(r.Id);
     }
 
-    internal static unsafe void myk(SCRMCAD3D_REVIEW_DRAW* draw, bool visible)
+    internal static unsafe void Review_Draw_ShowAll(SCRMCAD3D_REVIEW_DRAW* draw, bool visible)
     {
         EngineState e = Engine(draw);
         if (e == null) return;
@@ -389,22 +389,22 @@ internal partial class Module1
     }
 
     // --- Comments on a review.
-    internal static unsafe int myj(SCRMCAD3D_REVIEW_COMMENTS* comments, int id) { ReviewItem r = ReviewOf(comments, id); return r == null ? 0 : r.Comments.Count; }
+    internal static unsafe int Review_Comments_Count(SCRMCAD3D_REVIEW_COMMENTS* comments, int id) { ReviewItem r = ReviewOf(comments, id); return r == null ? 0 : r.Comments.Count; }
 
-    internal static unsafe void myf(SCRMCAD3D_REVIEW_COMMENTS* comments, int id, int commentId)
+    internal static unsafe void Review_Comments_Delete(SCRMCAD3D_REVIEW_COMMENTS* comments, int id, int commentId)
     {
         ReviewItem r = ReviewOf(comments, id);
         if (r != null && r.Comments.ContainsKey(commentId)) ReviewChange((long)comments, id, x => x.Comments.Remove(commentId));
     }
 
-    internal static unsafe void mye(SCRMCAD3D_REVIEW_COMMENTS* comments, int id)
+    internal static unsafe void Review_Comments_Clear(SCRMCAD3D_REVIEW_COMMENTS* comments, int id)
     {
         ReviewItem r = ReviewOf(comments, id);
         if (r != null && r.Comments.Count > 0) ReviewChange((long)comments, id, x => x.Comments.Clear());
     }
 
     // --- Measures: the shared style, the commands and the measures made from nodes.
-    internal static unsafe void mlt(REVIEW_ANIMATION_AND_MEASURE* measure)
+    internal static unsafe void Measure_Clear(REVIEW_ANIMATION_AND_MEASURE* measure)
     {
         EngineState e = Engine(measure);
         if (e == null) return;
@@ -413,20 +413,20 @@ internal partial class Module1
     }
 
     /// <summary>Cancels the measure command in progress (no points are picked in the stand-in).</summary>
-    internal static unsafe void mls(REVIEW_ANIMATION_AND_MEASURE* measure) { EngineSet((long)measure, "MEASURE_Command", null); }
-    internal static unsafe bool mlh(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_BackgroundTransparent", false); }
-    internal static unsafe void mlg(REVIEW_ANIMATION_AND_MEASURE* measure, bool value) { EngineSet((long)measure, "MEASURE_Style_BackgroundTransparent", value); }
-    internal static unsafe uint mla(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontColor", 0xFFu); }
-    internal static unsafe int mky(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontSize", 14); }
-    internal static void mkx(int document, int size) { EngineSet(document, "MEASURE_Style_FontSize", size); }
-    internal static float mku(int document) { return EngineGet(document, "MEASURE_Style_LineWidth", 1f); }
-    internal static void mkt(int document, float width) { EngineSet(document, "MEASURE_Style_LineWidth", width); }
-    internal static float mkq(int document) { return EngineGet(document, "MEASURE_Style_ArrowSize", 10f); }
-    internal static void mkp(int document, float size) { EngineSet(document, "MEASURE_Style_ArrowSize", size); }
-    internal static void mko(int document, bool use) { EngineSet(document, "MEASURE_Style_BoundBoxToLBD", use); }
+    internal static unsafe void Measure_CancelStep(REVIEW_ANIMATION_AND_MEASURE* measure) { EngineSet((long)measure, "MEASURE_Command", null); }
+    internal static unsafe bool Measure_Style_GetBackgroundTransparent(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_BackgroundTransparent", false); }
+    internal static unsafe void Measure_Style_SetBackgroundTransparent(REVIEW_ANIMATION_AND_MEASURE* measure, bool value) { EngineSet((long)measure, "MEASURE_Style_BackgroundTransparent", value); }
+    internal static unsafe uint Measure_Style_GetFontColor(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontColor", 0xFFu); }
+    internal static unsafe int Measure_Style_GetFontSize(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontSize", 14); }
+    internal static void Measure_Style_SetFontSize(int document, int size) { EngineSet(document, "MEASURE_Style_FontSize", size); }
+    internal static float Measure_Style_GetLineWidth(int document) { return EngineGet(document, "MEASURE_Style_LineWidth", 1f); }
+    internal static void Measure_Style_SetLineWidth(int document, float width) { EngineSet(document, "MEASURE_Style_LineWidth", width); }
+    internal static float Measure_Style_GetArrowSize(int document) { return EngineGet(document, "MEASURE_Style_ArrowSize", 10f); }
+    internal static void Measure_Style_SetArrowSize(int document, float size) { EngineSet(document, "MEASURE_Style_ArrowSize", size); }
+    internal static void Measure_Style_SetBoundBoxToLBD(int document, bool use) { EngineSet(document, "MEASURE_Style_BoundBoxToLBD", use); }
 
     /// <summary>The position of a distance measure among the distance measures, or -1.</summary>
-    internal static int lry(int manager, int id)
+    internal static int Measure_GetDistanceIndex(int manager, int id)
     {
         EngineState e = Engine(manager);
         return e == null ? -1 : e.ReviewsOfKind(k => k == ReviewKindDistance).FindIndex(r => r.Id == id);
@@ -439,13 +439,13 @@ internal partial class Module1
         return list == null || index < 0 || index >= list.Count ? null : list[index];
     }
 
-    internal static void mkn(int manager, int index, int kind)
+    internal static void Measure_Style_SetDistanceTextPositionKind(int manager, int index, int kind)
     {
         ReviewItem r = DistanceAt(manager, index);
         if (r != null) ReviewChange(manager, r.Id, x => x.TextPositionKind = kind);
     }
 
-    internal static int mkm(int manager, int index) { ReviewItem r = DistanceAt(manager, index); return r == null ? 0 : r.TextPositionKind; }
+    internal static int Measure_Style_GetDistanceTextPositionKind(int manager, int index) { ReviewItem r = DistanceAt(manager, index); return r == null ? 0 : r.TextPositionKind; }
 
     /// <summary>Starts an interactive measure command, named after the wrapper member; the user's
     /// picks would make the measure.</summary>
@@ -457,36 +457,36 @@ internal partial class Module1
         e.Set("MEASURE_CommandOptions", options);
     }
 
-    internal static void mkl(int document) { MeasureStart(document, "MEASURE_AddBasicPosition"); }
-    internal static void mkj(int document) { MeasureStart(document, "MEASURE_AddBasicDistance"); }
-    internal static void mki(int document) { MeasureStart(document, "MEASURE_AddBasicAngle"); }
-    internal static void mkg(int document) { MeasureStart(document, "MEASURE_AddSingle"); }
-    internal static void mkf(int document) { MeasureStart(document, "MEASURE_AddDistance"); }
-    internal static void mkd(int document) { MeasureStart(document, "MEASURE_AddDistancePointToMultiPoint"); }
-    internal static void mkc(int document) { MeasureStart(document, "MEASURE_AddDistancePointToPointByCustomLineAxis"); }
-    internal static void mkb(int document) { MeasureStart(document, "MEASURE_AddDistanceParallelPlane"); }
-    internal static void mka(int document) { MeasureStart(document, "MEASURE_AddDistanceMinimum"); }
-    internal static void mjz(int document, bool bop) { MeasureStart(document, bop ? "MEASURE_AddDistanceBOP" : "MEASURE_AddDistanceCOP"); }
-    internal static void mjy(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionXYZ"); }
-    internal static void mjx(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionX"); }
-    internal static void mjv(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionY"); }
-    internal static void mjt(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionZ"); }
-    internal static void mjr(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuous"); }
-    internal static void mjq(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuousAxialDirectionX"); }
-    internal static void mjp(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuousAxialDirectionY"); }
-    internal static void mjo(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuousAxialDirectionZ"); }
-    internal static void mjn(int document) { MeasureStart(document, "MEASURE_AddArea"); }
-    internal static void mjm(int document) { MeasureStart(document, "MEASURE_AddAngle"); }
-    internal static void mjl(int document, bool repeatPickSurface) { MeasureStart(document, "MEASURE_AddIntersectionOfLineAndPlane", repeatPickSurface); }
-    internal static void mjk(int document) { MeasureStart(document, "MEASURE_AddCylinderCylinderAxisCrossPoint"); }
-    internal static void mji(int document, bool useOBB, bool useReferenceSurface, bool useUserAxis) { MeasureStart(document, "MEASURE_AddBoundBox", useOBB, useReferenceSurface, useUserAxis); }
-    internal static void mjh(int document) { MeasureStart(document, "MEASURE_AddBoundBoxByPlane"); }
-    internal static void mjg(int document) { MeasureStart(document, "MEASURE_AddSphereCenterPosMeasure"); }
-    internal static void mjf(int document) { MeasureStart(document, "MEASURE_AddSphereRadiusPosMeasure"); }
-    internal static void mje(int document) { MeasureStart(document, "MEASURE_Add3PosCircleRadiusMeasure"); }
-    internal static void mjd(int document) { MeasureStart(document, "MEASURE_AddCylinderCircleRadiusMeasure"); }
-    internal static void mih(int document) { MeasureStart(document, "MEASURE_AddProjectedAreaByPickSurface"); }
-    internal static void mia(int document) { MeasureStart(document, "MEASURE_AddGeoISPlaneEdgeHeight"); }
+    internal static void Measure_AddBasicPosition(int document) { MeasureStart(document, "MEASURE_AddBasicPosition"); }
+    internal static void Measure_AddBasicDistance(int document) { MeasureStart(document, "MEASURE_AddBasicDistance"); }
+    internal static void Measure_AddBasicAngle(int document) { MeasureStart(document, "MEASURE_AddBasicAngle"); }
+    internal static void Measure_AddSingle(int document) { MeasureStart(document, "MEASURE_AddSingle"); }
+    internal static void Measure_AddDistance(int document) { MeasureStart(document, "MEASURE_AddDistance"); }
+    internal static void Measure_AddDistancePointToMultiPoint(int document) { MeasureStart(document, "MEASURE_AddDistancePointToMultiPoint"); }
+    internal static void Measure_AddDistancePointToPointByCustomLineAxis(int document) { MeasureStart(document, "MEASURE_AddDistancePointToPointByCustomLineAxis"); }
+    internal static void Measure_AddDistanceParallelPlane(int document) { MeasureStart(document, "MEASURE_AddDistanceParallelPlane"); }
+    internal static void Measure_AddDistanceMinimum(int document) { MeasureStart(document, "MEASURE_AddDistanceMinimum"); }
+    internal static void Measure_AddDistanceBOPOrCOP(int document, bool bop) { MeasureStart(document, bop ? "MEASURE_AddDistanceBOP" : "MEASURE_AddDistanceCOP"); }
+    internal static void Measure_AddDistanceAxialDirectionXYZ(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionXYZ"); }
+    internal static void Measure_AddDistanceAxialDirectionX(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionX"); }
+    internal static void Measure_AddDistanceAxialDirectionY(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionY"); }
+    internal static void Measure_AddDistanceAxialDirectionZ(int document) { MeasureStart(document, "MEASURE_AddDistanceAxialDirectionZ"); }
+    internal static void Measure_AddDistanceContinuous(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuous"); }
+    internal static void Measure_AddDistanceContinuousAxialDirectionX(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuousAxialDirectionX"); }
+    internal static void Measure_AddDistanceContinuousAxialDirectionY(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuousAxialDirectionY"); }
+    internal static void Measure_AddDistanceContinuousAxialDirectionZ(int document) { MeasureStart(document, "MEASURE_AddDistanceContinuousAxialDirectionZ"); }
+    internal static void Measure_AddArea(int document) { MeasureStart(document, "MEASURE_AddArea"); }
+    internal static void Measure_AddAngle(int document) { MeasureStart(document, "MEASURE_AddAngle"); }
+    internal static void Measure_AddIntersectionOfLineAndPlane(int document, bool repeatPickSurface) { MeasureStart(document, "MEASURE_AddIntersectionOfLineAndPlane", repeatPickSurface); }
+    internal static void Measure_AddCylinderCylinderAxisCrossPoint(int document) { MeasureStart(document, "MEASURE_AddCylinderCylinderAxisCrossPoint"); }
+    internal static void Measure_AddBoundBox(int document, bool useOBB, bool useReferenceSurface, bool useUserAxis) { MeasureStart(document, "MEASURE_AddBoundBox", useOBB, useReferenceSurface, useUserAxis); }
+    internal static void Measure_AddBoundBoxByPlane(int document) { MeasureStart(document, "MEASURE_AddBoundBoxByPlane"); }
+    internal static void Measure_AddSphereCenterPosMeasure(int document) { MeasureStart(document, "MEASURE_AddSphereCenterPosMeasure"); }
+    internal static void Measure_AddSphereRadiusPosMeasure(int document) { MeasureStart(document, "MEASURE_AddSphereRadiusPosMeasure"); }
+    internal static void Measure_Add3PosCircleRadiusMeasure(int document) { MeasureStart(document, "MEASURE_Add3PosCircleRadiusMeasure"); }
+    internal static void Measure_AddCylinderCircleRadiusMeasure(int document) { MeasureStart(document, "MEASURE_AddCylinderCircleRadiusMeasure"); }
+    internal static void Measure_AddProjectedAreaByPickSurface(int document) { MeasureStart(document, "MEASURE_AddProjectedAreaByPickSurface"); }
+    internal static void Measure_AddGeoISPlaneEdgeHeight(int document) { MeasureStart(document, "MEASURE_AddGeoISPlaneEdgeHeight"); }
 
     /// <summary>Adds a measure made from its arguments; its id, or -1 with no engine.</summary>
     private static unsafe int MeasureAdd(int document, int kind, params object[] source)
@@ -502,30 +502,30 @@ internal partial class Module1
         return copy;
     }
 
-    internal static void mjj(int document, int node1, int node2) { if (node1 >= 0 && node2 >= 0) MeasureAdd(document, ReviewKindCrossPoint, node1, node2); }
-    internal static int mik(int document, int node1, int node2) { return node1 < 0 || node2 < 0 ? -1 : MeasureAdd(document, ReviewKindCrossPoint, node1, node2); }
+    internal static void Measure_AddCylinderCylinderAxisCrossPointOfNodes(int document, int node1, int node2) { if (node1 >= 0 && node2 >= 0) MeasureAdd(document, ReviewKindCrossPoint, node1, node2); }
+    internal static int Measure_AddCustomCylinder2CylinderAxisCrossPoint(int document, int node1, int node2) { return node1 < 0 || node2 < 0 ? -1 : MeasureAdd(document, ReviewKindCrossPoint, node1, node2); }
 
-    internal static unsafe int miq(int document, int* nodes1, int count1, int* nodes2, int count2)
+    internal static unsafe int Measure_AddCustomMinimumDistanceNodeToNode(int document, int* nodes1, int count1, int* nodes2, int count2)
     {
         return count1 <= 0 || count2 <= 0 ? -1 : MeasureAdd(document, ReviewKindMinimumDistance, ReviewCopy(nodes1, count1), ReviewCopy(nodes2, count2));
     }
 
-    internal static unsafe int mio(int document, int* nodes, int count, bool useOBB)
+    internal static unsafe int Measure_AddCustomBoundBox(int document, int* nodes, int count, bool useOBB)
     {
         return count <= 0 ? -1 : MeasureAdd(document, ReviewKindBoundBox, ReviewCopy(nodes, count), useOBB);
     }
 
     /// <summary>Projected area along axis 0 (X), 1 (Y) or 2 (Z); -1 for another axis.</summary>
-    internal static int mii(int document, int axis) { return axis < 0 || axis > 2 ? -1 : MeasureAdd(document, ReviewKindProjectedArea, axis); }
+    internal static int Measure_AddProjectedArea(int document, int axis) { return axis < 0 || axis > 2 ? -1 : MeasureAdd(document, ReviewKindProjectedArea, axis); }
 
-    internal static void mie(int document, bool projectedArea, bool outerArea, bool innerArea)
+    internal static void Measure_SetProjectedAreaLabel(int document, bool projectedArea, bool outerArea, bool innerArea)
     {
         EngineSet(document, "MEASURE_ProjectedAreaLabel", projectedArea);
         EngineSet(document, "MEASURE_OuterAreaLabel", outerArea);
         EngineSet(document, "MEASURE_InnerAreaLabel", innerArea);
     }
 
-    internal static bool mid(int document) { return EngineGet(document, "MEASURE_ProjectedAreaLabel", true); }
-    internal static bool mic(int document) { return EngineGet(document, "MEASURE_InnerAreaLabel", true); }
-    internal static bool mib(int document) { return EngineGet(document, "MEASURE_OuterAreaLabel", true); }
+    internal static bool Measure_GetProjectedAreaLabel(int document) { return EngineGet(document, "MEASURE_ProjectedAreaLabel", true); }
+    internal static bool Measure_GetInnerAreaLabel(int document) { return EngineGet(document, "MEASURE_InnerAreaLabel", true); }
+    internal static bool Measure_GetOuterAreaLabel(int document) { return EngineGet(document, "MEASURE_OuterAreaLabel", true); }
 }

@@ -83,27 +83,27 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SECTION_Add: one plane facing direction.</summary>
-    internal static unsafe int jcf(JalreRexCtrl* ctrl, bool partSection, int direction)
+    internal static unsafe int Section_Add(JalreRexCtrl* ctrl, bool partSection, int direction)
     {
         return SectionAdd(ctrl, partSection, 0f, 1, (i, p) => p.Direction = direction);
     }
 
     /// <summary>SECTION_AddBox: six planes, plane k on axis k / 2 at its low (even k) or high end,
     /// facing direction k.</summary>
-    internal static unsafe int jcg(JalreRexCtrl* ctrl, bool partSection, float margine)
+    internal static unsafe int Section_AddBox(JalreRexCtrl* ctrl, bool partSection, float margine)
     {
         return SectionAdd(ctrl, partSection, margine, 6, (i, p) => { p.Direction = i; p.Rate[i / 2] = i % 2; });
     }
 
     /// <summary>SECTION_AddInBox: the six box planes, or three planes through the centre (one per axis).</summary>
-    internal static unsafe int jch(JalreRexCtrl* ctrl, bool plane6)
+    internal static unsafe int Section_AddInBox(JalreRexCtrl* ctrl, bool plane6)
     {
-        if (plane6) return jcg(ctrl, false, 0f);
+        if (plane6) return Section_AddBox(ctrl, false, 0f);
         return SectionAdd(ctrl, false, 0f, 3, (i, p) => p.Direction = 2 * i);
     }
 
     /// <summary>SECTION_Select.</summary>
-    internal static unsafe void jci(JalreRexCtrl* ctrl, int id, int subID)
+    internal static unsafe void Section_Select(JalreRexCtrl* ctrl, int id, int subID)
     {
         EngineState e = Engine(ctrl);
         if (e == null || !e.Sections.Any(s => s.Id == id)) return;
@@ -112,7 +112,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SECTION_Delete.</summary>
-    internal static unsafe void jcj(JalreRexCtrl* ctrl, int id)
+    internal static unsafe void Section_Delete(JalreRexCtrl* ctrl, int id)
     {
         EngineState e = Engine(ctrl);
         if (e == null || e.Sections.RemoveAll(s => s.Id == id) == 0) return;
@@ -121,22 +121,22 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SECTION_DeleteAll.</summary>
-    internal static unsafe void jck(JalreRexCtrl* ctrl)
+    internal static unsafe void Section_DeleteAll(JalreRexCtrl* ctrl)
     {
         EngineState e = Engine(ctrl);
         if (e == null) return;
-        foreach (int id in e.Sections.Select(s => s.Id).ToList()) jcj(ctrl, id);
+        foreach (int id in e.Sections.Select(s => s.Id).ToList()) Section_Delete(ctrl, id);
     }
 
     /// <summary>SECTION_GetIDs.</summary>
-    internal static unsafe int[] jcl(JalreRexCtrl* ctrl)
+    internal static unsafe int[] Section_GetIDs(JalreRexCtrl* ctrl)
     {
         EngineState e = Engine(ctrl);
         return e == null ? new int[0] : e.Sections.Select(s => s.Id).ToArray();
     }
 
     /// <summary>SECTION_Show: returns how many planes it set.</summary>
-    internal static unsafe int jcm(JalreRexCtrl* ctrl, int id, int subID, bool visibility)
+    internal static unsafe int Section_Show(JalreRexCtrl* ctrl, int id, int subID, bool visibility)
     {
         List<SectionPlane> planes = SectionPlanes((long)ctrl, id, subID);
         planes.ForEach(p => p.Visible = visibility);
@@ -144,7 +144,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SECTION_SetClipMode: false when there is no such plane.</summary>
-    internal static unsafe bool jcn(JalreRexCtrl* ctrl, int id, int subID, int clipmode)
+    internal static unsafe bool Section_SetClipMode(JalreRexCtrl* ctrl, int id, int subID, int clipmode)
     {
         List<SectionPlane> planes = SectionPlanes((long)ctrl, id, subID);
         planes.ForEach(p => p.ClipMode = clipmode);
@@ -152,59 +152,59 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SECTION_SetDirection.</summary>
-    internal static unsafe void jco(JalreRexCtrl* ctrl, int id, int subID, int direction)
+    internal static unsafe void Section_SetDirection(JalreRexCtrl* ctrl, int id, int subID, int direction)
     {
         SectionChange((long)ctrl, id, subID, p => p.Direction = direction);
     }
 
     /// <summary>SECTION_GetDirection: -1 when there is no such plane.</summary>
-    internal static unsafe int jcp(JalreRexCtrl* ctrl, int id, int subID)
+    internal static unsafe int Section_GetDirection(JalreRexCtrl* ctrl, int id, int subID)
     {
         SectionPlane p = SectionPlanes((long)ctrl, id, subID).FirstOrDefault();
         return p == null ? -1 : p.Direction;
     }
 
     /// <summary>SECTION_ShowHandle: the handle of each type is shown or hidden.</summary>
-    internal static unsafe void jcq(JalreRexCtrl* ctrl, bool enable, int type)
+    internal static unsafe void Section_ShowHandle(JalreRexCtrl* ctrl, bool enable, int type)
     {
         EngineState e = Engine(ctrl);
         if (e != null) e.Set("SECTION_ShowHandle" + type, enable);
     }
 
     /// <summary>SECTION_Align: turns the plane to face the axis direction type.</summary>
-    internal static unsafe void jcr(JalreRexCtrl* ctrl, int id, int subID, int type)
+    internal static unsafe void Section_Align(JalreRexCtrl* ctrl, int id, int subID, int type)
     {
         SectionChange((long)ctrl, id, subID, p => p.Direction = type);
     }
 
     /// <summary>SECTION_SetCenterPosition.</summary>
-    internal static unsafe void naf(int document, int id, int subId, float x, float y, float z)
+    internal static unsafe void Section_SetCenterPosition(int document, int id, int subId, float x, float y, float z)
     {
         SectionChange(document, id, subId, p => p.Center = new[] { x, y, z });
     }
 
     /// <summary>SECTION_GetAxisRatePosition: 0 at the low end of the model box on that axis, 1 at the high end.</summary>
-    internal static unsafe float nad(int document, int id, int subId, int axis)
+    internal static unsafe float Section_GetAxisRatePosition(int document, int id, int subId, int axis)
     {
         SectionPlane p = SectionPlanes(document, id, subId).FirstOrDefault();
         return p == null || axis < 0 || axis > 2 ? 0f : p.Rate[axis];
     }
 
     /// <summary>SECTION_SetMultiSectionListAxisRatePosition.</summary>
-    internal static unsafe void nab(int document, int id, int subID, int axisIndex, float position)
+    internal static unsafe void Section_SetMultiSectionListAxisRatePosition(int document, int id, int subID, int axisIndex, float position)
     {
         if (axisIndex >= 0 && axisIndex <= 2) SectionChange(document, id, subID, p => p.Rate[axisIndex] = position);
     }
 
     /// <summary>SECTION_GetIndex: the place of id in the section list, or -1.</summary>
-    internal static unsafe int mcc(int sections, int id, bool unused)
+    internal static unsafe int Section_GetIndex(int sections, int id, bool unused)
     {
         EngineState e = Engine(sections);
         return e == null ? -1 : e.Sections.FindIndex(s => s.Id == id);
     }
 
     /// <summary>SECTION_EnableRotatePlane: the flags say which planes (xy, yz, zx) may NOT be turned.</summary>
-    internal static unsafe void lbl(int document, bool disableXY, bool disableYZ, bool disableZX)
+    internal static unsafe void Section_DisableRotatePlane(int document, bool disableXY, bool disableYZ, bool disableZX)
     {
         EngineState e = Engine(document);
         if (e == null) return;
@@ -214,19 +214,19 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SECTION_COMMENTS_Count.</summary>
-    internal static unsafe int naq(int document, int id, int subID)
+    internal static unsafe int Section_Comments_Count(int document, int id, int subID)
     {
         return SectionPlanes(document, id, subID).Sum(p => p.Comments.Count);
     }
 
     /// <summary>SECTION_COMMENTS_Delete.</summary>
-    internal static unsafe void nam(int document, int id, int subID, int commentsId)
+    internal static unsafe void Section_Comments_Delete(int document, int id, int subID, int commentsId)
     {
         SectionPlanes(document, id, subID).ForEach(p => p.Comments.Remove(commentsId));
     }
 
     /// <summary>SECTION_COMMENTS_Clear.</summary>
-    internal static unsafe void nal(int document, int id, int subID)
+    internal static unsafe void Section_Comments_Clear(int document, int id, int subID)
     {
         SectionPlanes(document, id, subID).ForEach(p => p.Comments.Clear());
     }
@@ -267,7 +267,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SELECTIONBOX_Clear: removes the boxes of these kinds.</summary>
-    internal static unsafe void nbp(int document, uint kind)
+    internal static unsafe void SelectionBox_Clear(int document, uint kind)
     {
         EngineState e = Engine(document);
         foreach (SelectionBoxItem b in SelectionBoxes(document, -1, kind))
@@ -279,7 +279,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SELECTIONBOX_Select and SELECTIONBOX_Focus.</summary>
-    internal static unsafe void nbn(int document, int id)
+    internal static unsafe void SelectionBox_Focus(int document, int id)
     {
         SelectionBoxItem b = SelectionBox(document, id);
         if (b == null) return;
@@ -289,61 +289,61 @@ internal unsafe partial class Module1
     }
 
     /// <summary>SELECTIONBOX_Show: shows or hides the boxes of these kinds.</summary>
-    internal static unsafe void kxw(int document, bool visible, uint kind)
+    internal static unsafe void SelectionBox_Show(int document, bool visible, uint kind)
     {
         SelectionBoxes(document, -1, kind).ForEach(b => b.Visible = visible);
     }
 
-    internal static unsafe bool nbi(int document, int id)
+    internal static unsafe bool SelectionBox_GetVisibleStatus(int document, int id)
     {
         SelectionBoxItem b = SelectionBox(document, id);
         return b != null && b.Visible;
     }
 
     /// <summary>SELECTIONBOX_GetFocusedItem: the focused box if it is of these kinds, else -1.</summary>
-    internal static unsafe int nbg(int document, uint kind)
+    internal static unsafe int SelectionBox_GetFocusedItem(int document, uint kind)
     {
         EngineState e = Engine(document);
         SelectionBoxItem b = e == null ? null : SelectionBox(document, e.SelectionBoxFocused);
         return b != null && (b.Kind & kind) != 0 ? b.Id : -1;
     }
 
-    internal static unsafe int naz(int document, int id)
+    internal static unsafe int SelectionBox_GetFontSize(int document, int id)
     {
         SelectionBoxItem b = SelectionBox(document, id);
         return b == null ? 0 : b.FontSize;
     }
 
     /// <summary>The setters below change box id, or every box of these kinds when id is -1.</summary>
-    internal static unsafe void nay(int document, int id, int size, uint kind)
+    internal static unsafe void SelectionBox_SetFontSize(int document, int id, int size, uint kind)
     {
         SelectionBoxes(document, id, kind).ForEach(b => b.FontSize = size);
     }
 
-    internal static unsafe void nax(int document, int id, bool visible, uint kind)
+    internal static unsafe void SelectionBox_ShowLabel(int document, int id, bool visible, uint kind)
     {
         SelectionBoxes(document, id, kind).ForEach(b => b.LabelVisible = visible);
     }
 
-    internal static unsafe bool naw(int document, int id)
+    internal static unsafe bool SelectionBox_GetLabelVisible(int document, int id)
     {
         SelectionBoxItem b = SelectionBox(document, id);
         return b != null && b.LabelVisible;
     }
 
-    internal static unsafe void nav(int document, int id, bool enable, uint kind)
+    internal static unsafe void SelectionBox_EnableLabel(int document, int id, bool enable, uint kind)
     {
         SelectionBoxes(document, id, kind).ForEach(b => b.LabelEnabled = enable);
     }
 
-    internal static unsafe bool nau(int document, int id)
+    internal static unsafe bool SelectionBox_GetLabelEnabled(int document, int id)
     {
         SelectionBoxItem b = SelectionBox(document, id);
         return b != null && b.LabelEnabled;
     }
 
     /// <summary>SELECTIONBOX_SetResizeControl: the axes along which a box may be resized.</summary>
-    internal static unsafe void nat(int document, bool xAxis, bool yAxis, bool zAxis)
+    internal static unsafe void SelectionBox_SetResizeControl(int document, bool xAxis, bool yAxis, bool zAxis)
     {
         EngineState e = Engine(document);
         if (e == null) return;

@@ -148,7 +148,7 @@ internal partial class Module1
     }
 
     internal static void RotateView(int core, float x, float y, float z) { ViewRotate(Engine(core), x, y, z, false); }
-    internal static unsafe void krv(CCad3DInterface2* cad, float x, float y, float z) { ViewRotate(Engine(cad), x, y, z, false); }
+    internal static unsafe void CCad3DInterface2_Rotate(CCad3DInterface2* cad, float x, float y, float z) { ViewRotate(Engine(cad), x, y, z, false); }
     internal static unsafe void JalreRexCtrl_Rotate(JalreRexCtrl* ctrl, float x, float y, float z) { ViewRotate(Engine(ctrl), x, y, z, false); }
     internal static unsafe void JalreRexCtrl_RotateByAxis(JalreRexCtrl* ctrl, float x, float y, float z, bool screen) { ViewRotate(Engine(ctrl), x, y, z, screen); }
 
@@ -517,8 +517,8 @@ internal partial class Module1
 
     // ---- frame (grid) visibility that SetVisibleState sets ----
     internal static bool lca(int model) { return Engine(model) != null; }
-    internal static void lnx(int core, bool visible) { EngineSet(core, "FRAME_Show", visible); }
-    internal static void lnw(int model, bool visible) { EngineSet(model, "FRAME_GridShow", visible); }
+    internal static void Frame_SetVisible(int core, bool visible) { EngineSet(core, "FRAME_Show", visible); }
+    internal static void Frame_SetGridVisible(int model, bool visible) { EngineSet(model, "FRAME_GridShow", visible); }
 
     // ---- memalloc/memfree: native blocks in the low 2 GB, where the wrapper's int casts hold ----
     private const int ViewHeapSize = 0x1000000;

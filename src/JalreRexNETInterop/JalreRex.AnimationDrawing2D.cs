@@ -35,7 +35,7 @@ namespace JalreRexNETInterop {
 
             // All avatar-path calls pass CoreHandle, which is re-read from the control on each
             // call.
-            return Module1.lv_IsPlaying(CoreHandle);
+            return Module1.AvatarPath_IsPlaying(CoreHandle);
         }
 
         #endregion
@@ -47,7 +47,7 @@ namespace JalreRexNETInterop {
         public void AVATARPATH_Play(int tickStartPosition)
         {
 
-            Module1.lv_Play(CoreHandle, tickStartPosition);
+            Module1.AvatarPath_Play(CoreHandle, tickStartPosition);
         }
 
         #endregion
@@ -57,7 +57,7 @@ namespace JalreRexNETInterop {
 
         public void AVATARPATH_Stop () {
 
-            Module1.lv_Stop(CoreHandle);
+            Module1.AvatarPath_Stop(CoreHandle);
         }
 
         #endregion
@@ -67,7 +67,7 @@ namespace JalreRexNETInterop {
 
         public int AVATARPATH_Pause () {
 
-            return Module1.lv_Pause(CoreHandle);
+            return Module1.AvatarPath_Pause(CoreHandle);
         }
 
         #endregion
@@ -77,7 +77,7 @@ namespace JalreRexNETInterop {
 
         public void AVATARPATH_Rewind () {
 
-            Module1.lv_Rewind(CoreHandle);
+            Module1.AvatarPath_Rewind(CoreHandle);
         }
 
         #endregion
@@ -87,7 +87,7 @@ namespace JalreRexNETInterop {
 
         public int AVATARPATH_TickPosition () {
 
-            return Module1.lv_TickPosition(CoreHandle);
+            return Module1.AvatarPath_GetTickPosition(CoreHandle);
         }
 
         #endregion
@@ -96,7 +96,7 @@ namespace JalreRexNETInterop {
         #region public int AVATARPATH_AnimationTime()
 
         public int AVATARPATH_AnimationTime () {
-            return Module1.lv_AnimationTime(CoreHandle);
+            return Module1.AvatarPath_GetAnimationTime(CoreHandle);
         }
 
         #endregion
@@ -108,7 +108,7 @@ namespace JalreRexNETInterop {
         public void AVATARPATH_ShowAvatarPositionIndex(int index)
         {
 
-            Module1.lv_ShowAvatarPosition_Index(CoreHandle, index);
+            Module1.AvatarPath_ShowAvatarPositionIndex(CoreHandle, index);
         }
 
         #endregion
@@ -120,7 +120,7 @@ namespace JalreRexNETInterop {
         public void AVATARPATH_ShowAvatarPositionTick(int tick)
         {
 
-            Module1.lv_ShowAvatarPosition_Tick(CoreHandle, tick);
+            Module1.AvatarPath_ShowAvatarPositionTick(CoreHandle, tick);
         }
         #endregion
 
@@ -252,7 +252,7 @@ namespace JalreRexNETInterop {
 
             // Unlike the neighbouring animation calls, this one goes through CoreHandle rather
             // than controlPointer.
-            Module1.lv_SetAnimationTimeLength(CoreHandle, fTime);
+            Module1.Animation_SetAnimationTimeLength(CoreHandle, fTime);
         }
 
         #endregion

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace msclr.interop
 {
     /// <summary>
-    /// Holds a native byte buffer, which is released through kvg on both the dispose path and the
+    /// Holds a native byte buffer, which is released through FreeBuffer on both the dispose path and the
     /// finalize path.
     /// </summary>
     internal class NativeBufferHolder : context_node_base, IDisposable
@@ -15,12 +15,12 @@ namespace msclr.interop
 
         private unsafe void DestroyBuffer()
         {
-            Module1.kvg(_ptr);
+            Module1.FreeBuffer(_ptr);
         }
 
         private unsafe void FinalizeBuffer()
         {
-            Module1.kvg(_ptr);
+            Module1.FreeBuffer(_ptr);
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -28,7 +28,7 @@ namespace msclr.interop
         {
             if (A_0)
             {
-                Module1.kvg(_ptr);
+                Module1.FreeBuffer(_ptr);
             }
             else
             {
