@@ -18,7 +18,7 @@ internal partial class Module1
 				// element-owned resources are not lost.
 				do
 				{
-					Module1.ihm(ptr2);
+					Module1.DestroyBlockNode(ptr2);
 					ptr2 = (BlockNode*)((byte*)ptr2 + 12L);
 				}
 				while (ptr2 != ptr);
@@ -160,7 +160,7 @@ internal partial class Module1
 		{
 			do
 			{
-				Module1.ihm(ptr);
+				Module1.DestroyBlockNode(ptr);
 				ptr = (BlockNode*)((byte*)ptr + 12L);
 			}
 			while (ptr != _Last);
@@ -396,7 +396,7 @@ internal partial class Module1
 		{
 			do
 			{
-				Module1.ihm(ptr);
+				Module1.DestroyBlockNode(ptr);
 				ptr = (BlockNode*)((byte*)ptr + 12L);
 			}
 			while (ptr != _Last);
@@ -405,7 +405,7 @@ internal partial class Module1
 
 	internal unsafe static SD2DWND_BACKUP_COLUMN* FindColumnInRange(BlockNode* node, SD2DWND_BACKUP_COLUMN* _First, SD2DWND_BACKUP_COLUMN* _Last, SD2DWND_BACKUP_COLUMN* _Ptr)
 	{
-		return Module1.ika(_First, _Last, _Ptr, (ColumnAllocator*)node);
+		return Module1.UninitializedCopyColumns(_First, _Last, _Ptr, (ColumnAllocator*)node);
 	}
 
 	internal unsafe static NodeVectorHeader* ZeroInitNodeHeader(NodeVectorHeader* header)
@@ -450,7 +450,7 @@ internal partial class Module1
 		{
 			do
 			{
-				Module1.ihm(_First);
+				Module1.DestroyBlockNode(_First);
 				_First = (BlockNode*)((byte*)_First + 12L);
 			}
 			while (_First != _Last);
@@ -479,12 +479,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyColumn(ColumnAllocator* allocator, SD2DWND_BACKUP_COLUMN* _Ptr)
 	{
-		Module1.ikt((ColumnAllocatorAlloc*)allocator, _Ptr);
+		Module1.DestroyBackupColumn((ColumnAllocatorAlloc*)allocator, _Ptr);
 	}
 
 	internal unsafe static void DestroyNode(NodeAllocator* allocator, BlockNode* _Ptr)
 	{
-		Module1.ihm(_Ptr);
+		Module1.DestroyBlockNode(_Ptr);
 	}
 
 	internal unsafe static SD2DWND_BACKUP_COLUMN* IdentityColumn(SD2DWND_BACKUP_COLUMN* _Src)
@@ -510,12 +510,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyColumnAlloc(ColumnAllocatorAlloc* _Al, SD2DWND_BACKUP_COLUMN* _Ptr)
 	{
-		Module1.ikt(_Al, _Ptr);
+		Module1.DestroyBackupColumn(_Al, _Ptr);
 	}
 
 	internal unsafe static void DestroyNodeAlloc(NodeAllocatorAlloc* _Al, BlockNode* _Ptr)
 	{
-		Module1.ihm(_Ptr);
+		Module1.DestroyBlockNode(_Ptr);
 	}
 
 	internal unsafe static SD2DWND_BACKUP_COLUMN* IdentityColumnArg(SD2DWND_BACKUP_COLUMN* _Arg)
@@ -535,14 +535,14 @@ internal partial class Module1
 
 	internal unsafe static void DestroyNodeView(NodeAllocatorAlloc* allocator, BlockNode* _Ptr)
 	{
-		Module1.ihm(_Ptr);
+		Module1.DestroyBlockNode(_Ptr);
 	}
 
 	internal unsafe static void ConstructColumnIfNotNull(ColumnAllocator* allocator, SD2DWND_BACKUP_COLUMN* _Ptr, SD2DWND_BACKUP_COLUMN* source)
 	{
 		if (_Ptr != null)
 		{
-			Module1.ikx(_Ptr, source);
+			Module1.CopyConstructBackupColumn(_Ptr, source);
 		}
 	}
 
@@ -552,7 +552,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void* DeleteNode(BlockNode* node, uint flags)
 	{
-		Module1.ihm(node);
+		Module1.DestroyBlockNode(node);
 		if ((flags & 1U) != 0U)
 		{
 			delete((void*)node, 12U);
@@ -562,7 +562,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyNodeOnly(BlockNode* node)
 	{
-		Module1.ihm(node);
+		Module1.DestroyBlockNode(node);
 	}
 
 	internal unsafe static BlockNode* ZeroNodeHeader(BlockNode* node)
@@ -590,7 +590,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			Module1.ikx(_Ptr, source);
+			Module1.CopyConstructBackupColumn(_Ptr, source);
 		}
 	}
 
@@ -624,7 +624,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			Module1.ikx(_Ptr, source);
+			Module1.CopyConstructBackupColumn(_Ptr, source);
 		}
 	}
 
@@ -726,14 +726,14 @@ internal partial class Module1
 		uint num = *(uint*)((byte*)row + 8L);
 		if (num != 0U)
 		{
-			Module1.fki(num, 3U);
+			Module1.DeleteTableRowItems(num, 3U);
 			*(int*)((byte*)row + 8L) = 0;
 		}
 	}
 
 	internal unsafe static void ReleaseVy(VyHandle* handle)
 	{
-		Module1.flw(handle);
+		Module1.TidyFloatVector(handle);
 	}
 
 	internal unsafe static PaddingBlock16* SetColorRgba(PaddingBlock16* color, float dr, float dg, float db, float da)

@@ -471,15 +471,15 @@ internal unsafe partial class Module1
     {
         // Size is narrowed to int. Sizes at or above 2^31 bytes do not fit and wrap.
         int num = (int)Size;
-        if (!imx(a))
+        if (!JalreRexCtrl_CanLoadBinary(a))
         {
             return false;
         }
-        if (!loe(*(int*)((byte*)a + 16) + 24, pBinary, num))
+        if (!LoadModelFromBinary(*(int*)((byte*)a + 16) + 24, pBinary, num))
         {
             return false;
         }
-        iaz(a);
+        JalreRexCtrl_OnBinaryLoaded(a);
         return true;
     }
 
@@ -519,7 +519,7 @@ internal unsafe partial class Module1
 
     internal static void ClearVectorStorage(std.vd* a)
     {
-        icb(a);
+        TidyWideStringVector(a);
     }
 
     internal static std.vd* InitEmptyVector(std.vd* a)
@@ -1008,7 +1008,7 @@ internal unsafe partial class Module1
 
     internal static WideStringHeader* UninitCopyHwRange(std.vd* a, WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Ptr)
     {
-        return (WideStringHeader*)iep(_First, _Last, _Ptr, (std.bfc*)a);
+        return (WideStringHeader*)UninitializedCopyWideStrings(_First, _Last, _Ptr, (std.bfc*)a);
     }
 
     /// <summary>
@@ -1164,7 +1164,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)a + 16) = *(int*)((byte*)_Right + 16);
         *(int*)((byte*)a + 20) = *(int*)((byte*)_Right + 20);
         // Must run after length and capacity are copied, because it resets the source's fields.
-        esl(_Right, false, 0u);
+        TidyWideString(_Right, false, 0u);
     }
 
     internal static WideStringHeader** CastToHwPointers(std.aad* a)
@@ -1220,7 +1220,7 @@ internal unsafe partial class Module1
         }
 
         WideStringHeader* result;
-        var etr = erv(a, _Ptr, num);
+        var etr = AssignWideChars(a, _Ptr, num);
         result = (WideStringHeader*)etr;
         return result;
 
@@ -1301,7 +1301,7 @@ internal unsafe partial class Module1
     internal static bool IsStringEqual(CopyableValue4* str1, char* psz2)
     {
         // True only when the comparison returns zero.
-        return (byte)((kwt(str1, psz2) == 0) ? 1 : 0) != 0;
+        return (byte)((CompareCString(str1, psz2) == 0) ? 1 : 0) != 0;
     }
 
     internal static void ResetCanvasDefaults(SD2DWND_CANVAS_DEFAULT* a)

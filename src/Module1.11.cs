@@ -53,7 +53,7 @@ internal partial class Module1
             // as 2.
             num = (uint)(int)(ptr2 - ptr);
         }
-        erv(os, ptr, num);
+        AssignWideChars(os, ptr, num);
         IntPtr hglobal = new IntPtr((void*)ptr);
         Marshal.FreeHGlobal(hglobal);
     }
@@ -77,7 +77,7 @@ internal partial class Module1
             while (*(short*)ptr2 != 0);
             num = (uint)(int)(ptr2 - ptr);
         }
-        erv(os, ptr, num);
+        AssignWideChars(os, ptr, num);
         IntPtr hglobal = new IntPtr((void*)ptr);
         Marshal.FreeHGlobal(hglobal);
     }

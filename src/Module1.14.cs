@@ -140,14 +140,14 @@ internal partial class Module1
 		tg* keyLength = (tg*)((nint)strKey + 16);
 		foreach (KeyValuePair<string, string> item in property)
 		{
-			koq(item.Key, strKey);
+			MarshalToNarrowString(item.Key, strKey);
 			// Entries whose key converts to an empty string are skipped. Their value is not
 			// converted.
 			if (*(int*)keyLength == 0)
 			{
 				continue;
 			}
-			koq(item.Value, strVal);
+			MarshalToNarrowString(item.Value, strVal);
 			sbyte* pszVal;
 			// This is the short-string layout: a capacity of 16 or more means offset 0 holds a
 			// heap pointer. Below that, the characters sit inline in the object.
@@ -170,7 +170,7 @@ internal partial class Module1
 			}
 			// The value 65535 is passed through unchanged on every call, and the fifth argument is
 			// always false.
-			mta(node, pszKey, pszVal, recursive, false, 65535);
+			BstNode_SetProperty(node, pszKey, pszVal, recursive, false, 65535);
 		}
 	}
 
@@ -423,7 +423,7 @@ internal partial class Module1
 
 	internal static unsafe void ResizeString(tg* a, uint _Newsize)
 	{
-		kqm(a, _Newsize, 0);
+		ResizeNarrowString(a, _Newsize, 0);
 	}
 
 	internal static unsafe acv* CopyAssign(acv* a, acv* _Right)
@@ -500,12 +500,12 @@ internal partial class Module1
 
 	internal static unsafe tg* AssignString(tg* a, tg* _Right)
 	{
-		// A self-assignment check, because foq clears the target before kfz copies from the
+		// A self-assignment check, because TidyNarrowString clears the target before CopyNarrowString copies from the
 		// right-hand side.
 		if (a != _Right)
 		{
-			foq(a, true, 0u);
-			kfz(a, _Right);
+			TidyNarrowString(a, true, 0u);
+			CopyNarrowString(a, _Right);
 		}
 		return a;
 	}
@@ -763,9 +763,9 @@ internal partial class Module1
 		uint buffer = (uint)(*(int*)((nint)a + 16));
 		if (buffer != 0)
 		{
-			// This buffer type is released with ksp and the extra argument 3, unlike the FreeBuffer path
+			// This buffer type is released with DeleteBphBuffer and the extra argument 3, unlike the FreeBuffer path
 			// used for the other headers.
-			ksp(buffer, 3u);
+			DeleteBphBuffer(buffer, 3u);
 		}
 		*(int*)((nint)a + 16) = 0;
 	}
@@ -840,58 +840,58 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool ShouldRunShutdown()
 	{
-		// Shutdown is needed if the first check passes and cwy is still unset. It is also needed
-		// if the second check passes, cxf is unset, and native startup never left the
+		// Shutdown is needed if the first check passes and DefaultDomain_InitializedPerProcess is still unset. It is also needed
+		// if the second check passes, DefaultDomain_InitializedNativeFromCCTOR is unset, and native startup never left the
 		// uninitialized state.
-		return (ktd() && !cwy) || (kte() && !cxf && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
+		return (DefaultDomain_HasPerProcess() && !DefaultDomain_InitializedPerProcess) || (DefaultDomain_HasNative() && !DefaultDomain_InitializedNativeFromCCTOR && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool IsStartupComplete()
 	{
-		return cww;
+		return DefaultDomain_Entered;
 	}
 
 	internal static void ResetHandlerCount()
 	{
-		cxa = 0;
+		CurrentDomain_Initialized = 0;
 	}
 
 	internal static void ResetUnloadFlag()
 	{
-		cwu = 0;
+		CurrentDomain_Uninitialized = 0;
 	}
 
 	internal static void ClearOwnedFlag()
 	{
-		cxd = false;
+		CurrentDomain_IsDefaultDomain = false;
 	}
 
 	internal static void ResetCurrentProgress()
 	{
-		cxe = Progress.NotStarted;
+		CurrentDomain_InitializedVtables = Progress.NotStarted;
 	}
 
 	internal static void ResetInitProgress()
 	{
-		cxb = Progress.NotStarted;
+		CurrentDomain_InitializedNative = Progress.NotStarted;
 	}
 
 	internal static void ResetStartupProgress()
 	{
-		cws = Progress.NotStarted;
+		CurrentDomain_InitializedPerProcess = Progress.NotStarted;
 	}
 
 	internal static void ResetRegistrationProgress()
 	{
-		cwv = Progress.NotStarted;
+		CurrentDomain_InitializedPerAppDomain = Progress.NotStarted;
 	}
 
 	[SecuritySafeCritical]
 	internal static unsafe void OnDefaultDomainInitFailed(LanguageSupport* a)
 	{
 		SetLoadErrorMessage((ModuleHandle2*)a, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		kth();
+		DefaultDomain_Initialize();
 	}
 
 	[DebuggerStepThrough]
@@ -911,18 +911,18 @@ internal partial class Module1
 	[SecurityCritical]
 	internal static unsafe int RunExitCallbacks(void* cookie)
 	{
-		// cwy is cleared only after the exit callback returns. Native CRT teardown through _cexit
-		// happens only while cxc is set, and cxc is cleared afterward, so teardown runs at most
+		// DefaultDomain_InitializedPerProcess is cleared only after the exit callback returns. Native CRT teardown through _cexit
+		// happens only while DefaultDomain_InitializedNative is set, and DefaultDomain_InitializedNative is cleared afterward, so teardown runs at most
 		// once per set.
 		_exit_callback();
-		cwy = false;
-		if (cxc)
+		DefaultDomain_InitializedPerProcess = false;
+		if (DefaultDomain_InitializedNative)
 		{
 			_cexit();
 			__scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-			cxc = false;
+			DefaultDomain_InitializedNative = false;
 		}
-		cxf = false;
+		DefaultDomain_InitializedNativeFromCCTOR = false;
 		return 0;
 	}
 
@@ -934,15 +934,15 @@ internal partial class Module1
 		// Runs only if at least one handler was registered, and Interlocked.Exchange makes sure
 		// just the first unload event does the work. A second event finds 1 already set and
 		// returns.
-		if (cxa != 0 && Interlocked.Exchange(ref cwu, 1) == 0)
+		if (CurrentDomain_Initialized != 0 && Interlocked.Exchange(ref CurrentDomain_Uninitialized, 1) == 0)
 		{
-			// The load count is decremented once per unload. kty is called only by the caller that
+			// The load count is decremented once per unload. DefaultDomain_Uninitialize is called only by the caller that
 			// brings the count to zero, after the app-exit callback has run.
-			bool lastReference = Interlocked.Decrement(ref cwz) == 0;
+			bool lastReference = Interlocked.Decrement(ref AllDomains_Count) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
-				kty();
+				DefaultDomain_Uninitialize();
 			}
 		}
 	}
@@ -956,11 +956,11 @@ internal partial class Module1
 		// nested exception. Neither one is lost.
 		try
 		{
-			bool lastReference = Interlocked.Decrement(ref cwz) == 0;
+			bool lastReference = Interlocked.Decrement(ref AllDomains_Count) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
-				kty();
+				DefaultDomain_Uninitialize();
 			}
 		}
 		catch (Exception nestedException)
@@ -1006,10 +1006,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref cwz);
+				Interlocked.Increment(ref AllDomains_Count);
 				counted = true;
 			}
-			ktv(a);
+			LanguageSupport_Initialize(a);
 		}
 		catch (Exception innerException)
 		{

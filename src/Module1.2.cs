@@ -129,7 +129,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Allocates _Count elements of _Sz bytes. A zero count returns null and allocates nothing; a
-	/// count whose product with _Sz would pass uint.MaxValue goes to kwy before any allocation.
+	/// count whose product with _Sz would pass uint.MaxValue goes to _Xbad_alloc before any allocation.
 	/// </summary>
 	internal unsafe static void* AllocateArray(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_aligned_allocation)
 	{
@@ -139,7 +139,7 @@ internal partial class Module1
 		}
 		if (uint.MaxValue / _Sz < _Count)
 		{
-			kwy();
+			_Xbad_alloc();
 		}
 		uint byteCount = _Count * _Sz;
 		void* result;
@@ -153,7 +153,7 @@ internal partial class Module1
 			uint paddedCount = byteCount + 35;
 			if (paddedCount <= byteCount)
 			{
-				kwy();
+				_Xbad_alloc();
 			}
 			uint rawBlock = (uint)@new(paddedCount);
 			if (rawBlock == 0)
@@ -237,7 +237,7 @@ internal partial class Module1
 
 	internal unsafe static int SetItemText(CTreeCtrl* tree, _TREEITEM* hItem, char* lpszItem)
 	{
-		return kwv(tree, hItem, 1u, lpszItem, 0, 0, 0u, 0u, 0);
+		return SetTreeItemWithText(tree, hItem, 1u, lpszItem, 0, 0, 0u, 0u, 0);
 	}
 
 	internal unsafe static _TREEITEM* GetNextSibling(CTreeCtrl* tree, _TREEITEM* hItem)
@@ -247,12 +247,12 @@ internal partial class Module1
 
 	internal unsafe static void ForwardMouseEvent(CWnd* window, uint nFlags, CPoint point)
 	{
-		kvt(window);
+		CallDefaultWindowProc(window);
 	}
 
 	internal unsafe static void ForwardToBaseHandler(CWnd* window)
 	{
-		kvt(window);
+		CallDefaultWindowProc(window);
 	}
 
 	internal unsafe static PaddingBlock12* CopyVector3(PaddingBlock12* target, PaddingBlock12* source)
@@ -381,7 +381,7 @@ internal partial class Module1
 		{
 			imageListHandle = (_IMAGELIST*)(*(int*)((nint)pImageList + 4));
 		}
-		return kxy((void*)SendMessageW(*(int*)((nint)tree + 32), 4361u, (uint)nImageList, imageListHandle));
+		return ImageListFromHandle((void*)SendMessageW(*(int*)((nint)tree + 32), 4361u, (uint)nImageList, imageListHandle));
 	}
 
 	internal unsafe static int AddMaskedBitmap(CImageList* imageList, CBitmap* pbmImage, uint crMask)
@@ -406,12 +406,12 @@ internal partial class Module1
 	internal unsafe static int LoadBitmapResource(CBitmap* bitmap, uint nIDResource)
 	{
 		ushort resourceId = (ushort)nIDResource;
-		return kvx((CGdiObject*)bitmap, (void*)LoadBitmapW(AfxFindResourceHandle(resourceId, 2), resourceId));
+		return AttachGdiObject((CGdiObject*)bitmap, (void*)LoadBitmapW(AfxFindResourceHandle(resourceId, 2), resourceId));
 	}
 
 	internal unsafe static CToolTipCtrl* GetToolTipControl(CTreeCtrl* tree)
 	{
-		return (CToolTipCtrl*)kyc(SendMessageW(*(int*)((nint)tree + 32), 4377u, 0u, 0));
+		return (CToolTipCtrl*)WindowFromHandle(SendMessageW(*(int*)((nint)tree + 32), 4377u, 0u, 0));
 	}
 
 	internal unsafe static int DeleteAllTreeItems(CTreeCtrl* tree)
@@ -707,7 +707,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		djz(gdi, x1, y1, width, height, fRange1, fRange2, fRange3, fRange4, col1, col2, col3, col4, col5, bVertical);
+		DrawGradientRect(gdi, x1, y1, width, height, fRange1, fRange2, fRange3, fRange4, col1, col2, col3, col4, col5, bVertical);
 		DrawOutlineRect(gdi, x1, y1, width, height, colOutline, colOutLineWidth);
 	}
 
@@ -717,7 +717,7 @@ internal partial class Module1
 		{
 			return;
 		}
-		dkc(gdi, x1, y1, width, height, col);
+		FillSolidRect(gdi, x1, y1, width, height, col);
 		DrawOutlineRect(gdi, x1, y1, width, height, colOutline, pwidth);
 	}
 
@@ -727,7 +727,7 @@ internal partial class Module1
 		// is never sent to GDI.
 		if (*(sbyte*)gdi != 0 && *(int*)((nint)gdi + 4) != 0 && x1 <= *(int*)((nint)gdi + 6340) && width + x1 >= 0 && y1 <= *(int*)((nint)gdi + 6344) && height + y1 >= 0)
 		{
-			djt(gdi, 0, pwidth, colOutline);
+			SelectPen(gdi, 0, pwidth, colOutline);
 			MoveToEx(*(int*)((nint)gdi + 4), x1, y1, null);
 			LineTo(*(int*)((nint)gdi + 4), width + x1, y1);
 			LineTo(*(int*)((nint)gdi + 4), width + x1, height + y1);
@@ -916,15 +916,15 @@ internal partial class Module1
 			// The radius is halved before use. The two fills cover the cross-shaped middle, and
 			// the four circles round off the corners at an inset of radius.
 			radius = radius / 2;
-			dkc(gdi, x1, radius + y1, x2 - x1, y2 - radius * 2 - y1, colFill);
-			dkc(gdi, radius + x1, y1, x2 - radius * 2 - x1, y2 - y1, colFill);
-			dkm(gdi, radius + x1, radius + y1, radius, colFill, colFill, false, 1);
+			FillSolidRect(gdi, x1, radius + y1, x2 - x1, y2 - radius * 2 - y1, colFill);
+			FillSolidRect(gdi, radius + x1, y1, x2 - radius * 2 - x1, y2 - y1, colFill);
+			DrawCircle(gdi, radius + x1, radius + y1, radius, colFill, colFill, false, 1);
 			int cornerX = x2 - radius;
-			dkm(gdi, cornerX, radius + y1, radius, colFill, colFill, false, 1);
+			DrawCircle(gdi, cornerX, radius + y1, radius, colFill, colFill, false, 1);
 			int cornerY = y2 - radius;
-			dkm(gdi, radius + x1, cornerY, radius, colFill, colFill, false, 1);
-			dkm(gdi, cornerX, cornerY, radius, colFill, colFill, false, 1);
-			dki(gdi, x1, y1, x2, y2, radius, col, width);
+			DrawCircle(gdi, radius + x1, cornerY, radius, colFill, colFill, false, 1);
+			DrawCircle(gdi, cornerX, cornerY, radius, colFill, colFill, false, 1);
+			DrawRoundedRectOutline(gdi, x1, y1, x2, y2, radius, col, width);
 		}
 	}
 

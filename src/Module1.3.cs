@@ -140,19 +140,19 @@ partial class Module1 {
   }
 
   internal static unsafe CRuntimeClass* GetRuntimeClass() {
-    return kyi();
+    return GetPropertyTreeBaseRuntimeClass();
   }
 
   internal static unsafe AFX_MSGMAP* GetMessageMap(CPropertyTree* propertyTree) {
-    return dmm();
+    return GetPropertyTreeBaseMessageMap();
   }
 
   internal static unsafe int OnWndMessage(CPropertyTree* propertyTree, tagMSG* pMsg) {
-    return kwk((CWnd*)propertyTree, pMsg);
+    return PropertyTreeBasePreTranslateMessage((CWnd*)propertyTree, pMsg);
   }
 
   internal static unsafe void OnPreSubclassWindow(CPropertyTree* propertyTree) {
-    kwj((CWnd*)propertyTree);
+    BasePreSubclassWindow((CWnd*)propertyTree);
   }
 
   internal static unsafe void SendScrollReset(CPropertyTree* propertyTree) {
@@ -169,9 +169,9 @@ partial class Module1 {
   /// The window is invalidated with erase between the two calls.
   /// </summary>
   internal static unsafe void OnLeftButtonUp(CPropertyTree* propertyTree, uint nFlags, CPoint point) {
-    kww((CWnd*)propertyTree);
+    SetWindowFocus((CWnd*)propertyTree);
     InvalidateRect(*(int*)Unsafe.Add<int>((void*)propertyTree, 8), 0, 1);
-    kvt((CWnd*)propertyTree);
+    CallDefaultWindowProc((CWnd*)propertyTree);
   }
 
   /// <summary>
@@ -183,7 +183,7 @@ partial class Module1 {
   }
 
   internal static unsafe void ForwardMouseEvent(CPropertyTree* propertyTree, uint nFlags, CPoint point) {
-    kvt((CWnd*)propertyTree);
+    CallDefaultWindowProc((CWnd*)propertyTree);
   }
 
   /// <summary>
@@ -209,7 +209,7 @@ partial class Module1 {
   }
 
   internal static unsafe void OnKillFocus(CPropertyTree* propertyTree, CWnd* pOldWnd) {
-    kxb((CWnd*)propertyTree, pOldWnd);
+    BaseKillFocus((CWnd*)propertyTree, pOldWnd);
   }
 
   internal static unsafe bool IsVectorIteratorNotEqual(std.VectorIterator* iterator, std.VectorIterator* _Right) {
@@ -429,7 +429,7 @@ partial class Module1 {
       InitTreeRenderState((SHTree_Render*)Unsafe.Add<int>((void*)tree, 14), hWnd, (void*)tree);
       ApplyTreeDefaults((SHTree_Setup*)Unsafe.Add<int>((void*)tree, 1619), hWnd, (void*)tree);
       InitializeCamera((SHTree_Camera*)Unsafe.Add<int>((void*)tree, 1640), hWnd, (void*)tree);
-      dre((SHTree_Column*)Unsafe.Add<int>((void*)tree, 1648), hWnd, (void*)tree);
+      InitTreeColumns((SHTree_Column*)Unsafe.Add<int>((void*)tree, 1648), hWnd, (void*)tree);
       InitTreeItemViewInfo((SHTree_ItemViewInfo*)Unsafe.Add<int>((void*)tree, 1655), hWnd, (void*)tree);
       InitTreeEvents((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), hWnd, (void*)tree);
       AttachScrollbar((SHTree_Scrollbar*)Unsafe.Add<int>((void*)tree, 1666), hWnd, (void*)tree);
@@ -486,37 +486,37 @@ partial class Module1 {
   internal static unsafe void UpdateTreeLayout(SHTree* tree, bool bUpdate) {
     if (*(byte*)tree != 0) {
       RefreshTreeItems((SHTree_Data*)Unsafe.Add<int>((void*)tree, 5), bUpdate);
-      eto((SHTree_Render*)Unsafe.Add<int>((void*)tree, 14));
+      DrawTree((SHTree_Render*)Unsafe.Add<int>((void*)tree, 14));
     }
   }
 
   internal static unsafe void RenderTree(SHTree* tree) {
     if (*(byte*)tree != 0)
-      eto((SHTree_Render*)Unsafe.Add<int>((void*)tree, 14));
+      DrawTree((SHTree_Render*)Unsafe.Add<int>((void*)tree, 14));
   }
 
   internal static unsafe void ForwardLeftButtonDown(SHTree* tree, tagPOINT pt) {
-    dyd((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
+    OnTreeLeftButtonDown((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
   }
 
   internal static unsafe void ForwardLeftButtonUp(SHTree* tree, tagPOINT pt) {
-    dye((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
+    OnTreeLeftButtonUp((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
   }
 
   internal static unsafe void ForwardRightButtonDown(SHTree* tree, tagPOINT pt) {
-    dyf((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
+    OnTreeRightButtonDown((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
   }
 
   internal static unsafe void ForwardRightButtonUp(SHTree* tree, tagPOINT pt) {
-    dyi((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
+    OnTreeRightButtonUp((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
   }
 
   internal static unsafe void ForwardMouseMove(SHTree* tree, tagPOINT pt) {
-    dyj((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
+    OnTreeMouseMove((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), pt);
   }
 
   internal static unsafe void ForwardMouseWheel(SHTree* tree, short zDelta) {
-    dyl((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), zDelta);
+    OnTreeMouseWheel((SHTree_Events*)Unsafe.Add<int>((void*)tree, 1668), zDelta);
   }
 
   internal static unsafe void ForwardScroll(SHTree* tree, HWND__* hWnd, uint nSBCode,
@@ -525,7 +525,7 @@ partial class Module1 {
   }
 
   internal static unsafe void ResetTreeControl(SHTreeControl* control) {
-    dpd((SHTree*)Unsafe.Add<int>((void*)control, 4));
+    ResetTree((SHTree*)Unsafe.Add<int>((void*)control, 4));
   }
 
   /// <summary>
@@ -676,13 +676,13 @@ partial class Module1 {
   }
 
   /// <summary>
-  /// Frees the item array with drk and then zeroes the base and all count/window slots, so that a
+  /// Frees the item array with DeleteTreeItemArray and then zeroes the base and all count/window slots, so that a
   /// repeated call, or a lookup after it, sees an empty tree.
   /// </summary>
   internal static unsafe void FreeTreeItems(SHTree_Data* data) {
     uint items = (uint)*(int*)Unsafe.Add<int>((void*)data, 2);
     if (items != 0)
-      drk(items, 3U);
+      DeleteTreeItemArray(items, 3U);
     *(int*)Unsafe.Add<int>((void*)data, 2) = 0;
     *(int*)Unsafe.Add<int>((void*)data, 3) = 0;
     *(int*)Unsafe.Add<int>((void*)data, 4) = 0;
@@ -700,7 +700,7 @@ partial class Module1 {
     if (tree != null) {
       CCad3DInterface2* cadInterface = (CCad3DInterface2*)*(int*)Unsafe.Add<int>((void*)tree, 2);
       if (cadInterface != null && *(int*)Unsafe.Add<int>((void*)cadInterface, 813) != 0) {
-        drn(data, bUpdate);
+        RebuildTreeItems(data, bUpdate);
         *(byte*)Unsafe.Add<byte>((void*)data, 32) = 1;
       }
     }
@@ -871,9 +871,9 @@ partial class Module1 {
     if (tree != null) {
       cadInterface = (CCad3DInterface2*)*(int*)Unsafe.Add<int>((void*)tree, 2);
       if (cadInterface != null) {
-        ShMiscNode* node = kzd((BstModel*)Unsafe.Add<int>((void*)cadInterface,
+        ShMiscNode* node = BstModel_GetMiscNode((BstModel*)Unsafe.Add<int>((void*)cadInterface,
         6), id);
-        dsh(data, node, pName);
+        SetTreeItemNodeName(data, node, pName);
       }
     }
   }
@@ -900,13 +900,13 @@ partial class Module1 {
   }
 
   /// <summary>
-  /// The head is zeroed first, then replaced with the sentinel node from duu, so the list is never
+  /// The head is zeroed first, then replaced with the sentinel node from AllocateListHeadNode, so the list is never
   /// left holding a stale head.
   /// </summary>
   internal static unsafe std.ListHolder* InitializeListHolder(std.ListHolder* holder) {
     *(int*)holder = 0;
     *(int*)Unsafe.Add<int>((void*)holder, 1) = 0;
-    *(int*)holder = (int)duu((std.ListHead*)holder);
+    *(int*)holder = (int)AllocateListHeadNode((std.ListHead*)holder);
     return holder;
   }
 
@@ -996,14 +996,14 @@ partial class Module1 {
   }
 
   internal static unsafe std.ListIterator* FindKeyIterator(std.MapBase* map, std.ListIterator* result, int* _Keyval) {
-    *(int*)result = (int)dvp(map, _Keyval);
+    *(int*)result = (int)FindKeyNode(map, _Keyval);
     return result;
   }
 
   internal static unsafe std.MapBase* InitializeMapFromHead(std.MapBase* map, std.MapHead* _Parg) {
     *(int*)map = 0;
     *(int*)Unsafe.Add<int>((void*)map, 1) = 0;
-    *(int*)map = (int)duu((std.ListHead*)map);
+    *(int*)map = (int)AllocateListHeadNode((std.ListHead*)map);
     return map;
   }
 
@@ -1057,7 +1057,7 @@ partial class Module1 {
   internal static unsafe std.ListHead* InitializeListFromHead(std.ListHead* list, std.MapHead* _Parg) {
     *(int*)list = 0;
     *(int*)Unsafe.Add<int>((void*)list, 1) = 0;
-    *(int*)list = (int)duu(list);
+    *(int*)list = (int)AllocateListHeadNode(list);
     return list;
   }
 }

@@ -1096,8 +1096,8 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsWideStringEqual(std.WideStringHeader* _Left, char* _Right)
 	{
-		// The strings are considered equal only when etw returns 0.
-		return etw(_Left, _Right) == 0;
+		// The strings are considered equal only when CompareWideString returns 0.
+		return CompareWideString(_Left, _Right) == 0;
 	}
 	/// <summary>
 	/// Only the pointer is stored, and the characters are not copied, so they must stay alive for

@@ -252,7 +252,7 @@ internal partial class Module1
 
     internal static unsafe std.WideStringHeader* AssignWideString(std.WideStringHeader* a, char* _Ptr)
     {
-        return erv(a, _Ptr, MeasureWideString(_Ptr));
+        return AssignWideChars(a, _Ptr, MeasureWideString(_Ptr));
     }
 
     internal static unsafe SHTree_Scrollbar* InitScrollbar(SHTree_Scrollbar* a)
@@ -379,7 +379,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseStringArg(std.ov* a)
     {
-        kzr((ShString*)a);
+        ReleaseShString((ShString*)a);
     }
 
     internal static unsafe std.ow* ClearOwNode(std.ow* a)
@@ -414,7 +414,7 @@ internal partial class Module1
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
-        *(std.pj**)a = fam((std.pl*)a);
+        *(std.pj**)a = AllocateStringTreeHead((std.pl*)a);
         return a;
     }
 
@@ -540,7 +540,7 @@ internal partial class Module1
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
-        *(std.pj**)a = fam((std.pl*)a);
+        *(std.pj**)a = AllocateStringTreeHead((std.pl*)a);
         return a;
     }
 
@@ -659,7 +659,7 @@ internal partial class Module1
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
-        *(std.pj**)a = fam(a);
+        *(std.pj**)a = AllocateStringTreeHead(a);
         return a;
     }
 
@@ -768,7 +768,7 @@ internal partial class Module1
 
     internal static unsafe void InitPlHead(std.pl* a)
     {
-        *(std.pj**)a = fam(a);
+        *(std.pj**)a = AllocateStringTreeHead(a);
     }
 
     internal static unsafe std.pj** GetPjRightSlotAlt(std.pj* _Pnode)
@@ -864,7 +864,7 @@ internal partial class Module1
             std.pj* next = *(std.pj**)node;
             // Each 44-byte node holds its string value at offset 16, which must be released before
             // the node itself.
-            kzr((ShString*)((byte*)node + 16));
+            ReleaseShString((ShString*)((byte*)node + 16));
             FreeArray(node, 1u, 44u);
             node = next;
         }
@@ -925,7 +925,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyOxValue(std.qa* a, std.ox* _Ptr)
     {
-        kzr((ShString*)_Ptr);
+        ReleaseShString((ShString*)_Ptr);
     }
 
     internal static unsafe void ConstructPjSlot(std.qa* a, std.pj** _Ptr, std.pj** b)
@@ -975,7 +975,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyOxValueAlt(std.qb* _Al, std.ox* _Ptr)
     {
-        kzr((ShString*)_Ptr);
+        ReleaseShString((ShString*)_Ptr);
     }
 
     internal static unsafe std.pj** IdentityPjSlotAlt(std.pj** _Arg)
@@ -1010,8 +1010,8 @@ internal partial class Module1
 
     internal static unsafe std.qd* BuildOyResult(std.oy* a, std.qd* b, std.ov* c)
     {
-        std.pj* node = fch((std.pl*)a, c);
-        fci(a, b, false, (std.ox*)((byte*)node + 16), node);
+        std.pj* node = BuyStringTreeNode((std.pl*)a, c);
+        InsertStringTreeNode(a, b, false, (std.ox*)((byte*)node + 16), node);
         return b;
     }
 
@@ -1021,7 +1021,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyOxValueB(std.qb* a, std.ox* _Ptr)
     {
-        kzr((ShString*)_Ptr);
+        ReleaseShString((ShString*)_Ptr);
     }
 
     internal static unsafe void ConstructPjSlotB(std.qb* a, std.pj** _Ptr, std.pj** b)
@@ -1034,7 +1034,7 @@ internal partial class Module1
 
     internal static unsafe void* DeleteStringNode(std.ox* a, uint flags)
     {
-        kzr((ShString*)a);
+        ReleaseShString((ShString*)a);
         // Bit 0 of flags asks for the 28-byte block itself to be freed after its string is
         // released; without it only the contents are destroyed.
         if ((flags & 1u) != 0u)
@@ -1046,7 +1046,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyStringValue(std.ox* a)
     {
-        kzr((ShString*)a);
+        ReleaseShString((ShString*)a);
     }
 
     internal static unsafe std.ow* ClearOwNodeAlt(std.ow* a)
@@ -1077,7 +1077,7 @@ internal partial class Module1
 
     internal static unsafe void ReplaceNodeValue(std.oy* a, std.pj* _Newnode)
     {
-        kzr((ShString*)((byte*)_Newnode + 16));
+        ReleaseShString((ShString*)((byte*)_Newnode + 16));
         FreeArray(_Newnode, 1u, 44u);
     }
 

@@ -267,7 +267,7 @@ internal partial class Module1
         int result;
 
         result = 0;
-        if ( lis((_RTL_CRITICAL_SECTION*)self, 0u, 0u) == 0 )
+        if ( InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)self, 0u, 0u) == 0 )
         {
             lastError = GetLastError();
             // Same conversion as HRESULT_FROM_WIN32, so a zero or negative last error is returned
@@ -391,7 +391,7 @@ internal partial class Module1
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe CArchive* CopyArchive(CArchive* self, CArchive* arSrc) {
-        kvl((ATL.CopyableValue4*)((nint)self + 20), (ATL.CopyableValue4*)((nint)arSrc + 20));
+        CopyConstructCString((ATL.CopyableValue4*)((nint)self + 20), (ATL.CopyableValue4*)((nint)arSrc + 20));
         return self;
     }
     [System.Runtime.CompilerServices.SpecialName]
@@ -424,7 +424,7 @@ internal partial class Module1
         return self;
     }
     internal static unsafe void RegisterExitHandler() {
-        _atexit_m(&fhd);
+        _atexit_m(&ReleaseManagedClassFactoriesAtExit);
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe ATL.CRegKey* MoveRegKey(ATL.CRegKey* self, ATL.CRegKey* key) {
@@ -484,13 +484,13 @@ internal partial class Module1
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool EnsureInitialized() {
-        fhl();
+        InitializeModule();
         return true;
     }
     internal static unsafe void MarkInitialized() {
-        // cfj is set only after fhl returns, so a throw from fhl leaves it unset.
-        fhl();
-        cfj = true;
+        // moduleInitialized is set only after InitializeModule returns, so a throw from InitializeModule leaves it unset.
+        InitializeModule();
+        moduleInitialized = true;
     }
     internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self) {
         __ExceptionPtrDestroy(self);
@@ -622,7 +622,7 @@ internal partial class Module1
         *(int*)self = 0;
         *((int*)self + 7) = 0;
         *((int*)self + 8) = 0;
-        if (lis((_RTL_CRITICAL_SECTION*)((byte*)self + 4), 0u, 0u) == 0)
+        if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)((byte*)self + 4), 0u, 0u) == 0)
         {
             uint lastError = GetLastError();
             int hr;
@@ -707,22 +707,22 @@ internal partial class Module1
         return target;
     }
     internal static unsafe void DestroyStateA(std.FlagNoteStorage* self) {
-        fni(self);
+        ClearFlagNoteStorage(self);
     }
     internal static unsafe void DestroyStateB(std.RoughnessStorage* self) {
-        fnm(self);
+        ClearRoughnessStorage(self);
     }
     internal static unsafe void DestroyStateC(std.GeomToleranceStorage* self) {
-        fnq(self);
+        ClearGeomToleranceStorage(self);
     }
     internal static unsafe void DestroyStateD(std.FlagNoteBuffer* self) {
-        fnu(self);
+        ClearFlagNoteBuffer(self);
     }
     internal static unsafe void DestroyStateE(std.DimensionStorage* self) {
-        fny(self);
+        ClearDimensionStorage(self);
     }
     internal static unsafe void DestroyStateF(std.DisplayPropertyStorage* self) {
-        foc(self);
+        ClearDisplayPropertyStorage(self);
     }
     internal static unsafe void DestroyStateG(std.FreePointsVector* self) {
         ClearFreePoints(self);

@@ -595,12 +595,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Only the first 4 bytes are written, with the pointer returned by ftg. The field at offset 4
+    /// Only the first 4 bytes are written, with the pointer returned by AllocateNodeTreeHead. The field at offset 4
     /// read by AsTreeHeadSlot is left as it was.
     /// </summary>
     internal static unsafe void ResetTreeHead(TreeHead* self)
     {
-        *(int*)(self) = ((int)(ftg(self)));
+        *(int*)(self) = ((int)(AllocateNodeTreeHead(self)));
     }
 
     /// <summary>
@@ -904,9 +904,9 @@ internal partial class Module1
                 // The next node is read before the current one is freed. Reading it after
                 // FreeArray would touch released memory.
                 node = *((TreeNode2**)(node));
-                // The value at offset 16 goes to ggo while its 64-byte node is still allocated.
+                // The value at offset 16 goes to DestroyNodeValue while its 64-byte node is still allocated.
                 // Only then is the node itself released.
-                ggo(((NodeValue*)((nint)(_Rootnode) + 16)), 0);
+                DestroyNodeValue(((NodeValue*)((nint)(_Rootnode) + 16)), 0);
                 FreeArray(((void*)(_Rootnode)), 1, 64);
                 _Rootnode = node;
             }
@@ -1229,8 +1229,8 @@ internal partial class Module1
     {
         BstPMIItemRoughness* original = _Ptr;        
         bool constructed = default(bool);
-        // The constructed flag records whether ggj returned. The finally block cleans up only when
-        // ggj threw, and the exception still propagates.
+        // The constructed flag records whether CopyConstructRoughness returned. The finally block cleans up only when
+        // CopyConstructRoughness threw, and the exception still propagates.
         try
         {
             // A null target counts as done: nothing is built and no cleanup runs.
@@ -1240,7 +1240,7 @@ internal partial class Module1
             }
             else
             {
-                ggj(_Ptr, source);
+                CopyConstructRoughness(_Ptr, source);
                 constructed = true;
             }
         }
@@ -1272,7 +1272,7 @@ internal partial class Module1
     {
         BstPMIItemDimension* original = _Ptr;        
         bool constructed = default(bool);
-        // Same pattern as ConstructRoughnessRange, with ggm building the 252-byte dimension.
+        // Same pattern as ConstructRoughnessRange, with CopyConstructDimension building the 252-byte dimension.
         try
         {
             if (((void*)_Ptr) == null)
@@ -1281,7 +1281,7 @@ internal partial class Module1
             }
             else
             {
-                ggm(_Ptr, source);
+                CopyConstructDimension(_Ptr, source);
                 constructed = true;
             }
         }
@@ -1367,7 +1367,7 @@ internal partial class Module1
 
     internal static unsafe void ResetNodeValue(TreeNodeAllocator* self, NodeValue* _Ptr)
     {
-        ggo(_Ptr, 0);
+        DestroyNodeValue(_Ptr, 0);
     }
 
     internal static unsafe void CopyNodeSlot(TreeNodeAllocator* self, TreeNode2** _Ptr, TreeNode2** source)
@@ -1384,9 +1384,9 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe BstFreePoints* AssignFreePoints(BstFreePoints* self, BstFreePoints* source)
     {
-        // Reinterprets both objects as FreePointsVector for fxw and returns self, so assignments
+        // Reinterprets both objects as FreePointsVector for AssignFreePointsVector and returns self, so assignments
         // can chain.
-        fxw(((FreePointsVector*)(self)), ((FreePointsVector*)(source)));
+        AssignFreePointsVector(((FreePointsVector*)(self)), ((FreePointsVector*)(source)));
         return (self);
     }
 

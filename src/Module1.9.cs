@@ -109,7 +109,7 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// If _Ptr is null, nothing is built and nothing is freed. If glv throws, the flag stays false
+	/// If _Ptr is null, nothing is built and nothing is freed. If CopyConstructAjg throws, the flag stays false
 	/// and the finally block releases the block at _Ptr, so a failed construction does not leak it.
 	/// </summary>
 	internal static unsafe void ConstructNodeChecked(ail* a, ajg* _Ptr, ajg* b) {
@@ -120,10 +120,10 @@ internal partial class Module1 {
 				systemCanUnwind = true;
 				return;
 			}
-			glv(_Ptr, b);
+			CopyConstructAjg(_Ptr, b);
 			systemCanUnwind = true;
 		} finally {
-			// Reached with the flag still false only when glv threw; the normal path and the null
+			// Reached with the flag still false only when CopyConstructAjg threw; the normal path and the null
 			// path both set it first.
 			if (!systemCanUnwind) {
 				delete((void*)ptr, (void*)_Ptr);
@@ -154,7 +154,7 @@ internal partial class Module1 {
 				systemCanUnwind = true;
 				return;
 			}
-			glv(_Ptr, a);
+			CopyConstructAjg(_Ptr, a);
 			systemCanUnwind = true;
 		} finally {
 			if (!systemCanUnwind) {
@@ -183,7 +183,7 @@ internal partial class Module1 {
 				systemCanUnwind = true;
 				return;
 			}
-			glv(_Ptr, b);
+			CopyConstructAjg(_Ptr, b);
 			systemCanUnwind = true;
 		} finally {
 			if (!systemCanUnwind) {
@@ -193,7 +193,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void CopyTgRange(aon* a, tg* _Ptr, tg* b) {
-		gmm((apu*)a, _Ptr, b);
+		CopyConstructNarrowString((apu*)a, _Ptr, b);
 	}
 
 	internal static unsafe tg* ForwardTgArg(tg* _Arg) {
@@ -201,7 +201,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void CopyTgRangeWithAlloc(apu* _Al, tg* _Ptr, tg* a) {
-		gmm(_Al, _Ptr, a);
+		CopyConstructNarrowString(_Al, _Ptr, a);
 	}
 
 	internal static unsafe aob* ReturnSecondAob(aob* a, aob* b, NilTag A_0) {
@@ -421,12 +421,12 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Runs lkn on the object first, then frees its memory only when bit 0 of A_0 is set. With any
+	/// Runs CCad3DInterface2_Destruct on the object first, then frees its memory only when bit 0 of A_0 is set. With any
 	/// even flag the object is torn down but its storage stays with the caller, and the same
 	/// pointer is returned either way.
 	/// </summary>
 	internal static unsafe void* DestroyCadInterface(CCad3DInterface2* a, uint A_0) {
-		lkn(a);
+		CCad3DInterface2_Destruct(a);
 		if ((A_0 & 1u) != 0u) {
 			delete((void*)a, 100167112u);
 		}
@@ -722,11 +722,11 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// The message table is embedded at a fixed offset inside the interface object; lkq receives
+	/// The message table is embedded at a fixed offset inside the interface object; CCad3DMessageString_SetString receives
 	/// its address, not a copy.
 	/// </summary>
 	internal static unsafe void SetMessageString(CCad3DInterface2* a, int ID, char* szString) {
-		lkq((CCad3DMessageString*)((byte*)a + 99786864), ID, szString);
+		CCad3DMessageString_SetString((CCad3DMessageString*)((byte*)a + 99786864), ID, szString);
 	}
 
 	internal static unsafe void SetObtuseOnly(CCad3DInterface2* a, [MarshalAs(UnmanagedType.U1)] bool bObtuseOnly) {
@@ -770,7 +770,7 @@ internal partial class Module1 {
 	/// neither of them.
 	/// </summary>
 	internal static unsafe int RunAnimationChanged(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel, int baselineKeyID, int* pChangedNodeIdx, int changedCount) {
-		return lmh(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel, baselineKeyID, pChangedNodeIdx, changedCount);
+		return Animation_AddKeyWithChangedNodes(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel, baselineKeyID, pChangedNodeIdx, changedCount);
 	}
 
 	internal static unsafe int GetKeyFrameValue(JalreRexCtrl* a, float fTime, int keyid) {
@@ -856,11 +856,11 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same pattern as DestroyCadInterface: lms always runs, and the 8-byte block is freed only
+	/// Same pattern as DestroyCadInterface: CollisionCheck_Destruct always runs, and the 8-byte block is freed only
 	/// when bit 0 of A_0 is set.
 	/// </summary>
 	internal static unsafe void* DestroyCollisionCheck(CollisionCheck* a, uint A_0) {
-		lms(a);
+		CollisionCheck_Destruct(a);
 		if ((A_0 & 1u) != 0u) {
 			delete((void*)a, 8u);
 		}
@@ -930,7 +930,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void ClearBak(bak* a) {
-		gwj(a);
+		TidyTriangleVector(a);
 	}
 
 	internal static unsafe bam* GetBalPlus16(bal* a) {
@@ -938,13 +938,13 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Both words are zeroed before hgh runs, so hgh sees an empty record. Its result then replaces
+	/// Both words are zeroed before AllocateBadHead runs, so AllocateBadHead sees an empty record. Its result then replaces
 	/// the first word, while the second word stays 0.
 	/// </summary>
 	internal static unsafe bad* InitBadFromHash(bad* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
-		*(int*)a = (int)hgh((bbt*)a);
+		*(int*)a = (int)AllocateBadHead((bbt*)a);
 		return a;
 	}
 
@@ -968,12 +968,12 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using hgu.
+	/// Same zero-then-fill order as InitBadFromHash, using AllocateBabHead.
 	/// </summary>
 	internal static unsafe bab* InitBabFromHash(bab* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
-		*(int*)a = (int)hgu((bbw*)a);
+		*(int*)a = (int)AllocateBabHead((bbw*)a);
 		return a;
 	}
 
@@ -992,12 +992,12 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using hhl.
+	/// Same zero-then-fill order as InitBadFromHash, using AllocateBaaHead.
 	/// </summary>
 	internal static unsafe baa* InitBaaFromHash(baa* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
-		*(int*)a = (int)hhl((bbz*)a);
+		*(int*)a = (int)AllocateBaaHead((bbz*)a);
 		return a;
 	}
 
@@ -1047,22 +1047,22 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using hif.
+	/// Same zero-then-fill order as InitBadFromHash, using AllocateBacHead.
 	/// </summary>
 	internal static unsafe bac* InitBacFromHash(bac* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
-		*(int*)a = (int)hif((bcd*)a);
+		*(int*)a = (int)AllocateBacHead((bcd*)a);
 		return a;
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using hfp.
+	/// Same zero-then-fill order as InitBadFromHash, using AllocateBaeHead.
 	/// </summary>
 	internal static unsafe bae* InitBaeFromHash(bae* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
-		*(int*)a = (int)hfp((bbn*)a);
+		*(int*)a = (int)AllocateBaeHead((bbn*)a);
 		return a;
 	}
 

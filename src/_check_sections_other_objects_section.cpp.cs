@@ -102,7 +102,7 @@ internal partial class Module1
     internal unsafe static void SetLockObject(object value)
     {
         lockObjectHandle = null;
-        kul(value);
+        SetLockTarget(value);
     }
 
     [DebuggerStepThrough]
@@ -110,7 +110,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool HasLockObject()
     {
-        return kum() != null;
+        return GetLockTarget() != null;
     }
 
     /// <summary>
@@ -140,7 +140,7 @@ internal partial class Module1
         lockRecursionCount--;
         if (lockRecursionCount == 0)
         {
-            kun();
+            FreeLockObject();
         }
     }
 
@@ -148,14 +148,14 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal unsafe static void EnterLock()
     {
-        Monitor.Enter(kum());
+        Monitor.Enter(GetLockTarget());
     }
 
     [DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal unsafe static void ExitLock()
     {
-        Monitor.Exit(kum());
+        Monitor.Exit(GetLockTarget());
     }
 
     /// <summary>
@@ -330,9 +330,9 @@ internal partial class Module1
         if (BeginLockScope() == num)
         {
             IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-            cxp = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            cxt = cxp;
-            cxq = 32u;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
 
@@ -371,21 +371,21 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Frees every node on the cxw list. The head moves on before each node is destroyed, so the
+    /// Frees every node on the _Fac_head list. The head moves on before each node is destroyed, so the
     /// list never points at freed memory.
     /// </summary>
     internal unsafe static void TidyFacetList(std._Fac_tidy_reg_t* a)
     {
-        if (cxw != null)
+        if (_Fac_head != null)
         {
             do
             {
-                std._Fac_node* ptr = cxw;
-                cxw = *(std._Fac_node**)cxw;
-                kuy(ptr);
+                std._Fac_node* ptr = _Fac_head;
+                _Fac_head = *(std._Fac_node**)_Fac_head;
+                DestroyFacetNode(ptr);
                 delete(ptr, 8u);
             }
-            while (cxw != null);
+            while (_Fac_head != null);
         }
     }
 
@@ -394,7 +394,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void* ReleaseFacetNode(std._Fac_node* a, uint A_0)
     {
-        kuy(a);
+        DestroyFacetNode(a);
         if ((A_0 & 1u) != 0)
         {
             delete(a, 8u);
@@ -404,15 +404,15 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Registers kvc to run at exit.
+    /// Registers TidyFacetListAtExit to run at exit.
     /// </summary>
     internal unsafe static void RegisterFacetTidy()
     {
-        _atexit_m((delegate*<void>)(&kvc));
+        _atexit_m((delegate*<void>)(&TidyFacetListAtExit));
     }
 
     /// <summary>
-    /// Pushes a new node for _This onto the head of the cxw list. If the allocation throws, the
+    /// Pushes a new node for _This onto the head of the _Fac_head list. If the allocation throws, the
     /// finally block frees the node.
     /// </summary>
     internal unsafe static void RegisterFacet(std._Facet_base* _This)
@@ -424,7 +424,7 @@ internal partial class Module1
         {
             if (ptr != null)
             {
-                *(std._Fac_node**)ptr = cxw;
+                *(std._Fac_node**)ptr = _Fac_head;
                 *(std._Facet_base**)((nint)ptr + 4) = _This;
                 obj = ptr;
                 flag = true;
@@ -443,7 +443,7 @@ internal partial class Module1
             }
         }
 
-        cxw = obj;
+        _Fac_head = obj;
     }
 
     [DebuggerStepThrough]

@@ -319,7 +319,7 @@ internal static unsafe void ReleaseBuffer(RangeInfo* range)
     uint buffer = (uint)(*(int*)((nint)range + 16));
     if (buffer != 0u)
     {
-        fjm(buffer, 3u);
+        DeleteRangeBuffer(buffer, 3u);
     }
     *(int*)((nint)range + 16) = 0;
 }
@@ -498,7 +498,7 @@ internal static unsafe void SetRendererModel(ShxImageRenderer* renderer, BstMode
 /// </summary>
 internal static unsafe void* DisposeObjWriter(ShWfObjWriter* writer, uint flags)
 {
-    mpb(writer);
+    ShWfObjWriter_Destruct(writer);
     if ((flags & 1u) != 0u)
     {
         delete((void*)writer, 24u);
@@ -508,7 +508,7 @@ internal static unsafe void* DisposeObjWriter(ShWfObjWriter* writer, uint flags)
 
 internal static unsafe void* DisposeStlWriter(ShSTLWriter* writer, uint flags)
 {
-    mpa(writer);
+    ShSTLWriter_Destruct(writer);
     if ((flags & 1u) != 0u)
     {
         delete((void*)writer, 4u);
@@ -518,7 +518,7 @@ internal static unsafe void* DisposeStlWriter(ShSTLWriter* writer, uint flags)
 
 internal static unsafe void* DisposeU3DWriter(ShU3DWriter* writer, uint flags)
 {
-    moz(writer);
+    ShU3DWriter_Destruct(writer);
     if ((flags & 1u) != 0u)
     {
         delete((void*)writer, 32u);
@@ -739,7 +739,7 @@ internal static unsafe std.blb* ZeroInitBlbWithAllocator(std.blb* pair, std.bkz*
 
 internal static unsafe cfl.pf* InsertPfRange(std.bkx* vector, std.bkw _First, std.bkw _Last, cfl.pf* _Ptr)
 {
-    return jvx(_First, _Last, _Ptr, (std.bkz*)vector);
+    return UninitializedCopyPfIterators(_First, _Last, _Ptr, (std.bkz*)vector);
 }
 
 internal static unsafe std.bkz* ReturnBkzArgument(std.bkz* allocator, std.blf* _Right)
@@ -850,7 +850,7 @@ internal static unsafe void NoOpDestroyPfTagged(cfl.pf* first, cfl.pf* last, std
 
 internal static unsafe cfl.pf* InsertPfRangeTagged(std.bkx* vector, cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Ptr)
 {
-    return jwp(_First, _Last, _Ptr, (std.bkz*)vector, new std._General_ptr_iterator_tag(), new std._Any_tag());
+    return UninitializedCopyPfRange(_First, _Last, _Ptr, (std.bkz*)vector, new std._General_ptr_iterator_tag(), new std._Any_tag());
 }
 
 internal static unsafe std.bkz* ReturnBkzLeft(std.bkz* left, std.bkz* _Right)
@@ -865,7 +865,7 @@ internal static unsafe cfl.pf* IdentityPfSource(cfl.pf* _Src)
 
 internal static unsafe cfl.pf* MoveRangeTagged(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al)
 {
-    return jwl(_First, _Last, _Dest, _Al, new std._General_ptr_iterator_tag(), new std._Any_tag());
+    return UninitializedMovePfRange(_First, _Last, _Dest, _Al, new std._General_ptr_iterator_tag(), new std._Any_tag());
 }
 
 internal static unsafe cfl.pf** AssignPfAt(cfl.pf** _Dest, cfl.pf* _Src)
@@ -876,7 +876,7 @@ internal static unsafe cfl.pf** AssignPfAt(cfl.pf** _Dest, cfl.pf* _Src)
 
 internal static unsafe cfl.pf* CopyPfRange(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al)
 {
-    return jwp(_First, _Last, _Dest, _Al, new std._General_ptr_iterator_tag(), new std._Any_tag());
+    return UninitializedCopyPfRange(_First, _Last, _Dest, _Al, new std._General_ptr_iterator_tag(), new std._Any_tag());
 }
 
 internal static unsafe std.bkz* IdentityBkzArgument(std.bkz* _Arg)
@@ -896,7 +896,7 @@ internal static unsafe std._Trivially_copyable_ptr_iterator_tag* ForwardTrivialC
 
 internal static unsafe cfl.pf* CopyPfRangeAlt(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al)
 {
-    return jwp(_First, _Last, _Dest, _Al, new std._General_ptr_iterator_tag(), new std._Any_tag());
+    return UninitializedCopyPfRange(_First, _Last, _Dest, _Al, new std._General_ptr_iterator_tag(), new std._Any_tag());
 }
 
 internal static unsafe std._Trivially_copyable_ptr_iterator_tag* ForwardTrivialCopyTagAlt(std._Trivially_copyable_ptr_iterator_tag* tag, cfl.pf** first, cfl.pf** last)
@@ -983,7 +983,7 @@ internal static unsafe void* AllocateRaw(uint nSize)
 /// </summary>
 internal static unsafe void* DeleteModel(BstModel* model, uint flags)
 {
-    lys(model);
+    BstModel_Destruct(model);
     if ((flags & 1u) != 0u)
     {
         delete((void*)model, 1152u);
@@ -1013,7 +1013,7 @@ internal static unsafe double GetOleDateValue(ATL.COleDateTime* date)
 
 internal static unsafe int ConvertSystemTimeToOleDate(ATL.COleDateTime* date, _SYSTEMTIME* systimeSrc)
 {
-    return jxl(systimeSrc, (double*)date);
+    return AtlConvertSystemTimeToVariantTime(systimeSrc, (double*)date);
 }
 
 /// <summary>
@@ -1047,22 +1047,22 @@ internal static unsafe bool UngetWideChar(char* _Wchar, _iobuf* _File)
 internal static unsafe void ResetBlmSubobject(std.blm* stream)
 {
     std.blm* subobject = (std.blm*)((nint)stream + 120);
-    jyh(subobject);
-    msz((std.xe*)subobject);
+    DestroyBlmStream(subobject);
+    DestroyStreamBase((std.xe*)subobject);
 }
 
 internal static unsafe void ResetBlnSubobject(std.bln* stream)
 {
     std.bln* subobject = (std.bln*)((nint)stream + 104);
-    jyv(subobject);
-    msz((std.xe*)subobject);
+    DestroyBlnStream(subobject);
+    DestroyStreamBase((std.xe*)subobject);
 }
 
 internal static unsafe std.blo* InitializeBlo(std.blo* value)
 {
     *(int*)value = 0;
     *(int*)((nint)value + 4) = 0;
-    *(int*)value = kcj((std.blx*)value, 0, 0);
+    *(int*)value = AllocateBloHead((std.blx*)value, 0, 0);
     return value;
 }
 
@@ -1114,15 +1114,15 @@ internal static unsafe std.ani* ZeroInitAni(std.ani* vector)
 /// </summary>
 internal static unsafe void ImbueBlsLocale(std.bls* fileBuffer, std.locale* _Loc)
 {
-    std.tj* facet = kcy(_Loc);
-    if (mrz((std.codecvt_base*)facet))
+    std.tj* facet = UseCodecvtFacet(_Loc);
+    if (CodecvtAlwaysNoconv((std.codecvt_base*)facet))
     {
         *(int*)((nint)fileBuffer + 56) = 0;
     }
     else
     {
         *(int*)((nint)fileBuffer + 56) = (int)facet;
-        mro((std.xd*)fileBuffer);
+        InitStreamBuffer((std.xd*)fileBuffer);
     }
 }
 
@@ -1143,7 +1143,7 @@ internal static unsafe std.xd* SetBlsBuffer(std.bls* fileBuffer, char* _Buffer, 
         {
             // After the buffer changes, the file buffer is initialised again for the open file so
             // its get and put pointers match the new buffering.
-            kan(fileBuffer, file, std.bls._Initfl._Openfl);
+            InitFileBuffer(fileBuffer, file, std.bls._Initfl._Openfl);
             return (std.xd*)fileBuffer;
         }
     }
@@ -1159,13 +1159,13 @@ internal static unsafe ushort UngetBlsChar(std.bls* fileBuffer, ushort _Meta)
     std.xd* streamBuffer = (std.xd*)fileBuffer;
     // First choice is to step back inside the current get area, which works only when a read
     // position exists and lies past the start of the buffer.
-    if (msk(streamBuffer) != null && (nuint)(nint)mrl(streamBuffer) < (nuint)(nint)msk(streamBuffer))
+    if (GetReadPointer(streamBuffer) != null && (nuint)(nint)GetReadBufferStart(streamBuffer) < (nuint)(nint)GetReadPointer(streamBuffer))
     {
         // Stepping back is allowed only for the eof marker or when the previous buffered character
         // equals the one being pushed, so buffered input is never overwritten.
-        if (_Meta == 65535 || *(ushort*)((nint)msk(streamBuffer) - 2) == _Meta)
+        if (_Meta == 65535 || *(ushort*)((nint)GetReadPointer(streamBuffer) - 2) == _Meta)
         {
-            mrg(streamBuffer);
+            DecrementReadPointer(streamBuffer);
             // A putback of the eof marker reports 0 rather than 65535, so the caller sees it as a
             // success.
             return _Meta != 65535 ? _Meta : (ushort)0;
@@ -1185,10 +1185,10 @@ internal static unsafe ushort UngetBlsChar(std.bls* fileBuffer, ushort _Meta)
         // area; if the read position already points there, a second putback fails and 65535 is
         // returned.
         ushort* putback = (ushort*)((nint)fileBuffer + 60);
-        if ((nint)msk(streamBuffer) != (nint)putback)
+        if ((nint)GetReadPointer(streamBuffer) != (nint)putback)
         {
             *putback = _Meta;
-            kaj(fileBuffer);
+            SetPutbackGetArea(fileBuffer);
             return _Meta;
         }
         return 65535;

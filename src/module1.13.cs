@@ -220,14 +220,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Appends one 4-byte pointer at the end slot (offset 4), growing through ebv when the end
+	/// Appends one 4-byte pointer at the end slot (offset 4), growing through ReservePartPointers when the end
 	/// reaches the capacity pointer (offset 8). The end advances by 4 even if the slot is null.
 	/// </summary>
 	internal unsafe static void AppendPartPointer(std.MovableValue12* _This, BstPart** _Ptr)
 	{
 		if (*(int*)((nint)_This + 4) == *(int*)((nint)_This + 8))
 		{
-			ebv(_This, 1u);
+			ReservePartPointers(_This, 1u);
 		}
 		int* ptr = *(int**)((nint)_This + 4);
 		if (ptr != null)
@@ -260,7 +260,7 @@ internal partial class Module1
 
 	internal unsafe static PaddingBlock12* UninitializedCopyIterators(std.RecordVector* _Pdest, std.RecordIterator _First, std.RecordIterator _Last, PaddingBlock12* _Ptr)
 	{
-		return kif(_First, _Last, _Ptr, (std.Allocator*)_Pdest);
+		return UninitializedCopyBlockIterators(_First, _Last, _Ptr, (std.Allocator*)_Pdest);
 	}
 
 	internal unsafe static std.Allocator* CopyAllocatorRef(std.Allocator* _Left, std.AllocatorRef* _Right)
@@ -270,7 +270,7 @@ internal partial class Module1
 
 	internal unsafe static PaddingBlock12* UninitializedCopyPointers(std.RecordVector* _First1, PaddingBlock12* _First, PaddingBlock12* _Last, PaddingBlock12* _Ptr)
 	{
-		return kih(_First, _Last, _Ptr, (std.Allocator*)_First1);
+		return UninitializedCopyBlocks(_First, _Last, _Ptr, (std.Allocator*)_First1);
 	}
 
 	internal unsafe static void StoreNodePointer(std.Allocator3* _This, BstNode** _Ptr, BstPart** _Pnode)
@@ -807,7 +807,7 @@ internal partial class Module1
 		std.RecordVector* ptr2 = *(std.RecordVector**)((nint)_This + 4);
 		int result;
 		// _Val may point into this list's own storage. Growing would move that storage, so the
-		// element is remembered by index and re-addressed after klu returns.
+		// element is remembered by index and re-addressed after ReserveRecords returns.
 		if ((nuint)_Val < (nuint)ptr2 && (uint)(*(int*)_This) <= (nuint)_Val)
 			result = 1;
 		else
@@ -817,20 +817,20 @@ internal partial class Module1
 			nint index = ((nint)_Val - (nint)(*(int*)_This)) / 12;
 			if (ptr2 == *(std.RecordVector**)((nint)_This + 8))
 			{
-				klu(_This, 1u);
+				ReserveRecords(_This, 1u);
 			}
 			std.RecordVector* ptr10 = *(std.RecordVector**)((nint)_This + 4);
 			// Rebuilds the source address from the saved index against the possibly moved begin
 			// pointer. Using the old _Val here would read freed memory.
 			std.RecordVector* ptr13 = (std.RecordVector*)(index * 12 + *(int*)_This);
 			bool cleanup = false;
-			// The end pointer is advanced only after khd completes. If khd throws, the list size
+			// The end pointer is advanced only after CopyConstructRecord completes. If CopyConstructRecord throws, the list size
 			// is unchanged.
 			try
 			{
 				if (ptr10 != null)
 				{
-					khd(ptr10, ptr13);
+					CopyConstructRecord(ptr10, ptr13);
 				}
 				cleanup = true;
 			}
@@ -846,7 +846,7 @@ internal partial class Module1
 		}
 		if (ptr2 == *(std.RecordVector**)((nint)_This + 8))
 		{
-			klu(_This, 1u);
+			ReserveRecords(_This, 1u);
 		}
 		std.RecordVector* ptr20 = *(std.RecordVector**)((nint)_This + 4);
 		bool cleanup2 = false;
@@ -854,7 +854,7 @@ internal partial class Module1
 		{
 			if (ptr20 != null)
 			{
-				khd(ptr20, _Val);
+				CopyConstructRecord(ptr20, _Val);
 			}
 			cleanup2 = true;
 		}
@@ -1213,7 +1213,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Copy-constructs a record through khd at _Ptr. A null _Ptr is skipped without error.
+	/// Copy-constructs a record through CopyConstructRecord at _Ptr. A null _Ptr is skipped without error.
 	/// </summary>
 	internal unsafe static void ConstructRecordAt(std.RecordAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
 	{
@@ -1223,7 +1223,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				khd(_Ptr, cVal);
+				CopyConstructRecord(_Ptr, cVal);
 			}
 			cleanup = true;
 		}
@@ -1244,7 +1244,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				khd(_Ptr, cVal);
+				CopyConstructRecord(_Ptr, cVal);
 			}
 			cleanup = true;
 		}
@@ -1270,7 +1270,7 @@ internal partial class Module1
 
 	internal unsafe static std.RecordVector* InsertRecordRange(std.RecordList* _This, std.RecordVector* _Firstarg, std.RecordVector* _Lastarg, std.RecordVector* _Where)
 	{
-		return kng(_Firstarg, _Lastarg, _Where, (std.RecordAllocator*)_This);
+		return UninitializedCopyRecords(_Firstarg, _Lastarg, _Where, (std.RecordAllocator*)_This);
 	}
 
 	internal unsafe static void DestroyRecordsRange(std.RecordVector* _First, std.RecordVector* _Last, std.RecordAllocator* _Al)
@@ -1315,7 +1315,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				khd(_Ptr, cVal);
+				CopyConstructRecord(_Ptr, cVal);
 			}
 			cleanup = true;
 		}
@@ -1341,7 +1341,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				khd(_Ptr, cVal);
+				CopyConstructRecord(_Ptr, cVal);
 			}
 			cleanup = true;
 		}
@@ -1371,7 +1371,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				khd(_Ptr, cVal);
+				CopyConstructRecord(_Ptr, cVal);
 			}
 			cleanup = true;
 		}
@@ -1392,7 +1392,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				khd(_Ptr, cVal);
+				CopyConstructRecord(_Ptr, cVal);
 			}
 			cleanup = true;
 		}

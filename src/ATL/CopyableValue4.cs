@@ -11,18 +11,18 @@ namespace ATL
     public struct CopyableValue4
     {
         /// <summary>
-        /// Copies A_1 into A_0 through kvl.
+        /// Copies A_1 into A_0 through CopyConstructCString.
         /// </summary>
         [SpecialName]
         public unsafe static void CopyFrom(CopyableValue4* A_0, CopyableValue4* A_1)
         {
-            Module1.kvl(A_0, A_1);
+            Module1.CopyConstructCString(A_0, A_1);
         }
 
         [SpecialName]
         public unsafe static void Destroy(CopyableValue4* A_0)
         {
-            Module1.kvm(A_0);
+            Module1.DestroyCString(A_0);
         }
     }
 }

@@ -13,27 +13,27 @@ internal partial class Module1
     // CRT startup state (Module1.14.cs)
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     internal static uint __scrt_native_dllmain_reason;
-    internal static Progress cws;
-    internal static Progress cwv;
-    internal static Progress cxb;
-    internal static Progress cxe;
-    internal static int cwu;
-    internal static int cwz;
-    internal static int cxa;
-    internal static bool cww;
-    internal static bool cwy;
-    internal static bool cxc;
-    internal static bool cxd;
-    internal static bool cxf;
+    internal static Progress CurrentDomain_InitializedPerProcess;
+    internal static Progress CurrentDomain_InitializedPerAppDomain;
+    internal static Progress CurrentDomain_InitializedNative;
+    internal static Progress CurrentDomain_InitializedVtables;
+    internal static int CurrentDomain_Uninitialized;
+    internal static int AllDomains_Count;
+    internal static int CurrentDomain_Initialized;
+    internal static bool DefaultDomain_Entered;
+    internal static bool DefaultDomain_InitializedPerProcess;
+    internal static bool DefaultDomain_InitializedNative;
+    internal static bool CurrentDomain_IsDefaultDomain;
+    internal static bool DefaultDomain_InitializedNativeFromCCTOR;
 
     // CRT exit list and facet list (_check_sections_other_objects_section.cpp.cs)
-    internal unsafe static delegate*<void>* cxp;
-    internal unsafe static delegate*<void>* cxt;
-    internal static uint cxq;
-    internal unsafe static std._Fac_node* cxw;
+    internal unsafe static delegate*<void>* __onexitbegin_m;
+    internal unsafe static delegate*<void>* __onexitend_m;
+    internal static uint __exit_list_size;
+    internal unsafe static std._Fac_node* _Fac_head;
 
     // Set once the module is initialized (Module1.7.cs); licence product under check, or -1.
-    internal static bool cfj;
+    internal static bool moduleInitialized;
     internal static int cmk = -1;
 
     // C++ runtime (msvcp) exception_ptr and CRT startup/exit
@@ -72,52 +72,52 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool ktd();
+    internal unsafe static extern bool DefaultDomain_HasPerProcess();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool kte();
+    internal unsafe static extern bool DefaultDomain_HasNative();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kth();
+    internal unsafe static extern void DefaultDomain_Initialize();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ktv(LanguageSupport* a);
+    internal unsafe static extern void LanguageSupport_Initialize(LanguageSupport* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kty();
+    internal unsafe static extern void DefaultDomain_Uninitialize();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kul(object value);
+    internal unsafe static extern void SetLockTarget(object value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern object kum();
+    internal unsafe static extern object GetLockTarget();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kun();
+    internal unsafe static extern void FreeLockObject();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kuy(std._Fac_node* a);
+    internal unsafe static extern void DestroyFacetNode(std._Fac_node* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kvc();
+    internal unsafe static extern void TidyFacetListAtExit();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fhd();
+    internal unsafe static extern void ReleaseManagedClassFactoriesAtExit();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fhl();
+    internal unsafe static extern void InitializeModule();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -129,11 +129,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kwy();
+    internal unsafe static extern void _Xbad_alloc();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int lis(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint Flags);
+    internal unsafe static extern int InitializeCriticalSectionEx(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint Flags);
 
     // MFC
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -242,7 +242,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int kwv(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, char* lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam);
+    internal unsafe static extern int SetTreeItemWithText(CTreeCtrl* tree, _TREEITEM* hItem, uint nMask, char* lpszItem, int nImage, int nSelectedImage, uint nState, uint nStateMask, int lParam);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -250,55 +250,55 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kvt(CWnd* wnd);
+    internal unsafe static extern void CallDefaultWindowProc(CWnd* wnd);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int kvx(CGdiObject* gdiObject, void* hObject);
+    internal unsafe static extern int AttachGdiObject(CGdiObject* gdiObject, void* hObject);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kwj(CWnd* wnd);
+    internal unsafe static extern void BasePreSubclassWindow(CWnd* wnd);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int kwk(CWnd* wnd, tagMSG* pMsg);
+    internal unsafe static extern int PropertyTreeBasePreTranslateMessage(CWnd* wnd, tagMSG* pMsg);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kww(CWnd* wnd);
+    internal unsafe static extern void SetWindowFocus(CWnd* wnd);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kxb(CWnd* wnd, CWnd* pOldWnd);
+    internal unsafe static extern void BaseKillFocus(CWnd* wnd, CWnd* pOldWnd);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern CImageList* kxy(void* hImageList);
+    internal unsafe static extern CImageList* ImageListFromHandle(void* hImageList);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern CWnd* kyc(int hWnd);
+    internal unsafe static extern CWnd* WindowFromHandle(int hWnd);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern CRuntimeClass* kyi();
+    internal unsafe static extern CRuntimeClass* GetPropertyTreeBaseRuntimeClass();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern AFX_MSGMAP* dmm();
+    internal unsafe static extern AFX_MSGMAP* GetPropertyTreeBaseMessageMap();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kvl(ATL.CopyableValue4* self, ATL.CopyableValue4* source);
+    internal unsafe static extern void CopyConstructCString(ATL.CopyableValue4* self, ATL.CopyableValue4* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kvm(ATL.CopyableValue4* self);
+    internal unsafe static extern void DestroyCString(ATL.CopyableValue4* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int kwt(ATL.CopyableValue4* str1, char* psz2);
+    internal unsafe static extern int CompareCString(ATL.CopyableValue4* str1, char* psz2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -319,23 +319,23 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void djt(CGDI_Objects* gdi, int style, int width, uint color);
+    internal unsafe static extern void SelectPen(CGDI_Objects* gdi, int style, int width, uint color);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void djz(CGDI_Objects* gdi, int x, int y, int width, int height, float fRange1, float fRange2, float fRange3, float fRange4, uint col1, uint col2, uint col3, uint col4, uint col5, [MarshalAs(UnmanagedType.U1)] bool bVertical);
+    internal unsafe static extern void DrawGradientRect(CGDI_Objects* gdi, int x, int y, int width, int height, float fRange1, float fRange2, float fRange3, float fRange4, uint col1, uint col2, uint col3, uint col4, uint col5, [MarshalAs(UnmanagedType.U1)] bool bVertical);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dkc(CGDI_Objects* gdi, int x, int y, int width, int height, uint color);
+    internal unsafe static extern void FillSolidRect(CGDI_Objects* gdi, int x, int y, int width, int height, uint color);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dki(CGDI_Objects* gdi, int x1, int y1, int x2, int y2, int radius, uint color, int width);
+    internal unsafe static extern void DrawRoundedRectOutline(CGDI_Objects* gdi, int x1, int y1, int x2, int y2, int radius, uint color, int width);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dkm(CGDI_Objects* gdi, int x, int y, int radius, uint colOutline, uint colFill, [MarshalAs(UnmanagedType.U1)] bool bOutline, int width);
+    internal unsafe static extern void DrawCircle(CGDI_Objects* gdi, int x, int y, int radius, uint colOutline, uint colFill, [MarshalAs(UnmanagedType.U1)] bool bOutline, int width);
 
     // std containers and strings
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -436,31 +436,31 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* duu(std.ListHead* list);
+    internal unsafe static extern void* AllocateListHeadNode(std.ListHead* list);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* dvp(std.MapBase* map, int* _Keyval);
+    internal unsafe static extern void* FindKeyNode(std.MapBase* map, int* _Keyval);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ebv(std.MovableValue12* self, uint flags);
+    internal unsafe static extern void ReservePartPointers(std.MovableValue12* self, uint flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.WideStringHeader* erv(std.WideStringHeader* str, char* _Ptr, uint _Count);
+    internal unsafe static extern std.WideStringHeader* AssignWideChars(std.WideStringHeader* str, char* _Ptr, uint _Count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern WideStringHeader* erv(WideStringHeader* str, char* _Ptr, uint _Count);
+    internal unsafe static extern WideStringHeader* AssignWideChars(WideStringHeader* str, char* _Ptr, uint _Count);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void esl(WideStringHeader* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
+    internal unsafe static extern void TidyWideString(WideStringHeader* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int etw(std.WideStringHeader* _Left, char* _Right);
+    internal unsafe static extern int CompareWideString(std.WideStringHeader* _Left, char* _Right);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -472,7 +472,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.pj* fam(std.pl* a);
+    internal unsafe static extern std.pj* AllocateStringTreeHead(std.pl* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -480,11 +480,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.pj* fch(std.pl* a, std.ov* _Val);
+    internal unsafe static extern std.pj* BuyStringTreeNode(std.pl* a, std.ov* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fci(std.oy* a, std.qd* result, [MarshalAs(UnmanagedType.U1)] bool _Multi, std.ox* _Keyval, std.pj* _Newnode);
+    internal unsafe static extern void InsertStringTreeNode(std.oy* a, std.qd* result, [MarshalAs(UnmanagedType.U1)] bool _Multi, std.ox* _Keyval, std.pj* _Newnode);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -492,67 +492,67 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fjm(uint buffer, uint flags);
+    internal unsafe static extern void DeleteRangeBuffer(uint buffer, uint flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fki(uint buffer, uint flags);
+    internal unsafe static extern void DeleteTableRowItems(uint buffer, uint flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ksp(uint buffer, uint flags);
+    internal unsafe static extern void DeleteBphBuffer(uint buffer, uint flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void drk(uint items, uint flags);
+    internal unsafe static extern void DeleteTreeItemArray(uint items, uint flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fni(std.FlagNoteStorage* self);
+    internal unsafe static extern void ClearFlagNoteStorage(std.FlagNoteStorage* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fnm(std.RoughnessStorage* self);
+    internal unsafe static extern void ClearRoughnessStorage(std.RoughnessStorage* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fnq(std.GeomToleranceStorage* self);
+    internal unsafe static extern void ClearGeomToleranceStorage(std.GeomToleranceStorage* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fnu(std.FlagNoteBuffer* self);
+    internal unsafe static extern void ClearFlagNoteBuffer(std.FlagNoteBuffer* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fny(std.DimensionStorage* self);
+    internal unsafe static extern void ClearDimensionStorage(std.DimensionStorage* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void foc(std.DisplayPropertyStorage* self);
+    internal unsafe static extern void ClearDisplayPropertyStorage(std.DisplayPropertyStorage* self);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void foq(tg* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
+    internal unsafe static extern void TidyNarrowString(tg* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kfz(tg* str, tg* _Right);
+    internal unsafe static extern void CopyNarrowString(tg* str, tg* _Right);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kqm(tg* str, uint _Newsize, int _Ch);
+    internal unsafe static extern void ResizeNarrowString(tg* str, uint _Newsize, int _Ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void koq(string value, tg* str);
+    internal unsafe static extern void MarshalToNarrowString(string value, tg* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void gmm(apu* _Al, tg* _Ptr, tg* _Val);
+    internal unsafe static extern void CopyConstructNarrowString(apu* _Al, tg* _Ptr, tg* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* ftg(TreeHead* tree);
+    internal unsafe static extern void* AllocateNodeTreeHead(TreeHead* tree);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -564,23 +564,23 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fxw(std.FreePointsVector* self, std.FreePointsVector* source);
+    internal unsafe static extern void AssignFreePointsVector(std.FreePointsVector* self, std.FreePointsVector* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ggj(BstPMIItemRoughness* self, BstPMIItemRoughness* source);
+    internal unsafe static extern void CopyConstructRoughness(BstPMIItemRoughness* self, BstPMIItemRoughness* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ggm(BstPMIItemDimension* self, BstPMIItemDimension* source);
+    internal unsafe static extern void CopyConstructDimension(BstPMIItemDimension* self, BstPMIItemDimension* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ggo(NodeValue* value, int flags);
+    internal unsafe static extern void DestroyNodeValue(NodeValue* value, int flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void glv(ajg* self, ajg* source);
+    internal unsafe static extern void CopyConstructAjg(ajg* self, ajg* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -592,27 +592,27 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void gwj(bak* a);
+    internal unsafe static extern void TidyTriangleVector(bak* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* hfp(std.bbn* a);
+    internal unsafe static extern void* AllocateBaeHead(std.bbn* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* hgh(std.bbt* a);
+    internal unsafe static extern void* AllocateBadHead(std.bbt* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* hgu(std.bbw* a);
+    internal unsafe static extern void* AllocateBabHead(std.bbw* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* hhl(std.bbz* a);
+    internal unsafe static extern void* AllocateBaaHead(std.bbz* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* hif(bcd* a);
+    internal unsafe static extern void* AllocateBacHead(bcd* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -624,15 +624,15 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void icb(std.vd* a);
+    internal unsafe static extern void TidyWideStringVector(std.vd* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern WideStringHeader* iep(WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Dest, std.bfc* _Al);
+    internal unsafe static extern WideStringHeader* UninitializedCopyWideStrings(WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Dest, std.bfc* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ihm(BlockNode* node);
+    internal unsafe static extern void DestroyBlockNode(BlockNode* node);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -644,51 +644,51 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern SD2DWND_BACKUP_COLUMN* ika(SD2DWND_BACKUP_COLUMN* _First, SD2DWND_BACKUP_COLUMN* _Last, SD2DWND_BACKUP_COLUMN* _Dest, ColumnAllocator* _Al);
+    internal unsafe static extern SD2DWND_BACKUP_COLUMN* UninitializedCopyColumns(SD2DWND_BACKUP_COLUMN* _First, SD2DWND_BACKUP_COLUMN* _Last, SD2DWND_BACKUP_COLUMN* _Dest, ColumnAllocator* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ikt(ColumnAllocatorAlloc* _Al, SD2DWND_BACKUP_COLUMN* _Ptr);
+    internal unsafe static extern void DestroyBackupColumn(ColumnAllocatorAlloc* _Al, SD2DWND_BACKUP_COLUMN* _Ptr);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ikx(SD2DWND_BACKUP_COLUMN* self, SD2DWND_BACKUP_COLUMN* source);
+    internal unsafe static extern void CopyConstructBackupColumn(SD2DWND_BACKUP_COLUMN* self, SD2DWND_BACKUP_COLUMN* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern cfl.pf* jvx(std.bkw _First, std.bkw _Last, cfl.pf* _Dest, std.bkz* _Al);
+    internal unsafe static extern cfl.pf* UninitializedCopyPfIterators(std.bkw _First, std.bkw _Last, cfl.pf* _Dest, std.bkz* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern cfl.pf* jwl(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al, std._General_ptr_iterator_tag tag1, std._Any_tag tag2);
+    internal unsafe static extern cfl.pf* UninitializedMovePfRange(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al, std._General_ptr_iterator_tag tag1, std._Any_tag tag2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern cfl.pf* jwp(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al, std._General_ptr_iterator_tag tag1, std._Any_tag tag2);
+    internal unsafe static extern cfl.pf* UninitializedCopyPfRange(cfl.pf* _First, cfl.pf* _Last, cfl.pf* _Dest, std.bkz* _Al, std._General_ptr_iterator_tag tag1, std._Any_tag tag2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void jyh(std.blm* a);
+    internal unsafe static extern void DestroyBlmStream(std.blm* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void jyv(std.bln* a);
+    internal unsafe static extern void DestroyBlnStream(std.bln* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kaj(std.bls* fileBuffer);
+    internal unsafe static extern void SetPutbackGetArea(std.bls* fileBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kan(std.bls* fileBuffer, _iobuf* file, std.bls._Initfl which);
+    internal unsafe static extern void InitFileBuffer(std.bls* fileBuffer, _iobuf* file, std.bls._Initfl which);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int kcj(std.blx* a, int b, int c);
+    internal unsafe static extern int AllocateBloHead(std.blx* a, int b, int c);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.tj* kcy(std.locale* _Loc);
+    internal unsafe static extern std.tj* UseCodecvtFacet(std.locale* _Loc);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -696,56 +696,56 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void khd(std.RecordVector* self, std.RecordVector* source);
+    internal unsafe static extern void CopyConstructRecord(std.RecordVector* self, std.RecordVector* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern PaddingBlock12* kif(std.RecordIterator _First, std.RecordIterator _Last, PaddingBlock12* _Dest, std.Allocator* _Al);
+    internal unsafe static extern PaddingBlock12* UninitializedCopyBlockIterators(std.RecordIterator _First, std.RecordIterator _Last, PaddingBlock12* _Dest, std.Allocator* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern PaddingBlock12* kih(PaddingBlock12* _First, PaddingBlock12* _Last, PaddingBlock12* _Dest, std.Allocator* _Al);
+    internal unsafe static extern PaddingBlock12* UninitializedCopyBlocks(PaddingBlock12* _First, PaddingBlock12* _Last, PaddingBlock12* _Dest, std.Allocator* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void klu(std.RecordList* self, uint flags);
+    internal unsafe static extern void ReserveRecords(std.RecordList* self, uint flags);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.RecordVector* kng(std.RecordVector* _First, std.RecordVector* _Last, std.RecordVector* _Dest, std.RecordAllocator* _Al);
+    internal unsafe static extern std.RecordVector* UninitializedCopyRecords(std.RecordVector* _First, std.RecordVector* _Last, std.RecordVector* _Dest, std.RecordAllocator* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void kzr(ShString* str);
+    internal unsafe static extern void ReleaseShString(ShString* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void mrg(std.xd* streamBuffer);
+    internal unsafe static extern void DecrementReadPointer(std.xd* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* mrl(std.xd* streamBuffer);
+    internal unsafe static extern char* GetReadBufferStart(std.xd* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void mro(std.xd* streamBuffer);
+    internal unsafe static extern void InitStreamBuffer(std.xd* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool mrz(std.codecvt_base* facet);
+    internal unsafe static extern bool CodecvtAlwaysNoconv(std.codecvt_base* facet);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* msk(std.xd* streamBuffer);
+    internal unsafe static extern char* GetReadPointer(std.xd* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void msz(std.xe* a);
+    internal unsafe static extern void DestroyStreamBase(std.xe* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int jxl(_SYSTEMTIME* systimeSrc, double* date);
+    internal unsafe static extern int AtlConvertSystemTimeToVariantTime(_SYSTEMTIME* systimeSrc, double* date);
 
     // engine, tree control and licence natives
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -770,51 +770,51 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dpd(SHTree* tree);
+    internal unsafe static extern void ResetTree(SHTree* tree);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dre(SHTree_Column* column, HWND__* hWnd, void* tree);
+    internal unsafe static extern void InitTreeColumns(SHTree_Column* column, HWND__* hWnd, void* tree);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void drn(SHTree_Data* data, [MarshalAs(UnmanagedType.U1)] bool bUpdate);
+    internal unsafe static extern void RebuildTreeItems(SHTree_Data* data, [MarshalAs(UnmanagedType.U1)] bool bUpdate);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dsh(SHTree_Data* data, ShMiscNode* node, char* pName);
+    internal unsafe static extern void SetTreeItemNodeName(SHTree_Data* data, ShMiscNode* node, char* pName);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dyd(SHTree_Events* events, tagPOINT pt);
+    internal unsafe static extern void OnTreeLeftButtonDown(SHTree_Events* events, tagPOINT pt);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dye(SHTree_Events* events, tagPOINT pt);
+    internal unsafe static extern void OnTreeLeftButtonUp(SHTree_Events* events, tagPOINT pt);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dyf(SHTree_Events* events, tagPOINT pt);
+    internal unsafe static extern void OnTreeRightButtonDown(SHTree_Events* events, tagPOINT pt);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dyi(SHTree_Events* events, tagPOINT pt);
+    internal unsafe static extern void OnTreeRightButtonUp(SHTree_Events* events, tagPOINT pt);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dyj(SHTree_Events* events, tagPOINT pt);
+    internal unsafe static extern void OnTreeMouseMove(SHTree_Events* events, tagPOINT pt);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void dyl(SHTree_Events* events, short zDelta);
+    internal unsafe static extern void OnTreeMouseWheel(SHTree_Events* events, short zDelta);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void eto(SHTree_Render* render);
+    internal unsafe static extern void DrawTree(SHTree_Render* render);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ShMiscNode* kzd(BstModel* model, int id);
+    internal unsafe static extern ShMiscNode* BstModel_GetMiscNode(BstModel* model, int id);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -862,7 +862,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void flw(VyHandle* handle);
+    internal unsafe static extern void TidyFloatVector(VyHandle* handle);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -870,28 +870,28 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void iaz(JalreRexCtrl* control);
+    internal unsafe static extern void JalreRexCtrl_OnBinaryLoaded(JalreRexCtrl* control);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool imx(JalreRexCtrl* control);
+    internal unsafe static extern bool JalreRexCtrl_CanLoadBinary(JalreRexCtrl* control);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void lkn(CCad3DInterface2* a);
+    internal unsafe static extern void CCad3DInterface2_Destruct(CCad3DInterface2* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void lkq(CCad3DMessageString* messages, int ID, char* szString);
+    internal unsafe static extern void CCad3DMessageString_SetString(CCad3DMessageString* messages, int ID, char* szString);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int lmh(int core, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel, int baselineKeyID, int* pChangedNodeIdx, int changedCount);
+    internal unsafe static extern int Animation_AddKeyWithChangedNodes(int core, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel, int baselineKeyID, int* pChangedNodeIdx, int changedCount);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void lms(CollisionCheck* a);
+    internal unsafe static extern void CollisionCheck_Destruct(CollisionCheck* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -904,27 +904,27 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool loe(int a, byte* pBinary, int size);
+    internal unsafe static extern bool LoadModelFromBinary(int a, byte* pBinary, int size);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void lys(BstModel* model);
+    internal unsafe static extern void BstModel_Destruct(BstModel* model);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void moz(ShU3DWriter* writer);
+    internal unsafe static extern void ShU3DWriter_Destruct(ShU3DWriter* writer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void mpa(ShSTLWriter* writer);
+    internal unsafe static extern void ShSTLWriter_Destruct(ShSTLWriter* writer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void mpb(ShWfObjWriter* writer);
+    internal unsafe static extern void ShWfObjWriter_Destruct(ShWfObjWriter* writer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void mta(BstNode* node, sbyte* pszKey, sbyte* pszVal, [MarshalAs(UnmanagedType.U1)] bool recursive, [MarshalAs(UnmanagedType.U1)] bool flag, int depth);
+    internal unsafe static extern void BstNode_SetProperty(BstNode* node, sbyte* pszKey, sbyte* pszVal, [MarshalAs(UnmanagedType.U1)] bool recursive, [MarshalAs(UnmanagedType.U1)] bool flag, int depth);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
