@@ -187,12 +187,12 @@ internal partial class Module1
         return (std.AllocMd*)self;
     }
 
-    internal static unsafe std.IntAllocMa* AsMaView(std.AllocMu* self)
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorView(std.AllocMu* self)
     {
-        return (std.IntAllocMa*)self;
+        return (std.IntPointerAllocator*)self;
     }
 
-    internal static unsafe uint MaxMaElementCount(std.IntAllocMa* self, std.NilTag tag)
+    internal static unsafe uint MaxIntPointerAllocatorElementCount(std.IntPointerAllocator* self, std.NilTag tag)
     {
         return 1073741823u;
     }
@@ -235,17 +235,17 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int** AllocateIntPointerArray(std.IntArrayMw* self, uint _Count)
+    internal static unsafe int** AllocateIntPointerArray(std.IntPointerAllocatorBase* self, uint _Count)
     {
         return (int**)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe void DeallocateIntPointerArray(std.IntArrayMw* self, int** _Ptr, uint _Count)
+    internal static unsafe void DeallocateIntPointerArray(std.IntPointerAllocatorBase* self, int** _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 4u);
     }
 
-    internal static unsafe std.IntArrayMw* CopyAssignMw(std.IntArrayMw* self, std.IntArrayMw* other)
+    internal static unsafe std.IntPointerAllocatorBase* CopyAssignIntPointerAllocatorBase(std.IntPointerAllocatorBase* self, std.IntPointerAllocatorBase* other)
     {
         return self;
     }
@@ -318,13 +318,13 @@ internal partial class Module1
         return (BstNode**)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe BstNode*** GetBstNodeRootSlot(std.BstNodeHolderHj* self)
+    internal static unsafe BstNode*** GetBstNodeRootSlot(std.BstNodePointerVectorStorage* self)
     {
         // The root link lives at offset 8 of the holder.
         return (BstNode***)((byte*)self + 8);
     }
 
-    internal static unsafe std.Allocator3* AsHmFromHj(std.BstNodeHolderHj* self)
+    internal static unsafe std.Allocator3* AsHmFromBstNodePointerVectorStorage(std.BstNodePointerVectorStorage* self)
     {
         return (std.Allocator3*)self;
     }
@@ -351,7 +351,7 @@ internal partial class Module1
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxMwElementCount(std.IntArrayMw* _Al)
+    internal static unsafe uint MaxIntPointerAllocatorBaseElementCount(std.IntPointerAllocatorBase* _Al)
     {
         return 1073741823u;
     }
@@ -389,7 +389,7 @@ internal partial class Module1
         return (sbyte*)((byte*)_Pnode + 13);
     }
 
-    internal static unsafe std.Allocator3* AsHmFromHk(std.BstNodeHolderHk* self)
+    internal static unsafe std.Allocator3* AsHmFromBstNodePointerVectorCompressedPair(std.BstNodePointerVectorCompressedPair* self)
     {
         return (std.Allocator3*)self;
     }
@@ -414,7 +414,7 @@ internal partial class Module1
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxMwCapacity(std.IntArrayMw* self)
+    internal static unsafe uint MaxIntPointerAllocatorBaseCapacity(std.IntPointerAllocatorBase* self)
     {
         return 1073741823u;
     }
@@ -484,7 +484,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ZeroSizeMc* ZeroInitMc(std.ZeroSizeMc* self, std.IntAllocMa* _Al)
+    internal static unsafe std.ZeroSizeMc* ZeroInitMc(std.ZeroSizeMc* self, std.IntPointerAllocator* _Al)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -558,7 +558,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.IntAllocMa* AssignMaFrom(std.IntAllocMa* self, std.IntArrayMw* _Right)
+    internal static unsafe std.IntPointerAllocator* AssignIntPointerAllocatorFrom(std.IntPointerAllocator* self, std.IntPointerAllocatorBase* _Right)
     {
         return self;
     }
@@ -587,7 +587,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void NoOpIntRange(int** _First, int** _Last, std.IntAllocMa* _Al)
+    internal static unsafe void NoOpIntRange(int** _First, int** _Last, std.IntPointerAllocator* _Al)
     {
     }
 
@@ -693,7 +693,7 @@ internal partial class Module1
         return current;
     }
 
-    internal static unsafe std.IntIterKr* InitKrFromInt(std.IntIterKr* _Iter, int* _Right)
+    internal static unsafe std.IntVectorIterator* InitIntVectorIteratorFromInt(std.IntVectorIterator* _Iter, int* _Right)
     {
         *(int**)_Iter = _Right;
         return _Iter;
@@ -728,12 +728,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.IntAllocMa* ReturnMaArg(std.IntAllocMa* _Arg)
+    internal static unsafe std.IntPointerAllocator* ReturnIntPointerAllocatorArg(std.IntPointerAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.AllocMu* ConstructOneMa(std.AllocMu* self, std._One_then_variadic_args_t tag, std.IntAllocMa* _Val1)
+    internal static unsafe std.AllocMu* ConstructOneIntPointerAllocator(std.AllocMu* self, std._One_then_variadic_args_t tag, std.IntPointerAllocator* _Val1)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -799,7 +799,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.IntArrayMw* ReturnMwArg(std.IntArrayMw* _Arg)
+    internal static unsafe std.IntPointerAllocatorBase* ReturnIntPointerAllocatorBaseArg(std.IntPointerAllocatorBase* _Arg)
     {
         return _Arg;
     }
@@ -812,7 +812,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void NoOpIntRangeMa(int** first, int** last, std.IntAllocMa* allocator, std.AllocatorTag tag)
+    internal static unsafe void NoOpIntRangeIntPointerAllocator(int** first, int** last, std.IntPointerAllocator* allocator, std.AllocatorTag tag)
     {
     }
 
@@ -906,12 +906,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.IntAllocMa* AssignMaFromRight(std.IntAllocMa* self, std.IntAllocMa* _Right)
+    internal static unsafe std.IntPointerAllocator* AssignIntPointerAllocatorFromRight(std.IntPointerAllocator* self, std.IntPointerAllocator* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.VecKe* ZeroInitKe(std.VecKe* self)
+    internal static unsafe std.UIntVectorView* ZeroInitUIntVectorView(std.UIntVectorView* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -924,12 +924,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int* GetKrValue(std.IntIterKr* self)
+    internal static unsafe int* GetIntVectorIteratorValue(std.IntVectorIterator* self)
     {
         return *(int**)self;
     }
 
-    internal static unsafe std.IntIterKr* SetKrValue(std.IntIterKr* self, int* _Right)
+    internal static unsafe std.IntVectorIterator* SetIntVectorIteratorValue(std.IntVectorIterator* self, int* _Right)
     {
         *(int**)self = _Right;
         return self;
@@ -997,7 +997,7 @@ internal partial class Module1
         return _Src;
     }
 
-    internal static unsafe int** CopyIntPtrRange(int** _First, int** _Last, int** _Dest, std.IntAllocMa* _Al)
+    internal static unsafe int** CopyIntPtrRange(int** _First, int** _Last, int** _Dest, std.IntPointerAllocator* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
         memmove((void*)_Dest, (void*)_First, byteCount);
@@ -1098,7 +1098,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.IntAllocMa* ReturnMaArgAlt(std.IntAllocMa* _Arg)
+    internal static unsafe std.IntPointerAllocator* ReturnIntPointerAllocatorArgAlt(std.IntPointerAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1123,7 +1123,7 @@ internal partial class Module1
         return *(double****)self;
     }
 
-    internal static unsafe int** GetIntPtrFromKu(std.IntPtrKu* self)
+    internal static unsafe int** GetIntPtrFromIntPointerVectorIterator(std.IntPointerVectorIterator* self)
     {
         return *(int***)self;
     }
@@ -1162,7 +1162,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe int** CopyIntPtrRangeTagged(int** _First, int** _Last, int** _Dest, std.IntAllocMa* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
+    internal static unsafe int** CopyIntPtrRangeTagged(int** _First, int** _Last, int** _Dest, std.IntPointerAllocator* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
         memmove((void*)_Dest, (void*)_First, byteCount);
@@ -1401,14 +1401,14 @@ internal partial class Module1
         return (uint**)((byte*)self + 4);
     }
 
-    internal static unsafe std.VecKe* AsKeFromKd(std.AllocKd* self)
+    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromKd(std.AllocKd* self)
     {
-        return (std.VecKe*)self;
+        return (std.UIntVectorView*)self;
     }
 
-    internal static unsafe std.VecKe* AsKeFromKf(std.BufferHeader* self)
+    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromKf(std.BufferHeader* self)
     {
-        return (std.VecKe*)self;
+        return (std.UIntVectorView*)self;
     }
 
     internal static unsafe uint** AsUintPtrPtrFromKf(std.BufferHeader* self)

@@ -355,7 +355,7 @@ internal partial class Module1
 	/// The destination is treated as a 260-character buffer. wcscat_s returns non-zero when the
 	/// source does not fit with its terminator.
 	/// </summary>
-	internal unsafe static int AppendPath(d.aye* _Destination, char* _Source)
+	internal unsafe static int AppendPath(CppImplementationDetails.WidePathBuffer* _Destination, char* _Source)
 	{
 		return Module1.wcscat_s((char*)_Destination, 260U, _Source);
 	}
@@ -628,17 +628,17 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static AirIdentity* IdentityAir(AirIdentity* value)
+	internal unsafe static FloatAllocatorBase* IdentityFloatAllocatorBase(FloatAllocatorBase* value)
 	{
 		return value;
 	}
 
-	internal unsafe static AfmIdentity* IdentityAfm(AfmIdentity* value)
+	internal unsafe static FloatAllocator* IdentityFloatAllocator(FloatAllocator* value)
 	{
 		return value;
 	}
 
-	internal unsafe static AiqHeader* ZeroAiq(AiqHeader* header, _Zero_then_variadic_args_t tag)
+	internal unsafe static FloatVectorCompressedPair* ZeroFloatVectorCompressedPair(FloatVectorCompressedPair* header, _Zero_then_variadic_args_t tag)
 	{
 		*(int*)header = 0;
 		*(int*)((byte*)header + 4L) = 0;
@@ -646,7 +646,7 @@ internal partial class Module1
 		return header;
 	}
 
-	internal unsafe static AblHeader* ZeroAbl(AblHeader* header)
+	internal unsafe static FloatVectorStorage* ZeroFloatVectorStorage(FloatVectorStorage* header)
 	{
 		*(int*)header = 0;
 		*(int*)((byte*)header + 4L) = 0;

@@ -17,23 +17,23 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static std.tq* IdentityTqPointer(std.tq* a, std._Exact_args_t tag)
+    internal static std.EmptyTuple* IdentityEmptyTuplePointer(std.EmptyTuple* a, std._Exact_args_t tag)
     {
         return a;
     }
 
-    internal static std.bev* StoreIntValue(std.bev* a, int* _Arg)
+    internal static std.IntRefTupleValue* StoreIntValue(std.IntRefTupleValue* a, int* _Arg)
     {
         *(int**)a = _Arg;
         return a;
     }
 
-    internal static std.bam* IdentityBamPointer(std.bam* _Arg)
+    internal static std.IntToVector3dMapValue* IdentityIntToVector3dMapValuePointer(std.IntToVector3dMapValue* _Arg)
     {
         return _Arg;
     }
 
-    internal static std.baq* IdentityBaqPointer(std.baq* _Arg)
+    internal static std.IntToVectorMapValue* IdentityIntToVectorMapValuePointer(std.IntToVectorMapValue* _Arg)
     {
         return _Arg;
     }
@@ -51,7 +51,7 @@ internal unsafe partial class Module1
         DestroyAndFreeBai(_Ptr);
     }
 
-    internal static void EmptyReleaseNode(std.bdj* a, bbe* _Ptr)
+    internal static void EmptyReleaseNode(std.Vector3PairAllocator* a, Vector3Pair* _Ptr)
     {
     }
 
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
         return (void*)a;
     }
 
-    internal static void* FreeIfOwnedBox(bbe* a, uint flags)
+    internal static void* FreeIfOwnedBox(Vector3Pair* a, uint flags)
     {
         if ((flags & 1u) != 0u)
         {
@@ -99,9 +99,9 @@ internal unsafe partial class Module1
         return (void*)a;
     }
 
-    internal static bbe* ReadPointerValue(std.azo* a)
+    internal static Vector3Pair* ReadPointerValue(std.Vector3PairVectorIterator* a)
     {
-        return (bbe*)(*((int*)a));
+        return (Vector3Pair*)(*((int*)a));
     }
 
 
@@ -110,13 +110,13 @@ internal unsafe partial class Module1
         FreeArray((void*)_Pnode, 1, 20);
     }
 
-    internal static std.bal* InitializeHandle(std.bal* a)
+    internal static std.IntToVector3dMapIterator* InitializeHandle(std.IntToVector3dMapIterator* a)
     {
-        hwv((std.bbh*)a);
+        hwv((std.IntToVector3dMapIteratorBase*)a);
         return a;
     }
 
-    internal static uint MaxCountForBan(std.ban* a)
+    internal static uint MaxCountForIntToVector3dMapTree(std.IntToVector3dMapTree* a)
     {
         return 89478485;
     }
@@ -126,68 +126,68 @@ internal unsafe partial class Module1
         FreeArray((void*)_Pnode, 1, 24);
     }
 
-    internal static std.bap* InitializeTreeHead(std.bap* a)
+    internal static std.IntToVectorMapIterator* InitializeTreeHead(std.IntToVectorMapIterator* a)
     {
-        hww((std.bbr*)a);
+        hww((std.IntToVectorMapIteratorBase*)a);
         return a;
     }
 
-    internal static uint MaxCountForBar(std.bar* a)
+    internal static uint MaxCountForIntToVectorMapTree(std.IntToVectorMapTree* a)
     {
         return 134217727;
     }
 
-    internal static void EmptyReleaseBox(bbe* a)
+    internal static void EmptyReleaseBox(Vector3Pair* a)
     {
     }
 
-    internal static uint MaxSizeForBdg(std.bdg* a, NilTag tag)
+    internal static uint MaxSizeForIntToVector3dMapAllocator(std.IntToVector3dMapAllocator* a, NilTag tag)
     {
         return 89478485;
     }
 
-    internal static std.bdg* CastToBdg(std.bbt* a)
+    internal static std.IntToVector3dMapAllocator* CastToIntToVector3dMapAllocator(std.IntToVector3dMapStorage* a)
     {
-        return (std.bdg*)a;
+        return (std.IntToVector3dMapAllocator*)a;
     }
 
-    internal static uint MaxSizeForBdi(std.bdi* a, NilTag tag)
+    internal static uint MaxSizeForIntToVectorMapAllocator(std.IntToVectorMapAllocator* a, NilTag tag)
     {
         return 134217727;
     }
 
-    internal static std.bdi* CastToBdi(std.bbz* a)
+    internal static std.IntToVectorMapAllocator* CastToIntToVectorMapAllocator(std.IntToVectorMapStorage* a)
     {
-        return (std.bdi*)a;
+        return (std.IntToVectorMapAllocator*)a;
 
     }
 
-    internal static std.bdg* ReinterpretBdf(std.bdf* a)
+    internal static std.IntToVector3dMapAllocator* ReinterpretIntToVector3dMapCompressedPair(std.IntToVector3dMapCompressedPair* a)
     {
-        return (std.bdg*)a;
+        return (std.IntToVector3dMapAllocator*)a;
     }
 
-    internal static uint MaxSizeForBdr(std.bdr* _Al)
+    internal static uint MaxSizeForIntToVector3dMapAllocatorBase(std.IntToVector3dMapAllocatorBase* _Al)
     {
         return 89478485;
     }
 
-    internal static std.bdi* ReinterpretBcu(std.bcu* a)
+    internal static std.IntToVectorMapAllocator* ReinterpretIntToVectorMapCompressedPair(std.IntToVectorMapCompressedPair* a)
     {
-        return (std.bdi*)a;
+        return (std.IntToVectorMapAllocator*)a;
     }
 
-    internal static uint MaxCountForBdt(std.bdt* _Al)
+    internal static uint MaxCountForIntToVectorMapAllocatorBase(std.IntToVectorMapAllocatorBase* _Al)
     {
         return 134217727;
     }
 
-    internal static uint MaxSizeForBdrSecond(std.bdr* a)
+    internal static uint MaxSizeForIntToVector3dMapAllocatorBaseSecond(std.IntToVector3dMapAllocatorBase* a)
     {
         return 89478485;
     }
 
-    internal static uint MaxCountForBdtSecond(std.bdt* a)
+    internal static uint MaxCountForIntToVectorMapAllocatorBaseSecond(std.IntToVectorMapAllocatorBase* a)
     {
         return 134217727;
     }
@@ -206,12 +206,12 @@ internal unsafe partial class Module1
             *(int*)_Ptr = *(int*)b;
     }
 
-    internal static std.bbi* PassThroughNode(std.ban* a, std.bbi* _Node, std.bam* param3)
+    internal static std.IntToVector3dMapNode* PassThroughNode(std.IntToVector3dMapTree* a, std.IntToVector3dMapNode* _Node, std.IntToVector3dMapValue* param3)
     {
         return _Node;
     }
 
-    internal static std.bbs* PassThroughBbsNode(std.bar* a, std.bbs* _Node, std.baq* param3)
+    internal static std.IntToVectorMapNode* PassThroughIntToVectorMapNode(std.IntToVectorMapTree* a, std.IntToVectorMapNode* _Node, std.IntToVectorMapValue* param3)
     {
         return _Node;
     }
@@ -221,7 +221,7 @@ internal unsafe partial class Module1
         return _Arg;
     }
 
-    internal static bbe* IdentityBbe(bbe* _Arg)
+    internal static Vector3Pair* IdentityVector3Pair(Vector3Pair* _Arg)
     {
         return _Arg;
     }
@@ -242,12 +242,12 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static bbe* IdentityBbeSecond(bbe* _Arg)
+    internal static Vector3Pair* IdentityVector3PairSecond(Vector3Pair* _Arg)
     {
         return _Arg;
     }
 
-    internal static bbe* IdentityBbeThird(bbe* _Arg)
+    internal static Vector3Pair* IdentityVector3PairThird(Vector3Pair* _Arg)
     {
         return _Arg;
     }
@@ -256,7 +256,7 @@ internal unsafe partial class Module1
     /// Copies the int the tuple points to, then zeroes the three doubles that start at offset 8.
     /// _Val2 is not read.
     /// </summary>
-    internal static std.bam* InitPairFromTuple(std.bam* a, std.piecewise_construct_t tag, std.beu* _Val1, std.tq* _Val2)
+    internal static std.IntToVector3dMapValue* InitPairFromTuple(std.IntToVector3dMapValue* a, std.piecewise_construct_t tag, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2)
     {
         int* num = *(int**)_Val1;
         *((int*)a) = *num;
@@ -270,7 +270,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Same as above, but the three zeroed ints start at offset 4.
     /// </summary>
-    internal static std.baq* InitPairFromTupleInts(std.baq* a, std.piecewise_construct_t tag, std.beu* _Val1, std.tq* _Val2)
+    internal static std.IntToVectorMapValue* InitPairFromTupleInts(std.IntToVectorMapValue* a, std.piecewise_construct_t tag, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2)
     {
         int* num = *(int**)_Val1;
         *((int*)a) = *num;
@@ -285,7 +285,7 @@ internal unsafe partial class Module1
     /// Copies two consecutive 3-float vectors (bytes 0..11 and 12..23). Self-assignment returns
     /// early.
     /// </summary>
-    internal static bbe* CopyAssignVectorPair(bbe* b, bbe* a)
+    internal static Vector3Pair* CopyAssignVectorPair(Vector3Pair* b, Vector3Pair* a)
     {
         if (b == a)
         {
@@ -305,7 +305,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static std.bam* InitTupleWithVector(std.bam* a, std.beu* _Val1, std.tq* _Val2, std.azx tag1, std.azw tag2)
+    internal static std.IntToVector3dMapValue* InitTupleWithVector(std.IntToVector3dMapValue* a, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2, std.IndexSequenceOfZero tag1, std.EmptyIndexSequence tag2)
     {
         int* num = *(int**)_Val1;
         *((int*)a) = *num;
@@ -317,7 +317,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static std.baq* InitTupleWithInts(std.baq* a, std.beu* _Val1, std.tq* _Val2, std.azx tag1, std.azw tag2)
+    internal static std.IntToVectorMapValue* InitTupleWithInts(std.IntToVectorMapValue* a, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2, std.IndexSequenceOfZero tag1, std.EmptyIndexSequence tag2)
     {
         int* num = *(int**)_Val1;
         *((int*)a) = *num;
@@ -329,34 +329,34 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static std.beu* IdentityTupleArg(std.beu* _Arg)
+    internal static std.IntRefTuple* IdentityTupleArg(std.IntRefTuple* _Arg)
     {
         return _Arg;
     }
 
-    internal static int* ReadTupleIntPointer(std.beu* _Tuple)
+    internal static int* ReadTupleIntPointer(std.IntRefTuple* _Tuple)
     {
         return *((int**)_Tuple);
     }
 
-    internal static std.tq* IdentityTqPointerAlt(std.tq* a)
+    internal static std.EmptyTuple* IdentityEmptyTuplePointerAlt(std.EmptyTuple* a)
     {
         return a;
     }
 
-    internal static BstEntity*** CastToEntityPointers(std.aaf* a)
+    internal static BstEntity*** CastToEntityPointers(std.EntityPointerVectorStorage* a)
     {
         return (BstEntity***)a;
     }
 
-    internal static std.aeb* CastToAeb(std.ahy* a)
+    internal static std.EntityPointerVectorView* CastToEntityPointerVectorView(std.EntityPointerVectorCompressedPair* a)
     {
-        return (std.aeb*)a;
+        return (std.EntityPointerVectorView*)a;
     }
 
-    internal static std.aeb* CastToAebFromAaf(std.aaf* a)
+    internal static std.EntityPointerVectorView* CastToEntityPointerVectorViewFromStorage(std.EntityPointerVectorStorage* a)
     {
-        return (std.aeb*)a;
+        return (std.EntityPointerVectorView*)a;
     }
 
     internal static PaddingBlock24* SetVector3(PaddingBlock24* a, double dx, double dy, double dz)
@@ -498,18 +498,18 @@ internal unsafe partial class Module1
     /// <summary>
     /// Unchecked index: _Pos must be below the size. Slots are 4 bytes apart.
     /// </summary>
-    internal static char** GetElementAt(std.bex* a, uint _Pos)
+    internal static char** GetElementAt(std.WideCharPointerVector* a, uint _Pos)
     {
         return (char**)((int)(_Pos * 4) + *(int*)a);
     }
 
 
-    internal static void ClearAndRelease(std.bex* a)
+    internal static void ClearAndRelease(std.WideCharPointerVector* a)
     {
         FreeBufferStorage(a);
     }
 
-    internal static std.bex* InitEmptyBuffer(std.bex* a)
+    internal static std.WideCharPointerVector* InitEmptyBuffer(std.WideCharPointerVector* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -517,12 +517,12 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void ClearVectorStorage(std.vd* a)
+    internal static void ClearVectorStorage(std.WideStringVector* a)
     {
         TidyWideStringVector(a);
     }
 
-    internal static std.vd* InitEmptyVector(std.vd* a)
+    internal static std.WideStringVector* InitEmptyVector(std.WideStringVector* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -530,22 +530,22 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static char*** GetSecondPointerSlot(std.bey* a)
+    internal static char*** GetSecondPointerSlot(std.WideCharPointerVectorStorage* a)
     {
         return (char***)((byte*)a + 4);
     }
 
-    internal static char*** GetFirstPointerSlot(std.bey* a)
+    internal static char*** GetFirstPointerSlot(std.WideCharPointerVectorStorage* a)
     {
         return (char***)a;
     }
 
-    internal static std.bez* CastToBez(std.bey* a)
+    internal static std.WideCharPointerAllocator* CastToWideCharPointerAllocator(std.WideCharPointerVectorStorage* a)
     {
-        return (std.bez*)a;
+        return (std.WideCharPointerAllocator*)a;
     }
 
-    internal static std.bey* InitEmptyStringVector(std.bey* a)
+    internal static std.WideCharPointerVectorStorage* InitEmptyStringVector(std.WideCharPointerVectorStorage* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
     /// Frees the storage only when the begin pointer is set, then zeroes begin, end and capacity so
     /// a second call does nothing.
     /// </summary>
-    internal static void FreeBufferStorage(std.bex* a)
+    internal static void FreeBufferStorage(std.WideCharPointerVector* a)
     {
         uint num = (uint)(*(int*)a);
         if (num != 0u)
@@ -575,45 +575,45 @@ internal unsafe partial class Module1
     /// Moves the end pointer back by _Count slots without freeing anything. The caller must ensure
     /// _Count is at most the current size.
     /// </summary>
-    internal static void ShrinkEndBy(std.bex* a, uint _Count)
+    internal static void ShrinkEndBy(std.WideCharPointerVector* a, uint _Count)
     {
         *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + (int)_Count * -4;
     }
 
-    internal static uint GetBufferSize(std.bex* a)
+    internal static uint GetBufferSize(std.WideCharPointerVector* a)
     {
         // Number of used slots: (end - begin) / 4. An empty buffer gives 0.
         return (uint)(*(int*)((byte*)a + 4) - *(int*)a >> 2);
     }
 
-    internal static WideStringHeader* ReadHwPointer(std.bfb* a)
+    internal static WideStringHeader* ReadHwPointer(std.WideStringVectorIterator* a)
     {
         return (WideStringHeader*)(*(int*)a);
     }
 
 
 
-    internal static WideStringHeader** GetThirdHwSlot(std.aad* a)
+    internal static WideStringHeader** GetThirdHwSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 8);
     }
 
-    internal static WideStringHeader** GetSecondHwSlot(std.aad* a)
+    internal static WideStringHeader** GetSecondHwSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 4);
     }
 
-    internal static WideStringHeader** GetFirstHwSlot(std.aad* a)
+    internal static WideStringHeader** GetFirstHwSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)a;
     }
 
-    internal static std.bfc* CastToBfc(std.aad* a)
+    internal static std.WideStringElementAllocator* CastToWideStringElementAllocator(std.WideStringVectorStorage* a)
     {
-        return (std.bfc*)a;
+        return (std.WideStringElementAllocator*)a;
     }
 
-    internal static std.aad* InitEmptyHwList(std.aad* a)
+    internal static std.WideStringVectorStorage* InitEmptyHwList(std.WideStringVectorStorage* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -621,13 +621,13 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void EmptyInsertHook(std.vd* a, WideStringHeader* _First, WideStringHeader* _Last)
+    internal static void EmptyInsertHook(std.WideStringVector* a, WideStringHeader* _First, WideStringHeader* _Last)
     {
     }
 
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool IsInRange(std.vd* a, WideStringHeader* _Ptr)
+    internal static bool IsInRange(std.WideStringVector* a, WideStringHeader* _Ptr)
     {
         int num;
         // Half-open test: begin <= _Ptr < end. A pointer equal to end is outside the range.
@@ -642,7 +642,7 @@ internal unsafe partial class Module1
         return num != 0;
     }
 
-    internal static uint MaxCountForVd(std.vd* a)
+    internal static uint MaxCountForWideStringVector(std.WideStringVector* a)
     {
         return 178956970u;
     }
@@ -650,50 +650,50 @@ internal unsafe partial class Module1
     /// <summary>
     /// Reads the slot at offset 4, which the other vector helpers use as the end pointer.
     /// </summary>
-    internal static std.bfb* GetBeginIterator(std.vd* a, std.bfb* b)
+    internal static std.WideStringVectorIterator* GetBeginIterator(std.WideStringVector* a, std.WideStringVectorIterator* b)
     {
         *(int*)b = *(int*)((byte*)a + 4);
         return b;
     }
 
-    internal static uint GetVectorCount(std.vd* a)
+    internal static uint GetVectorCount(std.WideStringVector* a)
     {
         // This is the capacity in 24-byte elements, not the size; GetVectorSize uses the end
         // pointer instead.
         return (uint)((*(int*)((byte*)a + 8) - *(int*)a) / 24);
     }
 
-    internal static std.bez* CastToBezFromBff(std.bff* a)
+    internal static std.WideCharPointerAllocator* CastToWideCharPointerAllocatorFromCompressedPair(std.WideCharPointerVectorCompressedPair* a)
     {
-        return (std.bez*)a;
+        return (std.WideCharPointerAllocator*)a;
     }
 
-    internal static void DeallocateStrings(std.bez* a, char** _Ptr, uint _Count)
+    internal static void DeallocateStrings(std.WideCharPointerAllocator* a, char** _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 4);
     }
 
-    internal static char*** GetThirdStringSlot(std.bey* a)
+    internal static char*** GetThirdStringSlot(std.WideCharPointerVectorStorage* a)
     {
         return (char***)((byte*)a + 8);
     }
 
-    internal static char*** GetSecondStringSlot(std.bey* a)
+    internal static char*** GetSecondStringSlot(std.WideCharPointerVectorStorage* a)
     {
         return (char***)((byte*)a + 4);
     }
 
-    internal static char*** GetFirstStringSlot(std.bey* a)
+    internal static char*** GetFirstStringSlot(std.WideCharPointerVectorStorage* a)
     {
         return (char***)a;
     }
 
-    internal static std.bfg* CastToBfg(std.bey* a)
+    internal static std.WideCharPointerVectorView* CastToWideCharPointerVectorView(std.WideCharPointerVectorStorage* a)
     {
-        return (std.bfg*)a;
+        return (std.WideCharPointerVectorView*)a;
     }
 
-    internal static void EmptyStringReset(std.bey* a)
+    internal static void EmptyStringReset(std.WideCharPointerVectorStorage* a)
     {
     }
 
@@ -702,7 +702,7 @@ internal unsafe partial class Module1
     /// return less than the requested count. Example: capacity 10 and request 12 gives 15; capacity
     /// 10 and request 20 gives 20.
     /// </summary>
-    internal static uint CalculateNewCapacity(std.bex* a, uint _Count)
+    internal static uint CalculateNewCapacity(std.WideCharPointerVector* a, uint _Count)
     {
         uint num;
         uint num2 = (uint)(*(int*)((byte*)a + 8) - *(int*)a >> 2);
@@ -734,27 +734,27 @@ internal unsafe partial class Module1
         return num2;
     }
 
-    internal static void EmptyRangeInsert(std.bex* a, char** _First, char** _Last)
+    internal static void EmptyRangeInsert(std.WideCharPointerVector* a, char** _First, char** _Last)
     {
     }
 
-    internal static uint MaxStringCapacity(std.bex* a)
+    internal static uint MaxStringCapacity(std.WideCharPointerVector* a)
     {
         return 1073741823u;
     }
 
-    internal static uint GetStringCount(std.bex* a)
+    internal static uint GetStringCount(std.WideCharPointerVector* a)
     {
         // Unused slots: (capacity - end) / 4.
         return (uint)(*(int*)((byte*)a + 8) - *(int*)((byte*)a + 4) >> 2);
     }
 
-    internal static std.bfc* CastToBfcFromAhw(std.ahw* a)
+    internal static std.WideStringElementAllocator* CastToWideStringElementAllocatorFromCompressedPair(std.WideStringVectorCompressedPair* a)
     {
-        return (std.bfc*)a;
+        return (std.WideStringElementAllocator*)a;
     }
 
-    internal static WideStringHeader* ReadHwValue(std.bfh* a)
+    internal static WideStringHeader* ReadHwValue(std.WideStringVectorConstIterator* a)
     {
         return *(WideStringHeader**)a;
     }
@@ -763,26 +763,26 @@ internal unsafe partial class Module1
     /// <summary>
     /// Moves the iterator back by _Off elements of 24 bytes; a negative _Off moves it forward.
     /// </summary>
-    internal static std.bfb* OffsetIteratorBack(std.bfb* a, int _Off)
+    internal static std.WideStringVectorIterator* OffsetIteratorBack(std.WideStringVectorIterator* a, int _Off)
     {
         *(int*)a = *(int*)a + _Off * -24;
         return a;
     }
 
 
-    internal static std.bfb* InitIteratorWithContainer(std.bfb* a, WideStringHeader* _Parg, std._Container_base0* _Pvector)
+    internal static std.WideStringVectorIterator* InitIteratorWithContainer(std.WideStringVectorIterator* a, WideStringHeader* _Parg, std._Container_base0* _Pvector)
     {
         *((WideStringHeader**)a) = _Parg;
         return a;
     }
 
-    internal static uint MaxCountForBfc(std.bfc* a, NilTag tag)
+    internal static uint MaxCountForWideStringElementAllocator(std.WideStringElementAllocator* a, NilTag tag)
     {
         return 178956970u;
 
     }
 
-    internal static void DeallocateHwBuffer(std.bfc* a, WideStringHeader* _Ptr, uint _Count)
+    internal static void DeallocateHwBuffer(std.WideStringElementAllocator* a, WideStringHeader* _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 24);
     }
@@ -791,27 +791,27 @@ internal unsafe partial class Module1
     /// Count is in 24-byte elements. Pair each allocation with the matching free using the same
     /// count and size.
     /// </summary>
-    internal static WideStringHeader* AllocateHwBuffer(std.bfc* a, uint _Count)
+    internal static WideStringHeader* AllocateHwBuffer(std.WideStringElementAllocator* a, uint _Count)
     {
         return (WideStringHeader*)(AllocateArray(_Count, 24u, true));
     }
 
-    internal static WideStringHeader** GetHwEndSlot(std.aad* a)
+    internal static WideStringHeader** GetHwEndSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 8);
     }
 
-    internal static std.adz* CastToAdz(std.aad* a)
+    internal static std.WideStringVectorView* CastToWideStringVectorView(std.WideStringVectorStorage* a)
     {
-        return (std.adz*)a;
+        return (std.WideStringVectorView*)a;
     }
 
-    internal static std.bfc* CastToBfcFromAad(std.aad* a)
+    internal static std.WideStringElementAllocator* CastToWideStringElementAllocatorFromStorage(std.WideStringVectorStorage* a)
     {
-        return (std.bfc*)a;
+        return (std.WideStringElementAllocator*)a;
     }
 
-    internal static void EmptyHwListReset(std.aad* a)
+    internal static void EmptyHwListReset(std.WideStringVectorStorage* a)
     {
     }
 
@@ -819,7 +819,7 @@ internal unsafe partial class Module1
     /// Same growth rule for 24-byte elements. Example: capacity 4 and request 5 gives 6; capacity 0
     /// gives 0 and then the request wins.
     /// </summary>
-    internal static uint CalculateVectorCapacity(std.vd* a, uint _Count)
+    internal static uint CalculateVectorCapacity(std.WideStringVector* a, uint _Count)
     {
         uint num;
         uint num2 = (uint)((*(int*)((byte*)a + 8) - *(int*)a) / 24);
@@ -852,129 +852,129 @@ internal unsafe partial class Module1
         return num2;
     }
 
-    internal static uint GetVectorSize(std.vd* a)
+    internal static uint GetVectorSize(std.WideStringVector* a)
     {
         return (uint)((*(int*)((byte*)a + 4) - *(int*)a) / 24);
     }
 
-    internal static uint GetVectorSpare(std.vd* a)
+    internal static uint GetVectorSpare(std.WideStringVector* a)
     {
         return (uint)((*(int*)((byte*)a + 8) - *(int*)((byte*)a + 4)) / 24);
     }
 
-    internal static std.bfg* CastToBfgFromBff(std.bff* a)
+    internal static std.WideCharPointerVectorView* CastToWideCharPointerVectorViewFromCompressedPair(std.WideCharPointerVectorCompressedPair* a)
     {
-        return (std.bfg*)a;
+        return (std.WideCharPointerVectorView*)a;
     }
 
-    internal static uint MaxStringAllocCount(std.bez* a, NilTag tag)
+    internal static uint MaxStringAllocCount(std.WideCharPointerAllocator* a, NilTag tag)
     {
         return 1073741823u;
     }
 
 
-    internal static char** AllocateStrings(std.bez* a, uint _Count)
+    internal static char** AllocateStrings(std.WideCharPointerAllocator* a, uint _Count)
     {
         return (char**)(AllocateArray(_Count, 4, true));
     }
 
-    internal static char*** GetStringEndSlot(std.bey* a)
+    internal static char*** GetStringEndSlot(std.WideCharPointerVectorStorage* a)
     {
         return (char***)((byte*)a + 8);
     }
 
-    internal static std.bfg* CastToBfgFromBey(std.bey* a)
+    internal static std.WideCharPointerVectorView* CastToWideCharPointerVectorViewFromStorage(std.WideCharPointerVectorStorage* a)
     {
-        return (std.bfg*)a;
+        return (std.WideCharPointerVectorView*)a;
     }
 
-    internal static std.bez* CastToBezFromBey(std.bey* a)
+    internal static std.WideCharPointerAllocator* CastToWideCharPointerAllocatorFromStorage(std.WideCharPointerVectorStorage* a)
     {
-        return (std.bez*)a;
+        return (std.WideCharPointerAllocator*)a;
     }
 
-    internal static uint GetStringBufferSize(std.bex* a)
+    internal static uint GetStringBufferSize(std.WideCharPointerVector* a)
     {
         return (uint)(*(int*)((byte*)a + 8) - *(int*)a >> 2);
     }
 
 
-    internal static void DeallocateStringBuffer(std.bfi* a, char** _Ptr, uint _Count)
+    internal static void DeallocateStringBuffer(std.WideCharPointerAllocatorBase* a, char** _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 4);
     }
 
-    internal static std.adz* CastToAdzFromAhw(std.ahw* a)
+    internal static std.WideStringVectorView* CastToWideStringVectorViewFromCompressedPair(std.WideStringVectorCompressedPair* a)
     {
-        return (std.adz*)a;
+        return (std.WideStringVectorView*)a;
     }
 
-    internal static std.bfc* CastToBfcFromAhw2(std.ahw* a)
+    internal static std.WideStringElementAllocator* CastToWideStringElementAllocatorFromCompressedPair2(std.WideStringVectorCompressedPair* a)
     {
-        return (std.bfc*)a;
+        return (std.WideStringElementAllocator*)a;
     }
 
-    internal static std.bfh* InitHwIteratorWithContainer(std.bfh* a, WideStringHeader* _Parg, std._Container_base0* _Pvector)
+    internal static std.WideStringVectorConstIterator* InitHwIteratorWithContainer(std.WideStringVectorConstIterator* a, WideStringHeader* _Parg, std._Container_base0* _Pvector)
     {
         *(WideStringHeader**)a = _Parg;
         return a;
     }
 
 
-    internal static std.bfb* OffsetIteratorForward(std.bfb* a, int _Off)
+    internal static std.WideStringVectorIterator* OffsetIteratorForward(std.WideStringVectorIterator* a, int _Off)
     {
         *(int*)a = *(int*)a + _Off * 24;
         return a;
     }
 
-    internal static uint MaxCountForBfk(std.bfk* _Al)
+    internal static uint MaxCountForWideStringElementAllocatorBase(std.WideStringElementAllocatorBase* _Al)
     {
         return 178956970u;
     }
 
-    internal static WideStringHeader* AllocateHwBlock(std.bfk* a, uint _Count)
+    internal static WideStringHeader* AllocateHwBlock(std.WideStringElementAllocatorBase* a, uint _Count)
     {
         return (WideStringHeader*)AllocateArray(_Count, 24, true);
     }
 
-    internal static void DeallocateHwBlock(std.bfk* a, WideStringHeader* _Ptr, uint _Count)
+    internal static void DeallocateHwBlock(std.WideStringElementAllocatorBase* a, WideStringHeader* _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 24);
     }
 
-    internal static std.bfg* CastToBfgFromBffAlt(std.bff* a)
+    internal static std.WideCharPointerVectorView* CastToWideCharPointerVectorViewFromCompressedPairAlt(std.WideCharPointerVectorCompressedPair* a)
     {
-        return (std.bfg*)a;
+        return (std.WideCharPointerVectorView*)a;
     }
 
-    internal static std.bez* CastToBezFromBffAlt(std.bff* a)
+    internal static std.WideCharPointerAllocator* CastToWideCharPointerAllocatorFromCompressedPairAlt(std.WideCharPointerVectorCompressedPair* a)
     {
-        return (std.bez*)a;
+        return (std.WideCharPointerAllocator*)a;
     }
 
-    internal static uint MaxCountForBfi(std.bfi* _Al)
+    internal static uint MaxCountForWideCharPointerAllocatorBase(std.WideCharPointerAllocatorBase* _Al)
     {
         return 1073741823u;
     }
 
 
-    internal static char** AllocateStringBlock(std.bfi* a, uint _Count)
+    internal static char** AllocateStringBlock(std.WideCharPointerAllocatorBase* a, uint _Count)
     {
         return (char**)(AllocateArray(_Count, 4, true));
     }
 
-    internal static std.bfh* OffsetHwIterator(std.bfh* a, int _Off)
+    internal static std.WideStringVectorConstIterator* OffsetHwIterator(std.WideStringVectorConstIterator* a, int _Off)
     {
         *(int*)a = *((int*)a) + _Off * 24;
         return a;
     }
 
-    internal static uint MaxBlockCountForBfk(std.bfk* a)
+    internal static uint MaxBlockCountForWideStringElementAllocatorBase(std.WideStringElementAllocatorBase* a)
     {
         return 178956970u;
     }
 
-    internal static uint MaxStringBlockCount(std.bfi* a)
+    internal static uint MaxStringBlockCount(std.WideCharPointerAllocatorBase* a)
     {
         return 1073741823u;
     }
@@ -990,7 +990,7 @@ internal unsafe partial class Module1
     }
 
 
-    internal static std.bff* InitZeroedBff(std.bff* a, std._Zero_then_variadic_args_t tag)
+    internal static std.WideCharPointerVectorCompressedPair* InitZeroedWideCharPointerVectorCompressedPair(std.WideCharPointerVectorCompressedPair* a, std._Zero_then_variadic_args_t tag)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -998,7 +998,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static std.ahw* InitZeroedAhw(std.ahw* a, std._Zero_then_variadic_args_t tag)
+    internal static std.WideStringVectorCompressedPair* InitZeroedWideStringVectorCompressedPair(std.WideStringVectorCompressedPair* a, std._Zero_then_variadic_args_t tag)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -1006,16 +1006,16 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static WideStringHeader* UninitCopyHwRange(std.vd* a, WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Ptr)
+    internal static WideStringHeader* UninitCopyHwRange(std.WideStringVector* a, WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Ptr)
     {
-        return (WideStringHeader*)UninitializedCopyWideStrings(_First, _Last, _Ptr, (std.bfc*)a);
+        return (WideStringHeader*)UninitializedCopyWideStrings(_First, _Last, _Ptr, (std.WideStringElementAllocator*)a);
     }
 
     /// <summary>
     /// The ranges may overlap, since memmove is used. Returns the destination past the last copied
     /// slot. An empty range copies nothing.
     /// </summary>
-    internal static char** MoveStringRange(std.bex* a, char** _First, char** _Last, char** _Ptr)
+    internal static char** MoveStringRange(std.WideCharPointerVector* a, char** _First, char** _Last, char** _Ptr)
     {
         int num = (int)((byte*)_Last - (byte*)_First);
         uint _Size = (uint)num;
@@ -1025,11 +1025,11 @@ internal unsafe partial class Module1
         return ret;
     }
 
-    internal static void EmptyDestroyRange(char** _First, char** _Last, std.bez* _Al)
+    internal static void EmptyDestroyRange(char** _First, char** _Last, std.WideCharPointerAllocator* _Al)
     {
     }
 
-    internal static std.bfg* InitEmptyBfg(std.bfg* a)
+    internal static std.WideCharPointerVectorView* InitEmptyWideCharPointerVectorView(std.WideCharPointerVectorView* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -1037,12 +1037,12 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static std.bez* IdentityBez(std.bez* a)
+    internal static std.WideCharPointerAllocator* IdentityWideCharPointerAllocator(std.WideCharPointerAllocator* a)
     {
-        return (std.bez*)a;
+        return (std.WideCharPointerAllocator*)a;
     }
 
-    internal static std.adz* InitEmptyAdz(std.adz* a)
+    internal static std.WideStringVectorView* InitEmptyWideStringVectorView(std.WideStringVectorView* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -1050,21 +1050,21 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static std.bfc* IdentityBfc(std.bfc* a)
+    internal static std.WideStringElementAllocator* IdentityWideStringElementAllocator(std.WideStringElementAllocator* a)
     {
-        return (std.bfc*)a;
+        return (std.WideStringElementAllocator*)a;
     }
 
-    internal static std.bfi* IdentityBfi(std.bfi* a)
+    internal static std.WideCharPointerAllocatorBase* IdentityWideCharPointerAllocatorBase(std.WideCharPointerAllocatorBase* a)
     {
-        return (std.bfi*)a;
+        return (std.WideCharPointerAllocatorBase*)a;
     }
 
-    internal static std.bfk* IdentityBfk(std.bfk* a)
+    internal static std.WideStringElementAllocatorBase* IdentityWideStringElementAllocatorBase(std.WideStringElementAllocatorBase* a)
     {
-        return (std.bfk*)a;
+        return (std.WideStringElementAllocatorBase*)a;
     }
-    internal static char** MoveStringRangeTo(char** _First, char** _Last, char** _Dest, std.bez* _Al)
+    internal static char** MoveStringRangeTo(char** _First, char** _Last, char** _Dest, std.WideCharPointerAllocator* _Al)
     {
         int num = (int)((byte*)_Last - (byte*)_First);
         uint _Size = (uint)num;
@@ -1073,7 +1073,7 @@ internal unsafe partial class Module1
     }
 
 
-    internal static void EmptyDestroyRangeTagged(char** _First, char** _Last, std.bez* _Al, AllocatorTag tag)
+    internal static void EmptyDestroyRangeTagged(char** _First, char** _Last, std.WideCharPointerAllocator* _Al, AllocatorTag tag)
     {
     }
 
@@ -1093,7 +1093,7 @@ internal unsafe partial class Module1
         return (char**)_Src;
     }
 
-    internal static char** MoveStringRangeForward(char** _First, char** _Last, char** _Dest, std.bez* _Al)
+    internal static char** MoveStringRangeForward(char** _First, char** _Last, char** _Dest, std.WideCharPointerAllocator* _Al)
     {
         int num = (int)((byte*)_Last - (byte*)_First);
         uint _Size = (uint)num;
@@ -1112,7 +1112,7 @@ internal unsafe partial class Module1
         return (std._Really_trivial_ptr_iterator_tag*)a;
     }
 
-    internal static char** MoveStringRangeTagged(char** _First, char** _Last, char** _Dest, std.bez* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, AllocatorTag tag)
+    internal static char** MoveStringRangeTagged(char** _First, char** _Last, char** _Dest, std.WideCharPointerAllocator* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, AllocatorTag tag)
     {
         int num = (int)((byte*)_Last - (byte*)_First);
         uint _Size = (uint)num;
@@ -1167,22 +1167,22 @@ internal unsafe partial class Module1
         TidyWideString(_Right, false, 0u);
     }
 
-    internal static WideStringHeader** CastToHwPointers(std.aad* a)
+    internal static WideStringHeader** CastToHwPointers(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)a;
     }
 
-    internal static std.adz* CastToAdzFromAhwAlt(std.ahw* a)
+    internal static std.WideStringVectorView* CastToWideStringVectorViewFromCompressedPairAlt(std.WideStringVectorCompressedPair* a)
     {
-        return (std.adz*)a;
+        return (std.WideStringVectorView*)a;
     }
 
-    internal static std.adz* CastToAdzFromAad(std.aad* a)
+    internal static std.WideStringVectorView* CastToWideStringVectorViewFromStorage(std.WideStringVectorStorage* a)
     {
-        return (std.adz*)a;
+        return (std.WideStringVectorView*)a;
     }
 
-    internal static WideStringHeader** GetSecondHwSlotAlt(std.aad* a)
+    internal static WideStringHeader** GetSecondHwSlotAlt(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 4);
     }
@@ -1232,17 +1232,17 @@ internal unsafe partial class Module1
         return (std.aaj*)a;
     }
 
-    internal static std.aaj* CastToAajFromAai(std.aai* a)
+    internal static std.aaj* CastToAajFromAai(std.GridLineVectorStorage* a)
     {
         return (std.aaj*)a;
     }
 
-    internal static BstGridLine** CastToGridLinePointers(std.aai* a)
+    internal static BstGridLine** CastToGridLinePointers(std.GridLineVectorStorage* a)
     {
         return (BstGridLine**)a;
     }
 
-    internal static BstGridLine* GetGridLineAt(std.vi* a, uint _Pos)
+    internal static BstGridLine* GetGridLineAt(std.GridLineVector* a, uint _Pos)
     {
         // Elements are 64 bytes apart (_Pos << 6). No bounds check.
         return (BstGridLine*)((int)(_Pos << 6) + *(int*)a);
@@ -1253,30 +1253,30 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static std.vs* ResetAikState(std.vs* a)
+    internal static std.TreeNode2Iterator* StepTreeNode2Iterator(std.TreeNode2Iterator* a)
     {
-        fub((std.aik*)a);
-        return (std.vs*)a;
+        fub((std.TreeNode2IteratorBase*)a);
+        return (std.TreeNode2Iterator*)a;
     }
 
-    internal static std.ajg* GetAjgSlot(std.vs* a)
+    internal static std.TreeNode2Value* GetTreeNode2ValueSlot(std.TreeNode2Iterator* a)
     {
-        return (std.ajg*)((*(int*)a) + 16);
+        return (std.TreeNode2Value*)((*(int*)a) + 16);
     }
 
-    internal static std.ajg* IdentityAjg(std.ajg* _Val)
+    internal static std.TreeNode2Value* IdentityTreeNode2Value(std.TreeNode2Value* _Val)
     {
-        return (std.ajg*)_Val;
+        return (std.TreeNode2Value*)_Val;
     }
 
-    internal static std.ajg* GetAjgSlotAlt(std.vs* a)
+    internal static std.TreeNode2Value* GetTreeNode2ValueSlotAlt(std.TreeNode2Iterator* a)
     {
-        return (std.ajg*)((*(int*)a) + 16);
+        return (std.TreeNode2Value*)((*(int*)a) + 16);
     }
 
-    internal static std.ajg* GetAjgSlotFromBf(std.bf* a)
+    internal static std.TreeNode2Value* GetTreeNode2ValueSlotFromConstIterator(std.TreeNode2ConstIterator* a)
     {
-        return (std.ajg*)((*(int*)a) + 16);
+        return (std.TreeNode2Value*)((*(int*)a) + 16);
     }
 
 
@@ -1366,27 +1366,27 @@ internal unsafe partial class Module1
         *(long*)((byte*)a + 8) = -1;
     }
 
-    internal static float GetComponentW(bfu* a)
+    internal static float GetComponentW(Vector4f* a)
     {
         return *(float*)((byte*)a + 12);
     }
 
-    internal static float GetComponentZ(bfu* a)
+    internal static float GetComponentZ(Vector4f* a)
     {
         return *(float*)((byte*)a + 8);
     }
 
-    internal static float GetComponentY(bfu* a)
+    internal static float GetComponentY(Vector4f* a)
     {
         return *(float*)((byte*)a + 4);
     }
 
-    internal static float GetComponentX(bfu* a)
+    internal static float GetComponentX(Vector4f* a)
     {
         return *(float*)a;
     }
 
-    internal static void EmptyBfuHook(bfu* a)
+    internal static void EmptyVector4fHook(Vector4f* a)
     {
     }
 

@@ -6,7 +6,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
-using e;
+using CrtImplementationDetails;
 using std;
 
 internal partial class Module1
@@ -108,7 +108,7 @@ internal partial class Module1
 	/// index is negative, the dictionary is null or empty, or the node or its handle is missing.
 	/// strKey and strVal are reused as scratch strings for every entry.
 	/// </summary>
-	internal static unsafe void ApplyNodeProperties(JalreRexCtrl* pCtrl, int index, Dictionary<string, string> property, [MarshalAs(UnmanagedType.U1)] bool recursive, tg* strKey, tg* strVal)
+	internal static unsafe void ApplyNodeProperties(JalreRexCtrl* pCtrl, int index, Dictionary<string, string> property, [MarshalAs(UnmanagedType.U1)] bool recursive, NarrowStdString* strKey, NarrowStdString* strVal)
 	{
 		if (index < 0 || property == null || property.Count == 0)
 		{
@@ -137,7 +137,7 @@ internal partial class Module1
 		}
 		// This points at the length field of strKey, at offset 16, and is read after each
 		// conversion.
-		tg* keyLength = (tg*)((nint)strKey + 16);
+		NarrowStdString* keyLength = (NarrowStdString*)((nint)strKey + 16);
 		foreach (KeyValuePair<string, string> item in property)
 		{
 			MarshalToNarrowString(item.Key, strKey);
@@ -174,12 +174,12 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void DestroyVector(vg* a)
+	internal static unsafe void DestroyVector(EntityPointerVector* a)
 	{
 		FreeVectorStorage(a);
 	}
 
-	internal static unsafe vg* InitVector(vg* a)
+	internal static unsafe EntityPointerVector* InitVector(EntityPointerVector* a)
 	{
 		*(int*)a = 0;
 		*(int*)((nint)a + 4) = 0;
@@ -192,24 +192,24 @@ internal partial class Module1
 		*(int*)((nint)a + 4) = *(int*)a;
 	}
 
-	internal static unsafe void ResetIteratorEnd(bou* a)
+	internal static unsafe void ResetIteratorEnd(PropKeyValueVector* a)
 	{
 		*(int*)((nint)a + 4) = *(int*)a;
 	}
 
-	internal static unsafe BstProperty.PropKeyValue* GetElementAt(bou* a, uint _Pos)
+	internal static unsafe BstProperty.PropKeyValue* GetElementAt(PropKeyValueVector* a, uint _Pos)
 	{
 		// Each element is 16 bytes. For example, _Pos 3 gives the start pointer plus 48. No bounds
 		// check is made.
 		return (BstProperty.PropKeyValue*)((int)(_Pos * 16u) + *(int*)a);
 	}
 
-	internal static unsafe void FreePropertyBuffer(bou* a)
+	internal static unsafe void FreePropertyBuffer(PropKeyValueVector* a)
 	{
 		FreePropertyStorage(a);
 	}
 
-	internal static unsafe bou* InitPropertyVector(bou* a)
+	internal static unsafe PropKeyValueVector* InitPropertyVector(PropKeyValueVector* a)
 	{
 		*(int*)a = 0;
 		*(int*)((nint)a + 4) = 0;
@@ -217,29 +217,21 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe BstProperty.PropKeyValue** GetLastPointerRef(bov* a)
+	internal static unsafe BstProperty.PropKeyValue** GetLastPointerRef(PropKeyValueVectorStorage* a)
 	{
 		return (BstProperty.PropKeyValue**)((nint)a + 4);
 	}
 
-	internal static unsafe BstProperty.PropKeyValue** GetFirstPointerRef(bov* a)
+	internal static unsafe BstProperty.PropKeyValue** GetFirstPointerRef(PropKeyValueVectorStorage* a)
 	{
 		return (BstProperty.PropKeyValue**)a;
 	}
 
-	internal static unsafe void ClearPointerVector(bov* a)
+	internal static unsafe void ClearPointerVector(PropKeyValueVectorStorage* a)
 	{
 	}
 
-	internal static unsafe bov* InitPointerVector(bov* a)
-	{
-		*(int*)a = 0;
-		*(int*)((nint)a + 4) = 0;
-		*(int*)((nint)a + 8) = 0;
-		return a;
-	}
-
-	internal static unsafe aaf* InitEntityVector(aaf* a)
+	internal static unsafe PropKeyValueVectorStorage* InitPointerVector(PropKeyValueVectorStorage* a)
 	{
 		*(int*)a = 0;
 		*(int*)((nint)a + 4) = 0;
@@ -247,7 +239,15 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void FreeVectorStorage(vg* a)
+	internal static unsafe EntityPointerVectorStorage* InitEntityVector(EntityPointerVectorStorage* a)
+	{
+		*(int*)a = 0;
+		*(int*)((nint)a + 4) = 0;
+		*(int*)((nint)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe void FreeVectorStorage(EntityPointerVector* a)
 	{
 		void* ptr = (void*)(*(int*)a);
 		if (ptr != null)
@@ -262,7 +262,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void FreePropertyStorage(bou* a)
+	internal static unsafe void FreePropertyStorage(PropKeyValueVector* a)
 	{
 		void* ptr = (void*)(*(int*)a);
 		if (ptr != null)
@@ -275,79 +275,79 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void DestroyPropertyRange(bou* a, BstProperty.PropKeyValue* _First, BstProperty.PropKeyValue* _Last)
+	internal static unsafe void DestroyPropertyRange(PropKeyValueVector* a, BstProperty.PropKeyValue* _First, BstProperty.PropKeyValue* _Last)
 	{
 	}
 
-	internal static unsafe void DeallocatePropertyBlock(bow* a, BstProperty.PropKeyValue* _Ptr, uint _Count)
+	internal static unsafe void DeallocatePropertyBlock(PropKeyValueAllocator* a, BstProperty.PropKeyValue* _Ptr, uint _Count)
 	{
 		FreeArray(_Ptr, _Count, 16u);
 	}
 
-	internal static unsafe BstProperty.PropKeyValue** GetEndPointerRef(bov* a)
+	internal static unsafe BstProperty.PropKeyValue** GetEndPointerRef(PropKeyValueVectorStorage* a)
 	{
 		return (BstProperty.PropKeyValue**)((nint)a + 8);
 	}
 
-	internal static unsafe boy* CastToBase(bov* a)
+	internal static unsafe PropKeyValueVectorView* CastToBase(PropKeyValueVectorStorage* a)
 	{
-		return (boy*)a;
+		return (PropKeyValueVectorView*)a;
 	}
 
-	internal static unsafe bow* CastToAllocator(bov* a)
+	internal static unsafe PropKeyValueAllocator* CastToAllocator(PropKeyValueVectorStorage* a)
 	{
-		return (bow*)a;
+		return (PropKeyValueAllocator*)a;
 	}
 
-	internal static unsafe void DeallocateEntityBlock(boz* a, BstEntity** _Ptr, uint _Count)
+	internal static unsafe void DeallocateEntityBlock(EntityPointerAllocator* a, BstEntity** _Ptr, uint _Count)
 	{
 		FreeArray(_Ptr, _Count, 4u);
 	}
 
-	internal static unsafe BstEntity*** GetEntityEndRef(aaf* a)
+	internal static unsafe BstEntity*** GetEntityEndRef(EntityPointerVectorStorage* a)
 	{
 		return (BstEntity***)((nint)a + 8);
 	}
 
-	internal static unsafe boz* CastToEntityAllocator(aaf* a)
+	internal static unsafe EntityPointerAllocator* CastToEntityAllocator(EntityPointerVectorStorage* a)
 	{
-		return (boz*)a;
+		return (EntityPointerAllocator*)a;
 	}
 
-	internal static unsafe void ResetEntityVector(aaf* a)
-	{
-	}
-
-	internal static unsafe void DestroyEntityRange(vg* a, BstEntity** _First, BstEntity** _Last)
+	internal static unsafe void ResetEntityVector(EntityPointerVectorStorage* a)
 	{
 	}
 
-	internal static unsafe boy* CastToBase(bpb* a)
+	internal static unsafe void DestroyEntityRange(EntityPointerVector* a, BstEntity** _First, BstEntity** _Last)
 	{
-		return (boy*)a;
 	}
 
-	internal static unsafe bow* CastToAllocator(bpb* a)
+	internal static unsafe PropKeyValueVectorView* CastToBase(PropKeyValueVectorCompressedPair* a)
 	{
-		return (bow*)a;
+		return (PropKeyValueVectorView*)a;
 	}
 
-	internal static unsafe boz* CastToEntityAllocator(ahy* a)
+	internal static unsafe PropKeyValueAllocator* CastToAllocator(PropKeyValueVectorCompressedPair* a)
 	{
-		return (boz*)a;
+		return (PropKeyValueAllocator*)a;
 	}
 
-	internal static unsafe void DeallocateEntityBlock(bpc* a, BstEntity** _Ptr, uint _Count)
+	internal static unsafe EntityPointerAllocator* CastToEntityAllocator(EntityPointerVectorCompressedPair* a)
+	{
+		return (EntityPointerAllocator*)a;
+	}
+
+	internal static unsafe void DeallocateEntityBlock(EntityPointerAllocatorBase* a, BstEntity** _Ptr, uint _Count)
 	{
 		FreeArray(_Ptr, _Count, 4u);
 	}
 
-	internal static unsafe void DeallocatePropertyBlock(bpd* a, BstProperty.PropKeyValue* _Ptr, uint _Count)
+	internal static unsafe void DeallocatePropertyBlock(PropKeyValueAllocatorBase* a, BstProperty.PropKeyValue* _Ptr, uint _Count)
 	{
 		FreeArray(_Ptr, _Count, 16u);
 	}
 
-	internal static unsafe bpb* InitZeroVector(bpb* a, _Zero_then_variadic_args_t tag)
+	internal static unsafe PropKeyValueVectorCompressedPair* InitZeroVector(PropKeyValueVectorCompressedPair* a, _Zero_then_variadic_args_t tag)
 	{
 		*(int*)a = 0;
 		*(int*)((nint)a + 4) = 0;
@@ -355,7 +355,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe ahy* InitZeroEntityVector(ahy* a, _Zero_then_variadic_args_t tag)
+	internal static unsafe EntityPointerVectorCompressedPair* InitZeroEntityVector(EntityPointerVectorCompressedPair* a, _Zero_then_variadic_args_t tag)
 	{
 		*(int*)a = 0;
 		*(int*)((nint)a + 4) = 0;
@@ -363,28 +363,15 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void DestroyPropertyRange(BstProperty.PropKeyValue* _First, BstProperty.PropKeyValue* _Last, bow* _Al)
+	internal static unsafe void DestroyPropertyRange(BstProperty.PropKeyValue* _First, BstProperty.PropKeyValue* _Last, PropKeyValueAllocator* _Al)
 	{
 	}
 
-	internal static unsafe void DestroyEntityRange(BstEntity** _First, BstEntity** _Last, boz* _Al)
+	internal static unsafe void DestroyEntityRange(BstEntity** _First, BstEntity** _Last, EntityPointerAllocator* _Al)
 	{
 	}
 
-	internal static unsafe boy* InitPropertyBase(boy* a)
-	{
-		*(int*)a = 0;
-		*(int*)((nint)a + 4) = 0;
-		*(int*)((nint)a + 8) = 0;
-		return a;
-	}
-
-	internal static unsafe bow* CastAllocator(bow* a)
-	{
-		return a;
-	}
-
-	internal static unsafe aeb* InitVectorBase(aeb* a)
+	internal static unsafe PropKeyValueVectorView* InitPropertyBase(PropKeyValueVectorView* a)
 	{
 		*(int*)a = 0;
 		*(int*)((nint)a + 4) = 0;
@@ -392,36 +379,49 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe boz* PassThroughAllocator(boz* a)
+	internal static unsafe PropKeyValueAllocator* CastAllocator(PropKeyValueAllocator* a)
 	{
 		return a;
 	}
 
-	internal static unsafe bpc* PassThroughAllocator(bpc* a)
+	internal static unsafe EntityPointerVectorView* InitVectorBase(EntityPointerVectorView* a)
+	{
+		*(int*)a = 0;
+		*(int*)((nint)a + 4) = 0;
+		*(int*)((nint)a + 8) = 0;
+		return a;
+	}
+
+	internal static unsafe EntityPointerAllocator* PassThroughAllocator(EntityPointerAllocator* a)
 	{
 		return a;
 	}
 
-	internal static unsafe bpd* PassThroughAllocator(bpd* a)
+	internal static unsafe EntityPointerAllocatorBase* PassThroughAllocator(EntityPointerAllocatorBase* a)
 	{
 		return a;
 	}
 
-	internal static unsafe void MoveConstructPropertyRange(BstProperty.PropKeyValue* first, BstProperty.PropKeyValue* last, bow* allocator, AllocatorTag tag)
+	internal static unsafe PropKeyValueAllocatorBase* PassThroughAllocator(PropKeyValueAllocatorBase* a)
+	{
+		return a;
+	}
+
+	internal static unsafe void MoveConstructPropertyRange(BstProperty.PropKeyValue* first, BstProperty.PropKeyValue* last, PropKeyValueAllocator* allocator, AllocatorTag tag)
 	{
 	}
 
-	internal static unsafe void MoveConstructEntityRange(BstEntity** first, BstEntity** last, boz* allocator, AllocatorTag tag)
+	internal static unsafe void MoveConstructEntityRange(BstEntity** first, BstEntity** last, EntityPointerAllocator* allocator, AllocatorTag tag)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsEmptyString(tg* a)
+	internal static unsafe bool IsEmptyString(NarrowStdString* a)
 	{
 		return *(int*)((nint)a + 16) == 0;
 	}
 
-	internal static unsafe void ResizeString(tg* a, uint _Newsize)
+	internal static unsafe void ResizeString(NarrowStdString* a, uint _Newsize)
 	{
 		ResizeNarrowString(a, _Newsize, 0);
 	}
@@ -462,28 +462,28 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsSameIndex(bv* a, bv* _Right)
+	internal static unsafe bool IsSameIndex(NarrowStdStringConstIterator* a, NarrowStdStringConstIterator* _Right)
 	{
 		// Compares only the first int of each value.
 		return *(int*)a == *(int*)_Right;
 	}
 
-	internal static unsafe int CompareIndex(bu* a, bv* _Right)
+	internal static unsafe int CompareIndex(NarrowStdStringIterator* a, NarrowStdStringConstIterator* _Right)
 	{
 		// A plain subtraction, so the result can overflow when the values are far apart.
 		return *(int*)a - *(int*)_Right;
 	}
 
-	internal static unsafe void AssignIndex(bv* a, bv* other)
+	internal static unsafe void AssignIndex(NarrowStdStringConstIterator* a, NarrowStdStringConstIterator* other)
 	{
 	}
 
-	internal static unsafe int CompareIndexValues(bv* a, bv* _Right)
+	internal static unsafe int CompareIndexValues(NarrowStdStringConstIterator* a, NarrowStdStringConstIterator* _Right)
 	{
 		return *(int*)a - *(int*)_Right;
 	}
 
-	internal static unsafe bu* GetStringData(tg* a, bu* b)
+	internal static unsafe NarrowStdStringIterator* GetStringData(NarrowStdString* a, NarrowStdStringIterator* b)
 	{
 		sbyte* data;
 		if (*(uint*)((nint)a + 20) >= 16u)
@@ -498,7 +498,7 @@ internal partial class Module1
 		return b;
 	}
 
-	internal static unsafe tg* AssignString(tg* a, tg* _Right)
+	internal static unsafe NarrowStdString* AssignString(NarrowStdString* a, NarrowStdString* _Right)
 	{
 		// A self-assignment check, because TidyNarrowString clears the target before CopyNarrowString copies from the
 		// right-hand side.
@@ -746,11 +746,11 @@ internal partial class Module1
 		*(int*)((nint)a + 2584) = aniIdx;
 	}
 
-	internal static unsafe bbe* GetElementAt(azy* a, uint _Pos)
+	internal static unsafe Vector3Pair* GetElementAt(Vector3PairVector* a, uint _Pos)
 	{
 		// Each element is 24 bytes, so _Pos 2 gives the start pointer plus 48. No bounds check is
 		// made.
-		return (bbe*)((int)(_Pos * 24u) + *(int*)a);
+		return (Vector3Pair*)((int)(_Pos * 24u) + *(int*)a);
 	}
 
 	internal static unsafe long GetCountPlusOne(bph* a)

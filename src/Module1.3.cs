@@ -259,7 +259,7 @@ partial class Module1 {
     return iterator;
   }
 
-  internal static unsafe std.BstNodeHolderHj* InitVectorStorage(std.BstNodeHolderHj* holder) {
+  internal static unsafe std.BstNodePointerVectorStorage* InitVectorStorage(std.BstNodePointerVectorStorage* holder) {
     *(int*)Unsafe.Add<int>((void*)holder, 0) = 0;
     *(int*)Unsafe.Add<int>((void*)holder, 1) = 0;
     *(int*)Unsafe.Add<int>((void*)holder, 2) = 0;
@@ -280,7 +280,7 @@ partial class Module1 {
     return iterator;
   }
 
-  internal static unsafe std.BstNodeHolderHk* InitEmptyPair(std.BstNodeHolderHk* holder, std._Zero_then_variadic_args_t tag) {
+  internal static unsafe std.BstNodePointerVectorCompressedPair* InitEmptyPair(std.BstNodePointerVectorCompressedPair* holder, std._Zero_then_variadic_args_t tag) {
     *(int*)Unsafe.Add<int>((void*)holder, 0) = 0;
     *(int*)Unsafe.Add<int>((void*)holder, 1) = 0;
     *(int*)Unsafe.Add<int>((void*)holder, 2) = 0;
@@ -316,7 +316,7 @@ partial class Module1 {
     return (*(int*)Unsafe.Add<int>((void*)node, 72) >> 1 & 1) != 0;
   }
 
-  internal static unsafe void VectorNoOpCleanup(std.BstNodeHolderHj* holder) {
+  internal static unsafe void VectorNoOpCleanup(std.BstNodePointerVectorStorage* holder) {
   }
 
   internal static unsafe void NoOpUninitCopy(BstNode** first, BstNode** last,
@@ -339,31 +339,31 @@ partial class Module1 {
     FreeArray((void*)_Ptr, _Count, 4U);
   }
 
-  internal static unsafe std.Allocator3* AsAllocatorRef(std.BstNodeHolderHk* holder) {
+  internal static unsafe std.Allocator3* AsAllocatorRef(std.BstNodePointerVectorCompressedPair* holder) {
     return (std.Allocator3*)holder;
   }
 
-  internal static unsafe std.Allocator3* AsAllocatorFromVector(std.BstNodeHolderHj* holder) {
+  internal static unsafe std.Allocator3* AsAllocatorFromVector(std.BstNodePointerVectorStorage* holder) {
     return (std.Allocator3*)holder;
   }
 
-  internal static unsafe BstNode*** GetFirstSlot(std.BstNodeHolderHj* holder) {
+  internal static unsafe BstNode*** GetFirstSlot(std.BstNodePointerVectorStorage* holder) {
     return (BstNode***)holder;
   }
 
-  internal static unsafe BstNode*** GetSecondSlot(std.BstNodeHolderHj* holder) {
+  internal static unsafe BstNode*** GetSecondSlot(std.BstNodePointerVectorStorage* holder) {
     return (BstNode***)Unsafe.Add<int>((void*)holder, 1);
   }
 
-  internal static unsafe std.MapStorage* AsNodeRef(std.BstNodeHolderHk* holder) {
+  internal static unsafe std.MapStorage* AsNodeRef(std.BstNodePointerVectorCompressedPair* holder) {
     return (std.MapStorage*)holder;
   }
 
-  internal static unsafe std.MapStorage* AsNodeRefFromVector(std.BstNodeHolderHj* holder) {
+  internal static unsafe std.MapStorage* AsNodeRefFromVector(std.BstNodePointerVectorStorage* holder) {
     return (std.MapStorage*)holder;
   }
 
-  internal static unsafe BstNode*** GetThirdSlot(std.BstNodeHolderHj* holder) {
+  internal static unsafe BstNode*** GetThirdSlot(std.BstNodePointerVectorStorage* holder) {
     return (BstNode***)Unsafe.Add<int>((void*)holder, 2);
   }
 
@@ -562,11 +562,11 @@ partial class Module1 {
     return _Ptr;
   }
 
-  internal static unsafe std.MapNodeRef* CastToMapNodeRefFromHy(std.MapNodeRefSourceY* source) {
+  internal static unsafe std.MapNodeRef* CastToMapNodeRefFromWideStringCompressedPair(std.WideStringCompressedPair* source) {
     return (std.MapNodeRef*)source;
   }
 
-  internal static unsafe std.MapNodeRef* CastToMapNodeRefFromHz(std.MapNodeRefSourceZ* source) {
+  internal static unsafe std.MapNodeRef* CastToMapNodeRefFromWideStringStorage(std.WideStringStorage* source) {
     return (std.MapNodeRef*)source;
   }
 

@@ -513,14 +513,14 @@ internal partial class Module1
         *_Right = temp;
     }
 
-    internal static unsafe std.VecKe* AsCompareRef(std.AllocKd* self)
+    internal static unsafe std.UIntVectorView* AsCompareRef(std.AllocKd* self)
     {
-        return (std.VecKe*)self;
+        return (std.UIntVectorView*)self;
     }
 
-    internal static unsafe std.VecKe* AsCompareRefFromKf(std.BufferHeader* self)
+    internal static unsafe std.UIntVectorView* AsCompareRefFromKf(std.BufferHeader* self)
     {
-        return (std.VecKe*)self;
+        return (std.UIntVectorView*)self;
     }
 
     internal static unsafe uint** AsUintPointerPointer(std.BufferHeader* self)
@@ -537,7 +537,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint* GetHzBufferPointer(std.MapNodeRefSourceZ* self)
+    internal static unsafe uint* GetWideStringStorageBufferPointer(std.WideStringStorage* self)
     {
         return (uint*)((nint)self + 16);
     }
@@ -731,13 +731,13 @@ internal partial class Module1
         return (byte)((byte)(*(int*)self == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.IntIterKr* LoadFyNext(std.CopyableValue12* self, std.IntIterKr* result)
+    internal static unsafe std.IntVectorIterator* LoadFyNext(std.CopyableValue12* self, std.IntVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.IntIterKr* LoadFyFirst(std.CopyableValue12* self, std.IntIterKr* result)
+    internal static unsafe std.IntVectorIterator* LoadFyFirst(std.CopyableValue12* self, std.IntVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -823,7 +823,7 @@ internal partial class Module1
         return (std.StringDoubleAllocLw*)self;
     }
 
-    internal static unsafe std.IntAllocMa* ForwardMa(std.IntAllocMa* self, std.IntAllocMa* source, std.NilTag nilTag)
+    internal static unsafe std.IntPointerAllocator* ForwardIntPointerAllocator(std.IntPointerAllocator* self, std.IntPointerAllocator* source, std.NilTag nilTag)
     {
         return source;
     }
@@ -843,9 +843,9 @@ internal partial class Module1
         return (std.AllocMd*)self;
     }
 
-    internal static unsafe std.IntAllocMa* AsMaRef(std.ZeroSizeMc* self)
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorRef(std.ZeroSizeMc* self)
     {
-        return (std.IntAllocMa*)self;
+        return (std.IntPointerAllocator*)self;
     }
 
     /// <summary>
@@ -933,13 +933,13 @@ internal partial class Module1
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe std.IntPtrKu* KzEndSlot(std.IntPtrVector* self, std.IntPtrKu* result)
+    internal static unsafe std.IntPointerVectorIterator* KzEndSlot(std.IntPtrVector* self, std.IntPointerVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.IntPtrKu* KzBeginSlot(std.IntPtrVector* self, std.IntPtrKu* result)
+    internal static unsafe std.IntPointerVectorIterator* KzBeginSlot(std.IntPtrVector* self, std.IntPointerVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -1122,7 +1122,7 @@ internal partial class Module1
         return (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.IntIterKr* InitIntVectorSlot(std.IntIterKr* self, int* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.IntVectorIterator* InitIntVectorSlot(std.IntVectorIterator* self, int* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
@@ -1313,28 +1313,28 @@ internal partial class Module1
         return (std.AllocMd*)self;
     }
 
-    internal static unsafe std.IntAllocMa* AsMaFromMu(std.AllocMu* self)
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorFromMu(std.AllocMu* self)
     {
-        return (std.IntAllocMa*)self;
+        return (std.IntPointerAllocator*)self;
     }
 
-    internal static unsafe std.IntPtrKu* InitIntPtrVectorSlot(std.IntPtrKu* self, int** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.IntPointerVectorIterator* InitIntPtrVectorSlot(std.IntPointerVectorIterator* self, int** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
     }
 
-    internal static unsafe std.IntArrayMw* ForwardMw(std.IntArrayMw* self, std.IntArrayMw* _Al)
+    internal static unsafe std.IntPointerAllocatorBase* ForwardIntPointerAllocatorBase(std.IntPointerAllocatorBase* self, std.IntPointerAllocatorBase* _Al)
     {
         return self;
     }
 
-    internal static unsafe void FreeIntPtrBuffer(std.IntAllocMa* self, int** _Ptr, uint _Count)
+    internal static unsafe void FreeIntPtrBuffer(std.IntPointerAllocator* self, int** _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 4u);
     }
 
-    internal static unsafe int** AllocIntPtrBuffer(std.IntAllocMa* self, uint _Count)
+    internal static unsafe int** AllocIntPtrBuffer(std.IntPointerAllocator* self, uint _Count)
     {
         return (int**)AllocateArray(_Count, 4u, true);
     }
@@ -1359,9 +1359,9 @@ internal partial class Module1
         return (std.AllocMd*)self;
     }
 
-    internal static unsafe std.IntAllocMa* AsMaFromMc(std.ZeroSizeMc* self)
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorFromMc(std.ZeroSizeMc* self)
     {
-        return (std.IntAllocMa*)self;
+        return (std.IntPointerAllocator*)self;
     }
 
     internal static unsafe void NoOpMc(std.ZeroSizeMc* self)

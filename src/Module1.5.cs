@@ -152,19 +152,19 @@ internal partial class Module1
 		*(int*)((void*)result) = *(int*)((nint)(void*)list + 4);
 		return result;
 	}
-	internal unsafe static BstNode*** GetTreeBaseHeadPointer(std.BstNodeHolderHj* holder)
+	internal unsafe static BstNode*** GetTreeBaseHeadPointer(std.BstNodePointerVectorStorage* holder)
 	{
 		return (BstNode***)((nint)(void*)holder + 4);
 	}
-	internal unsafe static std.MapStorage* CastToTreeHeadProxy(std.BstNodeHolderHk* holder)
+	internal unsafe static std.MapStorage* CastToTreeHeadProxy(std.BstNodePointerVectorCompressedPair* holder)
 	{
 		return (std.MapStorage*)holder;
 	}
-	internal unsafe static std.MapStorage* CastTreeBaseToHeadProxy(std.BstNodeHolderHj* holder)
+	internal unsafe static std.MapStorage* CastTreeBaseToHeadProxy(std.BstNodePointerVectorStorage* holder)
 	{
 		return (std.MapStorage*)holder;
 	}
-	internal unsafe static BstNode*** GetTreeBaseRoot(std.BstNodeHolderHj* holder)
+	internal unsafe static BstNode*** GetTreeBaseRoot(std.BstNodePointerVectorStorage* holder)
 	{
 		return (BstNode***)holder;
 	}
@@ -737,11 +737,11 @@ internal partial class Module1
 	{
 		return 2147483647u;
 	}
-	internal unsafe static std.WideStringBase* CastToWideStringBase(std.MapNodeRefSourceY* source)
+	internal unsafe static std.WideStringBase* CastToWideStringBase(std.WideStringCompressedPair* source)
 	{
 		return (std.WideStringBase*)source;
 	}
-	internal unsafe static std.WideStringBase* CastToWideStringBaseFromRep(std.MapNodeRefSourceZ* source)
+	internal unsafe static std.WideStringBase* CastToWideStringBaseFromRep(std.WideStringStorage* source)
 	{
 		return (std.WideStringBase*)source;
 	}
@@ -784,7 +784,7 @@ internal partial class Module1
 			*(int*)((void*)_Ptr) = *(int*)((void*)value);
 		}
 	}
-	internal unsafe static uint* GetWideStringRepStorage(std.MapNodeRefSourceZ* source)
+	internal unsafe static uint* GetWideStringRepStorage(std.WideStringStorage* source)
 	{
 		return (uint*)((nint)(void*)source + 16);
 	}
@@ -794,10 +794,10 @@ internal partial class Module1
 	internal unsafe static void ReleaseWideStringCore(std.MapNodeRef* core)
 	{
 	}
-	internal unsafe static void ReleaseWideStringBasePtr(std.MapNodeRefSourceY* source)
+	internal unsafe static void ReleaseWideStringBasePtr(std.WideStringCompressedPair* source)
 	{
 	}
-	internal unsafe static void ReleaseWideStringRepresentation(std.MapNodeRefSourceZ* source)
+	internal unsafe static void ReleaseWideStringRepresentation(std.WideStringStorage* source)
 	{
 	}
 	internal unsafe static void ReleaseWideCharPointer(std.WideStringAllocator* allocator, char** _Ptr)
@@ -813,7 +813,7 @@ internal partial class Module1
 	{
 		return _Val;
 	}
-	internal unsafe static std.MapNodeRef.WideStringBuffer* CastToWideStringBuffer(std.MapNodeRefSourceZ* source)
+	internal unsafe static std.MapNodeRef.WideStringBuffer* CastToWideStringBuffer(std.WideStringStorage* source)
 	{
 		return (std.MapNodeRef.WideStringBuffer*)source;
 	}
@@ -825,23 +825,23 @@ internal partial class Module1
 	{
 		FreeArray(_Ptr, _Count, 2u);
 	}
-	internal unsafe static std.WideStringBase* CastToWideStringBaseFromPtr(std.MapNodeRefSourceY* source)
+	internal unsafe static std.WideStringBase* CastToWideStringBaseFromPtr(std.WideStringCompressedPair* source)
 	{
 		return (std.WideStringBase*)source;
 	}
-	internal unsafe static std.WideStringBase* CastToWideStringBaseFromRepresentation(std.MapNodeRefSourceZ* source)
+	internal unsafe static std.WideStringBase* CastToWideStringBaseFromRepresentation(std.WideStringStorage* source)
 	{
 		return (std.WideStringBase*)source;
 	}
-	internal unsafe static uint* GetWideStringLengthField(std.MapNodeRefSourceZ* source)
+	internal unsafe static uint* GetWideStringLengthField(std.WideStringStorage* source)
 	{
 		return (uint*)((nint)(void*)source + 20);
 	}
-	internal unsafe static std.MapNodeRef* CastToWideStringCore(std.MapNodeRefSourceY* source)
+	internal unsafe static std.MapNodeRef* CastToWideStringCore(std.WideStringCompressedPair* source)
 	{
 		return (std.MapNodeRef*)source;
 	}
-	internal unsafe static std.MapNodeRef* CastToWideStringCoreFromRep(std.MapNodeRefSourceZ* source)
+	internal unsafe static std.MapNodeRef* CastToWideStringCoreFromRep(std.WideStringStorage* source)
 	{
 		return (std.MapNodeRef*)source;
 	}

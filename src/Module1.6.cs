@@ -147,7 +147,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe std.oo* InitIteratorFromChars(std.oo* a, char* _Parg, std._Container_base0* _Pstring)
+    internal static unsafe std.WideStringConstIterator* InitIteratorFromChars(std.WideStringConstIterator* a, char* _Parg, std._Container_base0* _Pstring)
     {
         *(char**)a = _Parg;
         return a;
@@ -377,44 +377,44 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ReleaseStringArg(std.ov* a)
+    internal static unsafe void ReleaseStringArg(std.ShStringMapEmplacePair* a)
     {
         ReleaseShString((ShString*)a);
     }
 
-    internal static unsafe std.ow* ClearOwNode(std.ow* a)
+    internal static unsafe std.ShStringMapIterator* StepShStringMapIterator(std.ShStringMapIterator* a)
     {
-        eyu((std.pq*)a);
+        eyu((std.ShStringMapIteratorBase*)a);
         return a;
     }
 
-    internal static unsafe std.ox* GetOwValueSlot(std.ow* a)
+    internal static unsafe std.ShStringMapValue* GetShStringMapIteratorValueSlot(std.ShStringMapIterator* a)
     {
-        return (std.ox*)(*(byte**)a + 16);
+        return (std.ShStringMapValue*)(*(byte**)a + 16);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsOtNotEqual(std.ot* a, std.ot* _Right)
+    internal static unsafe bool IsShStringMapConstIteratorNotEqual(std.ShStringMapConstIterator* a, std.ShStringMapConstIterator* _Right)
     {
         return *(void**)a != *(void**)_Right;
     }
 
-    internal static unsafe uint GetOyCount(std.oy* a)
+    internal static unsafe uint GetShStringMapTreeCount(std.ShStringMapTree* a)
     {
         return *(uint*)((byte*)a + 4);
     }
 
-    internal static unsafe std.ow* CopyOyHead(std.oy* a, std.ow* b)
+    internal static unsafe std.ShStringMapIterator* CopyShStringMapTreeHead(std.ShStringMapTree* a, std.ShStringMapIterator* b)
     {
         *(void**)b = *(void**)a;
         return b;
     }
 
-    internal static unsafe std.ou* InitOuContainer(std.ou* a)
+    internal static unsafe std.ShStringMap* InitShStringMap(std.ShStringMap* a)
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
-        *(std.pj**)a = AllocateStringTreeHead((std.pl*)a);
+        *(std.ShStringMapNode**)a = AllocateStringTreeHead((std.ShStringMapStorage*)a);
         return a;
     }
 
@@ -442,12 +442,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsPdNotEqual(std.pd* a, std.pd* _Right)
+    internal static unsafe bool IsMeshBlockPointerVectorConstIteratorNotEqual(std.MeshBlockPointerVectorConstIterator* a, std.MeshBlockPointerVectorConstIterator* _Right)
     {
         return *(void**)a != *(void**)_Right;
     }
 
-    internal static unsafe BstMeshBlock** GetPeMeshBlocks(std.pe* a)
+    internal static unsafe BstMeshBlock** ReadMeshBlockPointerVectorIteratorPointer(std.MeshBlockPointerVectorIterator* a)
     {
         return *(BstMeshBlock***)a;
     }
@@ -483,64 +483,64 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.ox* IdentityOx(std.ox* _Val)
+    internal static unsafe std.ShStringMapValue* IdentityShStringMapValue(std.ShStringMapValue* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.ox* GetOwValueSlotAlt(std.ow* a)
+    internal static unsafe std.ShStringMapValue* GetShStringMapIteratorValueSlotAlt(std.ShStringMapIterator* a)
     {
-        return (std.ox*)(*(byte**)a + 16);
+        return (std.ShStringMapValue*)(*(byte**)a + 16);
     }
 
-    internal static unsafe std.ow* InitOwFromNode(std.ow* a, std.pj* _Pnode, std.pk* _Plist)
+    internal static unsafe std.ShStringMapIterator* InitShStringMapIteratorFromNode(std.ShStringMapIterator* a, std.ShStringMapNode* _Pnode, std.ShStringMapView* _Plist)
     {
-        *(std.pj**)a = _Pnode;
+        *(std.ShStringMapNode**)a = _Pnode;
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsOtEqual(std.ot* a, std.ot* _Right)
+    internal static unsafe bool IsShStringMapConstIteratorEqual(std.ShStringMapConstIterator* a, std.ShStringMapConstIterator* _Right)
     {
         return *(void**)a == *(void**)_Right;
     }
 
-    internal static unsafe std.ot* ClearOtNode(std.ot* a)
+    internal static unsafe std.ShStringMapConstIterator* StepShStringMapConstIterator(std.ShStringMapConstIterator* a)
     {
-        eyu((std.pq*)a);
+        eyu((std.ShStringMapIteratorBase*)a);
         return a;
     }
 
-    internal static unsafe uint* GetPlSizeSlot(std.pl* a)
+    internal static unsafe uint* GetShStringMapStorageSizeSlot(std.ShStringMapStorage* a)
     {
         return (uint*)((byte*)a + 4);
     }
 
-    internal static unsafe std.pj** GetPlRootSlot(std.pl* a)
+    internal static unsafe std.ShStringMapNode** GetShStringMapStorageHeadSlot(std.ShStringMapStorage* a)
     {
-        return (std.pj**)a;
+        return (std.ShStringMapNode**)a;
     }
 
-    internal static unsafe std.pk* AsPkPointer(std.pl* a)
+    internal static unsafe std.ShStringMapView* AsShStringMapViewPointer(std.ShStringMapStorage* a)
     {
-        return (std.pk*)a;
+        return (std.ShStringMapView*)a;
     }
 
-    internal static unsafe void FreeTreeHead(std.pl* a)
+    internal static unsafe void FreeTreeHead(std.ShStringMapStorage* a)
     {
         FreeArray(*(void**)a, 1u, 44u);
     }
 
-    internal static unsafe std.pj** GetOyRootSlot(std.oy* a)
+    internal static unsafe std.ShStringMapNode** GetShStringMapTreeLeftmostSlot(std.ShStringMapTree* a)
     {
-        return *(std.pj***)a;
+        return *(std.ShStringMapNode***)a;
     }
 
-    internal static unsafe std.oy* InitOyContainer(std.oy* a, std.pm* _Parg)
+    internal static unsafe std.ShStringMapTree* InitShStringMapTree(std.ShStringMapTree* a, std.ShStringLess* _Parg)
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
-        *(std.pj**)a = AllocateStringTreeHead((std.pl*)a);
+        *(std.ShStringMapNode**)a = AllocateStringTreeHead((std.ShStringMapStorage*)a);
         return a;
     }
 
@@ -583,17 +583,17 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsPdEqual(std.pd* a, std.pd* _Right)
+    internal static unsafe bool IsMeshBlockPointerVectorConstIteratorEqual(std.MeshBlockPointerVectorConstIterator* a, std.MeshBlockPointerVectorConstIterator* _Right)
     {
         return *(void**)a == *(void**)_Right;
     }
 
-    internal static unsafe BstMeshBlock** GetPdMeshBlocks(std.pd* a)
+    internal static unsafe BstMeshBlock** ReadMeshBlockPointerVectorConstIteratorPointer(std.MeshBlockPointerVectorConstIterator* a)
     {
         return *(BstMeshBlock***)a;
     }
 
-    internal static unsafe std.pe* AdvancePeSlot(std.pe* a)
+    internal static unsafe std.MeshBlockPointerVectorIterator* AdvanceMeshBlockPointerVectorIterator(std.MeshBlockPointerVectorIterator* a)
     {
         (*(BstMeshBlock***)a)++;
         return a;
@@ -619,53 +619,53 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe std.pu* AsPuPointer(std.ps* a)
+    internal static unsafe std.ShStringMapCompressedPair* AsShStringMapCompressedPairPointer(std.ShStringMapOuterCompressedPair* a)
     {
-        return (std.pu*)a;
+        return (std.ShStringMapCompressedPair*)a;
     }
 
-    internal static unsafe std.pk* AsPkPointerFromPu(std.pu* a)
+    internal static unsafe std.ShStringMapView* AsShStringMapViewFromCompressedPair(std.ShStringMapCompressedPair* a)
     {
-        return (std.pk*)a;
+        return (std.ShStringMapView*)a;
     }
 
-    internal static unsafe std.ox* GetOtValueSlot(std.ot* a)
+    internal static unsafe std.ShStringMapValue* GetShStringMapConstIteratorValueSlot(std.ShStringMapConstIterator* a)
     {
-        return (std.ox*)(*(byte**)a + 16);
+        return (std.ShStringMapValue*)(*(byte**)a + 16);
     }
 
-    internal static unsafe std.ot* InitOtFromNode(std.ot* a, std.pj* _Pnode, std.pk* _Plist)
+    internal static unsafe std.ShStringMapConstIterator* InitShStringMapConstIteratorFromNode(std.ShStringMapConstIterator* a, std.ShStringMapNode* _Pnode, std.ShStringMapView* _Plist)
     {
-        *(std.pj**)a = _Pnode;
+        *(std.ShStringMapNode**)a = _Pnode;
         return a;
     }
 
-    internal static unsafe std.pj** AsPjPointer(std.pl* a)
+    internal static unsafe std.ShStringMapNode** AsShStringMapNodePointer(std.ShStringMapStorage* a)
     {
-        return (std.pj**)a;
+        return (std.ShStringMapNode**)a;
     }
 
-    internal static unsafe std.pk* AsPkPointerAlt(std.pl* a)
+    internal static unsafe std.ShStringMapView* AsShStringMapViewPointerAlt(std.ShStringMapStorage* a)
     {
-        return (std.pk*)a;
+        return (std.ShStringMapView*)a;
     }
 
-    internal static unsafe void FreeNode(std.pl* a, std.pj* _Pnode)
+    internal static unsafe void FreeNode(std.ShStringMapStorage* a, std.ShStringMapNode* _Pnode)
     {
         FreeArray(_Pnode, 1u, 44u);
     }
 
-    internal static unsafe std.pl* InitPlContainer(std.pl* a, std.pm* _Parg)
+    internal static unsafe std.ShStringMapStorage* InitShStringMapStorage(std.ShStringMapStorage* a, std.ShStringLess* _Parg)
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
-        *(std.pj**)a = AllocateStringTreeHead(a);
+        *(std.ShStringMapNode**)a = AllocateStringTreeHead(a);
         return a;
     }
 
-    internal static unsafe std.pj** AsPjSlot(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapNode** AsShStringMapNodeSlot(std.ShStringMapNode* _Pnode)
     {
-        return (std.pj**)_Pnode;
+        return (std.ShStringMapNode**)_Pnode;
     }
 
     internal static unsafe std.pz* AsPzPointer(std.pw* a)
@@ -699,19 +699,19 @@ internal partial class Module1
         return (std.pn**)_Pnode;
     }
 
-    internal static unsafe void NoOpPdAssign(std.pd* a, std.pd* other)
+    internal static unsafe void NoOpMeshBlockPointerVectorConstIteratorAssign(std.MeshBlockPointerVectorConstIterator* a, std.MeshBlockPointerVectorConstIterator* other)
     {
     }
 
-    internal static unsafe std.pd* AdvancePdSlot(std.pd* a)
+    internal static unsafe std.MeshBlockPointerVectorConstIterator* AdvanceMeshBlockPointerVectorConstIterator(std.MeshBlockPointerVectorConstIterator* a)
     {
         (*(BstMeshBlock***)a)++;
         return a;
     }
 
-    internal static unsafe std.pq* InitPqFromNode(std.pq* a, std.pj* _Pnode, std.pk* _Plist)
+    internal static unsafe std.ShStringMapIteratorBase* InitShStringMapIteratorBaseFromNode(std.ShStringMapIteratorBase* a, std.ShStringMapNode* _Pnode, std.ShStringMapView* _Plist)
     {
-        *(std.pj**)a = _Pnode;
+        *(std.ShStringMapNode**)a = _Pnode;
         return a;
     }
 
@@ -721,64 +721,64 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.pu* AsPuPointerAlt(std.ps* a)
+    internal static unsafe std.ShStringMapCompressedPair* AsShStringMapCompressedPairPointerAlt(std.ShStringMapOuterCompressedPair* a)
     {
-        return (std.pu*)a;
+        return (std.ShStringMapCompressedPair*)a;
     }
 
-    internal static unsafe std.pk* AsPkPointerFromPuAlt(std.pu* a)
+    internal static unsafe std.ShStringMapView* AsShStringMapViewFromCompressedPairAlt(std.ShStringMapCompressedPair* a)
     {
-        return (std.pk*)a;
+        return (std.ShStringMapView*)a;
     }
 
-    internal static unsafe std.ox* GetPjValueSlot(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapValue* GetShStringMapNodeValueSlot(std.ShStringMapNode* _Pnode)
     {
-        return (std.ox*)((byte*)_Pnode + 16);
+        return (std.ShStringMapValue*)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe std.pj** GetPjRightSlot(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapNode** GetShStringMapNodeRightSlot(std.ShStringMapNode* _Pnode)
     {
-        return (std.pj**)((byte*)_Pnode + 8);
+        return (std.ShStringMapNode**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.pj** GetPjLeftSlot(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapNode** GetShStringMapNodeParentSlot(std.ShStringMapNode* _Pnode)
     {
-        return (std.pj**)((byte*)_Pnode + 4);
+        return (std.ShStringMapNode**)((byte*)_Pnode + 4);
     }
 
-    internal static unsafe std.pj** GetPjParentSlot(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapNode** GetShStringMapNodeLeftSlot(std.ShStringMapNode* _Pnode)
     {
-        return (std.pj**)_Pnode;
+        return (std.ShStringMapNode**)_Pnode;
     }
 
-    internal static unsafe sbyte* GetPjIsNilFlag(std.pj* _Pnode)
+    internal static unsafe sbyte* GetShStringMapNodeIsNilFlag(std.ShStringMapNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 13);
     }
 
-    internal static unsafe void FreeNodeArray(std.qa* a, std.pj* _Ptr, uint _Count)
+    internal static unsafe void FreeNodeArray(std.ShStringMapAllocator* a, std.ShStringMapNode* _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 44u);
     }
 
-    internal static unsafe std.qa* AsQaPointer(std.pl* a)
+    internal static unsafe std.ShStringMapAllocator* AsShStringMapAllocatorPointer(std.ShStringMapStorage* a)
     {
-        return (std.qa*)a;
+        return (std.ShStringMapAllocator*)a;
     }
 
-    internal static unsafe void InitPlHead(std.pl* a)
+    internal static unsafe void InitShStringMapStorageHead(std.ShStringMapStorage* a)
     {
-        *(std.pj**)a = AllocateStringTreeHead(a);
+        *(std.ShStringMapNode**)a = AllocateStringTreeHead(a);
     }
 
-    internal static unsafe std.pj** GetPjRightSlotAlt(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapNode** GetShStringMapNodeRightSlotAlt(std.ShStringMapNode* _Pnode)
     {
-        return (std.pj**)((byte*)_Pnode + 8);
+        return (std.ShStringMapNode**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.pj** GetPjLeftSlotAlt(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapNode** GetShStringMapNodeParentSlotAlt(std.ShStringMapNode* _Pnode)
     {
-        return (std.pj**)((byte*)_Pnode + 4);
+        return (std.ShStringMapNode**)((byte*)_Pnode + 4);
     }
 
     internal static unsafe std.pa* GetPnValueSlot(std.pn* _Pnode)
@@ -806,62 +806,62 @@ internal partial class Module1
         return (sbyte*)((byte*)_Pnode + 13);
     }
 
-    internal static unsafe std.pj* GetPqRoot(std.pq* a)
+    internal static unsafe std.ShStringMapNode* GetShStringMapIteratorBaseNode(std.ShStringMapIteratorBase* a)
     {
-        return *(std.pj**)a;
+        return *(std.ShStringMapNode**)a;
     }
 
-    internal static unsafe std.qa* AsQaPointerFromPu(std.pu* a)
+    internal static unsafe std.ShStringMapAllocator* AsShStringMapAllocatorFromCompressedPair(std.ShStringMapCompressedPair* a)
     {
-        return (std.qa*)a;
+        return (std.ShStringMapAllocator*)a;
     }
 
-    internal static unsafe void FreeNodeArrayAlt(std.qb* a, std.pj* _Ptr, uint _Count)
+    internal static unsafe void FreeNodeArrayAlt(std.ShStringMapAllocatorBase* a, std.ShStringMapNode* _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 44u);
     }
 
-    internal static unsafe uint* GetPlSizeSlotAlt(std.pl* a)
+    internal static unsafe uint* GetShStringMapStorageSizeSlotAlt(std.ShStringMapStorage* a)
     {
         return (uint*)((byte*)a + 4);
     }
 
-    internal static unsafe std.ox* GetPjValueSlotAlt(std.pj* _Pnode)
+    internal static unsafe std.ShStringMapValue* GetShStringMapNodeValueSlotAlt(std.ShStringMapNode* _Pnode)
     {
-        return (std.ox*)((byte*)_Pnode + 16);
+        return (std.ShStringMapValue*)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe sbyte* GetPjIsNilFlagAlt(std.pj* _Pnode)
+    internal static unsafe sbyte* GetShStringMapNodeIsNilFlagAlt(std.ShStringMapNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 13);
     }
 
-    internal static unsafe sbyte* GetPjColorFlag(std.pj* _Pnode)
+    internal static unsafe sbyte* GetShStringMapNodeColorFlag(std.ShStringMapNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.pj** GetOyLeftSlot(std.oy* a)
+    internal static unsafe std.ShStringMapNode** GetShStringMapTreeRootSlot(std.ShStringMapTree* a)
     {
-        return (std.pj**)(*(byte**)a + 4);
+        return (std.ShStringMapNode**)(*(byte**)a + 4);
     }
 
-    internal static unsafe std.pj** GetOyRightSlot(std.oy* a)
+    internal static unsafe std.ShStringMapNode** GetShStringMapTreeRightmostSlot(std.ShStringMapTree* a)
     {
-        return (std.pj**)(*(byte**)a + 8);
+        return (std.ShStringMapNode**)(*(byte**)a + 8);
     }
 
-    internal static unsafe void FreeTreeNodes(std.oy* a, std.pj* _Rootnode)
+    internal static unsafe void FreeTreeNodes(std.ShStringMapTree* a, std.ShStringMapNode* _Rootnode)
     {
-        std.pj* node = _Rootnode;
+        std.ShStringMapNode* node = _Rootnode;
         // Walks the right spine iteratively and recurses only on the child at offset 8, until a
         // node whose is-nil byte (offset 13) is set, so the sentinel head is never freed here.
         while (*(sbyte*)((byte*)node + 13) == 0)
         {
-            FreeTreeNodes(a, *(std.pj**)((byte*)node + 8));
+            FreeTreeNodes(a, *(std.ShStringMapNode**)((byte*)node + 8));
             // The offset 0 link is read before the node is freed, since the node memory is invalid
             // afterwards.
-            std.pj* next = *(std.pj**)node;
+            std.ShStringMapNode* next = *(std.ShStringMapNode**)node;
             // Each 44-byte node holds its string value at offset 16, which must be released before
             // the node itself.
             ReleaseShString((ShString*)((byte*)node + 16));
@@ -870,19 +870,19 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe sbyte* GetPjColorFlagAlt(std.pj* _Pnode)
+    internal static unsafe sbyte* GetShStringMapNodeColorFlagAlt(std.ShStringMapNode* _Pnode)
     {
         return (sbyte*)((byte*)_Pnode + 12);
     }
 
-    internal static unsafe std.pj* AllocateNodes(std.qa* a, uint _Count)
+    internal static unsafe std.ShStringMapNode* AllocateNodes(std.ShStringMapAllocator* a, uint _Count)
     {
-        return (std.pj*)AllocateArray(_Count, 44u, true);
+        return (std.ShStringMapNode*)AllocateArray(_Count, 44u, true);
     }
 
-    internal static unsafe std.pj* AllocateNodesAlt(std.qb* a, uint _Count)
+    internal static unsafe std.ShStringMapNode* AllocateNodesAlt(std.ShStringMapAllocatorBase* a, uint _Count)
     {
-        return (std.pj*)AllocateArray(_Count, 44u, true);
+        return (std.ShStringMapNode*)AllocateArray(_Count, 44u, true);
     }
 
     internal static unsafe ShString* AssignShString(ShString* a, char* _off)
@@ -902,33 +902,33 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.ox* IdentityOxAlt(std.ox* _Val)
+    internal static unsafe std.ShStringMapValue* IdentityShStringMapValueAlt(std.ShStringMapValue* _Val)
     {
         return _Val;
     }
 
-    internal static unsafe std.pj** IdentityPjSlot(std.pj** _Val)
+    internal static unsafe std.ShStringMapNode** IdentityShStringMapNodeSlot(std.ShStringMapNode** _Val)
     {
         return _Val;
     }
 
-    internal static unsafe void NoOpDeallocateSlot(std.qa* a, std.pj** _Ptr)
+    internal static unsafe void NoOpDeallocateSlot(std.ShStringMapAllocator* a, std.ShStringMapNode** _Ptr)
     {
     }
 
-    internal static unsafe std.ps* InitPsFromArgs(std.ps* a, std._One_then_variadic_args_t tag, std.pm* _Val1, std._Zero_then_variadic_args_t* b)
+    internal static unsafe std.ShStringMapOuterCompressedPair* InitShStringMapOuterCompressedPair(std.ShStringMapOuterCompressedPair* a, std._One_then_variadic_args_t tag, std.ShStringLess* _Val1, std._Zero_then_variadic_args_t* b)
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
         return a;
     }
 
-    internal static unsafe void DestroyOxValue(std.qa* a, std.ox* _Ptr)
+    internal static unsafe void DestroyShStringMapValue(std.ShStringMapAllocator* a, std.ShStringMapValue* _Ptr)
     {
         ReleaseShString((ShString*)_Ptr);
     }
 
-    internal static unsafe void ConstructPjSlot(std.qa* a, std.pj** _Ptr, std.pj** b)
+    internal static unsafe void ConstructShStringMapNodeSlot(std.ShStringMapAllocator* a, std.ShStringMapNode** _Ptr, std.ShStringMapNode** b)
     {
         // A null destination slot is skipped rather than written.
         if (_Ptr != null)
@@ -952,38 +952,38 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.ov* IdentityOv(std.ov* _Arg)
+    internal static unsafe std.ShStringMapEmplacePair* IdentityShStringMapEmplacePair(std.ShStringMapEmplacePair* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void NoOpDeallocateSlotAlt(std.qb* _Al, std.pj** _Ptr)
+    internal static unsafe void NoOpDeallocateSlotAlt(std.ShStringMapAllocatorBase* _Al, std.ShStringMapNode** _Ptr)
     {
     }
 
-    internal static unsafe std.pm* IdentityPm(std.pm* _Arg)
+    internal static unsafe std.ShStringLess* IdentityShStringLess(std.ShStringLess* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.pu* InitPuEmpty(std.pu* a, std._Zero_then_variadic_args_t tag)
+    internal static unsafe std.ShStringMapCompressedPair* InitShStringMapCompressedPairEmpty(std.ShStringMapCompressedPair* a, std._Zero_then_variadic_args_t tag)
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
         return a;
     }
 
-    internal static unsafe void DestroyOxValueAlt(std.qb* _Al, std.ox* _Ptr)
+    internal static unsafe void DestroyShStringMapValueAlt(std.ShStringMapAllocatorBase* _Al, std.ShStringMapValue* _Ptr)
     {
         ReleaseShString((ShString*)_Ptr);
     }
 
-    internal static unsafe std.pj** IdentityPjSlotAlt(std.pj** _Arg)
+    internal static unsafe std.ShStringMapNode** IdentityShStringMapNodeSlotAlt(std.ShStringMapNode** _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe void ConstructPjSlotAlt(std.qb* _Al, std.pj** _Ptr, std.pj** a)
+    internal static unsafe void ConstructShStringMapNodeSlotAlt(std.ShStringMapAllocatorBase* _Al, std.ShStringMapNode** _Ptr, std.ShStringMapNode** a)
     {
         if (_Ptr != null)
         {
@@ -991,40 +991,40 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.pk* InitPkEmpty(std.pk* a)
+    internal static unsafe std.ShStringMapView* InitShStringMapViewEmpty(std.ShStringMapView* a)
     {
         *(void**)a = null;
         *(uint*)((byte*)a + 4) = 0u;
         return a;
     }
 
-    internal static unsafe std.qa* IdentityQa(std.qa* a)
+    internal static unsafe std.ShStringMapAllocator* IdentityShStringMapAllocator(std.ShStringMapAllocator* a)
     {
         return a;
     }
 
-    internal static unsafe std.qb* IdentityQb(std.qb* a)
+    internal static unsafe std.ShStringMapAllocatorBase* IdentityShStringMapAllocatorBase(std.ShStringMapAllocatorBase* a)
     {
         return a;
     }
 
-    internal static unsafe std.qd* BuildOyResult(std.oy* a, std.qd* b, std.ov* c)
+    internal static unsafe std.ShStringMapInsertResult* EmplaceIntoShStringMapTree(std.ShStringMapTree* a, std.ShStringMapInsertResult* b, std.ShStringMapEmplacePair* c)
     {
-        std.pj* node = BuyStringTreeNode((std.pl*)a, c);
-        InsertStringTreeNode(a, b, false, (std.ox*)((byte*)node + 16), node);
+        std.ShStringMapNode* node = BuyStringTreeNode((std.ShStringMapStorage*)a, c);
+        InsertStringTreeNode(a, b, false, (std.ShStringMapValue*)((byte*)node + 16), node);
         return b;
     }
 
-    internal static unsafe void NoOpDeallocateSlotB(std.qb* a, std.pj** _Ptr)
+    internal static unsafe void NoOpDeallocateSlotB(std.ShStringMapAllocatorBase* a, std.ShStringMapNode** _Ptr)
     {
     }
 
-    internal static unsafe void DestroyOxValueB(std.qb* a, std.ox* _Ptr)
+    internal static unsafe void DestroyShStringMapValueB(std.ShStringMapAllocatorBase* a, std.ShStringMapValue* _Ptr)
     {
         ReleaseShString((ShString*)_Ptr);
     }
 
-    internal static unsafe void ConstructPjSlotB(std.qb* a, std.pj** _Ptr, std.pj** b)
+    internal static unsafe void ConstructShStringMapNodeSlotB(std.ShStringMapAllocatorBase* a, std.ShStringMapNode** _Ptr, std.ShStringMapNode** b)
     {
         if (_Ptr != null)
         {
@@ -1032,7 +1032,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* DeleteStringNode(std.ox* a, uint flags)
+    internal static unsafe void* DeleteStringNode(std.ShStringMapValue* a, uint flags)
     {
         ReleaseShString((ShString*)a);
         // Bit 0 of flags asks for the 28-byte block itself to be freed after its string is
@@ -1044,107 +1044,107 @@ internal partial class Module1
         return (void*)a;
     }
 
-    internal static unsafe void DestroyStringValue(std.ox* a)
+    internal static unsafe void DestroyStringValue(std.ShStringMapValue* a)
     {
         ReleaseShString((ShString*)a);
     }
 
-    internal static unsafe std.ow* ClearOwNodeAlt(std.ow* a)
+    internal static unsafe std.ShStringMapIterator* StepShStringMapIteratorAlt(std.ShStringMapIterator* a)
     {
-        fct((std.pq*)a);
+        fct((std.ShStringMapIteratorBase*)a);
         return a;
     }
 
-    internal static unsafe std.pm* AsPmPointer(std.pl* a)
+    internal static unsafe std.ShStringLess* AsShStringLessPointer(std.ShStringMapStorage* a)
     {
-        return (std.pm*)a;
+        return (std.ShStringLess*)a;
     }
 
-    internal static unsafe void FreeNodeAlt(std.pl* a, std.pj* _Pnode)
+    internal static unsafe void FreeNodeAlt(std.ShStringMapStorage* a, std.ShStringMapNode* _Pnode)
     {
         FreeArray(_Pnode, 1u, 44u);
     }
 
-    internal static unsafe ShString* GetNodeStringValue(std.oy* a, std.pj* _Pnode)
+    internal static unsafe ShString* GetNodeStringValue(std.ShStringMapTree* a, std.ShStringMapNode* _Pnode)
     {
         return (ShString*)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe ShString* AsShStringFromOx(std.oy* a, std.ox* _Val)
+    internal static unsafe ShString* AsShStringFromShStringMapValue(std.ShStringMapTree* a, std.ShStringMapValue* _Val)
     {
         return (ShString*)_Val;
     }
 
-    internal static unsafe void ReplaceNodeValue(std.oy* a, std.pj* _Newnode)
+    internal static unsafe void ReplaceNodeValue(std.ShStringMapTree* a, std.ShStringMapNode* _Newnode)
     {
         ReleaseShString((ShString*)((byte*)_Newnode + 16));
         FreeArray(_Newnode, 1u, 44u);
     }
 
-    internal static unsafe std.pm* AsPmPointerAlt(std.ps* a)
+    internal static unsafe std.ShStringLess* AsShStringLessPointerAlt(std.ShStringMapOuterCompressedPair* a)
     {
-        return (std.pm*)a;
+        return (std.ShStringLess*)a;
     }
 
-    internal static unsafe std.ot* ClearOtNodeAlt(std.ot* a)
+    internal static unsafe std.ShStringMapConstIterator* StepShStringMapConstIteratorAlt(std.ShStringMapConstIterator* a)
     {
-        fct((std.pq*)a);
+        fct((std.ShStringMapIteratorBase*)a);
         return a;
     }
 
-    internal static unsafe std.ox* IdentityOxB(std.ox* _Arg)
+    internal static unsafe std.ShStringMapValue* IdentityShStringMapValueB(std.ShStringMapValue* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe ShString* AsShStringFromOxAlt(std.ox* _Val)
+    internal static unsafe ShString* AsShStringFromShStringMapValueAlt(std.ShStringMapValue* _Val)
     {
         return (ShString*)_Val;
     }
 
-    internal static unsafe uint GetOyHashCode(std.oy* a)
+    internal static unsafe uint GetShStringMapTreeMaxSize(std.ShStringMapTree* a)
     {
         // Every instance returns the same constant, so all allocators of this kind compare as
         // interchangeable.
         return 97612893u;
     }
 
-    internal static unsafe uint GetQaHashCode(std.qa* a, std.NilTag nil)
+    internal static unsafe uint GetShStringMapAllocatorMaxSize(std.ShStringMapAllocator* a, std.NilTag nil)
     {
         return 97612893u;
     }
 
-    internal static unsafe std.qa* AsQaPointerAlt(std.pl* a)
+    internal static unsafe std.ShStringMapAllocator* AsShStringMapAllocatorPointerAlt(std.ShStringMapStorage* a)
     {
-        return (std.qa*)a;
+        return (std.ShStringMapAllocator*)a;
     }
 
-    internal static unsafe std.qa* AsQaPointerFromPuAlt(std.pu* a)
+    internal static unsafe std.ShStringMapAllocator* AsShStringMapAllocatorFromCompressedPairAlt(std.ShStringMapCompressedPair* a)
     {
-        return (std.qa*)a;
+        return (std.ShStringMapAllocator*)a;
     }
 
-    internal static unsafe uint GetQbHashCode(std.qb* _Al)
-    {
-        return 97612893u;
-    }
-
-    internal static unsafe uint GetQbHashCodeAlt(std.qb* a)
+    internal static unsafe uint GetShStringMapAllocatorBaseMaxSize(std.ShStringMapAllocatorBase* _Al)
     {
         return 97612893u;
     }
 
-    internal static unsafe std.pj* ReturnNodeArg(std.oy* a, std.pj* _Node, std.ox* value)
+    internal static unsafe uint GetShStringMapAllocatorBaseMaxSizeAlt(std.ShStringMapAllocatorBase* a)
+    {
+        return 97612893u;
+    }
+
+    internal static unsafe std.ShStringMapNode* ReturnNodeArg(std.ShStringMapTree* a, std.ShStringMapNode* _Node, std.ShStringMapValue* value)
     {
         return _Node;
     }
 
-    internal static unsafe std.ow* IdentityOwB(std.ow* _Arg)
+    internal static unsafe std.ShStringMapIterator* IdentityShStringMapIteratorB(std.ShStringMapIterator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.ow* IdentityOwC(std.ow* _Arg)
+    internal static unsafe std.ShStringMapIterator* IdentityShStringMapIteratorC(std.ShStringMapIterator* _Arg)
     {
         return _Arg;
     }

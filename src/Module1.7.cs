@@ -536,7 +536,7 @@ internal partial class Module1
         return self;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.tq* AssignTq(std.tq* self, std.tq* A_0) {
+    internal static unsafe std.EmptyTuple* AssignEmptyTuple(std.EmptyTuple* self, std.EmptyTuple* A_0) {
         return self;
     }
     /// <summary>
@@ -702,7 +702,7 @@ internal partial class Module1
     /// Only the first word is copied, so target refers to the same node as self without taking
     /// ownership.
     /// </summary>
-    internal static unsafe std.vs* CopyBsTo(std.TreeRoot* self, std.vs* target) {
+    internal static unsafe std.TreeNode2Iterator* CopyBsTo(std.TreeRoot* self, std.TreeNode2Iterator* target) {
         *(int*)target = *(int*)self;
         return target;
     }
@@ -782,7 +782,7 @@ internal partial class Module1
     /// <summary>
     /// Only the node pointer is stored. The list argument is not recorded.
     /// </summary>
-    internal static unsafe std.vs* InitNodeIterator(std.vs* self, std.TreeNode2* _Pnode, std.TreeListHead* _Plist) {
+    internal static unsafe std.TreeNode2Iterator* InitNodeIterator(std.TreeNode2Iterator* self, std.TreeNode2* _Pnode, std.TreeListHead* _Plist) {
         *(int*)self = (int)_Pnode;
         return self;
     }
@@ -803,19 +803,19 @@ internal partial class Module1
     internal static unsafe std.TreeNode2** GetNodeArray(std.TreeRoot* self) {
         return *(std.TreeNode2***)self;
     }
-    internal static unsafe float** GetFloatArrayField(std.AblHeader* self) {
+    internal static unsafe float** GetFloatArrayField(std.FloatVectorStorage* self) {
         return (float**)((nint)self + 4);
     }
-    internal static unsafe float** GetFloatArrayFieldAlt(std.AblHeader* self) {
+    internal static unsafe float** GetFloatArrayFieldAlt(std.FloatVectorStorage* self) {
         return (float**)((nint)self + 4);
     }
-    internal static unsafe float** GetFloatArray(std.AblHeader* self) {
+    internal static unsafe float** GetFloatArray(std.FloatVectorStorage* self) {
         return (float**)self;
     }
-    internal static unsafe float** GetFloatArrayAlt(std.AblHeader* self) {
+    internal static unsafe float** GetFloatArrayAlt(std.FloatVectorStorage* self) {
         return (float**)self;
     }
-    internal static unsafe void ResetFloatArrayHolder(std.AblHeader* self) {
+    internal static unsafe void ResetFloatArrayHolder(std.FloatVectorStorage* self) {
         return;
     }
     /// <summary>

@@ -185,29 +185,29 @@ internal partial class Module1
         return ((TreeNode2**)(_Pnode));
     }
 
-    internal static unsafe void FreeFloatBuffer(AfmIdentity* self, float* _Ptr, uint _Count)
+    internal static unsafe void FreeFloatBuffer(FloatAllocator* self, float* _Ptr, uint _Count)
     {
         FreeArray(((void*)(_Ptr)), _Count, 4);
     }
 
-    internal static unsafe float** GetFloatBufferSlot(AblHeader* self)
+    internal static unsafe float** GetFloatBufferSlot(FloatVectorStorage* self)
     {
         return ((float**)((nint)(self) + 8));
     }
 
-    internal static unsafe FloatVectorView* ToFloatVectorView(AblHeader* self)
+    internal static unsafe FloatVectorView* ToFloatVectorView(FloatVectorStorage* self)
     {
         return ((FloatVectorView*)(self));
     }
 
-    internal static unsafe FloatVectorView* AsFloatVectorView(AblHeader* self)
+    internal static unsafe FloatVectorView* AsFloatVectorView(FloatVectorStorage* self)
     {
         return ((FloatVectorView*)(self));
     }
 
-    internal static unsafe AfmIdentity* ToFloatStorage(AblHeader* self)
+    internal static unsafe FloatAllocator* ToFloatStorage(FloatVectorStorage* self)
     {
-        return ((AfmIdentity*)(self));
+        return ((FloatAllocator*)(self));
     }
 
     internal static unsafe TextAllocator* ToTextStorage(TextVector* self)
@@ -617,22 +617,22 @@ internal partial class Module1
         return ((TreeNode2**)((nint)(_Pnode) + 4));
     }
 
-    internal static unsafe FloatVectorView* ToVectorView(AiqHeader* self)
+    internal static unsafe FloatVectorView* ToVectorView(FloatVectorCompressedPair* self)
     {
         return ((FloatVectorView*)(self));
     }
 
-    internal static unsafe FloatVectorView* AsVectorView(AiqHeader* self)
+    internal static unsafe FloatVectorView* AsVectorView(FloatVectorCompressedPair* self)
     {
         return ((FloatVectorView*)(self));
     }
 
-    internal static unsafe AfmIdentity* ToFloatVectorStorage(AiqHeader* self)
+    internal static unsafe FloatAllocator* ToFloatVectorStorage(FloatVectorCompressedPair* self)
     {
-        return ((AfmIdentity*)(self));
+        return ((FloatAllocator*)(self));
     }
 
-    internal static unsafe void FreeFloatStorage(AirIdentity* self, float* _Ptr, uint _Count)
+    internal static unsafe void FreeFloatStorage(FloatAllocatorBase* self, float* _Ptr, uint _Count)
     {
         FreeArray(((void*)(_Ptr)), _Count, 4);
     }
@@ -1309,7 +1309,7 @@ internal partial class Module1
         return (_Arg);
     }
 
-    internal static unsafe void ReleaseFloatRange(float* _First, float* _Last, AfmIdentity* _Al)
+    internal static unsafe void ReleaseFloatRange(float* _First, float* _Last, FloatAllocator* _Al)
     {
     }
 

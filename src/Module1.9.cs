@@ -6,22 +6,22 @@ internal partial class Module1 {
 	/// <summary>
 	/// Returns 1073741823 (0x3FFFFFFF) whatever the arguments are.
 	/// </summary>
-	internal static unsafe uint GetMaxSize(AfmIdentity* a, NilTag A_0) {
+	internal static unsafe uint GetMaxSize(FloatAllocator* a, NilTag A_0) {
 		return 1073741823u;
 	}
 
 	/// <summary>
 	/// Each element is 4 bytes, so _Count floats ask AllocateArray for _Count * 4 bytes.
 	/// </summary>
-	internal static unsafe float* AllocateFloats(AirIdentity* a, uint _Count) {
+	internal static unsafe float* AllocateFloats(FloatAllocatorBase* a, uint _Count) {
 		return (float*)AllocateArray(_Count, 4u, true);
 	}
 
-	internal static unsafe uint GetMaxAllocCount(AirIdentity* _Al) {
+	internal static unsafe uint GetMaxAllocCount(FloatAllocatorBase* _Al) {
 		return 1073741823u;
 	}
 
-	internal static unsafe uint GetMaxElementCount(AirIdentity* a) {
+	internal static unsafe uint GetMaxElementCount(FloatAllocatorBase* a) {
 		return 1073741823u;
 	}
 
@@ -51,34 +51,34 @@ internal partial class Module1 {
 		return _Dest;
 	}
 
-	internal static unsafe tg* ForwardTgPointer(tg* _Src) {
+	internal static unsafe NarrowStdString* ForwardNarrowStdStringPointer(NarrowStdString* _Src) {
 		return _Src;
 	}
 
-	internal static unsafe tg** AssignTgPointer(tg** _Dest, tg* _Src) {
+	internal static unsafe NarrowStdString** AssignNarrowStdStringPointer(NarrowStdString** _Dest, NarrowStdString* _Src) {
 		*_Dest = _Src;
 		return _Dest;
 	}
 
-	internal static unsafe tg* ForwardTgPtr(tg* _Ptr) {
+	internal static unsafe NarrowStdString* ForwardNarrowStdStringPtr(NarrowStdString* _Ptr) {
 		return _Ptr;
 	}
 
-	internal static unsafe aon* ForwardAonPointer(aon* _Arg) {
+	internal static unsafe NarrowStdStringAllocator* ForwardNarrowStdStringAllocatorPointer(NarrowStdStringAllocator* _Arg) {
 		return _Arg;
 	}
 
 	/// <summary>
 	/// Zeroes three 32-bit words, 12 bytes in all; the remaining arguments are ignored.
 	/// </summary>
-	internal static unsafe aps* InitTripleToZero(aps* a, _One_then_variadic_args_t __unnamed000, aon* _Val1) {
+	internal static unsafe NarrowStdStringVectorCompressedPair* InitTripleToZero(NarrowStdStringVectorCompressedPair* a, _One_then_variadic_args_t __unnamed000, NarrowStdStringAllocator* _Val1) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)((byte*)a + 8) = 0;
 		return a;
 	}
 
-	internal static unsafe apu* ForwardApuPointer(apu* _Arg) {
+	internal static unsafe NarrowStdStringAllocatorBase* ForwardNarrowStdStringAllocatorBasePointer(NarrowStdStringAllocatorBase* _Arg) {
 		return _Arg;
 	}
 
@@ -100,7 +100,7 @@ internal partial class Module1 {
 		return a;
 	}
 
-	internal static unsafe aon* ForwardAonRef(aon* a, aon* _Right) {
+	internal static unsafe NarrowStdStringAllocator* ForwardNarrowStdStringAllocatorRef(NarrowStdStringAllocator* a, NarrowStdStringAllocator* _Right) {
 		return a;
 	}
 
@@ -135,12 +135,12 @@ internal partial class Module1 {
 		return _Arg;
 	}
 
-	internal static unsafe aon* ForwardAonArg(aon* _Arg) {
+	internal static unsafe NarrowStdStringAllocator* ForwardNarrowStdStringAllocatorArg(NarrowStdStringAllocator* _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe tg* ReadTgPointer(bt* a) {
-		return *(tg**)a;
+	internal static unsafe NarrowStdString* ReadNarrowStdStringPointer(NarrowStdStringVectorIterator* a) {
+		return *(NarrowStdString**)a;
 	}
 
 	/// <summary>
@@ -192,45 +192,45 @@ internal partial class Module1 {
 		}
 	}
 
-	internal static unsafe void CopyTgRange(aon* a, tg* _Ptr, tg* b) {
-		CopyConstructNarrowString((apu*)a, _Ptr, b);
+	internal static unsafe void CopyNarrowStdStringRange(NarrowStdStringAllocator* a, NarrowStdString* _Ptr, NarrowStdString* b) {
+		CopyConstructNarrowString((NarrowStdStringAllocatorBase*)a, _Ptr, b);
 	}
 
-	internal static unsafe tg* ForwardTgArg(tg* _Arg) {
+	internal static unsafe NarrowStdString* ForwardNarrowStdStringArg(NarrowStdString* _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe void CopyTgRangeWithAlloc(apu* _Al, tg* _Ptr, tg* a) {
+	internal static unsafe void CopyNarrowStdStringRangeWithAlloc(NarrowStdStringAllocatorBase* _Al, NarrowStdString* _Ptr, NarrowStdString* a) {
 		CopyConstructNarrowString(_Al, _Ptr, a);
 	}
 
-	internal static unsafe aob* ReturnSecondAob(aob* a, aob* b, NilTag A_0) {
+	internal static unsafe DoubleAllocator* ReturnSecondDoubleAllocator(DoubleAllocator* a, DoubleAllocator* b, NilTag A_0) {
 		return b;
 	}
 
 	/// <summary>
-	/// Copies the second word of the source, while CopyBwFromStart copies the first.
+	/// Copies the second word of the source, while CopyDoubleVectorIteratorFromStart copies the first.
 	/// </summary>
-	internal static unsafe bw* CopyBwFromOffset(anf* a, bw* b) {
+	internal static unsafe DoubleVectorIterator* CopyDoubleVectorIteratorFromOffset(DoubleVector* a, DoubleVectorIterator* b) {
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
 	}
 
-	internal static unsafe bw* CopyBwFromStart(anf* a, bw* b) {
+	internal static unsafe DoubleVectorIterator* CopyDoubleVectorIteratorFromStart(DoubleVector* a, DoubleVectorIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
 
-	internal static unsafe AfmIdentity* ReturnSecondAfm(AfmIdentity* a, AfmIdentity* b, NilTag A_0) {
+	internal static unsafe FloatAllocator* ReturnSecondFloatAllocator(FloatAllocator* a, FloatAllocator* b, NilTag A_0) {
 		return b;
 	}
 
-	internal static unsafe bx* CopyBxFromOffset(VyHandle* a, bx* b) {
+	internal static unsafe FloatVectorIterator* CopyFloatVectorIteratorFromOffset(VyHandle* a, FloatVectorIterator* b) {
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
 	}
 
-	internal static unsafe bx* CopyBxFromStart(VyHandle* a, bx* b) {
+	internal static unsafe FloatVectorIterator* CopyFloatVectorIteratorFromStart(VyHandle* a, FloatVectorIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
@@ -238,86 +238,86 @@ internal partial class Module1 {
 	/// <summary>
 	/// Only the pointer is stored; _Pvector is ignored.
 	/// </summary>
-	internal static unsafe bw* InitBwFromPointer(bw* a, double* _Parg, _Container_base0* _Pvector) {
+	internal static unsafe DoubleVectorIterator* InitDoubleVectorIteratorFromPointer(DoubleVectorIterator* a, double* _Parg, _Container_base0* _Pvector) {
 		*(double**)a = _Parg;
 		return a;
 	}
 
-	internal static unsafe apk* ForwardApkAlloc(apk* a, apk* _Al) {
+	internal static unsafe DoubleAllocatorBase* ForwardDoubleAllocatorBase(DoubleAllocatorBase* a, DoubleAllocatorBase* _Al) {
 		return a;
 	}
 
-	internal static unsafe bx* InitBxFromPointer(bx* a, float* _Parg, _Container_base0* _Pvector) {
+	internal static unsafe FloatVectorIterator* InitFloatVectorIteratorFromPointer(FloatVectorIterator* a, float* _Parg, _Container_base0* _Pvector) {
 		*(float**)a = _Parg;
 		return a;
 	}
 
-	internal static unsafe AirIdentity* ForwardAirAlloc(AirIdentity* a, AirIdentity* _Al) {
+	internal static unsafe FloatAllocatorBase* ForwardFloatAllocatorBase(FloatAllocatorBase* a, FloatAllocatorBase* _Al) {
 		return a;
 	}
 
 	[SpecialName]
-	internal static unsafe apk* AssignApk(apk* a, apk* A_0) {
+	internal static unsafe DoubleAllocatorBase* AssignDoubleAllocatorBase(DoubleAllocatorBase* a, DoubleAllocatorBase* A_0) {
 		return a;
 	}
 
 	[SpecialName]
-	internal static unsafe AirIdentity* AssignAir(AirIdentity* a, AirIdentity* A_0) {
+	internal static unsafe FloatAllocatorBase* AssignFloatAllocatorBase(FloatAllocatorBase* a, FloatAllocatorBase* A_0) {
 		return a;
 	}
 
 	/// <summary>
 	/// Zeroing all three words leaves the record empty; _Al is not read.
 	/// </summary>
-	internal static unsafe aod* InitAodEmpty(aod* a, aob* _Al) {
+	internal static unsafe DoubleVectorStorage* InitDoubleVectorStorageEmpty(DoubleVectorStorage* a, DoubleAllocator* _Al) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)((byte*)a + 8) = 0;
 		return a;
 	}
 
-	internal static unsafe AblHeader* InitAblEmpty(AblHeader* a, AfmIdentity* _Al) {
+	internal static unsafe FloatVectorStorage* InitFloatVectorStorageEmpty(FloatVectorStorage* a, FloatAllocator* _Al) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)((byte*)a + 8) = 0;
 		return a;
 	}
 
-	internal static unsafe aob* AssignAobFromApk(aob* a, apk* _Right) {
+	internal static unsafe DoubleAllocator* AssignDoubleAllocatorFromBase(DoubleAllocator* a, DoubleAllocatorBase* _Right) {
 		return a;
 	}
 
-	internal static unsafe AfmIdentity* AssignAfmFromAir(AfmIdentity* a, AirIdentity* _Right) {
+	internal static unsafe FloatAllocator* AssignFloatAllocatorFromBase(FloatAllocator* a, FloatAllocatorBase* _Right) {
 		return a;
 	}
 
-	internal static unsafe aob* ForwardAobArg(aob* _Arg) {
+	internal static unsafe DoubleAllocator* ForwardDoubleAllocatorArg(DoubleAllocator* _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe api* InitApiEmpty(api* a, _One_then_variadic_args_t __unnamed000, aob* _Val1) {
+	internal static unsafe DoubleVectorCompressedPair* InitDoubleVectorCompressedPairEmpty(DoubleVectorCompressedPair* a, _One_then_variadic_args_t __unnamed000, DoubleAllocator* _Val1) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)((byte*)a + 8) = 0;
 		return a;
 	}
 
-	internal static unsafe AfmIdentity* ForwardAfmArg(AfmIdentity* _Arg) {
+	internal static unsafe FloatAllocator* ForwardFloatAllocatorArg(FloatAllocator* _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe AiqHeader* InitAiqEmpty(AiqHeader* a, _One_then_variadic_args_t __unnamed000, AfmIdentity* _Val1) {
+	internal static unsafe FloatVectorCompressedPair* InitFloatVectorCompressedPairEmpty(FloatVectorCompressedPair* a, _One_then_variadic_args_t __unnamed000, FloatAllocator* _Val1) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)((byte*)a + 8) = 0;
 		return a;
 	}
 
-	internal static unsafe apk* ForwardApkArg(apk* _Arg) {
+	internal static unsafe DoubleAllocatorBase* ForwardDoubleAllocatorBaseArg(DoubleAllocatorBase* _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe AirIdentity* ForwardAirArg(AirIdentity* _Arg) {
+	internal static unsafe FloatAllocatorBase* ForwardFloatAllocatorBaseArg(FloatAllocatorBase* _Arg) {
 		return _Arg;
 	}
 
@@ -328,11 +328,11 @@ internal partial class Module1 {
 		return a;
 	}
 
-	internal static unsafe aob* AssignAobRef(aob* a, aob* _Right) {
+	internal static unsafe DoubleAllocator* AssignDoubleAllocatorRef(DoubleAllocator* a, DoubleAllocator* _Right) {
 		return a;
 	}
 
-	internal static unsafe AfmIdentity* AssignAfmRef(AfmIdentity* a, AfmIdentity* _Right) {
+	internal static unsafe FloatAllocator* AssignFloatAllocatorRef(FloatAllocator* a, FloatAllocator* _Right) {
 		return a;
 	}
 
@@ -342,7 +342,7 @@ internal partial class Module1 {
 	/// 24 bytes, so the result is _Dest + 24 bytes. An empty range copies nothing and returns
 	/// _Dest. memmove allows the source and destination to overlap.
 	/// </summary>
-	internal static unsafe double* CopyDoubleRange(double* _First, double* _Last, double* _Dest, aob* _Al) {
+	internal static unsafe double* CopyDoubleRange(double* _First, double* _Last, double* _Dest, DoubleAllocator* _Al) {
 		uint num = (uint)((int)_Last - (int)_First);
 		memmove((void*)_Dest, (void*)_First, num);
 		return unchecked((double*)((int)num + (int)_Dest));
@@ -352,25 +352,25 @@ internal partial class Module1 {
 	/// Same as CopyDoubleRange with 4-byte floats: 5 floats give 20 bytes, returning _Dest + 20
 	/// bytes.
 	/// </summary>
-	internal static unsafe float* CopyFloatRange(float* _First, float* _Last, float* _Dest, AfmIdentity* _Al) {
+	internal static unsafe float* CopyFloatRange(float* _First, float* _Last, float* _Dest, FloatAllocator* _Al) {
 		uint num = (uint)((int)_Last - (int)_First);
 		memmove((void*)_Dest, (void*)_First, num);
 		return unchecked((float*)((int)num + (int)_Dest));
 	}
 
-	internal static unsafe aob* ForwardAobPointer(aob* _Arg) {
+	internal static unsafe DoubleAllocator* ForwardDoubleAllocatorPointer(DoubleAllocator* _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe AfmIdentity* ForwardAfmPointer(AfmIdentity* _Arg) {
+	internal static unsafe FloatAllocator* ForwardFloatAllocatorPointer(FloatAllocator* _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe double* ReadBwPointer(bw* a) {
+	internal static unsafe double* ReadDoubleVectorIteratorPointer(DoubleVectorIterator* a) {
 		return *(double**)a;
 	}
 
-	internal static unsafe float* ReadBxPointer(bx* a) {
+	internal static unsafe float* ReadFloatVectorIteratorPointer(FloatVectorIterator* a) {
 		return *(float**)a;
 	}
 
@@ -382,7 +382,7 @@ internal partial class Module1 {
 	/// The tag and allocator arguments only select this overload; the copy is the same byte memmove
 	/// as CopyDoubleRange.
 	/// </summary>
-	internal static unsafe double* CopyDoubleRangeTagged(double* _First, double* _Last, double* _Dest, aob* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
+	internal static unsafe double* CopyDoubleRangeTagged(double* _First, double* _Last, double* _Dest, DoubleAllocator* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
 		uint num = (uint)((int)_Last - (int)_First);
 		memmove((void*)_Dest, (void*)_First, num);
 		return unchecked((double*)((int)num + (int)_Dest));
@@ -396,7 +396,7 @@ internal partial class Module1 {
 	/// The tag and allocator arguments only select this overload; the copy is the same as
 	/// CopyFloatRange.
 	/// </summary>
-	internal static unsafe float* CopyFloatRangeTagged(float* _First, float* _Last, float* _Dest, AfmIdentity* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
+	internal static unsafe float* CopyFloatRangeTagged(float* _First, float* _Last, float* _Dest, FloatAllocator* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
 		uint num = (uint)((int)_Last - (int)_First);
 		memmove((void*)_Dest, (void*)_First, num);
 		return unchecked((float*)((int)num + (int)_Dest));
@@ -452,35 +452,35 @@ internal partial class Module1 {
 		return *(int*)a != *(int*)_Right;
 	}
 
-	internal static unsafe uint* GetAzdFieldOffset4(azd* a) {
+	internal static unsafe uint* GetIntListStorageFieldOffset4(IntListStorage* a) {
 		return (uint*) ((byte*)a + 4);
 	}
 
-	internal static unsafe aze** CastAzdToNode(azd* a) {
-		return (aze**)a;
+	internal static unsafe IntListNode** CastIntListStorageToNode(IntListStorage* a) {
+		return (IntListNode**)a;
 	}
 
-	internal static unsafe aze** GetNodeOffset4(aze* _Pnode) {
-		return (aze**)((byte*)_Pnode + 4);
+	internal static unsafe IntListNode** GetNodeOffset4(IntListNode* _Pnode) {
+		return (IntListNode**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe aze** CastNodeToPointer(aze* _Pnode) {
-		return (aze**)_Pnode;
+	internal static unsafe IntListNode** CastNodeToPointer(IntListNode* _Pnode) {
+		return (IntListNode**)_Pnode;
 	}
 
 	/// <summary>
-	/// Frees one 12-byte node, the same size that AllocateNodesAzi and AllocateNodesAzl hand out.
+	/// Frees one 12-byte node, the same size that AllocateNodesIntListAllocator and AllocateNodesIntListAllocatorBase hand out.
 	/// </summary>
-	internal static unsafe void DeallocateAzfNode(azf* a, aze* _Pnode) {
+	internal static unsafe void DeallocateAzfNode(azf* a, IntListNode* _Pnode) {
 		FreeArray((void*)_Pnode, 1u, 12u);
 	}
 
-	internal static unsafe azg* CopyKoToBg(ko* a, azg* b) {
+	internal static unsafe azg* CopyIntListToBg(IntList* a, azg* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
 
-	internal static unsafe azc* CopyKoToAzc(ko* a, azc* b) {
+	internal static unsafe azc* CopyIntListToAzc(IntList* a, azc* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
@@ -488,13 +488,13 @@ internal partial class Module1 {
 	/// <summary>
 	/// Stores only the node pointer; _Plist is not recorded.
 	/// </summary>
-	internal static unsafe azg* InitAzgFromNode(azg* a, aze* _Pnode, azh* _Plist) {
-		*(aze**)a = _Pnode;
+	internal static unsafe azg* InitAzgFromNode(azg* a, IntListNode* _Pnode, IntListView* _Plist) {
+		*(IntListNode**)a = _Pnode;
 		return a;
 	}
 
-	internal static unsafe azc* InitAzcFromNode(azc* a, aze* _Pnode, azh* _Plist) {
-		*(aze**)a = _Pnode;
+	internal static unsafe azc* InitAzcFromNode(azc* a, IntListNode* _Pnode, IntListView* _Plist) {
+		*(IntListNode**)a = _Pnode;
 		return a;
 	}
 
@@ -508,175 +508,175 @@ internal partial class Module1 {
 		return (int*)(*(byte**)a + 8);
 	}
 
-	internal static unsafe aze** GetNodeOffset4Alt(aze* _Pnode) {
-		return (aze**)((byte*)_Pnode + 4);
+	internal static unsafe IntListNode** GetNodeOffset4Alt(IntListNode* _Pnode) {
+		return (IntListNode**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe aze** CastNodeToPointerAlt(aze* _Pnode) {
-		return (aze**)_Pnode;
+	internal static unsafe IntListNode** CastNodeToPointerAlt(IntListNode* _Pnode) {
+		return (IntListNode**)_Pnode;
 	}
 
 	/// <summary>
 	/// _Count must equal the count originally allocated, because the block size is _Count * 12
 	/// bytes.
 	/// </summary>
-	internal static unsafe void DeallocateAziNodes(azi* a, aze* _Ptr, uint _Count) {
+	internal static unsafe void DeallocateIntListAllocatorNodes(IntListAllocator* a, IntListNode* _Ptr, uint _Count) {
 		FreeArray((void*)_Ptr, _Count, 12u);
 	}
 
-	internal static unsafe azh* CastAzdToAzh(azd* a) {
-		return (azh*)a;
+	internal static unsafe IntListView* CastIntListStorageToIntListView(IntListStorage* a) {
+		return (IntListView*)a;
 	}
 
-	internal static unsafe azi* CastAzdToAzi(azd* a) {
-		return (azi*)a;
+	internal static unsafe IntListAllocator* CastIntListStorageToIntListAllocator(IntListStorage* a) {
+		return (IntListAllocator*)a;
 	}
 
-	internal static unsafe int* GetNodeOffset8(aze* _Pnode) {
+	internal static unsafe int* GetNodeOffset8(IntListNode* _Pnode) {
 		return (int*) ((byte*)_Pnode + 8);
 	}
 
-	internal static unsafe azh* CastAzkToAzh(azk* a) {
-		return (azh*)a;
+	internal static unsafe IntListView* CastIntListCompressedPairToIntListView(IntListCompressedPair* a) {
+		return (IntListView*)a;
 	}
 
-	internal static unsafe azi* CastAzkToAzi(azk* a) {
-		return (azi*)a;
+	internal static unsafe IntListAllocator* CastIntListCompressedPairToIntListAllocator(IntListCompressedPair* a) {
+		return (IntListAllocator*)a;
 	}
 
-	internal static unsafe aze* GetAyzNode(ayz* a) {
-		return *(aze**)a;
+	internal static unsafe IntListNode* GetAyzNode(ayz* a) {
+		return *(IntListNode**)a;
 	}
 
-	internal static unsafe ayz* InitAyzFromNode(ayz* a, aze* _Pnode, azh* _Plist) {
-		*(aze**)a = _Pnode;
+	internal static unsafe ayz* InitAyzFromNode(ayz* a, IntListNode* _Pnode, IntListView* _Plist) {
+		*(IntListNode**)a = _Pnode;
 		return a;
 	}
 
-	internal static unsafe ayy* InitAyyFromNode(ayy* a, aze* _Pnode, azh* _Plist) {
-		*(aze**)a = _Pnode;
+	internal static unsafe ayy* InitAyyFromNode(ayy* a, IntListNode* _Pnode, IntListView* _Plist) {
+		*(IntListNode**)a = _Pnode;
 		return a;
 	}
 
-	internal static unsafe int* GetNodeOffset8Alt(aze* _Pnode) {
+	internal static unsafe int* GetNodeOffset8Alt(IntListNode* _Pnode) {
 		return (int*) ((byte*)_Pnode + 8);
 	}
 
-	internal static unsafe void DeallocateAzlNodes(azl* a, aze* _Ptr, uint _Count) {
+	internal static unsafe void DeallocateIntListAllocatorBaseNodes(IntListAllocatorBase* a, IntListNode* _Ptr, uint _Count) {
 		FreeArray((void*)_Ptr, _Count, 12u);
 	}
 
-	internal static unsafe azh* CastAzdToAzhAlt(azd* a) {
-		return (azh*)a;
+	internal static unsafe IntListView* CastIntListStorageToIntListViewAlt(IntListStorage* a) {
+		return (IntListView*)a;
 	}
 
-	internal static unsafe azh* CastAzkToAzhAlt(azk* a) {
-		return (azh*)a;
+	internal static unsafe IntListView* CastIntListCompressedPairToIntListViewAlt(IntListCompressedPair* a) {
+		return (IntListView*)a;
 	}
 
-	internal static unsafe aze** ReturnSelfNodePtr(aze** _Val) {
+	internal static unsafe IntListNode** ReturnSelfNodePtr(IntListNode** _Val) {
 		return _Val;
 	}
 
-	internal static unsafe void NoOpAziNodePtr(azi* a, aze** _Ptr) {
+	internal static unsafe void NoOpIntListAllocatorNodePtr(IntListAllocator* a, IntListNode** _Ptr) {
 	}
 
-	internal static unsafe void NoOpAziInt(azi* a, int* _Ptr) {
+	internal static unsafe void NoOpIntListAllocatorInt(IntListAllocator* a, int* _Ptr) {
 	}
 
 	/// <summary>
 	/// 357913941 is 0xFFFFFFFF / 12, the largest count of 12-byte nodes whose byte size fits in a
-	/// uint. It matches the 12-byte nodes used by AllocateNodesAzi and DeallocateAziNodes.
+	/// uint. It matches the 12-byte nodes used by AllocateNodesIntListAllocator and DeallocateIntListAllocatorNodes.
 	/// </summary>
-	internal static unsafe uint GetMaxNodeCountKo(ko* a) {
+	internal static unsafe uint GetMaxNodeCountIntList(IntList* a) {
 		return 357913941u;
 	}
 
-	internal static unsafe uint GetMaxNodeCountAzi(azi* a, NilTag A_0) {
+	internal static unsafe uint GetMaxNodeCountIntListAllocator(IntListAllocator* a, NilTag A_0) {
 		return 357913941u;
 	}
 
-	internal static unsafe azi* CastAzdToAzi2(azd* a) {
-		return (azi*)a;
+	internal static unsafe IntListAllocator* CastIntListStorageToIntListAllocator2(IntListStorage* a) {
+		return (IntListAllocator*)a;
 	}
 
-	internal static unsafe azi* CastAzkToAzi2(azk* a) {
-		return (azi*)a;
+	internal static unsafe IntListAllocator* CastIntListCompressedPairToIntListAllocator2(IntListCompressedPair* a) {
+		return (IntListAllocator*)a;
 	}
 
-	internal static unsafe uint GetMaxNodeCountAzl(azl* _Al) {
+	internal static unsafe uint GetMaxNodeCountIntListAllocatorBase(IntListAllocatorBase* _Al) {
 		return 357913941u;
 	}
 
-	internal static unsafe uint GetMaxNodeCountAzl2(azl* a) {
+	internal static unsafe uint GetMaxNodeCountIntListAllocatorBase2(IntListAllocatorBase* a) {
 		return 357913941u;
 	}
 
-	internal static unsafe void NoOpAzlNodePtr(azl* _Al, aze** _Ptr) {
+	internal static unsafe void NoOpIntListAllocatorBaseNodePtr(IntListAllocatorBase* _Al, IntListNode** _Ptr) {
 	}
 
-	internal static unsafe void NoOpAzlInt(azl* _Al, int* _Ptr) {
+	internal static unsafe void NoOpIntListAllocatorBaseInt(IntListAllocatorBase* _Al, int* _Ptr) {
 	}
 
 	/// <summary>
 	/// Nodes are 12 bytes each, so the size passed to FreeArray must stay 12 for blocks taken from
 	/// here.
 	/// </summary>
-	internal static unsafe aze* AllocateNodesAzi(azi* a, uint _Count) {
-		return (aze*)AllocateArray(_Count, 12u, true);
+	internal static unsafe IntListNode* AllocateNodesIntListAllocator(IntListAllocator* a, uint _Count) {
+		return (IntListNode*)AllocateArray(_Count, 12u, true);
 	}
 
-	internal static unsafe aze* AllocateNodesAzl(azl* a, uint _Count) {
-		return (aze*)AllocateArray(_Count, 12u, true);
+	internal static unsafe IntListNode* AllocateNodesIntListAllocatorBase(IntListAllocatorBase* a, uint _Count) {
+		return (IntListNode*)AllocateArray(_Count, 12u, true);
 	}
 
 	/// <summary>
 	/// A null destination is skipped silently; otherwise a single 32-bit word is copied.
 	/// </summary>
-	internal static unsafe void AssignIntIfNotNull(azi* a, int* _Ptr, int* b) {
+	internal static unsafe void AssignIntIfNotNull(IntListAllocator* a, int* _Ptr, int* b) {
 		if (_Ptr != null) {
 			*(int*)_Ptr = *(int*)b;
 		}
 	}
 
-	internal static unsafe void NoOpAzlNodePtr2(azl* a, aze** _Ptr) {
+	internal static unsafe void NoOpIntListAllocatorBaseNodePtr2(IntListAllocatorBase* a, IntListNode** _Ptr) {
 	}
 
-	internal static unsafe void NoOpAzlInt2(azl* a, int* _Ptr) {
+	internal static unsafe void NoOpIntListAllocatorBaseInt2(IntListAllocatorBase* a, int* _Ptr) {
 	}
 
 	/// <summary>
 	/// Copies the pointer as a 32-bit int, which holds only while pointers are 4 bytes.
 	/// </summary>
-	internal static unsafe void AssignNodeIfNotNull(azi* a, aze** _Ptr, aze** b) {
+	internal static unsafe void AssignNodeIfNotNull(IntListAllocator* a, IntListNode** _Ptr, IntListNode** b) {
 		if (_Ptr != null) {
 			*(int*)_Ptr = *(int*)b;
 		}
 	}
 
-	internal static unsafe void AssignIntAzl(azl* _Al, int* _Ptr, int* a) {
+	internal static unsafe void AssignIntIntListAllocatorBase(IntListAllocatorBase* _Al, int* _Ptr, int* a) {
 		if (_Ptr != null) {
 			*(int*)_Ptr = *(int*)a;
 		}
 	}
 
-	internal static unsafe aze** ReturnSelfNodeArg(aze** _Arg) {
+	internal static unsafe IntListNode** ReturnSelfNodeArg(IntListNode** _Arg) {
 		return _Arg;
 	}
 
-	internal static unsafe void AssignNodeAzl(azl* _Al, aze** _Ptr, aze** a) {
+	internal static unsafe void AssignNodeIntListAllocatorBase(IntListAllocatorBase* _Al, IntListNode** _Ptr, IntListNode** a) {
 		if (_Ptr != null) {
 			*(int*)_Ptr = *(int*)a;
 		}
 	}
 
-	internal static unsafe void AssignIntAzl2(azl* a, int* _Ptr, int* b) {
+	internal static unsafe void AssignIntIntListAllocatorBase2(IntListAllocatorBase* a, int* _Ptr, int* b) {
 		if (_Ptr != null) {
 			*(int*)_Ptr = *(int*)b;
 		}
 	}
 
-	internal static unsafe void AssignNodeAzl2(azl* a, aze** _Ptr, aze** b) {
+	internal static unsafe void AssignNodeIntListAllocatorBase2(IntListAllocatorBase* a, IntListNode** _Ptr, IntListNode** b) {
 		if (_Ptr != null) {
 			*(int*)_Ptr = *(int*)b;
 		}
@@ -867,7 +867,7 @@ internal partial class Module1 {
 		return (void*)a;
 	}
 
-	internal static unsafe f.__l2.baf* InitBafFromControl(f.__l2.baf* a, JalreRexCtrl* _This) {
+	internal static unsafe f.__l2.ControlCaptureLambda* InitControlCaptureLambdaFromControl(f.__l2.ControlCaptureLambda* a, JalreRexCtrl* _This) {
 		*(JalreRexCtrl**)a = _This;
 		return a;
 	}
@@ -896,11 +896,11 @@ internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsAzrNotEqual(azr* a, azr* _Right) {
+	internal static unsafe bool IsIntTreeIteratorNotEqual(IntTreeIterator* a, IntTreeIterator* _Right) {
 		return ((byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0 ? true : false);
 	}
 
-	internal static unsafe azr* ClearAzr(azr* a) {
+	internal static unsafe IntTreeIterator* ClearIntTreeIterator(IntTreeIterator* a) {
 		gvu((bbj*)a);
 		return a;
 	}
@@ -909,27 +909,27 @@ internal partial class Module1 {
 	/// Returns the address 16 bytes into the node that the record points to; a null record would
 	/// fault here.
 	/// </summary>
-	internal static unsafe int* GetAzrPlus16(azr* a) {
+	internal static unsafe int* GetIntTreeIteratorPlus16(IntTreeIterator* a) {
 		return (int*)(*(byte**)a + 16);
 	}
 
-	internal static unsafe azr* CopyBajToAzr(baj* a, azr* b) {
+	internal static unsafe IntTreeIterator* CopyBajToIntTreeIterator(baj* a, IntTreeIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
 
-	internal static unsafe SCAD3D_TRIANGLE_3* GetTriangleBase(bak* a) {
+	internal static unsafe SCAD3D_TRIANGLE_3* GetTriangleBase(TriangleVector* a) {
 		return *(SCAD3D_TRIANGLE_3**)a;
 	}
 
 	/// <summary>
 	/// Triangles are 296 bytes, so _Pos 2 is 592 bytes past the base, with no bounds check.
 	/// </summary>
-	internal static unsafe SCAD3D_TRIANGLE_3* GetTriangleAt(bak* a, uint _Pos) {
+	internal static unsafe SCAD3D_TRIANGLE_3* GetTriangleAt(TriangleVector* a, uint _Pos) {
 		return (SCAD3D_TRIANGLE_3*)(*(byte**)a + _Pos * 296u);
 	}
 
-	internal static unsafe void ClearBak(bak* a) {
+	internal static unsafe void ClearTriangleVector(TriangleVector* a) {
 		TidyTriangleVector(a);
 	}
 
@@ -944,25 +944,25 @@ internal partial class Module1 {
 	internal static unsafe bad* InitBadFromHash(bad* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
-		*(int*)a = (int)AllocateBadHead((bbt*)a);
+		*(int*)a = (int)AllocateBadHead((IntToVector3dMapStorage*)a);
 		return a;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsAztNotEqual(azt* a, azt* _Right) {
+	internal static unsafe bool IsPointerRangeTreeIteratorNotEqual(PointerRangeTreeIterator* a, PointerRangeTreeIterator* _Right) {
 		return *(int*)a != *(int*)_Right;
 	}
 
-	internal static unsafe azt* ClearAzt(azt* a) {
+	internal static unsafe PointerRangeTreeIterator* ClearPointerRangeTreeIterator(PointerRangeTreeIterator* a) {
 		gvv((bbk*)a);
 		return a;
 	}
 
-	internal static unsafe PointerRange* GetJzPlus16(azt* a) {
+	internal static unsafe PointerRange* GetJzPlus16(PointerRangeTreeIterator* a) {
 		return (PointerRange*)(*(byte**)a + 16);
 	}
 
-	internal static unsafe azt* CopyBaoToAzt(bao* a, azt* b) {
+	internal static unsafe PointerRangeTreeIterator* CopyBaoToPointerRangeTreeIterator(bao* a, PointerRangeTreeIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
@@ -997,7 +997,7 @@ internal partial class Module1 {
 	internal static unsafe baa* InitBaaFromHash(baa* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
-		*(int*)a = (int)AllocateBaaHead((bbz*)a);
+		*(int*)a = (int)AllocateBaaHead((IntToVectorMapStorage*)a);
 		return a;
 	}
 
@@ -1013,33 +1013,33 @@ internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsAzyEmpty(azy* a) {
+	internal static unsafe bool IsVector3PairVectorEmpty(Vector3PairVector* a) {
 		// Empty exactly when the first word equals the second, so a zero-initialized record counts
 		// as empty.
 		return *(int*)a == *(int*)((byte*)a + 4);
 	}
 
-	internal static unsafe uint GetAzyCount(azy* a) {
+	internal static unsafe uint GetVector3PairVectorCount(Vector3PairVector* a) {
 		// Elements are 24 bytes. For example, a first word of 0x1000 and a second of 0x1030 give
 		// 48 / 24 = 2 elements. A zeroed record gives 0.
 		return (uint) ((*(int*)((byte*)a + 4) - *(int*)a) / 24);
 	}
 
-	internal static unsafe azo* GetAzyEnd(azy* a, azo* b) {
+	internal static unsafe Vector3PairVectorIterator* GetVector3PairVectorEnd(Vector3PairVector* a, Vector3PairVectorIterator* b) {
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
 	}
 
-	internal static unsafe azo* GetAzyBegin(azy* a, azo* b) {
+	internal static unsafe Vector3PairVectorIterator* GetVector3PairVectorBegin(Vector3PairVector* a, Vector3PairVectorIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
 
-	internal static unsafe void ClearAzy(azy* a) {
+	internal static unsafe void ClearVector3PairVector(Vector3PairVector* a) {
 		DestroyAndFreeAzy(a);
 	}
 
-	internal static unsafe azy* InitAzyEmpty(azy* a) {
+	internal static unsafe Vector3PairVector* InitVector3PairVectorEmpty(Vector3PairVector* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)((byte*)a + 8) = 0;
@@ -1077,21 +1077,21 @@ internal partial class Module1 {
 	/// <summary>
 	/// Steps the stored address by 4 bytes, which is one BstEntity pointer on a 32-bit layout.
 	/// </summary>
-	internal static unsafe bav* AdvanceBav(bav* a) {
+	internal static unsafe EntityPointerVectorIterator* AdvanceEntityPointerVectorIterator(EntityPointerVectorIterator* a) {
 		*(int*)a = *(int*)a + 4;
 		return a;
 	}
 
-	internal static unsafe BstEntity** ReadBavPointer(bav* a) {
+	internal static unsafe BstEntity** ReadEntityPointerVectorIteratorPointer(EntityPointerVectorIterator* a) {
 		return *(BstEntity***)a;
 	}
 
-	internal static unsafe bav* CopyVgToBavEnd(vg* a, bav* b) {
+	internal static unsafe EntityPointerVectorIterator* CopyEntityPointerVectorToIteratorEnd(EntityPointerVector* a, EntityPointerVectorIterator* b) {
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
 	}
 
-	internal static unsafe bav* CopyVgToBavBegin(vg* a, bav* b) {
+	internal static unsafe EntityPointerVectorIterator* CopyEntityPointerVectorToIteratorBegin(EntityPointerVector* a, EntityPointerVectorIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}

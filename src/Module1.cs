@@ -1052,7 +1052,7 @@ internal partial class Module1
 		return _Ptr;
 	}
 
-	internal static unsafe int CopyWideString(d.WideNameBuffer* _Destination, char* _Source)
+	internal static unsafe int CopyWideString(CppImplementationDetails.WideNameBuffer* _Destination, char* _Source)
 	{
 		// The destination holds 256 wide characters including the terminator. wcscpy_s returns an
 		// error rather than truncating a longer source.

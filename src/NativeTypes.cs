@@ -8,22 +8,22 @@ internal struct AFX_MSGMAP
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct AblHeader
+internal struct FloatVectorStorage
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct AfmIdentity
+internal struct FloatAllocator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct AiqHeader
+internal struct FloatVectorCompressedPair
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct AirIdentity
+internal struct FloatAllocatorBase
 {
 }
 [NativeCppClass]
@@ -1154,7 +1154,7 @@ internal struct _iobuf
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct aaf
+internal struct EntityPointerVectorStorage
 {
 }
 [NativeCppClass]
@@ -1174,7 +1174,7 @@ internal struct acv
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct aeb
+internal struct EntityPointerVectorView
 {
 }
 [NativeCppClass]
@@ -1189,7 +1189,7 @@ internal struct ahc
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct ahy
+internal struct EntityPointerVectorCompressedPair
 {
 }
 [NativeCppClass]
@@ -1209,27 +1209,27 @@ internal struct ajg
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct anf
+internal struct DoubleVector
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct aob
+internal struct DoubleAllocator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct aod
+internal struct DoubleVectorStorage
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct aon
+internal struct NarrowStdStringAllocator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct api
+internal struct DoubleVectorCompressedPair
 {
 }
 [NativeCppClass]
@@ -1239,12 +1239,12 @@ internal struct apj
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct apk
+internal struct DoubleAllocatorBase
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct aps
+internal struct NarrowStdStringVectorCompressedPair
 {
 }
 [NativeCppClass]
@@ -1254,7 +1254,7 @@ internal struct apt
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct apu
+internal struct NarrowStdStringAllocatorBase
 {
 }
 [NativeCppClass]
@@ -1279,12 +1279,12 @@ internal struct azc
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-internal struct azd
+internal struct IntListStorage
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct aze
+internal struct IntListNode
 {
 }
 [NativeCppClass]
@@ -1299,37 +1299,37 @@ internal struct azg
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct azh
+internal struct IntListView
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct azi
+internal struct IntListAllocator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct azk
+internal struct IntListCompressedPair
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct azl
+internal struct IntListAllocatorBase
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct azo
+internal struct Vector3PairVectorIterator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct azr
+internal struct IntTreeIterator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct azt
+internal struct PointerRangeTreeIterator
 {
 }
 [NativeCppClass]
@@ -1339,7 +1339,7 @@ internal struct azu
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct azy
+internal struct Vector3PairVector
 {
 }
 [NativeCppClass]
@@ -1389,7 +1389,7 @@ internal struct baj
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bak
+internal struct TriangleVector
 {
 }
 [NativeCppClass]
@@ -1434,7 +1434,7 @@ internal struct bau
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bav
+internal struct EntityPointerVectorIterator
 {
 }
 [NativeCppClass]
@@ -1449,7 +1449,7 @@ internal struct baz
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 24)]
-internal struct bbe
+internal struct Vector3Pair
 {
 }
 [NativeCppClass]
@@ -1494,47 +1494,47 @@ internal struct bft
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct bfu
+internal struct Vector4f
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct bou
+internal struct PropKeyValueVector
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct bov
+internal struct PropKeyValueVectorStorage
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bow
+internal struct PropKeyValueAllocator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct boy
+internal struct PropKeyValueVectorView
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct boz
+internal struct EntityPointerAllocator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct bpb
+internal struct PropKeyValueVectorCompressedPair
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bpc
+internal struct EntityPointerAllocatorBase
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bpd
+internal struct PropKeyValueAllocatorBase
 {
 }
 [NativeCppClass]
@@ -1544,34 +1544,34 @@ internal struct bph
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bt
+internal struct NarrowStdStringVectorIterator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bu
+internal struct NarrowStdStringIterator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bv
+internal struct NarrowStdStringConstIterator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bw
+internal struct DoubleVectorIterator
 {
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct bx
+internal struct FloatVectorIterator
 {
 }
-namespace d
+namespace CppImplementationDetails
 {
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct aye
+    internal struct WidePathBuffer
     {
     }
     [NativeCppClass]
@@ -1585,7 +1585,7 @@ namespace d
     {
     }
 }
-namespace e
+namespace CrtImplementationDetails
 {
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
@@ -1595,7 +1595,7 @@ namespace e
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ko
+internal struct IntList
 {
 }
 [NativeCppClass]
@@ -1660,7 +1660,7 @@ internal struct tagVARIANT
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 24)]
-internal struct tg
+internal struct NarrowStdString
 {
 }
 [NativeCppClass]
@@ -1670,7 +1670,7 @@ internal struct uj
 }
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 12)]
-internal struct vg
+internal struct EntityPointerVector
 {
 }
 [NativeCppClass]
@@ -1691,7 +1691,7 @@ namespace f
     {
         [NativeCppClass]
         [StructLayout(LayoutKind.Sequential, Size = 4)]
-        internal struct baf
+        internal struct ControlCaptureLambda
         {
         }
     }

@@ -449,7 +449,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(e.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>

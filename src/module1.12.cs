@@ -12,7 +12,7 @@ internal static unsafe std.bkg* CastToNodeHandle(std.bjy* node)
 /// Element distance between two 4-byte slots; the byte difference is shifted right by 2, so 12
 /// bytes give 3.
 /// </summary>
-internal static unsafe int ComputeIndexDistance(std.aes* left, std.aes* _Right)
+internal static unsafe int ComputeIndexDistance(std.BodyVectorConstIterator* left, std.BodyVectorConstIterator* _Right)
 {
     // The shift binds looser than the subtraction, so the byte difference is computed first and
     // then divided by 4.
@@ -27,21 +27,21 @@ internal static unsafe std.bkg* CastToNodeHandleFromBkb(std.bkb* node)
 /// <summary>
 /// 178956970 is the largest count of 24-byte elements whose byte size still fits in 32 bits.
 /// </summary>
-internal static unsafe uint GetMaxAllocationCount(std.bkj* _Al)
+internal static unsafe uint GetMaxAllocationCount(std.IntPairTreeAllocatorBase* _Al)
 {
     return 178956970u;
 }
 
-internal static unsafe void NoOpAssignIterator(std.aes* target, std.aes* source)
+internal static unsafe void NoOpAssignIterator(std.BodyVectorConstIterator* target, std.BodyVectorConstIterator* source)
 {
 }
 
-internal static unsafe uint GetMaxElementCount(std.bkj* allocator)
+internal static unsafe uint GetMaxElementCount(std.IntPairTreeAllocatorBase* allocator)
 {
     return 178956970u;
 }
 
-internal static unsafe void AssignIntThroughPointer(std.azl* _Al, int* _Ptr, int* value)
+internal static unsafe void AssignIntThroughPointer(std.IntListAllocatorBase* _Al, int* _Ptr, int* value)
 {
     if (_Ptr != null)
     {
@@ -49,7 +49,7 @@ internal static unsafe void AssignIntThroughPointer(std.azl* _Al, int* _Ptr, int
     }
 }
 
-internal static unsafe void CopyPairValueFromK(std.bkj* _Al, std.bjq* _Ptr, std.bkk* value)
+internal static unsafe void CopyPairValueFromK(std.IntPairTreeAllocatorBase* _Al, std.IntPair* _Ptr, std.bkk* value)
 {
     if (_Ptr != null)
     {
@@ -58,7 +58,7 @@ internal static unsafe void CopyPairValueFromK(std.bkj* _Al, std.bjq* _Ptr, std.
     }
 }
 
-internal static unsafe std.bjw* PassThroughNode(std.bjr* allocator, std.bjw* _Node, std.bjq* unused)
+internal static unsafe std.IntPairTreeNode* PassThroughNode(std.IntPairTree* allocator, std.IntPairTreeNode* _Node, std.IntPair* unused)
 {
     return _Node;
 }
@@ -73,7 +73,7 @@ internal static unsafe std.bjp* ForwardArgumentPointer(std.bjp* _Arg)
     return _Arg;
 }
 
-internal static unsafe void CopyPairValueFromM(std.bkj* _Al, std.bjq* _Ptr, std.bkm* value)
+internal static unsafe void CopyPairValueFromM(std.IntPairTreeAllocatorBase* _Al, std.IntPair* _Ptr, std.bkm* value)
 {
     if (_Ptr != null)
     {
@@ -82,7 +82,7 @@ internal static unsafe void CopyPairValueFromM(std.bkj* _Al, std.bjq* _Ptr, std.
     }
 }
 
-internal static unsafe void CopyPairValueFromN(std.bkj* _Al, std.bjq* _Ptr, std.bkn* value)
+internal static unsafe void CopyPairValueFromN(std.IntPairTreeAllocatorBase* _Al, std.IntPair* _Ptr, std.bkn* value)
 {
     if (_Ptr != null)
     {
@@ -130,12 +130,12 @@ internal static unsafe short* CopyShortBlock(short* _First, short* _Last, short*
     return (short*)((int)byteCount + (nint)_Dest);
 }
 
-internal static unsafe BstBody** DereferenceBodyIterator(std.aax* iterator)
+internal static unsafe BstBody** DereferenceBodyIterator(std.BodyVectorIterator* iterator)
 {
     return (BstBody**)*(int*)iterator;
 }
 
-internal static unsafe void StoreIntValue(std.azl* allocator, int* _Ptr, int* value)
+internal static unsafe void StoreIntValue(std.IntListAllocatorBase* allocator, int* _Ptr, int* value)
 {
     if (_Ptr != null)
     {
@@ -143,7 +143,7 @@ internal static unsafe void StoreIntValue(std.azl* allocator, int* _Ptr, int* va
     }
 }
 
-internal static unsafe void AssignPairFromK(std.bkj* allocator, std.bjq* _Ptr, std.bkk* value)
+internal static unsafe void AssignPairFromK(std.IntPairTreeAllocatorBase* allocator, std.IntPair* _Ptr, std.bkk* value)
 {
     if (_Ptr != null)
     {
@@ -152,7 +152,7 @@ internal static unsafe void AssignPairFromK(std.bkj* allocator, std.bjq* _Ptr, s
     }
 }
 
-internal static unsafe void AssignPairFromM(std.bkj* allocator, std.bjq* _Ptr, std.bkm* value)
+internal static unsafe void AssignPairFromM(std.IntPairTreeAllocatorBase* allocator, std.IntPair* _Ptr, std.bkm* value)
 {
     if (_Ptr != null)
     {
@@ -161,7 +161,7 @@ internal static unsafe void AssignPairFromM(std.bkj* allocator, std.bjq* _Ptr, s
     }
 }
 
-internal static unsafe void AssignPairFromN(std.bkj* allocator, std.bjq* _Ptr, std.bkn* value)
+internal static unsafe void AssignPairFromN(std.IntPairTreeAllocatorBase* allocator, std.IntPair* _Ptr, std.bkn* value)
 {
     if (_Ptr != null)
     {
@@ -202,21 +202,21 @@ internal static unsafe void ReverseBodyRange(BstBody** _First, BstBody** _Last)
     }
 }
 
-internal static unsafe std.bjq* AssignPairFromKValue(std.bjq* pair, std.bkk* _Right)
+internal static unsafe std.IntPair* AssignPairFromKValue(std.IntPair* pair, std.bkk* _Right)
 {
     *(int*)pair = *(int*)_Right;
     *(int*)((nint)pair + 4) = *(int*)((nint)_Right + 4);
     return pair;
 }
 
-internal static unsafe std.bjq* AssignPairFromMValue(std.bjq* pair, std.bkm* _Right)
+internal static unsafe std.IntPair* AssignPairFromMValue(std.IntPair* pair, std.bkm* _Right)
 {
     *(int*)pair = *(int*)_Right;
     *(int*)((nint)pair + 4) = *(int*)((nint)_Right + 4);
     return pair;
 }
 
-internal static unsafe std.bjq* AssignPairFromNValue(std.bjq* pair, std.bkn* _Right)
+internal static unsafe std.IntPair* AssignPairFromNValue(std.IntPair* pair, std.bkn* _Right)
 {
     *(int*)pair = *(int*)_Right;
     *(int*)((nint)pair + 4) = *(int*)((nint)_Right + 4);
@@ -267,19 +267,19 @@ internal static unsafe float* CopyFloatRange(float* _First, float* _Last, float*
 /// <summary>
 /// Moves the stored pointer by a number of 4-byte elements; an offset of 3 adds 12 bytes.
 /// </summary>
-internal static unsafe std.aes* AdvancePointer(std.aes* iterator, int _Off)
+internal static unsafe std.BodyVectorConstIterator* AdvancePointer(std.BodyVectorConstIterator* iterator, int _Off)
 {
     *(int*)iterator = *(int*)iterator + (_Off << 2);
     return iterator;
 }
 
-internal static unsafe std.aax* AdvanceIterator(std.aax* iterator, int _Off)
+internal static unsafe std.BodyVectorIterator* AdvanceIterator(std.BodyVectorIterator* iterator, int _Off)
 {
     *(int*)iterator = *(int*)iterator + (_Off << 2);
     return iterator;
 }
 
-internal static unsafe float** GetSecondFieldPointer(std.AblHeader* header)
+internal static unsafe float** GetSecondFieldPointer(std.FloatVectorStorage* header)
 {
     return (float**)((nint)header + 8);
 }
@@ -293,19 +293,19 @@ internal static unsafe uint GetElementCount(std.VyHandle* vector)
     return (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
 }
 
-internal static unsafe std.aes* MakeBodyIterator(std.aes* iterator, BstBody** _Parg, std._Container_base0* _Pvector)
+internal static unsafe std.BodyVectorConstIterator* MakeBodyIterator(std.BodyVectorConstIterator* iterator, BstBody** _Parg, std._Container_base0* _Pvector)
 {
     *(int*)iterator = (int)_Parg;
     return iterator;
 }
 
-internal static unsafe std.aax* MakeBodyIteratorAlt(std.aax* iterator, BstBody** _Parg, std._Container_base0* _Pvector)
+internal static unsafe std.BodyVectorIterator* MakeBodyIteratorAlt(std.BodyVectorIterator* iterator, BstBody** _Parg, std._Container_base0* _Pvector)
 {
     *(int*)iterator = (int)_Parg;
     return iterator;
 }
 
-internal static unsafe std.aax* CopyIteratorFromOffset(std.BodyVector* vector, std.aax* result)
+internal static unsafe std.BodyVectorIterator* CopyIteratorFromOffset(std.BodyVector* vector, std.BodyVectorIterator* result)
 {
     *(int*)result = *(int*)((nint)vector + 4);
     return result;
@@ -324,63 +324,63 @@ internal static unsafe void ReleaseBuffer(RangeInfo* range)
     *(int*)((nint)range + 16) = 0;
 }
 
-internal static unsafe void NoOpResetVector(std.abk* vector)
+internal static unsafe void NoOpResetVector(std.ShortVectorStorage* vector)
 {
 }
 
-internal static unsafe void NoOpCopyShorts(short* first, short* last, std.afj* allocator, std.AllocatorTag tag)
+internal static unsafe void NoOpCopyShorts(short* first, short* last, std.ShortAllocator* allocator, std.AllocatorTag tag)
 {
 }
 
-internal static unsafe void NoOpDestroyShorts(short* _First, short* _Last, std.afj* _Al)
+internal static unsafe void NoOpDestroyShorts(short* _First, short* _Last, std.ShortAllocator* _Al)
 {
 }
 
-internal static unsafe void NoOpReleaseShorts(std.vx* vector, short* _First, short* _Last)
+internal static unsafe void NoOpReleaseShorts(std.ShortVector* vector, short* _First, short* _Last)
 {
 }
 
-internal static unsafe void DeallocateShorts(std.aip* allocator, short* _Ptr, uint _Count)
-{
-    FreeArray((void*)_Ptr, _Count, 2u);
-}
-
-internal static unsafe void DeallocateShortBuffer(std.afj* allocator, short* _Ptr, uint _Count)
+internal static unsafe void DeallocateShorts(std.ShortAllocatorBase* allocator, short* _Ptr, uint _Count)
 {
     FreeArray((void*)_Ptr, _Count, 2u);
 }
 
-internal static unsafe std.afj* CastToShortAllocator(std.aio* pair)
+internal static unsafe void DeallocateShortBuffer(std.ShortAllocator* allocator, short* _Ptr, uint _Count)
 {
-    return (std.afj*)pair;
+    FreeArray((void*)_Ptr, _Count, 2u);
 }
 
-internal static unsafe std.afj* CastToShortAllocatorFromAbk(std.abk* vector)
+internal static unsafe std.ShortAllocator* CastToShortAllocator(std.ShortVectorCompressedPair* pair)
 {
-    return (std.afj*)vector;
+    return (std.ShortAllocator*)pair;
 }
 
-internal static unsafe short** GetShortPointerStart(std.abk* vector)
+internal static unsafe std.ShortAllocator* CastToShortAllocatorFromStorage(std.ShortVectorStorage* vector)
+{
+    return (std.ShortAllocator*)vector;
+}
+
+internal static unsafe short** GetShortPointerStart(std.ShortVectorStorage* vector)
 {
     return (short**)vector;
 }
 
-internal static unsafe short** GetShortPointerEnd(std.abk* vector)
+internal static unsafe short** GetShortPointerEnd(std.ShortVectorStorage* vector)
 {
     return (short**)((nint)vector + 4);
 }
 
-internal static unsafe std.afl* CastToShortLayout(std.aio* pair)
+internal static unsafe std.ShortVectorView* CastToShortLayout(std.ShortVectorCompressedPair* pair)
 {
-    return (std.afl*)pair;
+    return (std.ShortVectorView*)pair;
 }
 
-internal static unsafe std.afl* CastToShortLayoutFromAbk(std.abk* vector)
+internal static unsafe std.ShortVectorView* CastToShortLayoutFromStorage(std.ShortVectorStorage* vector)
 {
-    return (std.afl*)vector;
+    return (std.ShortVectorView*)vector;
 }
 
-internal static unsafe short** GetShortPointerCapacity(std.abk* vector)
+internal static unsafe short** GetShortPointerCapacity(std.ShortVectorStorage* vector)
 {
     return (short**)((nint)vector + 8);
 }
@@ -389,7 +389,7 @@ internal static unsafe short** GetShortPointerCapacity(std.abk* vector)
 /// Frees the short buffer with its full capacity (the byte distance shifted right by 1 gives 2-byte
 /// elements), then zeroes the pointers so that a repeated clear is harmless.
 /// </summary>
-internal static unsafe void DeallocateAndClearShorts(std.vx* vector)
+internal static unsafe void DeallocateAndClearShorts(std.ShortVector* vector)
 {
     uint buffer = (uint)(*(int*)vector);
     if (buffer != 0u)
@@ -401,22 +401,22 @@ internal static unsafe void DeallocateAndClearShorts(std.vx* vector)
     }
 }
 
-internal static unsafe void ClearShortVector(std.vx* vector)
+internal static unsafe void ClearShortVector(std.ShortVector* vector)
 {
     DeallocateAndClearShorts(vector);
 }
 
-internal static unsafe std.aip* IdentityAllocator(std.aip* allocator)
+internal static unsafe std.ShortAllocatorBase* IdentityAllocator(std.ShortAllocatorBase* allocator)
 {
     return allocator;
 }
 
-internal static unsafe std.afj* IdentityShortAllocator(std.afj* allocator)
+internal static unsafe std.ShortAllocator* IdentityShortAllocator(std.ShortAllocator* allocator)
 {
     return allocator;
 }
 
-internal static unsafe std.afl* ZeroInitAfl(std.afl* layout)
+internal static unsafe std.ShortVectorView* ZeroInitShortVectorView(std.ShortVectorView* layout)
 {
     *(int*)layout = 0;
     *(int*)((nint)layout + 4) = 0;
@@ -424,7 +424,7 @@ internal static unsafe std.afl* ZeroInitAfl(std.afl* layout)
     return layout;
 }
 
-internal static unsafe std.aio* ZeroInitAio(std.aio* pair, std._Zero_then_variadic_args_t tag)
+internal static unsafe std.ShortVectorCompressedPair* ZeroInitShortVectorCompressedPair(std.ShortVectorCompressedPair* pair, std._Zero_then_variadic_args_t tag)
 {
     *(int*)pair = 0;
     *(int*)((nint)pair + 4) = 0;
@@ -432,7 +432,7 @@ internal static unsafe std.aio* ZeroInitAio(std.aio* pair, std._Zero_then_variad
     return pair;
 }
 
-internal static unsafe std.abk* ZeroInitAbk(std.abk* vector)
+internal static unsafe std.ShortVectorStorage* ZeroInitShortVectorStorage(std.ShortVectorStorage* vector)
 {
     *(int*)vector = 0;
     *(int*)((nint)vector + 4) = 0;
@@ -440,7 +440,7 @@ internal static unsafe std.abk* ZeroInitAbk(std.abk* vector)
     return vector;
 }
 
-internal static unsafe std.vx* ZeroInitVx(std.vx* vector)
+internal static unsafe std.ShortVector* ZeroInitShortVector(std.ShortVector* vector)
 {
     *(int*)vector = 0;
     *(int*)((nint)vector + 4) = 0;
@@ -1094,12 +1094,12 @@ internal static unsafe std.afx* GetAfxFromWe(std.we* stream)
     return (std.afx*)(*(int*)stream + 16);
 }
 
-internal static unsafe std.tg* GetTgAtOffset(std.ani* vector, uint _Pos)
+internal static unsafe std.NarrowStdString* GetNarrowStdStringAtOffset(std.NarrowStdStringVector* vector, uint _Pos)
 {
-    return (std.tg*)((int)(_Pos * 24u) + *(int*)vector);
+    return (std.NarrowStdString*)((int)(_Pos * 24u) + *(int*)vector);
 }
 
-internal static unsafe std.ani* ZeroInitAni(std.ani* vector)
+internal static unsafe std.NarrowStdStringVector* ZeroInitNarrowStdStringVector(std.NarrowStdStringVector* vector)
 {
     *(int*)vector = 0;
     *(int*)((nint)vector + 4) = 0;
@@ -1112,9 +1112,9 @@ internal static unsafe std.ani* ZeroInitAni(std.ani* vector)
 /// treat the file as raw wide characters; a real facet is kept and the buffer is reset after it is
 /// stored.
 /// </summary>
-internal static unsafe void ImbueBlsLocale(std.bls* fileBuffer, std.locale* _Loc)
+internal static unsafe void ImbueWideFileBufferLocale(std.WideFileBuffer* fileBuffer, std.locale* _Loc)
 {
-    std.tj* facet = UseCodecvtFacet(_Loc);
+    std.WideCodecvt* facet = UseCodecvtFacet(_Loc);
     if (CodecvtAlwaysNoconv((std.codecvt_base*)facet))
     {
         *(int*)((nint)fileBuffer + 56) = 0;
@@ -1122,14 +1122,14 @@ internal static unsafe void ImbueBlsLocale(std.bls* fileBuffer, std.locale* _Loc
     else
     {
         *(int*)((nint)fileBuffer + 56) = (int)facet;
-        InitStreamBuffer((std.xd*)fileBuffer);
+        InitStreamBuffer((std.WideStreamBuffer*)fileBuffer);
     }
 }
 
 /// <summary>
 /// Returns the stream buffer on success and null when no file is open or setvbuf fails.
 /// </summary>
-internal static unsafe std.xd* SetBlsBuffer(std.bls* fileBuffer, char* _Buffer, long _Count)
+internal static unsafe std.WideStreamBuffer* SetWideFileBufferBuffer(std.WideFileBuffer* fileBuffer, char* _Buffer, long _Count)
 {
     _iobuf* file = *(_iobuf**)((nint)fileBuffer + 76);
     if (file != null)
@@ -1143,8 +1143,8 @@ internal static unsafe std.xd* SetBlsBuffer(std.bls* fileBuffer, char* _Buffer, 
         {
             // After the buffer changes, the file buffer is initialised again for the open file so
             // its get and put pointers match the new buffering.
-            InitFileBuffer(fileBuffer, file, std.bls._Initfl._Openfl);
-            return (std.xd*)fileBuffer;
+            InitFileBuffer(fileBuffer, file, std.WideFileBuffer._Initfl._Openfl);
+            return (std.WideStreamBuffer*)fileBuffer;
         }
     }
     return null;
@@ -1154,9 +1154,9 @@ internal static unsafe std.xd* SetBlsBuffer(std.bls* fileBuffer, char* _Buffer, 
 /// Pushes a character back into the file buffer, returning the character on success, 0 when an eof
 /// marker (65535) is put back over buffered input, and 65535 when nothing could be put back.
 /// </summary>
-internal static unsafe ushort UngetBlsChar(std.bls* fileBuffer, ushort _Meta)
+internal static unsafe ushort UngetWideFileBufferChar(std.WideFileBuffer* fileBuffer, ushort _Meta)
 {
-    std.xd* streamBuffer = (std.xd*)fileBuffer;
+    std.WideStreamBuffer* streamBuffer = (std.WideStreamBuffer*)fileBuffer;
     // First choice is to step back inside the current get area, which works only when a read
     // position exists and lies past the start of the buffer.
     if (GetReadPointer(streamBuffer) != null && (nuint)(nint)GetReadBufferStart(streamBuffer) < (nuint)(nint)GetReadPointer(streamBuffer))

@@ -725,7 +725,7 @@ internal partial class Module1
 	/// The destination is treated as 512 wide characters. wcscpy_s returns nonzero if the source
 	/// does not fit, including its terminator.
 	/// </summary>
-	internal unsafe static int CopyWideString(d.WideStringBuffer* _Destination, char* _Source)
+	internal unsafe static int CopyWideString(CppImplementationDetails.WideStringBuffer* _Destination, char* _Source)
 	{
 		return wcscpy_s((char*)_Destination, 512u, _Source);
 	}
@@ -1161,7 +1161,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DeleteRecordArrayBog(std.BogAllocator* __formal, std.RecordVector* _Ptr, uint _Count)
+	internal unsafe static void DeleteRecordArrayWithRecordVectorAllocator(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr, uint _Count)
 	{
 		checked
 		{
@@ -1184,12 +1184,12 @@ internal partial class Module1
 		return (std.RecordAllocator*)@this;
 	}
 
-	internal unsafe static uint GetMaxBogCount(std.BogAllocator* __formal)
+	internal unsafe static uint GetMaxRecordVectorAllocatorCount(std.RecordVectorAllocator* __formal)
 	{
 		return 357913941u;
 	}
 
-	internal unsafe static std.RecordVector* AllocateBogRecords(std.BogAllocator* _This, uint _Count)
+	internal unsafe static std.RecordVector* AllocateRecordsWithRecordVectorAllocator(std.RecordVectorAllocator* _This, uint _Count)
 	{
 		checked
 		{
@@ -1197,7 +1197,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static uint GetMaxBogCountAlt(std.BogAllocator* _This)
+	internal unsafe static uint GetMaxRecordVectorAllocatorCountAlt(std.RecordVectorAllocator* _This)
 	{
 		return 357913941u;
 	}
@@ -1297,7 +1297,7 @@ internal partial class Module1
 		return _This;
 	}
 
-	internal unsafe static std.BogAllocator* ForwardBogAllocator(std.BogAllocator* _This)
+	internal unsafe static std.RecordVectorAllocator* ForwardRecordVectorAllocator(std.RecordVectorAllocator* _This)
 	{
 		return _This;
 	}
@@ -1307,7 +1307,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static void ConstructRecordBog(std.BogAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
+	internal unsafe static void ConstructRecordWithRecordVectorAllocator(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
 	{
 		std.RecordVector* ptr = _Ptr;
 		bool cleanup = false;
@@ -1333,7 +1333,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static void ConstructRecordBogAlt(std.BogAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
+	internal unsafe static void ConstructRecordWithRecordVectorAllocatorAlt(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
 	{
 		std.RecordVector* ptr = _Ptr;
 		bool cleanup = false;
@@ -1363,7 +1363,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ConstructRecordBogThird(std.BogAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
+	internal unsafe static void ConstructRecordWithRecordVectorAllocatorThird(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
 	{
 		std.RecordVector* ptr = _Ptr;
 		bool cleanup = false;
@@ -1384,7 +1384,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ConstructRecordBogFourth(std.BogAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
+	internal unsafe static void ConstructRecordWithRecordVectorAllocatorFourth(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
 	{
 		std.RecordVector* ptr = _Ptr;
 		bool cleanup = false;
@@ -1423,7 +1423,7 @@ internal partial class Module1
 		DestroyRecord(_Ptr);
 	}
 
-	internal unsafe static void DestroyRecordPtrBog(std.BogAllocator* __formal, std.RecordVector* _Ptr)
+	internal unsafe static void DestroyRecordPtrWithRecordVectorAllocator(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr)
 	{
 		DestroyRecord(_Ptr);
 	}
@@ -1441,7 +1441,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DestroyRecordPtrBogAlt(std.BogAllocator* __formal, std.RecordVector* _Ptr)
+	internal unsafe static void DestroyRecordPtrWithRecordVectorAllocatorAlt(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr)
 	{
 		DestroyRecord(_Ptr);
 	}
@@ -1468,7 +1468,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal unsafe static void AssignRecordBogIfNotNull(std.BogAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
+	internal unsafe static void AssignRecordWithRecordVectorAllocatorIfNotNull(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
 	{
 		if (_Ptr != null)
 		{
@@ -1476,7 +1476,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void AssignRecordBogIfNotNullAlt(std.BogAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
+	internal unsafe static void AssignRecordWithRecordVectorAllocatorIfNotNullAlt(std.RecordVectorAllocator* __formal, std.RecordVector* _Ptr, std.RecordVector* cVal)
 	{
 		if (_Ptr != null)
 		{

@@ -412,7 +412,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void DestroyAndFreeAzy(azy* a);
+    internal unsafe static extern void DestroyAndFreeAzy(Vector3PairVector* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -464,7 +464,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void eyu(std.pq* a);
+    internal unsafe static extern void eyu(std.ShStringMapIteratorBase* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -472,7 +472,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.pj* AllocateStringTreeHead(std.pl* a);
+    internal unsafe static extern std.ShStringMapNode* AllocateStringTreeHead(std.ShStringMapStorage* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -480,15 +480,15 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.pj* BuyStringTreeNode(std.pl* a, std.ov* _Val);
+    internal unsafe static extern std.ShStringMapNode* BuyStringTreeNode(std.ShStringMapStorage* a, std.ShStringMapEmplacePair* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void InsertStringTreeNode(std.oy* a, std.qd* result, [MarshalAs(UnmanagedType.U1)] bool _Multi, std.ox* _Keyval, std.pj* _Newnode);
+    internal unsafe static extern void InsertStringTreeNode(std.ShStringMapTree* a, std.ShStringMapInsertResult* result, [MarshalAs(UnmanagedType.U1)] bool _Multi, std.ShStringMapValue* _Keyval, std.ShStringMapNode* _Newnode);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fct(std.pq* a);
+    internal unsafe static extern void fct(std.ShStringMapIteratorBase* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -532,23 +532,23 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void TidyNarrowString(tg* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
+    internal unsafe static extern void TidyNarrowString(NarrowStdString* str, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void CopyNarrowString(tg* str, tg* _Right);
+    internal unsafe static extern void CopyNarrowString(NarrowStdString* str, NarrowStdString* _Right);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ResizeNarrowString(tg* str, uint _Newsize, int _Ch);
+    internal unsafe static extern void ResizeNarrowString(NarrowStdString* str, uint _Newsize, int _Ch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void MarshalToNarrowString(string value, tg* str);
+    internal unsafe static extern void MarshalToNarrowString(string value, NarrowStdString* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void CopyConstructNarrowString(apu* _Al, tg* _Ptr, tg* _Val);
+    internal unsafe static extern void CopyConstructNarrowString(NarrowStdStringAllocatorBase* _Al, NarrowStdString* _Ptr, NarrowStdString* _Val);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -560,7 +560,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void fub(std.aik* iterator);
+    internal unsafe static extern void fub(std.TreeNode2IteratorBase* iterator);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -592,7 +592,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void TidyTriangleVector(bak* a);
+    internal unsafe static extern void TidyTriangleVector(TriangleVector* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -600,7 +600,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* AllocateBadHead(std.bbt* a);
+    internal unsafe static extern void* AllocateBadHead(std.IntToVector3dMapStorage* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -608,7 +608,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void* AllocateBaaHead(std.bbz* a);
+    internal unsafe static extern void* AllocateBaaHead(std.IntToVectorMapStorage* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -616,19 +616,19 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void hwv(std.bbh* a);
+    internal unsafe static extern void hwv(std.IntToVector3dMapIteratorBase* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void hww(std.bbr* a);
+    internal unsafe static extern void hww(std.IntToVectorMapIteratorBase* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void TidyWideStringVector(std.vd* a);
+    internal unsafe static extern void TidyWideStringVector(std.WideStringVector* a);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern WideStringHeader* UninitializedCopyWideStrings(WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Dest, std.bfc* _Al);
+    internal unsafe static extern WideStringHeader* UninitializedCopyWideStrings(WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Dest, std.WideStringElementAllocator* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -676,11 +676,11 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void SetPutbackGetArea(std.bls* fileBuffer);
+    internal unsafe static extern void SetPutbackGetArea(std.WideFileBuffer* fileBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void InitFileBuffer(std.bls* fileBuffer, _iobuf* file, std.bls._Initfl which);
+    internal unsafe static extern void InitFileBuffer(std.WideFileBuffer* fileBuffer, _iobuf* file, std.WideFileBuffer._Initfl which);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -688,7 +688,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern std.tj* UseCodecvtFacet(std.locale* _Loc);
+    internal unsafe static extern std.WideCodecvt* UseCodecvtFacet(std.locale* _Loc);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -720,15 +720,15 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void DecrementReadPointer(std.xd* streamBuffer);
+    internal unsafe static extern void DecrementReadPointer(std.WideStreamBuffer* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* GetReadBufferStart(std.xd* streamBuffer);
+    internal unsafe static extern char* GetReadBufferStart(std.WideStreamBuffer* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void InitStreamBuffer(std.xd* streamBuffer);
+    internal unsafe static extern void InitStreamBuffer(std.WideStreamBuffer* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -737,7 +737,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* GetReadPointer(std.xd* streamBuffer);
+    internal unsafe static extern char* GetReadPointer(std.WideStreamBuffer* streamBuffer);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

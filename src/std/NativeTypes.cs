@@ -5,7 +5,7 @@ namespace std
 {
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct AblHeader
+    internal struct FloatVectorStorage
     {
     }
     [NativeCppClass]
@@ -220,17 +220,17 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 1)]
-    internal struct BogAllocator
+    internal struct RecordVectorAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct BstNodeHolderHj
+    internal struct BstNodePointerVectorStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct BstNodeHolderHk
+    internal struct BstNodePointerVectorCompressedPair
     {
     }
     [NativeCppClass]
@@ -405,22 +405,22 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct IntAllocMa
+    internal struct IntPointerAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct IntArrayMw
+    internal struct IntPointerAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct IntIterKr
+    internal struct IntVectorIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct IntPtrKu
+    internal struct IntPointerVectorIterator
     {
     }
     [NativeCppClass]
@@ -515,12 +515,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct MapNodeRefSourceY
+    internal struct WideStringCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 20)]
-    internal struct MapNodeRefSourceZ
+    internal struct WideStringStorage
     {
     }
     [NativeCppClass]
@@ -845,7 +845,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct VecKe
+    internal struct UIntVectorView
     {
     }
     [NativeCppClass]
@@ -970,17 +970,17 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct aad
+    internal struct WideStringVectorStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct aaf
+    internal struct EntityPointerVectorStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct aai
+    internal struct GridLineVectorStorage
     {
     }
     [NativeCppClass]
@@ -990,12 +990,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct aax
+    internal struct BodyVectorIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct abk
+    internal struct ShortVectorStorage
     {
     }
     [NativeCppClass]
@@ -1010,12 +1010,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct adz
+    internal struct WideStringVectorView
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct aeb
+    internal struct EntityPointerVectorView
     {
     }
     [NativeCppClass]
@@ -1025,17 +1025,17 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct aes
+    internal struct BodyVectorConstIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct afj
+    internal struct ShortAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct afl
+    internal struct ShortVectorView
     {
     }
     [NativeCppClass]
@@ -1050,57 +1050,57 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ahw
+    internal struct WideStringVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ahy
+    internal struct EntityPointerVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct aik
+    internal struct TreeNode2IteratorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct aio
+    internal struct ShortVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct aip
+    internal struct ShortAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct ajg
+    internal struct TreeNode2Value
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ani
+    internal struct NarrowStdStringVector
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct azl
+    internal struct IntListAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct azo
+    internal struct Vector3PairVectorIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct azw
+    internal struct EmptyIndexSequence
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct azx
+    internal struct IndexSequenceOfZero
     {
     }
     [NativeCppClass]
@@ -1110,42 +1110,42 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bal
+    internal struct IntToVector3dMapIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 32)]
-    internal struct bam
+    internal struct IntToVector3dMapValue
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct ban
+    internal struct IntToVector3dMapTree
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bap
+    internal struct IntToVectorMapIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 16)]
-    internal struct baq
+    internal struct IntToVectorMapValue
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bar
+    internal struct IntToVectorMapTree
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bbh
+    internal struct IntToVector3dMapIteratorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bbi
+    internal struct IntToVector3dMapNode
     {
     }
     [NativeCppClass]
@@ -1160,17 +1160,17 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bbr
+    internal struct IntToVectorMapIteratorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bbs
+    internal struct IntToVectorMapNode
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bbt
+    internal struct IntToVector3dMapStorage
     {
     }
     [NativeCppClass]
@@ -1185,12 +1185,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bbz
+    internal struct IntToVectorMapStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bcu
+    internal struct IntToVectorMapCompressedPair
     {
     }
     [NativeCppClass]
@@ -1215,22 +1215,22 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bdf
+    internal struct IntToVector3dMapCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bdg
+    internal struct IntToVector3dMapAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bdi
+    internal struct IntToVectorMapAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bdj
+    internal struct Vector3PairAllocator
     {
     }
     [NativeCppClass]
@@ -1240,77 +1240,77 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bdr
+    internal struct IntToVector3dMapAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bdt
+    internal struct IntToVectorMapAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct beu
+    internal struct IntRefTuple
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bev
+    internal struct IntRefTupleValue
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct bex
+    internal struct WideCharPointerVector
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct bey
+    internal struct WideCharPointerVectorStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bez
+    internal struct WideCharPointerAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bf
+    internal struct TreeNode2ConstIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bfb
+    internal struct WideStringVectorIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bfc
+    internal struct WideStringElementAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct bff
+    internal struct WideCharPointerVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct bfg
+    internal struct WideCharPointerVectorView
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bfh
+    internal struct WideStringVectorConstIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bfi
+    internal struct WideCharPointerAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bfk
+    internal struct WideStringElementAllocatorBase
     {
     }
     [NativeCppClass]
@@ -1320,17 +1320,17 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct bjq
+    internal struct IntPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bjr
+    internal struct IntPairTree
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bjw
+    internal struct IntPairTreeNode
     {
     }
     [NativeCppClass]
@@ -1350,7 +1350,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct bkj
+    internal struct IntPairTreeAllocatorBase
     {
     }
     [NativeCppClass]
@@ -1435,7 +1435,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 80)]
-    internal struct bls
+    internal struct WideFileBuffer
     {
         internal enum _Initfl
         {
@@ -1479,37 +1479,37 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct oo
+    internal struct WideStringConstIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct ot
+    internal struct ShStringMapConstIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct ou
+    internal struct ShStringMap
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct ov
+    internal struct ShStringMapEmplacePair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct ow
+    internal struct ShStringMapIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct ox
+    internal struct ShStringMapValue
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct oy
+    internal struct ShStringMapTree
     {
     }
     [NativeCppClass]
@@ -1534,12 +1534,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct pd
+    internal struct MeshBlockPointerVectorConstIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct pe
+    internal struct MeshBlockPointerVectorIterator
     {
     }
     [NativeCppClass]
@@ -1549,22 +1549,22 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 44)]
-    internal struct pj
+    internal struct ShStringMapNode
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct pk
+    internal struct ShStringMapView
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct pl
+    internal struct ShStringMapStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct pm
+    internal struct ShStringLess
     {
     }
     [NativeCppClass]
@@ -1584,7 +1584,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct pq
+    internal struct ShStringMapIteratorBase
     {
     }
     [NativeCppClass]
@@ -1594,12 +1594,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct ps
+    internal struct ShStringMapOuterCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct pu
+    internal struct ShStringMapCompressedPair
     {
     }
     [NativeCppClass]
@@ -1614,17 +1614,17 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct qa
+    internal struct ShStringMapAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct qb
+    internal struct ShStringMapAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct qd
+    internal struct ShStringMapInsertResult
     {
     }
     [NativeCppClass]
@@ -1639,17 +1639,17 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 24)]
-    internal struct tg
+    internal struct NarrowStdString
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct tj
+    internal struct WideCodecvt
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct tq
+    internal struct EmptyTuple
     {
     }
     [NativeCppClass]
@@ -1659,22 +1659,22 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct vd
+    internal struct WideStringVector
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct vi
+    internal struct GridLineVector
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct vs
+    internal struct TreeNode2Iterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct vx
+    internal struct ShortVector
     {
     }
     [NativeCppClass]
@@ -1684,7 +1684,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct xd
+    internal struct WideStreamBuffer
     {
     }
     [NativeCppClass]
