@@ -741,27 +741,27 @@ internal partial class Module1 {
 	/// Every animation call below passes the int stored at offset 16 of the control as the handle
 	/// to the engine, so that field must be set before any of them is used.
 	/// </summary>
-	internal static unsafe void SetControlId(JalreRexCtrl* a, int id) {
+	internal static unsafe void DeleteAnimation(JalreRexCtrl* a, int id) {
 		Animation_Delete(*(int*)((byte*)a + 16), id);
 	}
 
-	internal static unsafe void ResetControl(JalreRexCtrl* a) {
+	internal static unsafe void ClearAnimations(JalreRexCtrl* a) {
 		Animation_Clear(*(int*)((byte*)a + 16));
 	}
 
-	internal static unsafe void StartControlId(JalreRexCtrl* a, int id) {
+	internal static unsafe void SelectAnimation(JalreRexCtrl* a, int id) {
 		Animation_Select(*(int*)((byte*)a + 16), id);
 	}
 
-	internal static unsafe void SetAnimationPosition(JalreRexCtrl* a, [MarshalAs(UnmanagedType.U1)] bool bCurrentPosition, float fTime) {
+	internal static unsafe void StartAnimation(JalreRexCtrl* a, [MarshalAs(UnmanagedType.U1)] bool bCurrentPosition, float fTime) {
 		Animation_Start(*(int*)((byte*)a + 16), bCurrentPosition, fTime);
 	}
 
-	internal static unsafe float GetAnimationTime(JalreRexCtrl* a) {
+	internal static unsafe float PauseAnimation(JalreRexCtrl* a) {
 		return Animation_Pause(*(int*)((byte*)a + 16));
 	}
 
-	internal static unsafe int RunAnimation(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel) {
+	internal static unsafe int AddAnimationKey(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel) {
 		return Animation_AddKey(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel);
 	}
 
@@ -769,19 +769,19 @@ internal partial class Module1 {
 	/// pChangedNodeIdx is passed through unchanged together with changedCount; this method checks
 	/// neither of them.
 	/// </summary>
-	internal static unsafe int RunAnimationChanged(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel, int baselineKeyID, int* pChangedNodeIdx, int changedCount) {
+	internal static unsafe int AddAnimationKeyChanged(JalreRexCtrl* a, float fTime, [MarshalAs(UnmanagedType.U1)] bool bUseCamera, [MarshalAs(UnmanagedType.U1)] bool bUseModel, int baselineKeyID, int* pChangedNodeIdx, int changedCount) {
 		return Animation_AddKeyWithChangedNodes(*(int*)((byte*)a + 16), fTime, bUseCamera, bUseModel, baselineKeyID, pChangedNodeIdx, changedCount);
 	}
 
-	internal static unsafe int GetKeyFrameValue(JalreRexCtrl* a, float fTime, int keyid) {
+	internal static unsafe int CopyAnimationKey(JalreRexCtrl* a, float fTime, int keyid) {
 		return Animation_CopyKey(*(int*)((byte*)a + 16), fTime, keyid);
 	}
 
-	internal static unsafe void SetKeyFrameTime(JalreRexCtrl* a, int keyid, float fTime) {
+	internal static unsafe void MoveAnimationKey(JalreRexCtrl* a, int keyid, float fTime) {
 		Animation_MoveKey(*(int*)((byte*)a + 16), keyid, fTime);
 	}
 
-	internal static unsafe void SetAnimationId(JalreRexCtrl* a, int id) {
+	internal static unsafe void DeleteAnimationKey(JalreRexCtrl* a, int id) {
 		Animation_DeleteKey(*(int*)((byte*)a + 16), id);
 	}
 
@@ -791,11 +791,11 @@ internal partial class Module1 {
 	internal static unsafe void NoOpGroup2Key(SOPENGLANIMATION_GROUPANIMATION2_KEY* a) {
 	}
 
-	internal static unsafe float GetControlValueY(JalreRexCtrl* a) {
+	internal static unsafe float GetCurrentPlayingTime(JalreRexCtrl* a) {
 		return Animation_GetCurrentPlayingTime(*(int*)((byte*)a + 16));
 	}
 
-	internal static unsafe float GetControlValueX(JalreRexCtrl* a) {
+	internal static unsafe float GetAnimationTimeLength(JalreRexCtrl* a) {
 		return Animation_GetAnimationTimeLength(*(int*)((byte*)a + 16));
 	}
 
@@ -810,7 +810,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Only exactly 1 enables repeat; every other value disables it.
 	/// </summary>
-	internal static unsafe void SetRepeat(JalreRexCtrl* a, int nRepeat) {
+	internal static unsafe void SetAnimationRepeatMode(JalreRexCtrl* a, int nRepeat) {
 		bool bRepeat = (nRepeat == 1) ? true : false;
 		Animation_SetAniKeyAnimationRepeatMode(*(int*)((byte*)a + 16), bRepeat);
 	}
@@ -818,24 +818,24 @@ internal partial class Module1 {
 	/// <summary>
 	/// Only exactly 1 shows the marker, so a nonzero value such as 2 still hides it.
 	/// </summary>
-	internal static unsafe void SetShow(JalreRexCtrl* a, int bShow) {
+	internal static unsafe void SetShowAnimationMoveLine(JalreRexCtrl* a, int bShow) {
 		bool bAnimationMarker_Show = (bShow == 1) ? true : false;
 		Animation_SetShowAnimationMoveLine(*(int*)((byte*)a + 16), bAnimationMarker_Show);
 	}
 
-	internal static unsafe void SetAxis(JalreRexCtrl* a, int nAxis) {
+	internal static unsafe void SetShowEffectMoveAxis(JalreRexCtrl* a, int nAxis) {
 		Animation_SetAniKeyAnimationShowEffectMoveAxis(*(int*)((byte*)a + 16), nAxis);
 	}
 
-	internal static unsafe int GetAxisState(JalreRexCtrl* a) {
+	internal static unsafe int GetShowEffectMoveAxis(JalreRexCtrl* a) {
 		return Animation_GetAniKeyAnimationShowEffectMoveAxis(*(int*)((byte*)a + 16));
 	}
 
-	internal static unsafe void SetSecondLength(JalreRexCtrl* a, float fSecondLength) {
+	internal static unsafe void SetShowEffectTimeLength(JalreRexCtrl* a, float fSecondLength) {
 		Animation_SetAniKeyAnimationShowEffectTimeLength(*(int*)((byte*)a + 16), fSecondLength);
 	}
 
-	internal static unsafe float GetSecondLength(JalreRexCtrl* a) {
+	internal static unsafe float GetShowEffectTimeLength(JalreRexCtrl* a) {
 		return Animation_GetAniKeyAnimationShowEffectTimeLength(*(int*)((byte*)a + 16));
 	}
 
@@ -847,11 +847,11 @@ internal partial class Module1 {
 		return Animation_GetAniKeyAnimationShowEffectMoveLength(*(int*)((byte*)a + 16));
 	}
 
-	internal static unsafe int GetCountCtrl(JalreRexCtrl* a) {
+	internal static unsafe int GetAnimationKeyCount(JalreRexCtrl* a) {
 		return Animation_GetAniKeyAnimationNumber(*(int*)((byte*)a + 16));
 	}
 
-	internal static unsafe int GetItemAtIndex(JalreRexCtrl* a, int index) {
+	internal static unsafe int GetAnimationKeyId(JalreRexCtrl* a, int index) {
 		return Animation_GetAniKeyAnimationID(*(int*)((byte*)a + 16), index);
 	}
 

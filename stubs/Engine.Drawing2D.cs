@@ -363,7 +363,7 @@ internal unsafe partial class Module1
         d.Redraws++;
     }
 
-    internal static CD2DWnd_Objects* Drawing2DGet2DViewTable(int view)
+    internal static CD2DWnd_Objects* Drawing2D_Get2DViewTable(int view)
     {
         Drawing2DState d = D2D(view);
         if (d == null) return null;

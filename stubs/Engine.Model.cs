@@ -291,7 +291,7 @@ internal unsafe partial class Module1
     internal static unsafe int ModelMetaData_Block_GetBlockType(BstBinaryBlock* block) { return ModelBlockSlot(block, 1); }
     internal static unsafe int ModelMetaData_Block_GetBlockId(BstBinaryBlock* block) { return ModelBlockSlot(block, 2); }
     internal static unsafe byte* ModelMetaData_Block_GetData(BstBinaryBlock* block) { return (byte*)ModelBlockSlot(block, 3); }
-    internal static unsafe uint ModelMetaData_Block_GetDateSize(BstBinaryBlock* block) { return (uint)ModelBlockSlot(block, 4); }
+    internal static unsafe uint ModelMetaData_Block_GetDataSize(BstBinaryBlock* block) { return (uint)ModelBlockSlot(block, 4); }
 
     // ---- MODELTREE: the tree view (pause, expand, collapse, lock, focus, scroll, hit test) ----
     /// <summary>Rows of the tree view, a row's height in pixels and rows per page.</summary>

@@ -131,7 +131,7 @@ namespace JalreRexNETInterop {
         public void ANIMATION_Delete(int id) {
             // The animation calls pass controlPointer itself, while the avatar-path calls pass
             // CoreHandle. Keep each call on the base it uses now.
-            Module1.SetControlId(controlPointer, id);
+            Module1.DeleteAnimation(controlPointer, id);
         }
 
         #endregion
@@ -140,7 +140,7 @@ namespace JalreRexNETInterop {
         #region public void ANIMATION_Clear()
 
         public void ANIMATION_Clear () {
-            Module1.ResetControl(controlPointer);
+            Module1.ClearAnimations(controlPointer);
         }
 
         #endregion
@@ -149,7 +149,7 @@ namespace JalreRexNETInterop {
         #region public void ANIMATION_Select(int id)
 
         public void ANIMATION_Select (int id) {
-            Module1.StartControlId(controlPointer, id);
+            Module1.SelectAnimation(controlPointer, id);
         }
 
         #endregion
@@ -158,7 +158,7 @@ namespace JalreRexNETInterop {
         #region public void ANIMATION_Start(bool bCurrentPosition, float fTime)
 
         public void ANIMATION_Start (bool bCurrentPosition, float fTime) {
-            Module1.SetAnimationPosition(controlPointer, bCurrentPosition, fTime);
+            Module1.StartAnimation(controlPointer, bCurrentPosition, fTime);
         }
 
         #endregion
@@ -167,7 +167,7 @@ namespace JalreRexNETInterop {
         #region public float ANIMATION_Pause()
 
         public float ANIMATION_Pause () {
-            return Module1.GetAnimationTime(controlPointer);
+            return Module1.PauseAnimation(controlPointer);
         }
 
         #endregion
@@ -176,7 +176,7 @@ namespace JalreRexNETInterop {
         #region public int ANIMATION_AddKey(float fTime, bool bUseCamera, bool bUseModel)
 
         public int ANIMATION_AddKey (float fTime, bool bUseCamera, bool bUseModel) {
-            return Module1.RunAnimation(controlPointer, fTime, bUseCamera, bUseModel);
+            return Module1.AddAnimationKey(controlPointer, fTime, bUseCamera, bUseModel);
         }
 
         #endregion
@@ -185,7 +185,7 @@ namespace JalreRexNETInterop {
         #region public int ANIMATION_CopyKey(float fTime, int keyid)
 
         public int ANIMATION_CopyKey (float fTime, int keyid) {
-            return Module1.GetKeyFrameValue(controlPointer, fTime, keyid);
+            return Module1.CopyAnimationKey(controlPointer, fTime, keyid);
         }
 
         #endregion
@@ -194,7 +194,7 @@ namespace JalreRexNETInterop {
         #region public void ANIMATION_MoveKey(int keyid, float fTime)
 
         public void ANIMATION_MoveKey (int keyid, float fTime) {
-            Module1.SetKeyFrameTime(controlPointer, keyid, fTime);
+            Module1.MoveAnimationKey(controlPointer, keyid, fTime);
         }
 
         #endregion
@@ -203,7 +203,7 @@ namespace JalreRexNETInterop {
         #region public void ANIMATION_DeleteKey(int id)
 
         public void ANIMATION_DeleteKey (int id) {
-            Module1.SetAnimationId(controlPointer, id);
+            Module1.DeleteAnimationKey(controlPointer, id);
         }
 
         #endregion
@@ -226,7 +226,7 @@ namespace JalreRexNETInterop {
 
         public float ANIMATION_GetCurrentPlayingTime()
         {
-            return Module1.GetControlValueY(controlPointer);
+            return Module1.GetCurrentPlayingTime(controlPointer);
         }
 
         #endregion
@@ -238,7 +238,7 @@ namespace JalreRexNETInterop {
         public float ANIMATION_GetAnimationTimeLength()
         {
 
-            return Module1.GetControlValueX(controlPointer);
+            return Module1.GetAnimationTimeLength(controlPointer);
         }
 
         #endregion
@@ -276,7 +276,7 @@ namespace JalreRexNETInterop {
         public void ANIMATION_SetAniKeyAnimationRepeatMode(int nRepeat)
         {
 
-            Module1.SetRepeat(controlPointer, nRepeat);
+            Module1.SetAnimationRepeatMode(controlPointer, nRepeat);
         }
 
         #endregion
@@ -288,7 +288,7 @@ namespace JalreRexNETInterop {
         public void ANIMATION_SetShowAnimationMoveLine(int bShow)
         {
 
-            Module1.SetShow(controlPointer, bShow);
+            Module1.SetShowAnimationMoveLine(controlPointer, bShow);
         }
 
         #endregion
@@ -312,7 +312,7 @@ namespace JalreRexNETInterop {
         public void ANIMATION_SetAniKeyAnimationShowEffectMoveAxis(int nAxis)
         {
 
-            Module1.SetAxis(controlPointer, nAxis);
+            Module1.SetShowEffectMoveAxis(controlPointer, nAxis);
         }
 
         #endregion
@@ -324,7 +324,7 @@ namespace JalreRexNETInterop {
         public int ANIMATION_GetAniKeyAnimationShowEffectMoveAxis()
         {
 
-            return Module1.GetAxisState(controlPointer);
+            return Module1.GetShowEffectMoveAxis(controlPointer);
         }
 
         #endregion
@@ -336,7 +336,7 @@ namespace JalreRexNETInterop {
         public void ANIMATION_SetAniKeyAnimationShowEffectTimeLength(float fSecondLength)
         {
 
-            Module1.SetSecondLength(controlPointer, fSecondLength);
+            Module1.SetShowEffectTimeLength(controlPointer, fSecondLength);
         }
 
         #endregion
@@ -348,7 +348,7 @@ namespace JalreRexNETInterop {
         public float ANIMATION_GetAniKeyAnimationShowEffectTimeLength()
         {
 
-            return Module1.GetSecondLength(controlPointer);
+            return Module1.GetShowEffectTimeLength(controlPointer);
         }
 
         #endregion
@@ -384,7 +384,7 @@ namespace JalreRexNETInterop {
         public int ANIMATION_GetAniKeyAnimationNumber()
         {
 
-            return Module1.GetCountCtrl(controlPointer);
+            return Module1.GetAnimationKeyCount(controlPointer);
         }
 
         #endregion
@@ -396,7 +396,7 @@ namespace JalreRexNETInterop {
         public int ANIMATION_GetAniKeyAnimationID(int index)
         {
 
-            return Module1.GetItemAtIndex(controlPointer, index);
+            return Module1.GetAnimationKeyId(controlPointer, index);
         }
 
         #endregion
@@ -758,7 +758,7 @@ namespace JalreRexNETInterop {
         public int Drawing2DGet2DViewTableRowNum()
         {
 
-            CD2DWnd_Objects* pObject = Module1.Drawing2DGet2DViewTable(CoreHandle + View2DOffset);
+            CD2DWnd_Objects* pObject = Module1.Drawing2D_Get2DViewTable(CoreHandle + View2DOffset);
             // Returns 0 when the view has no table object, rather than reading through a null
             // pointer.
             if ( pObject == null ) return 0;
@@ -775,7 +775,7 @@ namespace JalreRexNETInterop {
         public int Drawing2DGet2DViewTablecolumnNum()
         {
 
-            CD2DWnd_Objects* pObject = Module1.Drawing2DGet2DViewTable(CoreHandle + View2DOffset);
+            CD2DWnd_Objects* pObject = Module1.Drawing2D_Get2DViewTable(CoreHandle + View2DOffset);
             if ( pObject == null ) return 0;
 
             // The column count is taken from the row that m_pRow points to. Zero is returned when

@@ -74,7 +74,7 @@ namespace JalreRexNETInterop
 
         private uint ModelMetaData_Block_GetDataSize(BstBinaryBlock* block)
         {
-            return Module1.ModelMetaData_Block_GetDateSize(block);
+            return Module1.ModelMetaData_Block_GetDataSize(block);
         }
 
         /// <summary>

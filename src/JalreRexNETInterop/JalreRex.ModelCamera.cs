@@ -635,7 +635,7 @@ namespace JalreRexNETInterop
         {
             // Walkthrough means the scene mode is SPACEWALK or FLY. Reset, box zoom and camera
             // moves below do nothing in those modes.
-            if (JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.SPACEWALK && JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.FLY)
+            if (JalreRex_GetSceneMode() != (int)SCENE_MODE.SPACEWALK && JalreRex_GetSceneMode() != (int)SCENE_MODE.FLY)
             {
                 return false;
             }
@@ -703,7 +703,7 @@ namespace JalreRexNETInterop
         public unsafe void VIEW_BoxZoom(int x1, int y1, int x2, int y2)
         {
             if (!VIEW_IsWalkthroughSceneMode())
-                JalreRex_v2i_BoxZoom(x1, y1, x2, y2);
+                JalreRex_BoxZoom(x1, y1, x2, y2);
         }
 
         /// <summary>
@@ -712,7 +712,7 @@ namespace JalreRexNETInterop
         /// </summary>
         public unsafe void VIEW_MoveCamera(int dir)
         {
-            if (JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.SPACEWALK && JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.FLY)
+            if (JalreRex_GetSceneMode() != (int)SCENE_MODE.SPACEWALK && JalreRex_GetSceneMode() != (int)SCENE_MODE.FLY)
             {
                 switch (dir)
                 {
@@ -753,7 +753,7 @@ namespace JalreRexNETInterop
             [MarshalAs(UnmanagedType.U1)] bool yAxis,
             [MarshalAs(UnmanagedType.U1)] bool zAxis)
         {
-            if (JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.SPACEWALK && JalreRex_GetSpaceWalkMode() != (int)SCENE_MODE.FLY)
+            if (JalreRex_GetSceneMode() != (int)SCENE_MODE.SPACEWALK && JalreRex_GetSceneMode() != (int)SCENE_MODE.FLY)
             {
                 if (xAxis)
                 {
@@ -880,7 +880,7 @@ namespace JalreRexNETInterop
             // Inverse of the setter's mapping. A width of 1.5 gives (1.5 − 0.5) × 0.5 × 100 = 50.
             // The clamping and fade-out preset are not recovered, and a width below 0.5 gives a
             // negative result.
-            float shaderRatio = JalreRex_SetGetSilhouetteEdgeWidth();
+            float shaderRatio = JalreRex_GetSilhouetteEdgeWidth();
             shaderRatio = shaderRatio - 0.5f;
             double ratio = shaderRatio * 0.5;
 
@@ -917,11 +917,11 @@ namespace JalreRexNETInterop
 
         public unsafe void VIEW_SetPivotPostionBySelectedNodeCenter()
         {
-            JalreRex_SetPivotPostionBySelectedNodeCenter();
+            JalreRex_SetPivotPositionBySelectedNodeCenter();
         }
         public unsafe void VIEW_SetPivotPostionByCustomSelectedNodeCenter()
         {
-            JalreRex_SetPivotPostionByCustomSelectedNodeCenter();
+            JalreRex_SetPivotPositionByCustomSelectedNodeCenter();
         }
         #endregion
     }

@@ -52,7 +52,7 @@ namespace JalreRexNETInterop
         }
 
         #region VIEW: engine calls
-        /// <summary>Navigation (scene) modes, as JalreRex_GetSpaceWalkMode reports them.</summary>
+        /// <summary>Navigation (scene) modes, as JalreRex_GetSceneMode reports them.</summary>
         private enum SCENE_MODE
         {
             NORMAL,
@@ -77,7 +77,7 @@ namespace JalreRexNETInterop
             return Module1.JalreRexCtrl_GetCursorState(controlPointer);
         }
 
-        private unsafe int JalreRex_GetSpaceWalkMode()
+        private unsafe int JalreRex_GetSceneMode()
         {
             return (int)Module1.COpenGLViewer_GetSceneMode(controlPointer->csmCrThis);
         }
@@ -141,7 +141,7 @@ namespace JalreRexNETInterop
             Module1.JalreRexCtrl_ResetView(controlPointer);
         }
 
-        private unsafe void JalreRex_v2i_BoxZoom(int x1, int y1, int x2, int y2)
+        private unsafe void JalreRex_BoxZoom(int x1, int y1, int x2, int y2)
         {
             Module1.JalreRexCtrl_BoxZoom(controlPointer, x1, y1, x2, y2);
         }
@@ -184,8 +184,8 @@ namespace JalreRexNETInterop
             Module1.JalreRexCtrl_SetSilhouetteEdgeWidth(controlPointer, width);
         }
 
-        /// <summary>Reads the silhouette edge width (the name is the engine's).</summary>
-        private unsafe float JalreRex_SetGetSilhouetteEdgeWidth()
+        /// <summary>Reads the silhouette edge width.</summary>
+        private unsafe float JalreRex_GetSilhouetteEdgeWidth()
         {
             return Module1.JalreRexCtrl_GetSilhouetteEdgeWidth(controlPointer);
         }
@@ -215,12 +215,12 @@ namespace JalreRexNETInterop
             Module1.JalreRexCtrl_ReverseCropBlur(controlPointer);
         }
 
-        private unsafe void JalreRex_SetPivotPostionBySelectedNodeCenter()
+        private unsafe void JalreRex_SetPivotPositionBySelectedNodeCenter()
         {
             Module1.JalreRexCtrl_SetPivotPosition(controlPointer, 1);
         }
 
-        private unsafe void JalreRex_SetPivotPostionByCustomSelectedNodeCenter()
+        private unsafe void JalreRex_SetPivotPositionByCustomSelectedNodeCenter()
         {
             Module1.JalreRexCtrl_SetPivotPosition(controlPointer, 2);
         }
