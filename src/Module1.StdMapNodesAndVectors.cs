@@ -66,17 +66,17 @@ internal partial class Module1
         return (std.ListNode**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe std.ListNode** NodeLeftSlot(std.ListNode* _Pnode)
+    internal static unsafe std.ListNode** NodeParentSlot(std.ListNode* _Pnode)
     {
         return (std.ListNode**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std.ListNode** NodeHeadSlot(std.ListNode* _Pnode)
+    internal static unsafe std.ListNode** NodeLeftSlot(std.ListNode* _Pnode)
     {
         return (std.ListNode**)_Pnode;
     }
 
-    internal static unsafe std.ListNode** GetRootSlot(std.MapBase* self)
+    internal static unsafe std.ListNode** GetLeftmostSlot(std.MapBase* self)
     {
         return (std.ListNode**)(*(int*)self);
     }
@@ -97,12 +97,12 @@ internal partial class Module1
         return (std.ListNode**)((nint)_Pnode + 8);
     }
 
-    internal static unsafe std.ListNode** NodeLeftLink(std.ListNode* _Pnode)
+    internal static unsafe std.ListNode** NodeParentLink(std.ListNode* _Pnode)
     {
         return (std.ListNode**)((nint)_Pnode + 4);
     }
 
-    internal static unsafe std.ListNode** NodeHeadLink(std.ListNode* _Pnode)
+    internal static unsafe std.ListNode** NodeLeftLink(std.ListNode* _Pnode)
     {
         return (std.ListNode**)_Pnode;
     }
@@ -132,12 +132,12 @@ internal partial class Module1
         return (sbyte*)((nint)_Pnode + 12);
     }
 
-    internal static unsafe std.ListNode** RootLeftSlot(std.MapBase* self)
+    internal static unsafe std.ListNode** GetRootSlot(std.MapBase* self)
     {
         return (std.ListNode**)(*(int*)self + 4);
     }
 
-    internal static unsafe std.ListNode** RootRightSlot(std.MapBase* self)
+    internal static unsafe std.ListNode** GetRightmostSlot(std.MapBase* self)
     {
         return (std.ListNode**)(*(int*)self + 8);
     }
