@@ -127,7 +127,7 @@ internal partial class Module1
 
 	internal static unsafe int SimpleGradientRoundRect(HDC__* hDC, tagRECT* pRect, uint c1, uint c2, uint clrBorder, int nGradientType, byte byAlpha)
 	{
-		int num;
+		int result;
 		// The unsigned cast turns a negative gradient type into a huge value, so a single test
 		// keeps the type within 0..16. Null handles or an out-of-range type draw nothing and
 		// return 0.
@@ -142,7 +142,7 @@ internal partial class Module1
 			// With RGN_COPY the rounded border path replaces any earlier clip, so the gradient
 			// fills only the inside of the rounded shape.
 			SelectClipPath(hDC, RGN_COPY);
-			num = FillGradient(hDC, pRect, c1, c2, nGradientType, byAlpha);
+			result = FillGradient(hDC, pRect, c1, c2, nGradientType, byAlpha);
 			// A border color of uint.MaxValue means no outline is drawn over the fill.
 			if (clrBorder != uint.MaxValue)
 			{
@@ -154,9 +154,9 @@ internal partial class Module1
 		}
 		else
 		{
-			num = 0;
+			result = 0;
 		}
-		return num;
+		return result;
 	}
 
 	/// <summary>
@@ -684,7 +684,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe int GetItemStateValue(CTreeCtrl* tree, _TREEITEM* hItem, uint nCode)
+	internal static unsafe int ExpandTreeItem(CTreeCtrl* tree, _TREEITEM* hItem, uint nCode)
 	{
 		return SendMessageW(HandleOf(tree), TVM_EXPAND, nCode, (int)hItem);
 	}
@@ -769,7 +769,7 @@ internal partial class Module1
 	}
 
 	// Removes all items from the tree control
-	internal static unsafe void InsertRootItem(CompartmentTree* tree)
+	internal static unsafe void DeleteAllCompartmentItems(CompartmentTree* tree)
 	{
 		SendMessageW(HandleOf(tree), TVM_DELETEITEM, 0u, TVI_ROOT);
 	}
@@ -800,10 +800,10 @@ internal partial class Module1
 		CallDefaultProc((CWnd*)tree);
 	}
 
-	internal static unsafe int CountChildItems(CompartmentTree* tree, _TREEITEM* hItem)
+	internal static unsafe int CountAncestorItems(CompartmentTree* tree, _TREEITEM* hItem)
 	{
 		int count = 0;
-		// Counts ancestors rather than children, so a top-level item gives 0.
+		// A top-level item has no ancestors and gives 0.
 		_TREEITEM* parent = GetParentItem((CTreeCtrl*)tree, hItem);
 		while (parent != null)
 		{
@@ -813,7 +813,7 @@ internal partial class Module1
 		return count;
 	}
 
-	internal static unsafe void ToggleChildItems(CompartmentTree* tree, [MarshalAs(UnmanagedType.U1)] bool bChild)
+	internal static unsafe void CollapseCurrentBranch(CompartmentTree* tree, [MarshalAs(UnmanagedType.U1)] bool bChild)
 	{
 		CTreeCtrl* ctrl = (CTreeCtrl*)tree;
 		_TREEITEM* current = *(_TREEITEM**)((byte*)tree + 172);
@@ -823,7 +823,7 @@ internal partial class Module1
 		}
 		// An item that is not top-level collapses itself; a top-level item instead collapses each
 		// of its direct children.
-		if (CountChildItems(tree, current) != 0)
+		if (CountAncestorItems(tree, current) != 0)
 		{
 			SendMessageW(HandleOf(tree), TVM_EXPAND, TVE_COLLAPSE, (int)current);
 			return;
@@ -869,7 +869,7 @@ internal partial class Module1
 		return SendMessageW(HandleOf(tree), TVM_GETCOUNT, 0u, 0) - 1;
 	}
 
-	internal static unsafe void ApplySelectionRecursive(CompartmentTree* tree, _TREEITEM* selectedNode)
+	internal static unsafe void ApplyNodeVisibilityRecursive(CompartmentTree* tree, _TREEITEM* selectedNode)
 	{
 		CTreeCtrl* ctrl = (CTreeCtrl*)tree;
 		_TREEITEM* node = selectedNode;
@@ -886,7 +886,7 @@ internal partial class Module1
 				// The next sibling is read first, because the recursive call or ApplyNodeVisibility
 				// deletes the child item and its handle.
 				_TREEITEM* next = GetNextItemByCode(ctrl, child, TVGN_NEXT);
-				ApplySelectionRecursive(tree, child);
+				ApplyNodeVisibilityRecursive(tree, child);
 				// With no stored current item, the recursive call has already applied the child.
 				if (*(_TREEITEM**)((byte*)tree + 172) != null)
 				{
@@ -1023,25 +1023,25 @@ internal partial class Module1
 	{
 		// The byte distance between the pointers, divided by 4, gives a count of 4-byte elements.
 		var nOldSize = (uint)((*(int*)((byte*)range + 8) - *(int*)range) >> 2);
-		var num = nOldSize >> 1;
-		var tmp_result = 0U;
+		var half = nOldSize >> 1;
+		var grown = 0U;
 		// Grows by half when that cannot pass 1073741823 elements. For example, 10 becomes 15, and
 		// a request of 20 then wins.
-		if (1073741823 - num >= nOldSize)
+		if (1073741823 - half >= nOldSize)
 		{
-			tmp_result = nOldSize + num;
+			grown = nOldSize + half;
 		}
-		var result = tmp_result;
+		var result = grown;
 		// When the grown size is still below the request, or growth was refused near the limit,
 		// the requested count is used as is.
-		if (tmp_result < _Count)
+		if (grown < _Count)
 		{
 			result = _Count;
 		}
 		return result;
 	}
 
-	internal static unsafe uint GetElementCount(std.CopyableValue12* range)
+	internal static unsafe uint GetIntVectorUnusedCapacity(std.CopyableValue12* range)
 	{
 		// Counts the 4-byte elements between offsets 4 and 8. For example, a 40-byte gap gives 10.
 		return (uint)((*(int*)((byte*)range + 8) - *(int*)((byte*)range + 4)) >> 2);
