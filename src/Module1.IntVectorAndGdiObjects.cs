@@ -29,7 +29,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal unsafe static void StoreIfNotNullGe(AllocatorHolder* _Al, int* _Ptr, int* value)
+	internal unsafe static void StoreIfNotNullFirst(AllocatorHolder* _Al, int* _Ptr, int* value)
 	{
 		if (_Ptr != null)
 		{
@@ -227,12 +227,12 @@ internal partial class Module1
 
 	internal unsafe static int DeleteTreeItem(CTreeCtrl* tree, _TREEITEM* hItem)
 	{
-		return SendMessageW(*(int*)((nint)tree + 32), 4353u, 0u, hItem);
+		return SendMessageW(*(int*)((nint)tree + 32), TVM_DELETEITEM, 0u, hItem);
 	}
 
 	internal unsafe static uint GetNodeCount(CTreeCtrl* tree)
 	{
-		return (uint)SendMessageW(*(int*)((nint)tree + 32), 4357u, 0u, 0);
+		return (uint)SendMessageW(*(int*)((nint)tree + 32), TVM_GETCOUNT, 0u, 0);
 	}
 
 	internal unsafe static int SetItemText(CTreeCtrl* tree, _TREEITEM* hItem, char* lpszItem)
@@ -242,7 +242,7 @@ internal partial class Module1
 
 	internal unsafe static _TREEITEM* GetNextSibling(CTreeCtrl* tree, _TREEITEM* hItem)
 	{
-		return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 1u, hItem);
+		return (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), TVM_GETNEXTITEM, TVGN_NEXT, hItem);
 	}
 
 	internal unsafe static void ForwardMouseEvent(CWnd* window, uint nFlags, CPoint point)
@@ -275,7 +275,7 @@ internal partial class Module1
 		return vector;
 	}
 
-	internal unsafe static int** GetStartSlot(ContainerBase* container)
+	internal unsafe static int** GetLastPointerSlot(ContainerBase* container)
 	{
 		return (int**)((nint)container + 4);
 	}
@@ -341,7 +341,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsFlagSet(CCad3DInterface2* cadInterface)
+	internal unsafe static bool IsCadAnimationFlagSet(CCad3DInterface2* cadInterface)
 	{
 		// Reads one byte at a very large fixed offset inside the interface object; the object must
 		// be at least that large.
@@ -416,9 +416,8 @@ internal partial class Module1
 
 	internal unsafe static int DeleteAllTreeItems(CTreeCtrl* tree)
 	{
-		// Passing -65536, which as a 32-bit handle is TVI_ROOT, asks the control to delete every
-		// item.
-		return SendMessageW(*(int*)((nint)tree + 32), 4353u, 0u, -65536);
+		// Passing TVI_ROOT asks the control to delete every item.
+		return SendMessageW(*(int*)((nint)tree + 32), TVM_DELETEITEM, 0u, TVI_ROOT);
 	}
 
 	internal unsafe static void NoOpContainerBase(std._Container_base0* container)
@@ -505,7 +504,7 @@ internal partial class Module1
 		return (int**)container;
 	}
 
-	internal unsafe static int** GetSecondSlot(ContainerBase* container)
+	internal unsafe static int** GetLastSlot(ContainerBase* container)
 	{
 		return (int**)((nint)container + 4);
 	}
@@ -928,7 +927,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DrawGradientLine(CGDI_Objects* gdi, int x1, int y1, int x2, int y2, uint col1, uint col2)
+	internal unsafe static void FillGradientCircle(CGDI_Objects* gdi, int x1, int y1, int x2, int y2, uint col1, uint col2)
 	{
 		int minX;
 		if (x1 >= x2)

@@ -147,7 +147,7 @@ partial class Module1 {
     return GetPropertyTreeBaseMessageMap();
   }
 
-  internal static unsafe int OnWndMessage(CPropertyTree* propertyTree, tagMSG* pMsg) {
+  internal static unsafe int PreTranslatePropertyTreeMessage(CPropertyTree* propertyTree, tagMSG* pMsg) {
     return PropertyTreeBasePreTranslateMessage((CWnd*)propertyTree, pMsg);
   }
 
@@ -155,9 +155,9 @@ partial class Module1 {
     BasePreSubclassWindow((CWnd*)propertyTree);
   }
 
-  internal static unsafe void SendScrollReset(CPropertyTree* propertyTree) {
-    // The 0xFFFF0000 lParam fills the high word with all ones.
-    SendMessageW(*(int*)Unsafe.Add<int>((void*)propertyTree, 8), 4353u, 0U, -65536);
+  internal static unsafe void DeleteAllPropertyTreeItems(CPropertyTree* propertyTree) {
+    // Passing TVI_ROOT asks the control to delete every item.
+    SendMessageW(*(int*)Unsafe.Add<int>((void*)propertyTree, 8), TVM_DELETEITEM, 0U, TVI_ROOT);
   }
 
   internal static unsafe void OnNotifyResult(CPropertyTree* propertyTree, tagNMHDR* pNMHDR,
@@ -195,14 +195,14 @@ partial class Module1 {
     HWND__* treeWindow;
     int count = 0;
     treeWindow = (HWND__*)*(int*)Unsafe.Add<int>((void*)propertyTree, 8);
-    // Message 0x110A asks the tree control for an item relative to the given one: code 4 for
-    // its first child, code 1 for its next sibling.
-    nextItem = (_TREEITEM*)SendMessageW(treeWindow, 4362u, 4U, hItem);
+    // TVM_GETNEXTITEM asks the tree control for an item relative to the given one: TVGN_CHILD
+    // for its first child, TVGN_NEXT for its next sibling.
+    nextItem = (_TREEITEM*)SendMessageW(treeWindow, TVM_GETNEXTITEM, TVGN_CHILD, hItem);
     if (nextItem != null)
       do {
         ++count;
         treeWindow = (HWND__*)*(int*)Unsafe.Add<int>((void*)propertyTree, 8);
-        nextItem = (_TREEITEM*)SendMessageW(treeWindow, 4362u, 1U, nextItem);
+        nextItem = (_TREEITEM*)SendMessageW(treeWindow, TVM_GETNEXTITEM, TVGN_NEXT, nextItem);
       }
       while (nextItem != null);
     return count;
