@@ -987,7 +987,7 @@ partial class Module1 {
   /// <summary>
   /// Frees only the single 24-byte head node; the elements must already have been released.
   /// </summary>
-  internal static unsafe void FreeListNodes(std.ListHead* list) {
+  internal static unsafe void FreeListHeadNode(std.ListHead* list) {
     FreeArray((void*)*(int*)list, 1U, 24U);
   }
 
@@ -1028,15 +1028,15 @@ partial class Module1 {
     return (uint*)*(int*)holder;
   }
 
-  internal static unsafe std.ListWrapper* CastToJvFromJu(std.MapWrapper* wrapper) {
+  internal static unsafe std.ListWrapper* CastMapWrapperToListWrapper(std.MapWrapper* wrapper) {
     return (std.ListWrapper*)wrapper;
   }
 
-  internal static unsafe std.MapHead* CastToJsFromJu(std.MapWrapper* wrapper) {
+  internal static unsafe std.MapHead* CastMapWrapperToMapHead(std.MapWrapper* wrapper) {
     return (std.MapHead*)wrapper;
   }
 
-  internal static unsafe std.ListNodeLink* CastToJqFromJv(std.ListWrapper* wrapper) {
+  internal static unsafe std.ListNodeLink* CastListWrapperToListNodeLink(std.ListWrapper* wrapper) {
     return (std.ListNodeLink*)wrapper;
   }
 

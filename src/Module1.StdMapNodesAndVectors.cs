@@ -56,7 +56,7 @@ internal partial class Module1
         return (std.NodeAllocator*)self;
     }
 
-    internal static unsafe void ResetSize(std.ListHead* self)
+    internal static unsafe void AssignNewHeadNode(std.ListHead* self)
     {
         *(int*)self = (int)CreateHeadNode(self);
     }
@@ -312,7 +312,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.MapHead* IdentityJS(std.MapHead* _Arg)
+    internal static unsafe std.MapHead* IdentityMapHead(std.MapHead* _Arg)
     {
         return _Arg;
     }
@@ -461,7 +461,7 @@ internal partial class Module1
         return _Node;
     }
 
-    internal static unsafe std.ListIterator* IdentityI(std.ListIterator* _Arg)
+    internal static unsafe std.ListIterator* IdentityListIterator(std.ListIterator* _Arg)
     {
         return _Arg;
     }
@@ -513,12 +513,12 @@ internal partial class Module1
         *_Right = temp;
     }
 
-    internal static unsafe std.UIntVectorView* AsCompareRef(std.AllocKd* self)
+    internal static unsafe std.UIntVectorView* AsUIntVectorView(std.AllocKd* self)
     {
         return (std.UIntVectorView*)self;
     }
 
-    internal static unsafe std.UIntVectorView* AsCompareRefFromKf(std.BufferHeader* self)
+    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromHeader(std.BufferHeader* self)
     {
         return (std.UIntVectorView*)self;
     }
@@ -537,12 +537,12 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint* GetWideStringStorageBufferPointer(std.WideStringStorage* self)
+    internal static unsafe uint* GetWideStringSizePointer(std.WideStringStorage* self)
     {
         return (uint*)((nint)self + 16);
     }
 
-    internal static unsafe uint ReadHwFieldAt16(std.WideStringHeader* self)
+    internal static unsafe uint GetWideStringSize(std.WideStringHeader* self)
     {
         return (uint)(*(int*)((nint)self + 16));
     }
@@ -588,7 +588,7 @@ internal partial class Module1
     /// Same pattern as DisposeVizCtrl: the storage is always freed, and the 12-byte object is
     /// deleted only when flags bit 0 is set.
     /// </summary>
-    internal static unsafe void* DisposeHi(std.MovableValue12* self, uint flags)
+    internal static unsafe void* DisposeNodePointerVector(std.MovableValue12* self, uint flags)
     {
         FreeStorage(self);
         if ((flags & 1u) != 0u)
@@ -598,9 +598,9 @@ internal partial class Module1
         return (void*)self;
     }
 
-    internal static unsafe void* DisposeKq(std.BodyVector* self, uint flags)
+    internal static unsafe void* DisposeBodyVector(std.BodyVector* self, uint flags)
     {
-        FreeKqBuffer(self);
+        FreeBodyVectorBuffer(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self, 12u);
@@ -695,16 +695,16 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DisposeLjBuffer(std.NodeList* self)
+    internal static unsafe void DisposeNodeListBuffer(std.NodeList* self)
     {
-        FreeLjBuffer(self);
+        FreeNodeListBuffer(self);
     }
 
     /// <summary>
     /// Zeroes first, last and end of storage together, so the vector reads as empty with nothing to
     /// free.
     /// </summary>
-    internal static unsafe std.NodeList* ZeroInitLj(std.NodeList* self)
+    internal static unsafe std.NodeList* ZeroInitNodeList(std.NodeList* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -712,12 +712,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void DisposeKqBuffer(std.BodyVector* self)
+    internal static unsafe void DisposeBodyVectorBuffer(std.BodyVector* self)
     {
-        FreeKqBuffer(self);
+        FreeBodyVectorBuffer(self);
     }
 
-    internal static unsafe std.BodyVector* ZeroInitKq(std.BodyVector* self)
+    internal static unsafe std.BodyVector* ZeroInitBodyVector(std.BodyVector* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -731,19 +731,19 @@ internal partial class Module1
         return (byte)((byte)(*(int*)self == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.IntVectorIterator* LoadFyNext(std.CopyableValue12* self, std.IntVectorIterator* result)
+    internal static unsafe std.IntVectorIterator* IntVectorEnd(std.CopyableValue12* self, std.IntVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.IntVectorIterator* LoadFyFirst(std.CopyableValue12* self, std.IntVectorIterator* result)
+    internal static unsafe std.IntVectorIterator* IntVectorBegin(std.CopyableValue12* self, std.IntVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.NodeValueRef* IdentityLd(std.NodeValueRef* _Val)
+    internal static unsafe std.NodeValueRef* IdentityNodeValueRef(std.NodeValueRef* _Val)
     {
         return _Val;
     }
@@ -852,7 +852,7 @@ internal partial class Module1
     /// The vector holds three pointers: first at 0, last at 4 and end of storage at 8. A null first
     /// means nothing was allocated, and the call does nothing.
     /// </summary>
-    internal static unsafe void FreeKxBuffer(std.DoublePtrVector* self)
+    internal static unsafe void FreeDoublePtrVectorBuffer(std.DoublePtrVector* self)
     {
         uint first = (uint)(*(int*)self);
         if (first != 0u)
@@ -870,24 +870,24 @@ internal partial class Module1
     /// Counts used 4-byte slots from first to last. For example, first 0x2000 and last 0x200C give
     /// 3.
     /// </summary>
-    internal static unsafe uint KxCapacity(std.DoublePtrVector* self)
+    internal static unsafe uint DoublePtrVectorSize(std.DoublePtrVector* self)
     {
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe std.DoublePtrKs* KxEndSlot(std.DoublePtrVector* self, std.DoublePtrKs* result)
+    internal static unsafe std.DoublePtrKs* DoublePtrVectorEnd(std.DoublePtrVector* self, std.DoublePtrKs* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.DoublePtrKs* KxBeginSlot(std.DoublePtrVector* self, std.DoublePtrKs* result)
+    internal static unsafe std.DoublePtrKs* DoublePtrVectorBegin(std.DoublePtrVector* self, std.DoublePtrKs* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe void FreeKyBuffer(std.DoublePtrPtrVector* self)
+    internal static unsafe void FreeDoublePtrPtrVectorBuffer(std.DoublePtrPtrVector* self)
     {
         uint first = (uint)(*(int*)self);
         if (first != 0u)
@@ -899,24 +899,24 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint KyCapacity(std.DoublePtrPtrVector* self)
+    internal static unsafe uint DoublePtrPtrVectorSize(std.DoublePtrPtrVector* self)
     {
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe std.DoublePtrPtrKt* KyEndSlot(std.DoublePtrPtrVector* self, std.DoublePtrPtrKt* result)
+    internal static unsafe std.DoublePtrPtrKt* DoublePtrPtrVectorEnd(std.DoublePtrPtrVector* self, std.DoublePtrPtrKt* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.DoublePtrPtrKt* KyBeginSlot(std.DoublePtrPtrVector* self, std.DoublePtrPtrKt* result)
+    internal static unsafe std.DoublePtrPtrKt* DoublePtrPtrVectorBegin(std.DoublePtrPtrVector* self, std.DoublePtrPtrKt* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe void FreeKzBuffer(std.IntPtrVector* self)
+    internal static unsafe void FreeIntPtrVectorBuffer(std.IntPtrVector* self)
     {
         uint first = (uint)(*(int*)self);
         if (first != 0u)
@@ -928,29 +928,29 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint KzCapacity(std.IntPtrVector* self)
+    internal static unsafe uint IntPtrVectorSize(std.IntPtrVector* self)
     {
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe std.IntPointerVectorIterator* KzEndSlot(std.IntPtrVector* self, std.IntPointerVectorIterator* result)
+    internal static unsafe std.IntPointerVectorIterator* IntPtrVectorEnd(std.IntPtrVector* self, std.IntPointerVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.IntPointerVectorIterator* KzBeginSlot(std.IntPtrVector* self, std.IntPointerVectorIterator* result)
+    internal static unsafe std.IntPointerVectorIterator* IntPtrVectorBegin(std.IntPtrVector* self, std.IntPointerVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe void ReleaseMe(std.BitVectorHolder* self)
+    internal static unsafe void ReleaseBitVectorHolder(std.BitVectorHolder* self)
     {
         ClearRawVector((std.BitWordHolder*)self);
     }
 
-    internal static unsafe std.NodeIterator* DisposeNbLc(std.NodeIterator* self)
+    internal static unsafe std.NodeIterator* DisposeNodeIterator(std.NodeIterator* self)
     {
         DisposeNodeHolder((std.NodeHolder*)self);
         return self;
@@ -973,12 +973,12 @@ internal partial class Module1
         return (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.TreeNode** AsMfSlot(std.NodeListHolder* self)
+    internal static unsafe std.TreeNode** AsTreeNodeSlot(std.NodeListHolder* self)
     {
         return (std.TreeNode**)self;
     }
 
-    internal static unsafe std.NodeList2* AsMgRef(std.NodeListHolder* self)
+    internal static unsafe std.NodeList2* AsNodeList2Ref(std.NodeListHolder* self)
     {
         return (std.NodeList2*)self;
     }
@@ -1000,7 +1000,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.NodeVectorBase2* ZeroInitMj(std.NodeVectorBase2* self)
+    internal static unsafe std.NodeVectorBase2* ZeroInitNodeVectorBase(std.NodeVectorBase2* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -1008,7 +1008,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void FreeLjBuffer(std.NodeList* self)
+    internal static unsafe void FreeNodeListBuffer(std.NodeList* self)
     {
         uint first = (uint)(*(int*)self);
         if (first != 0u)
@@ -1024,7 +1024,7 @@ internal partial class Module1
     /// Destroys each 24-byte element from first up to last, then frees the whole storage block and
     /// nulls all three pointers. A null first leaves the object untouched.
     /// </summary>
-    internal static unsafe void DestroyLkElements(std.StringVectorBase* self)
+    internal static unsafe void DestroyStringVectorElements(std.StringVectorBase* self)
     {
         ShString* current;
         uint first = (uint)(*(int*)self);
@@ -1053,25 +1053,25 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe uint LkCount(std.StringVectorBase* self)
+    internal static unsafe uint StringVectorCount(std.StringVectorBase* self)
     {
         // For example, a span of 72 bytes between first and last gives 3 elements.
         return (uint)((*(int*)((nint)self + 4) - *(int*)self) / 24);
     }
 
-    internal static unsafe std.StringPtrKv* LkEndSlot(std.StringVectorBase* self, std.StringPtrKv* result)
+    internal static unsafe std.StringPtrKv* StringVectorEnd(std.StringVectorBase* self, std.StringPtrKv* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.StringPtrKv* LkBeginSlot(std.StringVectorBase* self, std.StringPtrKv* result)
+    internal static unsafe std.StringPtrKv* StringVectorBegin(std.StringVectorBase* self, std.StringPtrKv* result)
     {
         *(int*)result = *(int*)self;
         return result;
     }
 
-    internal static unsafe std.BodyVectorBase* ZeroInitMk(std.BodyVectorBase* self)
+    internal static unsafe std.BodyVectorBase* ZeroInitBodyVectorBase(std.BodyVectorBase* self)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -1079,13 +1079,13 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void FreeKqBuffer(std.BodyVector* self)
+    internal static unsafe void FreeBodyVectorBuffer(std.BodyVector* self)
     {
         uint first = (uint)(*(int*)self);
         if (first != 0u)
         {
-            // Uses the same span-from-storage-end count as FreeKxBuffer, then nulls all three
-            // pointers so a repeated call does nothing.
+            // Uses the same span-from-storage-end count as FreeDoublePtrVectorBuffer, then nulls all
+            // three pointers so a repeated call does nothing.
             FreeArray((void*)first, (uint)((int)((uint)(*(int*)((nint)self + 8)) - first) >> 2), 4u);
             *(int*)self = 0;
             *(int*)((nint)self + 4) = 0;
@@ -1093,7 +1093,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void NoOpHi(std.MovableValue12* self, BstNode** first, BstNode** last)
+    internal static unsafe void NoOpReleaseNodePointerRange(std.MovableValue12* self, BstNode** first, BstNode** last)
     {
     }
 
@@ -1376,7 +1376,7 @@ internal partial class Module1
     /// 1073741823 is 4294967295 / 4 rounded down: the most 4-byte elements a 32-bit byte count can
     /// hold.
     /// </summary>
-    internal static unsafe uint KxMaxSize(std.DoublePtrVector* self)
+    internal static unsafe uint DoublePtrVectorMaxSize(std.DoublePtrVector* self)
     {
         return 1073741823u;
     }
@@ -1385,7 +1385,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint KyMaxSize(std.DoublePtrPtrVector* self)
+    internal static unsafe uint DoublePtrPtrVectorMaxSize(std.DoublePtrPtrVector* self)
     {
         return 1073741823u;
     }
@@ -1394,21 +1394,21 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe uint KzMaxSize(std.IntPtrVector* self)
+    internal static unsafe uint IntPtrVectorMaxSize(std.IntPtrVector* self)
     {
         return 1073741823u;
     }
 
-    internal static unsafe void ReleaseJt(std.BitWordHolder* self)
+    internal static unsafe void ReleaseBitWordHolder(std.BitWordHolder* self)
     {
         ClearRawVector(self);
     }
 
-    internal static unsafe void NoOpMe(std.BitVectorHolder* self)
+    internal static unsafe void NoOpBitVectorHolder(std.BitVectorHolder* self)
     {
     }
 
-    internal static unsafe void NoOpMeAlt(std.BitVectorHolder* self)
+    internal static unsafe void NoOpBitVectorHolderAlt(std.BitVectorHolder* self)
     {
     }
 
@@ -1417,7 +1417,7 @@ internal partial class Module1
         return (std.AllocNa*)self;
     }
 
-    internal static unsafe std.NodeList2* AsMgFromNa(std.AllocNa* self)
+    internal static unsafe std.NodeList2* AsNodeList2FromNa(std.AllocNa* self)
     {
         return (std.NodeList2*)self;
     }
