@@ -143,16 +143,16 @@ internal partial class Module1
 	{
 		return (std.NodeHead*)vector;
 	}
-	internal unsafe static ShMiscNode*** GetNodeVectorBegin(std.NodeVectorBase2* vector)
+	internal unsafe static ShMiscNode*** GetNodeVectorLast(std.NodeVectorBase2* vector)
 	{
 		return (ShMiscNode***)((nint)(void*)vector + 4);
 	}
-	internal unsafe static std.NodeConstIterator* GetNodeListFirst(std.NodeList* list, std.NodeConstIterator* result)
+	internal unsafe static std.NodeConstIterator* GetNodeListEnd(std.NodeList* list, std.NodeConstIterator* result)
 	{
 		*(int*)((void*)result) = *(int*)((nint)(void*)list + 4);
 		return result;
 	}
-	internal unsafe static BstNode*** GetTreeBaseHeadPointer(std.BstNodePointerVectorStorage* holder)
+	internal unsafe static BstNode*** GetNodePointerVectorLast(std.BstNodePointerVectorStorage* holder)
 	{
 		return (BstNode***)((nint)(void*)holder + 4);
 	}
@@ -164,7 +164,7 @@ internal partial class Module1
 	{
 		return (std.MapStorage*)holder;
 	}
-	internal unsafe static BstNode*** GetTreeBaseRoot(std.BstNodePointerVectorStorage* holder)
+	internal unsafe static BstNode*** GetNodePointerVectorFirst(std.BstNodePointerVectorStorage* holder)
 	{
 		return (BstNode***)holder;
 	}
@@ -214,7 +214,7 @@ internal partial class Module1
 			*(int*)((void*)_Ptr) = *(int*)((void*)value);
 		}
 	}
-	internal unsafe static uint GetBodyVectorCount(std.BodyVector* vector)
+	internal unsafe static uint GetBodyVectorUnusedCapacity(std.BodyVector* vector)
 	{
 		return (uint)((int)*(uint*)((nint)(void*)vector + 8) - (int)*(uint*)((nint)(void*)vector + 4) >> 2);
 	}
@@ -364,7 +364,7 @@ internal partial class Module1
 		capacity = chosen;
 		return capacity;
 	}
-	internal unsafe static BstBody*** GetBodyVectorBegin(std.BodyVectorBase* vector)
+	internal unsafe static BstBody*** GetBodyVectorLast(std.BodyVectorBase* vector)
 	{
 		return (BstBody***)((nint)(void*)vector + 4);
 	}
@@ -432,7 +432,7 @@ internal partial class Module1
 	{
 		return (std.BodyIteratorProxy*)vector;
 	}
-	internal unsafe static BstBody*** GetBodyVectorBeginPointer(std.BodyVectorBase* vector)
+	internal unsafe static BstBody*** GetBodyVectorLastPointer(std.BodyVectorBase* vector)
 	{
 		return (BstBody***)((nint)(void*)vector + 4);
 	}
@@ -784,7 +784,7 @@ internal partial class Module1
 			*(int*)((void*)_Ptr) = *(int*)((void*)value);
 		}
 	}
-	internal unsafe static uint* GetWideStringRepStorage(std.WideStringStorage* source)
+	internal unsafe static uint* GetWideStringSizeField(std.WideStringStorage* source)
 	{
 		return (uint*)((nint)(void*)source + 16);
 	}
@@ -833,7 +833,7 @@ internal partial class Module1
 	{
 		return (std.WideStringBase*)source;
 	}
-	internal unsafe static uint* GetWideStringLengthField(std.WideStringStorage* source)
+	internal unsafe static uint* GetWideStringCapacityField(std.WideStringStorage* source)
 	{
 		return (uint*)((nint)(void*)source + 20);
 	}

@@ -513,12 +513,12 @@ internal partial class Module1
         *_Right = temp;
     }
 
-    internal static unsafe std.UIntVectorView* AsUIntVectorView(std.AllocKd* self)
+    internal static unsafe std.UIntVectorView* CastAllocatorToUIntVectorView(std.AllocKd* self)
     {
         return (std.UIntVectorView*)self;
     }
 
-    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromHeader(std.BufferHeader* self)
+    internal static unsafe std.UIntVectorView* CastHeaderToUIntVectorView(std.BufferHeader* self)
     {
         return (std.UIntVectorView*)self;
     }
@@ -689,7 +689,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.NodeConstIterator* CopyAssignInt(std.NodeList* self, std.NodeConstIterator* result)
+    internal static unsafe std.NodeConstIterator* GetNodeListBegin(std.NodeList* self, std.NodeConstIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
