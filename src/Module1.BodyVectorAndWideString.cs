@@ -49,11 +49,11 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint** GetHeaderDataPointer(std.BufferHeader* header)
 	{
-		return (uint**)((nint)(void*)header + 4);
+		return (uint**)((nint)header + 4);
 	}
 	internal static unsafe uint** GetHeaderEndPointer(std.BufferHeader* header)
 	{
-		return (uint**)((nint)(void*)header + 8);
+		return (uint**)((nint)header + 8);
 	}
 	/// <summary>
 	/// The element count handed to FreeArray is the byte span from offset 0 to offset 8 divided by
@@ -61,19 +61,19 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void ClearRawVector(std.BitWordHolder* holder)
 	{
-		uint begin = *(uint*)((void*)holder);
+		uint begin = *(uint*)holder;
 		// An empty holder has a zero begin pointer, and in that case nothing is freed or written.
 		if (begin != 0)
 		{
-			FreeArray((void*)begin, ((uint)((int)*(uint*)((nint)(void*)holder + 8) - (int)begin) >> 2), 4u);
-			*(int*)((void*)holder) = 0;
-			*(int*)((nint)(void*)holder + 4) = 0;
-			*(int*)((nint)(void*)holder + 8) = 0;
+			FreeArray((void*)begin, ((uint)((int)*(uint*)((nint)holder + 8) - (int)begin) >> 2), 4u);
+			*(int*)holder = 0;
+			*(int*)((nint)holder + 4) = 0;
+			*(int*)((nint)holder + 8) = 0;
 		}
 	}
 	internal unsafe static ShMiscNode*** GetNodeVectorEnd(std.NodeVectorBase2* vector)
 	{
-		return (ShMiscNode***)((nint)(void*)vector + 8);
+		return (ShMiscNode***)((nint)vector + 8);
 	}
 	internal unsafe static void FreeNodePointers(std.NodeAllocatorProxy* proxy, ShMiscNode** _Ptr, uint _Count)
 	{
@@ -111,28 +111,28 @@ internal partial class Module1
 	internal unsafe static bool IsEntityFlagSet(BstEntity* entity)
 	{
 		// Bit 0 of the 32-bit word at offset 8 is tested.
-		return (byte)(*(uint*)((nint)(void*)entity + 8) & 1) != 0;
+		return (*(uint*)((nint)entity + 8) & 1) != 0;
 	}
 	internal unsafe static ShMiscNode** GetNodeIteratorTarget(std.CopyTagLh* iterator)
 	{
 		// An iterator here is just one 4-byte pointer stored at offset 0.
-		return (ShMiscNode**)*(int*)((void*)iterator);
+		return (ShMiscNode**)*(int*)iterator;
 	}
 	internal unsafe static ShMiscNode** GetNodeConstIteratorTarget(std.NodeConstIterator* iterator)
 	{
-		return (ShMiscNode**)*(int*)((void*)iterator);
+		return (ShMiscNode**)*(int*)iterator;
 	}
 	/// <summary>
 	/// Only the pointer is stored, and the container argument is ignored.
 	/// </summary>
 	internal unsafe static std.CopyTagLh* SetNodeIteratorTarget(std.CopyTagLh* iterator, ShMiscNode** _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)((void*)iterator) = (int)_Parg;
+		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 	internal unsafe static std.NodeConstIterator* SetNodeConstIteratorTarget(std.NodeConstIterator* iterator, ShMiscNode** _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)((void*)iterator) = (int)_Parg;
+		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 	internal unsafe static std.NodeHead* CastToNodeHead(std.NodeBuffer* buffer)
@@ -145,16 +145,16 @@ internal partial class Module1
 	}
 	internal unsafe static ShMiscNode*** GetNodeVectorLast(std.NodeVectorBase2* vector)
 	{
-		return (ShMiscNode***)((nint)(void*)vector + 4);
+		return (ShMiscNode***)((nint)vector + 4);
 	}
 	internal unsafe static std.NodeConstIterator* GetNodeListEnd(std.NodeList* list, std.NodeConstIterator* result)
 	{
-		*(int*)((void*)result) = *(int*)((nint)(void*)list + 4);
+		*(int*)result = *(int*)((nint)list + 4);
 		return result;
 	}
 	internal unsafe static BstNode*** GetNodePointerVectorLast(std.BstNodePointerVectorStorage* holder)
 	{
-		return (BstNode***)((nint)(void*)holder + 4);
+		return (BstNode***)((nint)holder + 4);
 	}
 	internal unsafe static std.MapStorage* CastToTreeHeadProxy(std.BstNodePointerVectorCompressedPair* holder)
 	{
@@ -174,12 +174,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint GetIndexRangeCount(std.MovableValue12* range)
 	{
-		return (uint)((int)*(uint*)((nint)(void*)range + 4) - (int)*(uint*)((void*)range) >> 2);
+		return (uint)((int)*(uint*)((nint)range + 4) - (int)*(uint*)range >> 2);
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsBodyPointerInRange(std.BodyVector* vector, BstBody** _Ptr)
 	{
-		return !((uint)_Ptr >= *(uint*)((nint)(void*)vector + 4)) && (*(uint*)((void*)vector) <= (uint)_Ptr);
+		return !((uint)_Ptr >= *(uint*)((nint)vector + 4)) && (*(uint*)vector <= (uint)_Ptr);
 	}
 	internal unsafe static BstBody** IdentityBodyPointer(BstBody** _Val)
 	{
@@ -193,14 +193,14 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static void AssignBodyPointerFromSource(std.BodyAllocatorProxy* _Al, BstBody** _Ptr, BstBody** value)
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static BstBody** IdentityBodyPointerArg(BstBody** _Arg)
@@ -211,12 +211,12 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static uint GetBodyVectorUnusedCapacity(std.BodyVector* vector)
 	{
-		return (uint)((int)*(uint*)((nint)(void*)vector + 8) - (int)*(uint*)((nint)(void*)vector + 4) >> 2);
+		return (uint)((int)*(uint*)((nint)vector + 8) - (int)*(uint*)((nint)vector + 4) >> 2);
 	}
 	internal unsafe static BstBody** AllocateBodyItems(std.BodyAllocatorProxy* proxy, uint _Count)
 	{
@@ -228,7 +228,7 @@ internal partial class Module1
 	}
 	internal unsafe static BstBody*** AssignBodyPointerSlot(BstBody*** _Dest, BstBody** _Src)
 	{
-		*(int*)((void*)_Dest) = (int)_Src;
+		*(int*)_Dest = (int)_Src;
 		return _Dest;
 	}
 	internal unsafe static BstBody** CopyBodyRange(BstBody** _First, BstBody** _Last, BstBody** _Dest)
@@ -293,7 +293,7 @@ internal partial class Module1
 	}
 	internal unsafe static BstBody*** GetBodyVectorEnd(std.BodyVectorBase* vector)
 	{
-		return (BstBody***)((nint)(void*)vector + 8);
+		return (BstBody***)((nint)vector + 8);
 	}
 	internal unsafe static BstBody*** CastToBodyPointerArray(std.BodyVectorBase* vector)
 	{
@@ -301,11 +301,11 @@ internal partial class Module1
 	}
 	internal unsafe static BstBody*** GetBodyVectorEndPointer(std.BodyVectorBase* vector)
 	{
-		return (BstBody***)((nint)(void*)vector + 8);
+		return (BstBody***)((nint)vector + 8);
 	}
 	internal unsafe static uint GetBodyVectorCapacity(std.BodyVector* vector)
 	{
-		return (uint)((int)*(uint*)((nint)(void*)vector + 8) - (int)*(uint*)((void*)vector) >> 2);
+		return (uint)((int)*(uint*)((nint)vector + 8) - (int)*(uint*)vector >> 2);
 	}
 	internal unsafe static uint GetBodyMaxSize(std.BodyAllocatorProxy* proxy)
 	{
@@ -338,7 +338,7 @@ internal partial class Module1
 		// The growth policy adds half the current capacity, so 10 slots become 15. If that sum
 		// would pass 1073741823 the grown value falls to 0, and the requested count is used
 		// instead.
-		uint capacity = (uint)((int)*(uint*)((nint)(void*)vector + 8) - (int)*(uint*)((void*)vector) >> 2);
+		uint capacity = (uint)((int)*(uint*)((nint)vector + 8) - (int)*(uint*)vector >> 2);
 		uint half = capacity >> 1;
 		uint grown;
 		if (1073741823 - half < capacity)
@@ -366,7 +366,7 @@ internal partial class Module1
 	}
 	internal unsafe static BstBody*** GetBodyVectorLast(std.BodyVectorBase* vector)
 	{
-		return (BstBody***)((nint)(void*)vector + 4);
+		return (BstBody***)((nint)vector + 4);
 	}
 	internal unsafe static std.BodyIteratorProxy* CastToBodyIteratorProxy(std.BodyBufferBase* buffer)
 	{
@@ -382,7 +382,7 @@ internal partial class Module1
 	}
 	internal unsafe static uint GetBodyVectorSize(std.BodyVector* vector)
 	{
-		return (uint)((int)*(uint*)((nint)(void*)vector + 4) - (int)*(uint*)((void*)vector) >> 2);
+		return (uint)((int)*(uint*)((nint)vector + 4) - (int)*(uint*)vector >> 2);
 	}
 	internal unsafe static void ReleaseBodyRange(std.BodyVector* vector, BstBody** first, BstBody** last)
 	{
@@ -391,14 +391,14 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static void AssignBodyPointerProxySource(std.BodyAllocatorProxy* _Al, BstBody** _Ptr, BstBody** value)
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static BstBody** IdentityBodyPointerValue(BstBody** _Arg)
@@ -409,7 +409,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static std.BodyAllocator* CastToBodyAllocatorBase(std.BodyBufferBase* buffer)
@@ -434,7 +434,7 @@ internal partial class Module1
 	}
 	internal unsafe static BstBody*** GetBodyVectorLastPointer(std.BodyVectorBase* vector)
 	{
-		return (BstBody***)((nint)(void*)vector + 4);
+		return (BstBody***)((nint)vector + 4);
 	}
 	/// <summary>
 	/// The block's contents are always released. The 12-byte storage is freed only when bit 0 of
@@ -454,17 +454,17 @@ internal partial class Module1
 	{
 		// The large offsets used by these flag accessors put each flag far inside the viewer
 		// object. A byte read there is treated as true when it is nonzero.
-		return *(sbyte*)((nint)(void*)cad + 99786468) != 0;
+		return *(sbyte*)((nint)cad + 99786468) != 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsEntityVisibleFlag(BstEntity* entity)
 	{
 		// Bit 21 of the same word at offset 8 is tested.
-		return (byte)(*(uint*)((nint)(void*)entity + 8) >> 21 & 1) != 0;
+		return (*(uint*)((nint)entity + 8) >> 21 & 1) != 0;
 	}
 	internal unsafe static void SetCadFlagB(CCad3DInterface2* cad, [MarshalAs(UnmanagedType.U1)] bool bUse)
 	{
-		*(bool*)((nint)(void*)cad + 883500) = bUse;
+		*(bool*)((nint)cad + 883500) = bUse;
 	}
 	/// <summary>
 	/// When target and source are the same, nothing is copied. Otherwise the four floats are copied
@@ -474,10 +474,10 @@ internal partial class Module1
 	{
 		if (target != source)
 		{
-			*(float*)((void*)target) = *(float*)((void*)source);
-			*(float*)((nint)(void*)target + 4) = *(float*)((nint)(void*)source + 4);
-			*(float*)((nint)(void*)target + 8) = *(float*)((nint)(void*)source + 8);
-			*(float*)((nint)(void*)target + 12) = *(float*)((nint)(void*)source + 12);
+			*(float*)target = *(float*)source;
+			*(float*)((nint)target + 4) = *(float*)((nint)source + 4);
+			*(float*)((nint)target + 8) = *(float*)((nint)source + 8);
+			*(float*)((nint)target + 12) = *(float*)((nint)source + 12);
 		}
 		return target;
 	}
@@ -486,67 +486,67 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SetOpenGLFontFlag(COpenGLFont* font, [MarshalAs(UnmanagedType.U1)] bool bUse)
 	{
-		*(bool*)((nint)(void*)font + 836672) = bUse;
+		*(bool*)((nint)font + 836672) = bUse;
 	}
 	internal unsafe static void SetCadFlagC(CCad3DInterface2* cad, [MarshalAs(UnmanagedType.U1)] bool bUse)
 	{
-		*(bool*)((nint)(void*)cad + 847964) = bUse;
+		*(bool*)((nint)cad + 847964) = bUse;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsOpenGLFontFlagSet(COpenGLFont* font)
 	{
-		return *(sbyte*)((nint)(void*)font + 836672) != 0;
+		return *(sbyte*)((nint)font + 836672) != 0;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsCadFlagC(CCad3DInterface2* cad)
 	{
-		return *(sbyte*)((nint)(void*)cad + 847964) != 0;
+		return *(sbyte*)((nint)cad + 847964) != 0;
 	}
 	internal unsafe static void SetAvatarScale(COpenGLAvatar* avatar, float fScale)
 	{
-		*(float*)((nint)(void*)avatar + 2576) = fScale;
+		*(float*)((nint)avatar + 2576) = fScale;
 	}
 	internal unsafe static void SetCadFlagD(CCad3DInterface2* cad, [MarshalAs(UnmanagedType.U1)] bool bUse)
 	{
-		*(bool*)((nint)(void*)cad + 874976) = bUse;
+		*(bool*)((nint)cad + 874976) = bUse;
 	}
 	internal unsafe static void SetCadShowFlag(CCad3DInterface2* cad, [MarshalAs(UnmanagedType.U1)] bool bShow)
 	{
-		*(bool*)((nint)(void*)cad + 856216) = bShow;
+		*(bool*)((nint)cad + 856216) = bShow;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsCadShowFlagSet(CCad3DInterface2* cad)
 	{
-		return *(sbyte*)((nint)(void*)cad + 856216) != 0;
+		return *(sbyte*)((nint)cad + 856216) != 0;
 	}
 	internal unsafe static void SetCadFlagE(CCad3DInterface2* cad, [MarshalAs(UnmanagedType.U1)] bool bUse)
 	{
-		*(bool*)((nint)(void*)cad + 99960136) = bUse;
+		*(bool*)((nint)cad + 99960136) = bUse;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsCadFlagE(CCad3DInterface2* cad)
 	{
-		return *(sbyte*)((nint)(void*)cad + 99960136) != 0;
+		return *(sbyte*)((nint)cad + 99960136) != 0;
 	}
 	internal unsafe static void SetCadAnimationFlag(CCad3DInterface2* cad, [MarshalAs(UnmanagedType.U1)] bool bAni)
 	{
-		*(bool*)((nint)(void*)cad + 99960129) = bAni;
+		*(bool*)((nint)cad + 99960129) = bAni;
 	}
 	internal unsafe static SHTreeControl* GetModelWindowTreeControl(CModelWnd* window)
 	{
-		return (SHTreeControl*)((nint)(void*)window + 520);
+		return (SHTreeControl*)((nint)window + 520);
 	}
 	/// <summary>
 	/// The flag at offset 52 is the same byte that IsViewportChanged reads.
 	/// </summary>
 	internal unsafe static void SetViewportChanged(JalreRexCtrl* control, [MarshalAs(UnmanagedType.U1)] bool changed)
 	{
-		*(bool*)((nint)(void*)control + 52) = changed;
+		*(bool*)((nint)control + 52) = changed;
 	}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsViewportChanged(JalreRexCtrl* control)
 	{
-		return *(sbyte*)((nint)(void*)control + 52) != 0;
+		return *(sbyte*)((nint)control + 52) != 0;
 	}
 	internal unsafe static ATL.IAtlStringMgr* GetStringManager()
 	{
@@ -562,9 +562,9 @@ internal partial class Module1
 	}
 	internal unsafe static std.StorageBase* InitStringBufferBlock(std.StorageBase* storage, std._One_then_variadic_args_t argsTag, std.Allocator2* _Val1)
 	{
-		*(int*)((void*)storage) = 0;
-		*(int*)((nint)(void*)storage + 4) = 0;
-		*(int*)((nint)(void*)storage + 8) = 0;
+		*(int*)storage = 0;
+		*(int*)((nint)storage + 4) = 0;
+		*(int*)((nint)storage + 8) = 0;
 		return storage;
 	}
 	internal unsafe static std.Allocator2* IdentityStringAllocatorArg(std.Allocator2* _Arg)
@@ -573,9 +573,9 @@ internal partial class Module1
 	}
 	internal unsafe static std.ContainerBase* InitStringBufferHeader(std.ContainerBase* container, std.Allocator2* _Al)
 	{
-		*(int*)((void*)container) = 0;
-		*(int*)((nint)(void*)container + 4) = 0;
-		*(int*)((nint)(void*)container + 8) = 0;
+		*(int*)container = 0;
+		*(int*)((nint)container + 4) = 0;
+		*(int*)((nint)container + 8) = 0;
 		return container;
 	}
 	internal unsafe static std.AllocatorHolder* IdentityStringRef(std.AllocatorHolder* _Arg)
@@ -626,21 +626,21 @@ internal partial class Module1
 	}
 	internal unsafe static int* GetIntIteratorTarget(std.CopyTagBz* iterator)
 	{
-		return (int*)*(int*)((void*)iterator);
+		return (int*)*(int*)iterator;
 	}
 	internal unsafe static std.CopyTagBz* GetReferenceIntIterator(std.CopyableValue12* vector, std.CopyTagBz* iterator)
 	{
-		*(int*)((void*)iterator) = *(int*)((nint)(void*)vector + 4);
+		*(int*)iterator = *(int*)((nint)vector + 4);
 		return iterator;
 	}
 	internal unsafe static std.CopyTagBz* SetIntIteratorTarget(std.CopyTagBz* iterator, int* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)((void*)iterator) = (int)_Parg;
+		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
 	internal unsafe static std.CopyTagBz* GetReferenceIntIteratorBegin(std.CopyableValue12* vector, std.CopyTagBz* iterator)
 	{
-		*(int*)((void*)iterator) = *(int*)((void*)vector);
+		*(int*)iterator = *(int*)vector;
 		return iterator;
 	}
 	internal unsafe static std.WideStringBase* IdentityWideStringBase(std.WideStringBase* _Arg)
@@ -687,7 +687,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint GetWideStringAvailable(std.WideStringHeader* header, uint _Off, uint _Size)
 	{
-		uint available = *(uint*)((nint)(void*)header + 16) - _Off;
+		uint available = *(uint*)((nint)header + 16) - _Off;
 		uint result;
 		if (_Size > available)
 		{
@@ -763,14 +763,14 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static void AssignWideCharPointerSource(std.WideStringAllocator* _Al, char** _Ptr, char** value)
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static char** IdentityWideCharPointer(char** _Arg)
@@ -781,12 +781,12 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			*(int*)((void*)_Ptr) = *(int*)((void*)value);
+			*(int*)_Ptr = *(int*)value;
 		}
 	}
 	internal unsafe static uint* GetWideStringSizeField(std.WideStringStorage* source)
 	{
-		return (uint*)((nint)(void*)source + 16);
+		return (uint*)((nint)source + 16);
 	}
 	internal unsafe static void ReleaseWideStringBuffer(std.MapNodeRef.WideStringBuffer* buffer)
 	{
@@ -835,7 +835,7 @@ internal partial class Module1
 	}
 	internal unsafe static uint* GetWideStringCapacityField(std.WideStringStorage* source)
 	{
-		return (uint*)((nint)(void*)source + 20);
+		return (uint*)((nint)source + 20);
 	}
 	internal unsafe static std.MapNodeRef* CastToWideStringCore(std.WideStringCompressedPair* source)
 	{
@@ -847,7 +847,7 @@ internal partial class Module1
 	}
 	internal unsafe static void CopyWideChar(char* _Left, char* _Right)
 	{
-		*(short*)((void*)_Left) = *(short*)((void*)_Right);
+		*(short*)_Left = *(short*)_Right;
 	}
 	/// <summary>
 	/// The length at offset 16 is written first, and then a zero character is stored right after
@@ -855,14 +855,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SetWideStringSize(std.WideStringHeader* header, uint _Newsize)
 	{
-		*(int*)((nint)(void*)header + 16) = (int)_Newsize;
+		*(int*)((nint)header + 16) = (int)_Newsize;
 		char* buffer;
 		// A value of 8 or more at offset 20 means the characters live in a separate buffer whose
 		// address is held at offset 0. A smaller value means they are stored inline in the header
 		// itself.
-		if (8u <= *(uint*)((nint)(void*)header + 20))
+		if (8u <= *(uint*)((nint)header + 20))
 		{
-			buffer = (char*)*(int*)((void*)header);
+			buffer = (char*)*(int*)header;
 		}
 		else
 		{
@@ -878,16 +878,16 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static SHTree_Item* InitTreeItem(SHTree_Item* item)
 	{
-		*(int*)((void*)item) = -1;
-		*(int*)((nint)(void*)item + 4) = -1;
-		*(int*)((nint)(void*)item + 8) = -1;
-		*(int*)((nint)(void*)item + 12) = -1;
-		*(sbyte*)((nint)(void*)item + 20) = 0;
-		*(sbyte*)((nint)(void*)item + 21) = 0;
-		*(sbyte*)((nint)(void*)item + 22) = 0;
-		*(int*)((nint)(void*)item + 16) = 0;
-		*(int*)((nint)(void*)item + 24) = -1;
-		*(int*)((nint)(void*)item + 28) = -1;
+		*(int*)item = -1;
+		*(int*)((nint)item + 4) = -1;
+		*(int*)((nint)item + 8) = -1;
+		*(int*)((nint)item + 12) = -1;
+		*(sbyte*)((nint)item + 20) = 0;
+		*(sbyte*)((nint)item + 21) = 0;
+		*(sbyte*)((nint)item + 22) = 0;
+		*(int*)((nint)item + 16) = 0;
+		*(int*)((nint)item + 24) = -1;
+		*(int*)((nint)item + 28) = -1;
 		return item;
 	}
 	internal unsafe static void ReleaseTreeItem(SHTree_Item* item)
@@ -906,14 +906,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void InitTreeItemViewInfo(SHTree_ItemViewInfo* info, HWND__* hWnd, void* pRoot)
 	{
-		*(int*)((void*)info) = (int)(void*)hWnd;
-		*(int*)((nint)(void*)info + 4) = (int)pRoot;
-		*(int*)((nint)(void*)info + 8) = 0;
-		*(int*)((nint)(void*)info + 12) = 0;
-		*(int*)((nint)(void*)info + 28) = 0;
-		*(int*)((nint)(void*)info + 32) = 0;
-		*(int*)((nint)(void*)info + 36) = 0;
-		*(int*)((nint)(void*)info + 40) = 0;
+		*(int*)info = (int)hWnd;
+		*(int*)((nint)info + 4) = (int)pRoot;
+		*(int*)((nint)info + 8) = 0;
+		*(int*)((nint)info + 12) = 0;
+		*(int*)((nint)info + 28) = 0;
+		*(int*)((nint)info + 32) = 0;
+		*(int*)((nint)info + 36) = 0;
+		*(int*)((nint)info + 40) = 0;
 	}
 	/// <summary>
 	/// Any buffer held at offset 8 is released through FreeBuffer before the fields are zeroed. Because
@@ -921,17 +921,17 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ResetTreeItemViewInfo(SHTree_ItemViewInfo* info)
 	{
-		uint buffer = (uint)(*(int*)((nint)(void*)info + 8));
+		uint buffer = (uint)(*(int*)((nint)info + 8));
 		if (buffer != 0)
 		{
 			FreeBuffer(buffer);
 		}
-		*(int*)((nint)(void*)info + 8) = 0;
-		*(int*)((nint)(void*)info + 12) = 0;
-		*(int*)((nint)(void*)info + 28) = 0;
-		*(int*)((nint)(void*)info + 32) = 0;
-		*(int*)((nint)(void*)info + 36) = 0;
-		*(int*)((nint)(void*)info + 40) = 0;
+		*(int*)((nint)info + 8) = 0;
+		*(int*)((nint)info + 12) = 0;
+		*(int*)((nint)info + 28) = 0;
+		*(int*)((nint)info + 32) = 0;
+		*(int*)((nint)info + 36) = 0;
+		*(int*)((nint)info + 40) = 0;
 	}
 	/// <summary>
 	/// Sixteen 4-byte fields starting at offset 20 are zeroed, which is bytes 20 through 83. The
@@ -939,22 +939,22 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static SSHTREE_VIEWDATAINFO* InitTreeItemViewData(SSHTREE_VIEWDATAINFO* data)
 	{
-		*(int*)((nint)(void*)data + 20) = 0;
-		*(int*)((nint)(void*)data + 20 + 4) = 0;
-		*(int*)((nint)(void*)data + 20 + 8) = 0;
-		*(int*)((nint)(void*)data + 20 + 12) = 0;
-		*(int*)((nint)(void*)data + 20 + 16) = 0;
-		*(int*)((nint)(void*)data + 20 + 20) = 0;
-		*(int*)((nint)(void*)data + 20 + 24) = 0;
-		*(int*)((nint)(void*)data + 20 + 28) = 0;
-		*(int*)((nint)(void*)data + 20 + 32) = 0;
-		*(int*)((nint)(void*)data + 20 + 36) = 0;
-		*(int*)((nint)(void*)data + 20 + 40) = 0;
-		*(int*)((nint)(void*)data + 20 + 44) = 0;
-		*(int*)((nint)(void*)data + 20 + 48) = 0;
-		*(int*)((nint)(void*)data + 20 + 52) = 0;
-		*(int*)((nint)(void*)data + 20 + 56) = 0;
-		*(int*)((nint)(void*)data + 20 + 60) = 0;
+		*(int*)((nint)data + 20) = 0;
+		*(int*)((nint)data + 20 + 4) = 0;
+		*(int*)((nint)data + 20 + 8) = 0;
+		*(int*)((nint)data + 20 + 12) = 0;
+		*(int*)((nint)data + 20 + 16) = 0;
+		*(int*)((nint)data + 20 + 20) = 0;
+		*(int*)((nint)data + 20 + 24) = 0;
+		*(int*)((nint)data + 20 + 28) = 0;
+		*(int*)((nint)data + 20 + 32) = 0;
+		*(int*)((nint)data + 20 + 36) = 0;
+		*(int*)((nint)data + 20 + 40) = 0;
+		*(int*)((nint)data + 20 + 44) = 0;
+		*(int*)((nint)data + 20 + 48) = 0;
+		*(int*)((nint)data + 20 + 52) = 0;
+		*(int*)((nint)data + 20 + 56) = 0;
+		*(int*)((nint)data + 20 + 60) = 0;
 		return data;
 	}
 	/// <summary>
@@ -975,7 +975,7 @@ internal partial class Module1
 		}
 		int index = clamped;
 		int result;
-		if (index < *(int*)((nint)(void*)info + 16))
+		if (index < *(int*)((nint)info + 16))
 		{
 			result = index;
 		}
@@ -1003,7 +1003,7 @@ internal partial class Module1
 		}
 		int index = clamped;
 		int result;
-		if (index >= *(int*)((nint)(void*)info + 16))
+		if (index >= *(int*)((nint)info + 16))
 		{
 			result = -1;
 		}
@@ -1018,11 +1018,11 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static SHTree_PickInfo* InitTreePickInfo(SHTree_PickInfo* pickInfo)
 	{
-		*(int*)((nint)(void*)pickInfo + 4) = 0;
-		*(int*)((nint)(void*)pickInfo + 8) = 0;
-		*(int*)((nint)(void*)pickInfo + 16) = 0;
-		*(int*)((nint)(void*)pickInfo + 12) = 0;
-		*(int*)((nint)(void*)pickInfo + 20) = 0;
+		*(int*)((nint)pickInfo + 4) = 0;
+		*(int*)((nint)pickInfo + 8) = 0;
+		*(int*)((nint)pickInfo + 16) = 0;
+		*(int*)((nint)pickInfo + 12) = 0;
+		*(int*)((nint)pickInfo + 20) = 0;
 		return pickInfo;
 	}
 	internal unsafe static void ReleaseTreePickInfo(SHTree_PickInfo* pickInfo)
@@ -1030,8 +1030,8 @@ internal partial class Module1
 	}
 	internal unsafe static void SetTreePickWindow(SHTree_PickInfo* pickInfo, HWND__* hWnd, void* pRoot)
 	{
-		*(int*)((void*)pickInfo) = (int)(void*)hWnd;
-		*(int*)((nint)(void*)pickInfo + 4) = (int)pRoot;
+		*(int*)pickInfo = (int)hWnd;
+		*(int*)((nint)pickInfo + 4) = (int)pRoot;
 	}
 	/// <summary>
 	/// Each check returns null rather than a pointer outside the item array: no tree, a zero at
@@ -1039,21 +1039,21 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static SSHTREE_VIEWDATAINFO* GetPickedTreeItemData(SHTree_PickInfo* pickInfo)
 	{
-		int tree = *(int*)((nint)(void*)pickInfo + 4);
+		int tree = *(int*)((nint)pickInfo + 4);
 		if (tree == 0)
 		{
 			return null;
 		}
-		if (*(int*)((nint)(void*)tree + 8) == 0)
+		if (*(int*)((nint)tree + 8) == 0)
 		{
 			return null;
 		}
-		int index = *(int*)((nint)(void*)pickInfo + 8);
+		int index = *(int*)((nint)pickInfo + 8);
 		if (index < 0)
 		{
 			return null;
 		}
-		if (index >= *(int*)((nint)(void*)tree + 6632))
+		if (index >= *(int*)((nint)tree + 6632))
 		{
 			return null;
 		}
@@ -1067,14 +1067,14 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void InitTreeRenderState(SHTree_Render* render, HWND__* hWnd, void* pRoot)
 	{
-		*(int*)((void*)render) = (int)(void*)hWnd;
-		*(int*)((nint)(void*)render + 4) = (int)pRoot;
-		*(int*)((nint)(void*)render + 32) = (int)(void*)hWnd;
-		*(int*)((nint)(void*)render + 6404) = -1;
-		*(int*)((nint)(void*)render + 6408) = -1;
-		*(int*)((nint)(void*)render + 6412) = -1;
-		*(int*)((nint)(void*)render + 6416) = -1;
-		*(sbyte*)((nint)(void*)render + 8) = 1;
+		*(int*)render = (int)hWnd;
+		*(int*)((nint)render + 4) = (int)pRoot;
+		*(int*)((nint)render + 32) = (int)hWnd;
+		*(int*)((nint)render + 6404) = -1;
+		*(int*)((nint)render + 6408) = -1;
+		*(int*)((nint)render + 6412) = -1;
+		*(int*)((nint)render + 6416) = -1;
+		*(sbyte*)((nint)render + 8) = 1;
 	}
 	/// <summary>
 	/// The cached GDI objects are embedded at offset 56 inside the render state, so they are
@@ -1082,13 +1082,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ReleaseTreeRenderGdi(SHTree_Render* render)
 	{
-		DeleteCachedObjects((CGDI_Objects*)((nint)(void*)render + 56));
+		DeleteCachedObjects((CGDI_Objects*)((nint)render + 56));
 	}
 	internal unsafe static ATL.CopyableValue4* GetIndexedBlockItem(std.IndexedBlock* block, uint _Pos)
 	{
 		// Items are 4 bytes apart, starting from the base pointer held at offset 0. No bounds
 		// check is done on the position.
-		return (ATL.CopyableValue4*)((int)_Pos * 4 + *(int*)((void*)block));
+		return (ATL.CopyableValue4*)((int)_Pos * 4 + *(int*)block);
 	}
 	internal static void ReleaseAllocatorTag(std.AllocatorTag tag)
 	{
@@ -1105,7 +1105,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.CStringRef* AssignCStringRef(std.CStringRef* reference, char* _Right)
 	{
-		*(int*)((void*)reference) = (int)_Right;
+		*(int*)reference = (int)_Right;
 		return reference;
 	}
 	internal unsafe static char* IdentityCharPointer(char* _Ptr)
@@ -1114,6 +1114,6 @@ internal partial class Module1
 	}
 	internal unsafe static char* GetCStringRefValue(std.CStringRef* reference)
 	{
-		return (char*)*(int*)((void*)reference);
+		return (char*)*(int*)reference;
 	}
 }

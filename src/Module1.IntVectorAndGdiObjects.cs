@@ -400,7 +400,7 @@ internal partial class Module1
 
 	internal unsafe static int GetBitmapInfo(CBitmap* bitmap, tagBITMAP* pBitMap)
 	{
-		return GetObjectW(*(int*)((nint)bitmap + 4), 24, (void*)pBitMap);
+		return GetObjectW(*(int*)((nint)bitmap + 4), 24, pBitMap);
 	}
 
 	internal unsafe static int LoadBitmapResource(CBitmap* bitmap, uint nIDResource)

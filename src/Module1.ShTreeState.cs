@@ -213,7 +213,7 @@ partial class Module1 {
   }
 
   internal static unsafe bool IsVectorIteratorNotEqual(std.VectorIterator* iterator, std.VectorIterator* _Right) {
-    return (*(int*)iterator == *(int*)_Right ? 1 : 0) == 0;
+    return *(int*)iterator != *(int*)_Right;
   }
 
   internal static unsafe BstNode** GetIteratorNode(std.IteratorProxy* iterator) {
@@ -332,11 +332,11 @@ partial class Module1 {
   }
 
   internal static unsafe void DeallocateNodes(std.BlockAllocator* allocator, BstNode** _Ptr, uint _Count) {
-    FreeArray((void*)_Ptr, _Count, 4U);
+    FreeArray(_Ptr, _Count, 4U);
   }
 
   internal static unsafe void DeallocateBlock(std.Allocator3* allocator, BstNode** _Ptr, uint _Count) {
-    FreeArray((void*)_Ptr, _Count, 4U);
+    FreeArray(_Ptr, _Count, 4U);
   }
 
   internal static unsafe std.Allocator3* AsAllocatorRef(std.BstNodePointerVectorCompressedPair* holder) {
@@ -879,8 +879,8 @@ partial class Module1 {
   }
 
   internal static unsafe bool IsContainerEmpty(std.BitContainer* container) {
-    return (*(int*)Unsafe.Add<int>((void*)container, 3) ==
-    0 ? 1 : 0) != 0;
+    return *(int*)Unsafe.Add<int>((void*)container, 3) ==
+    0;
   }
 
   /// <summary>
@@ -891,7 +891,7 @@ partial class Module1 {
   }
 
   internal static unsafe bool IsListIteratorNotEqual(std.ListIteratorBase* iterator, std.ListIteratorBase* _Right) {
-    return (*(int*)iterator == *(int*)_Right ? 1 : 0) == 0;
+    return *(int*)iterator != *(int*)_Right;
   }
 
   internal static unsafe std.ListIterator* CopyIteratorFromPair(std.MapBase* map, std.ListIterator* result) {
@@ -969,7 +969,7 @@ partial class Module1 {
   }
 
   internal static unsafe bool IsListIteratorEqual(std.ListIteratorBase* iterator, std.ListIteratorBase* _Right) {
-    return (*(int*)iterator == *(int*)_Right ? 1 : 0) != 0;
+    return *(int*)iterator == *(int*)_Right;
   }
 
   internal static unsafe std.ListNode** CastToNodeHeadPointer(std.ListHead* list) {
@@ -1008,7 +1008,7 @@ partial class Module1 {
   }
 
   internal static unsafe bool IsLessThanKey(std.MapHead* comparer, int* _Left, int* _Right) {
-    return (*_Left < *_Right ? 1 : 0) != 0;
+    return *_Left < *_Right;
   }
 
   internal static unsafe std.BitSource* InitBitReferenceFromPointer(std.BitSource* source, uint* _Ptr,
@@ -1051,7 +1051,7 @@ partial class Module1 {
   }
 
   internal static unsafe void FreeListNode(std.ListHead* list, std.ListNode* _Pnode) {
-    FreeArray((void*)_Pnode, 1U, 24U);
+    FreeArray(_Pnode, 1U, 24U);
   }
 
   internal static unsafe std.ListHead* InitializeListFromHead(std.ListHead* list, std.MapHead* _Parg) {

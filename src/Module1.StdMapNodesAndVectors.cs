@@ -48,7 +48,7 @@ internal partial class Module1
 
     internal static unsafe void FreeNodes(std.NodeAllocator* self, std.ListNode* _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 24u);
+        FreeArray(_Ptr, _Count, 24u);
     }
 
     internal static unsafe std.NodeAllocator* AsNodeRef(std.ListHead* self)
@@ -109,7 +109,7 @@ internal partial class Module1
 
     internal static unsafe void FreeNodeBlock(std.TreeNodeAllocator* self, std.ListNode* _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 24u);
+        FreeArray(_Ptr, _Count, 24u);
     }
 
     internal static unsafe uint* SizeField(std.ListHead* self)
@@ -162,7 +162,7 @@ internal partial class Module1
                 // node being released.
                 node = (std.ListNode*)(*(int*)node);
                 // Exactly one 24-byte node is released on each pass, never the sentinel.
-                FreeArray((void*)_Rootnode, 1u, 24u);
+                FreeArray(_Rootnode, 1u, 24u);
                 _Rootnode = node;
             }
             while (*(sbyte*)((nint)node + 13) == 0);
@@ -276,7 +276,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsLessThan(std.MapBase* self, int* _Left, int* _Right)
     {
-        return (byte)(*_Left < *_Right ? 1 : 0) != 0;
+        return *_Left < *_Right;
     }
 
     internal static unsafe std.MapHead* AsPairRef(std.ListHead* self)
@@ -382,12 +382,12 @@ internal partial class Module1
 
     internal static unsafe void ReleaseNodeBlock(std.ListHead* self, std.ListNode* _Pnode)
     {
-        FreeArray((void*)_Pnode, 1u, 24u);
+        FreeArray(_Pnode, 1u, 24u);
     }
 
     internal static unsafe void ReleaseNewNode(std.MapBase* self, std.ListNode* _Newnode)
     {
-        FreeArray((void*)_Newnode, 1u, 24u);
+        FreeArray(_Newnode, 1u, 24u);
     }
 
     internal static unsafe std.ListIteratorBase* ClearSetCleanup(std.ListIteratorBase* self)
@@ -556,9 +556,9 @@ internal partial class Module1
         DestroyVizCtrl(self);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self, 392u);
+            delete(self, 392u);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe void NoOpDrawState(SCAD3D_USERVIEW_ITEM_DRAW_STATE* self)
@@ -593,9 +593,9 @@ internal partial class Module1
         FreeStorage(self);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self, 12u);
+            delete(self, 12u);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe void* DisposeBodyVector(std.BodyVector* self, uint flags)
@@ -603,9 +603,9 @@ internal partial class Module1
         FreeBodyVectorBuffer(self);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)self, 12u);
+            delete(self, 12u);
         }
-        return (void*)self;
+        return self;
     }
 
     internal static unsafe void NoOpTreeEventsChar(SHTree_Events* self, uint nChar)
@@ -665,7 +665,7 @@ internal partial class Module1
     internal static unsafe bool NotEqualIntBased(std.NodeHandle* self, std.NodeHandle* _Right)
     {
         // Compares only the first 4-byte word, the stored pointer.
-        return (byte)((byte)(*(int*)self == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
 
     internal static unsafe std.NodeIterator* CopyIntPointer(std.NodeIteratorSource* self, std.NodeIterator* result)
@@ -677,7 +677,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool NotEqualLh(std.CopyTagLh* self, std.CopyTagLh* _Right)
     {
-        return (byte)((byte)(*(int*)self == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
 
     /// <summary>
@@ -728,7 +728,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool NotEqualBz(std.CopyTagBz* self, std.CopyTagBz* _Right)
     {
-        return (byte)((byte)(*(int*)self == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)self != *(int*)_Right;
     }
 
     internal static unsafe std.IntVectorIterator* IntVectorEnd(std.CopyableValue12* self, std.IntVectorIterator* result)
@@ -970,7 +970,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEqualIntBased(std.NodeHandle* self, std.NodeHandle* _Right)
     {
-        return (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
 
     internal static unsafe std.TreeNode** AsTreeNodeSlot(std.NodeListHolder* self)
@@ -991,7 +991,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEqualLh(std.CopyTagLh* self, std.CopyTagLh* _Right)
     {
-        return (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
 
     internal static unsafe std.CopyTagLh* IncrementLh(std.CopyTagLh* self)
@@ -1119,7 +1119,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEqualBz(std.CopyTagBz* self, std.CopyTagBz* _Right)
     {
-        return (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)self == *(int*)_Right;
     }
 
     internal static unsafe std.IntVectorIterator* InitIntVectorSlot(std.IntVectorIterator* self, int* _Parg, std._Container_base0* _Pvector)
@@ -1151,7 +1151,7 @@ internal partial class Module1
 
     internal static unsafe void FreeShStringBuffer(std.StringAllocLm* self, ShString* _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 24u);
+        FreeArray(_Ptr, _Count, 24u);
     }
 
     internal static unsafe ShString* AllocShStringBuffer(std.StringAllocLm* self, uint _Count)
@@ -1211,7 +1211,7 @@ internal partial class Module1
 
     internal static unsafe void FreeDoublePtrBuffer(std.DoubleAllocLr* self, double** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4u);
+        FreeArray(_Ptr, _Count, 4u);
     }
 
     internal static unsafe double** AllocDoublePtrBuffer(std.DoubleAllocLr* self, uint _Count)
@@ -1271,7 +1271,7 @@ internal partial class Module1
 
     internal static unsafe void FreeDoubleBuffer(std.StringDoubleAllocLw* self, double*** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4u);
+        FreeArray(_Ptr, _Count, 4u);
     }
 
     internal static unsafe double*** AllocDoubleBuffer(std.StringDoubleAllocLw* self, uint _Count)
@@ -1331,7 +1331,7 @@ internal partial class Module1
 
     internal static unsafe void FreeIntPtrBuffer(std.IntPointerAllocator* self, int** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4u);
+        FreeArray(_Ptr, _Count, 4u);
     }
 
     internal static unsafe int** AllocIntPtrBuffer(std.IntPointerAllocator* self, uint _Count)
