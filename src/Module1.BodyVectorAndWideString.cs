@@ -349,20 +349,18 @@ internal partial class Module1
 		{
 			grown = half + capacity;
 		}
-		capacity = grown;
 		uint chosen;
 		// The requested count wins whenever the grown value is smaller. A request for 20 slots on
 		// a capacity of 10 returns 20, not 15.
 		if (grown >= _Count)
 		{
-			chosen = capacity;
+			chosen = grown;
 		}
 		else
 		{
 			chosen = _Count;
 		}
-		capacity = chosen;
-		return capacity;
+		return chosen;
 	}
 	internal unsafe static BstBody*** GetBodyVectorLast(std.BodyVectorBase* vector)
 	{
@@ -868,8 +866,7 @@ internal partial class Module1
 		{
 			buffer = (char*)header;
 		}
-		char* target = buffer;
-		*(short*)((int)target + (int)(_Newsize * 2)) = 0;
+		*(short*)((int)buffer + (int)(_Newsize * 2)) = 0;
 	}
 	/// <summary>
 	/// The index fields at offsets 0 to 12 and 24 to 28 start at -1, and the value at offset 16 and
@@ -964,16 +961,15 @@ internal partial class Module1
 	internal unsafe static int GetNextTreeItemIndex(SHTree_ItemViewInfo* info, int infoIdx)
 	{
 		int next = infoIdx + 1;
-		int clamped;
+		int index;
 		if (next <= 0)
 		{
-			clamped = 0;
+			index = 0;
 		}
 		else
 		{
-			clamped = next;
+			index = next;
 		}
-		int index = clamped;
 		int result;
 		if (index < *(int*)((nint)info + 16))
 		{
@@ -992,16 +988,15 @@ internal partial class Module1
 	internal unsafe static int GetPreviousTreeItemIndex(SHTree_ItemViewInfo* info, int infoIdx)
 	{
 		int previous = infoIdx - 1;
-		int clamped;
+		int index;
 		if (previous <= 0)
 		{
-			clamped = 0;
+			index = 0;
 		}
 		else
 		{
-			clamped = previous;
+			index = previous;
 		}
-		int index = clamped;
 		int result;
 		if (index >= *(int*)((nint)info + 16))
 		{

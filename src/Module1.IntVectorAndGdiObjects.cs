@@ -765,26 +765,24 @@ internal partial class Module1
 		uint hdc = (uint)(*(int*)((nint)gdi + 4));
 		if (hdc != 0)
 		{
-			int minX;
+			int left;
 			if (x1 >= x2)
 			{
-				minX = x2;
+				left = x2;
 			}
 			else
 			{
-				minX = x1;
+				left = x1;
 			}
-			int left = minX;
-			int minY;
+			int top;
 			if (y1 >= y2)
 			{
-				minY = y2;
+				top = y2;
 			}
 			else
 			{
-				minY = y1;
+				top = y1;
 			}
-			int top = minY;
 			int right;
 			if (x1 <= x2)
 			{
@@ -794,16 +792,15 @@ internal partial class Module1
 			{
 				right = x1;
 			}
-			int maxY;
+			int bottom;
 			if (y1 <= y2)
 			{
-				maxY = y2;
+				bottom = y2;
 			}
 			else
 			{
-				maxY = y1;
+				bottom = y1;
 			}
-			int bottom = maxY;
 			if (right >= 0)
 			{
 				int clipWidth = *(int*)((nint)gdi + 6340);
@@ -871,26 +868,24 @@ internal partial class Module1
 
 	internal unsafe static void DrawRoundedRect(CGDI_Objects* gdi, int x1, int y1, int x2, int y2, int radius, uint colFill, uint col, int width)
 	{
-		int minX;
+		int left;
 		if (x1 >= x2)
 		{
-			minX = x2;
+			left = x2;
 		}
 		else
 		{
-			minX = x1;
+			left = x1;
 		}
-		int left = minX;
-		int minY;
+		int top;
 		if (y1 >= y2)
 		{
-			minY = y2;
+			top = y2;
 		}
 		else
 		{
-			minY = y1;
+			top = y1;
 		}
-		int top = minY;
 		int right;
 		if (x1 <= x2)
 		{
@@ -900,16 +895,15 @@ internal partial class Module1
 		{
 			right = x1;
 		}
-		int maxY;
+		int bottom;
 		if (y1 <= y2)
 		{
-			maxY = y2;
+			bottom = y2;
 		}
 		else
 		{
-			maxY = y1;
+			bottom = y1;
 		}
-		int bottom = maxY;
 		if (right >= 0 && left <= *(int*)((nint)gdi + 6340) && bottom >= 0 && top <= *(int*)((nint)gdi + 6344) && *(sbyte*)gdi != 0 && *(int*)((nint)gdi + 4) != 0)
 		{
 			// The radius is halved before use. The two fills cover the cross-shaped middle, and
@@ -929,26 +923,24 @@ internal partial class Module1
 
 	internal unsafe static void FillGradientCircle(CGDI_Objects* gdi, int x1, int y1, int x2, int y2, uint col1, uint col2)
 	{
-		int minX;
+		int left;
 		if (x1 >= x2)
 		{
-			minX = x2;
+			left = x2;
 		}
 		else
 		{
-			minX = x1;
+			left = x1;
 		}
-		int left = minX;
-		int minY;
+		int top;
 		if (y1 >= y2)
 		{
-			minY = y2;
+			top = y2;
 		}
 		else
 		{
-			minY = y1;
+			top = y1;
 		}
-		int top = minY;
 		int right;
 		if (x1 <= x2)
 		{
@@ -958,16 +950,15 @@ internal partial class Module1
 		{
 			right = x1;
 		}
-		int maxY;
+		int bottom;
 		if (y1 <= y2)
 		{
-			maxY = y2;
+			bottom = y2;
 		}
 		else
 		{
-			maxY = y1;
+			bottom = y1;
 		}
-		int bottom = maxY;
 		if (right < 0 || left > *(int*)((nint)gdi + 6340) || bottom < 0 || top > *(int*)((nint)gdi + 6344) || *(sbyte*)gdi == 0 || *(int*)((nint)gdi + 4) == 0)
 		{
 			return;
