@@ -961,7 +961,7 @@ internal partial class Module1
         return (std.NodeValueRef*)(*(int*)self + 16);
     }
 
-    internal static unsafe std.NodeIterator* InitNodeList(std.NodeIterator* self, std.TreeNode* _Pnode, std.NodeList2* _Plist)
+    internal static unsafe std.NodeIterator* InitNodeIteratorAtNode(std.NodeIterator* self, std.TreeNode* _Pnode, std.NodeList2* _Plist)
     {
         *(int*)self = (int)_Pnode;
         return self;
