@@ -56,7 +56,7 @@ internal partial class Module1
         return (std.oj*)a;
     }
 
-    internal static unsafe ATL.CopyableValue4** AsEtPointerPointer(std.ok* a)
+    internal static unsafe ATL.CopyableValue4** AsCopyableValue4PointerPointer(std.ok* a)
     {
         return (ATL.CopyableValue4**)a;
     }
@@ -110,7 +110,7 @@ internal partial class Module1
         *(Gdiplus.GpImage**)((byte*)a + 4) = nativeImage;
     }
 
-    internal static unsafe ATL.CopyableValue4** GetEtPointerSlot(std.ok* a)
+    internal static unsafe ATL.CopyableValue4** GetCopyableValue4PointerSlot(std.ok* a)
     {
         return (ATL.CopyableValue4**)((byte*)a + 4);
     }
@@ -125,7 +125,7 @@ internal partial class Module1
         return (std.oj*)a;
     }
 
-    internal static unsafe ATL.CopyableValue4** AsEtPointerPointerAlt(std.ok* a)
+    internal static unsafe ATL.CopyableValue4** AsCopyableValue4PointerPointerAlt(std.ok* a)
     {
         return (ATL.CopyableValue4**)a;
     }
@@ -197,12 +197,12 @@ internal partial class Module1
         return ((*(uint*)((byte*)a + 8) >> 2) & 1u) != 0u;
     }
 
-    internal static unsafe std.WideStringAllocator* IdentityOc(std.WideStringAllocator* a)
+    internal static unsafe std.WideStringAllocator* IdentityWideStringAllocatorAlt(std.WideStringAllocator* a)
     {
         return a;
     }
 
-    internal static unsafe std.WideStringBase* IdentityOa(std.WideStringBase* a)
+    internal static unsafe std.WideStringBase* IdentityWideStringBaseAlt(std.WideStringBase* a)
     {
         return a;
     }
@@ -430,7 +430,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsPbEqual(std.pb* a, std.pb* _Right)
+    internal static unsafe bool IsPbNotEqual(std.pb* a, std.pb* _Right)
     {
         return *(void**)a != *(void**)_Right;
     }
@@ -461,8 +461,7 @@ internal partial class Module1
     {
         // The squared length is summed in double and rounded to float once, which limits overflow
         // and rounding for large components.
-        float lengthSquared = GetVectorLengthSquared(a);
-        return (float)Math.Sqrt(lengthSquared);
+        return (float)Math.Sqrt(GetVectorLengthSquared(a));
     }
 
     internal static unsafe cfl.Vector3* SubtractVectors(cfl.Vector3* a, cfl.Vector3* b, cfl.Vector3* r)
@@ -556,7 +555,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsPbEqualAlt(std.pb* a, std.pb* _Right)
+    internal static unsafe bool IsPbEqual(std.pb* a, std.pb* _Right)
     {
         return *(void**)a == *(void**)_Right;
     }
@@ -577,7 +576,7 @@ internal partial class Module1
         return (std.po*)a;
     }
 
-    internal static unsafe std.pn** GetPcRootSlot(std.pc* a)
+    internal static unsafe std.pn** GetPcLeftmostSlot(std.pc* a)
     {
         return *(std.pn***)a;
     }
@@ -791,12 +790,12 @@ internal partial class Module1
         return (std.pn**)((byte*)_Pnode + 8);
     }
 
-    internal static unsafe std.pn** GetPnLeftSlot(std.pn* _Pnode)
+    internal static unsafe std.pn** GetPnParentSlot(std.pn* _Pnode)
     {
         return (std.pn**)((byte*)_Pnode + 4);
     }
 
-    internal static unsafe std.pn** GetPnParentSlot(std.pn* _Pnode)
+    internal static unsafe std.pn** GetPnLeftSlot(std.pn* _Pnode)
     {
         return (std.pn**)_Pnode;
     }
@@ -854,8 +853,9 @@ internal partial class Module1
     internal static unsafe void FreeTreeNodes(std.ShStringMapTree* a, std.ShStringMapNode* _Rootnode)
     {
         std.ShStringMapNode* node = _Rootnode;
-        // Walks the right spine iteratively and recurses only on the child at offset 8, until a
-        // node whose is-nil byte (offset 13) is set, so the sentinel head is never freed here.
+        // Recurses only on the right child at offset 8 and walks the left links (offset 0)
+        // iteratively, until a node whose is-nil byte (offset 13) is set, so the sentinel head is
+        // never freed here.
         while (*(sbyte*)((byte*)node + 13) == 0)
         {
             FreeTreeNodes(a, *(std.ShStringMapNode**)((byte*)node + 8));
@@ -1032,7 +1032,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void* DeleteStringNode(std.ShStringMapValue* a, uint flags)
+    internal static unsafe void* DeleteStringValue(std.ShStringMapValue* a, uint flags)
     {
         ReleaseShString((ShString*)a);
         // Bit 0 of flags asks for the 28-byte block itself to be freed after its string is
@@ -1075,7 +1075,7 @@ internal partial class Module1
         return (ShString*)_Val;
     }
 
-    internal static unsafe void ReplaceNodeValue(std.ShStringMapTree* a, std.ShStringMapNode* _Newnode)
+    internal static unsafe void DestroyShStringMapNode(std.ShStringMapTree* a, std.ShStringMapNode* _Newnode)
     {
         ReleaseShString((ShString*)((byte*)_Newnode + 16));
         FreeArray(_Newnode, 1u, 44u);
