@@ -280,7 +280,7 @@ internal partial class Module1
         DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
         return 0;
     }
-    internal static unsafe HINSTANCE__* GetModuleHandle(ATL.CAtlBaseModule* self) {
+    internal static unsafe HINSTANCE__* GetModuleInstance(ATL.CAtlBaseModule* self) {
         return (HINSTANCE__*)*((int*)self + 1);
     }
     /// <summary>
@@ -303,9 +303,7 @@ internal partial class Module1
     /// p must have been allocated from this same heap.
     /// </summary>
     internal static unsafe uint HeapBlockSize(ATL.CWin32Heap* self, void* p) {
-        uint result;
-        result = HeapSize(*((int*)self + 1), 0u, p);
-        return result;
+        return HeapSize(*((int*)self + 1), 0u, p);
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe ATL.CComBSTR* CopyBstrFrom(ATL.CComBSTR* self, ATL.CComBSTR* src) {
@@ -487,7 +485,7 @@ internal partial class Module1
         InitializeModule();
         return true;
     }
-    internal static unsafe void MarkInitialized() {
+    internal static unsafe void InitializeAndMarkModule() {
         // moduleInitialized is set only after InitializeModule returns, so a throw from InitializeModule leaves it unset.
         InitializeModule();
         moduleInitialized = true;
@@ -648,17 +646,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ShutdownGdiPlusLocked(ATL.CImage.CInitGDIPlus* self) {
         uint token;
-        ATL.CImage.CInitGDIPlus* lockSection;
+        _RTL_CRITICAL_SECTION* lockSection;
 
-        lockSection = (ATL.CImage.CInitGDIPlus*)((byte*)self + 4);
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)lockSection);
+        lockSection = (_RTL_CRITICAL_SECTION*)((byte*)self + 4);
+        EnterCriticalSection(lockSection);
         token = (uint)*(int*)self;
         if ( token != 0u )
         {
             GdiplusShutdown(token);
         }
         *(int*)self = 0;
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)lockSection);
+        LeaveCriticalSection(lockSection);
     }
     internal static unsafe ATL.CImage.CDCCache* InitDcCache(ATL.CImage.CDCCache* self)
     {
@@ -695,42 +693,42 @@ internal partial class Module1
     /// <summary>
     /// The size is read from the second slot, next to the node pointer in the first.
     /// </summary>
-    internal static unsafe uint GetBsSize(std.TreeRoot* self) {
+    internal static unsafe uint GetTreeRootSize(std.TreeRoot* self) {
         return (uint)*((int*)self + 1);
     }
     /// <summary>
     /// Only the first word is copied, so target refers to the same node as self without taking
     /// ownership.
     /// </summary>
-    internal static unsafe std.TreeNode2Iterator* CopyBsTo(std.TreeRoot* self, std.TreeNode2Iterator* target) {
+    internal static unsafe std.TreeNode2Iterator* CopyTreeRootHeadTo(std.TreeRoot* self, std.TreeNode2Iterator* target) {
         *(int*)target = *(int*)self;
         return target;
     }
-    internal static unsafe void DestroyStateA(std.FlagNoteStorage* self) {
+    internal static unsafe void DestroyFlagNoteStorage(std.FlagNoteStorage* self) {
         ClearFlagNoteStorage(self);
     }
-    internal static unsafe void DestroyStateB(std.RoughnessStorage* self) {
+    internal static unsafe void DestroyRoughnessStorage(std.RoughnessStorage* self) {
         ClearRoughnessStorage(self);
     }
-    internal static unsafe void DestroyStateC(std.GeomToleranceStorage* self) {
+    internal static unsafe void DestroyGeomToleranceStorage(std.GeomToleranceStorage* self) {
         ClearGeomToleranceStorage(self);
     }
-    internal static unsafe void DestroyStateD(std.FlagNoteBuffer* self) {
+    internal static unsafe void DestroyFlagNoteBuffer(std.FlagNoteBuffer* self) {
         ClearFlagNoteBuffer(self);
     }
-    internal static unsafe void DestroyStateE(std.DimensionStorage* self) {
+    internal static unsafe void DestroyDimensionStorage(std.DimensionStorage* self) {
         ClearDimensionStorage(self);
     }
-    internal static unsafe void DestroyStateF(std.DisplayPropertyStorage* self) {
+    internal static unsafe void DestroyDisplayPropertyStorage(std.DisplayPropertyStorage* self) {
         ClearDisplayPropertyStorage(self);
     }
-    internal static unsafe void DestroyStateG(std.FreePointsVector* self) {
+    internal static unsafe void DestroyFreePoints(std.FreePointsVector* self) {
         ClearFreePoints(self);
     }
-    internal static unsafe void ResetBb(PaddingBlock64* self) {
+    internal static unsafe void ResetPaddingBlock64(PaddingBlock64* self) {
         return;
     }
-    internal static unsafe void ResetBc(PaddingBlock24* self) {
+    internal static unsafe void ResetPaddingBlock24(PaddingBlock24* self) {
         return;
     }
     internal static unsafe ushort* GetShortItemPtr(ATL.CategoryBuffer* self, int nIndex) {
@@ -770,13 +768,13 @@ internal partial class Module1
         *((int*)self + 2) = 0;
         return self;
     }
-    internal static unsafe void ClearNodeA(std.StringHeader* self) {
+    internal static unsafe void ClearStringHeader(std.StringHeader* self) {
         return;
     }
-    internal static unsafe void ClearNodeB(std.zk* self) {
+    internal static unsafe void ClearZk(std.zk* self) {
         return;
     }
-    internal static unsafe void ClearNodeC(std.StringBlock* self) {
+    internal static unsafe void ClearStringBlock(std.StringBlock* self) {
         return;
     }
     /// <summary>
@@ -803,10 +801,10 @@ internal partial class Module1
     internal static unsafe std.TreeNode2** GetNodeArray(std.TreeRoot* self) {
         return *(std.TreeNode2***)self;
     }
-    internal static unsafe float** GetFloatArrayField(std.FloatVectorStorage* self) {
+    internal static unsafe float** GetFloatArrayLast(std.FloatVectorStorage* self) {
         return (float**)((nint)self + 4);
     }
-    internal static unsafe float** GetFloatArrayFieldAlt(std.FloatVectorStorage* self) {
+    internal static unsafe float** GetFloatArrayLastAlt(std.FloatVectorStorage* self) {
         return (float**)((nint)self + 4);
     }
     internal static unsafe float** GetFloatArray(std.FloatVectorStorage* self) {
@@ -852,16 +850,16 @@ internal partial class Module1
     internal static unsafe BstPMIItemTextAttribute** GetTextAttrEndPtr(std.PointVector* self) {
         return (BstPMIItemTextAttribute**)((byte*)self + 8);
     }
-    internal static unsafe BstPMIItemTextAttribute** GetTextAttrBeginPtr(std.PointVector* self) {
+    internal static unsafe BstPMIItemTextAttribute** GetTextAttrLastPtr(std.PointVector* self) {
         return (BstPMIItemTextAttribute**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemTextAttribute** GetTextAttrBeginPtrAlt(std.PointVector* self) {
+    internal static unsafe BstPMIItemTextAttribute** GetTextAttrLastPtrAlt(std.PointVector* self) {
         return (BstPMIItemTextAttribute**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemTextAttribute** GetTextAttrHead(std.PointVector* self) {
+    internal static unsafe BstPMIItemTextAttribute** GetTextAttrFirstPtr(std.PointVector* self) {
         return (BstPMIItemTextAttribute**)self;
     }
-    internal static unsafe BstPMIItemTextAttribute** GetTextAttrHeadAlt(std.PointVector* self) {
+    internal static unsafe BstPMIItemTextAttribute** GetTextAttrFirstPtrAlt(std.PointVector* self) {
         return (BstPMIItemTextAttribute**)self;
     }
     internal static unsafe std.TextAllocator* CastToTextAttrList(std.PointVector* self) {
@@ -879,16 +877,16 @@ internal partial class Module1
     internal static unsafe BstPMIItemRoughness** GetRoughnessEndPtr(std.StyleBase* self) {
         return (BstPMIItemRoughness**)((byte*)self + 8);
     }
-    internal static unsafe BstPMIItemRoughness** GetRoughnessBeginPtr(std.StyleBase* self) {
+    internal static unsafe BstPMIItemRoughness** GetRoughnessLastPtr(std.StyleBase* self) {
         return (BstPMIItemRoughness**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemRoughness** GetRoughnessBeginPtrAlt(std.StyleBase* self) {
+    internal static unsafe BstPMIItemRoughness** GetRoughnessLastPtrAlt(std.StyleBase* self) {
         return (BstPMIItemRoughness**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemRoughness** GetRoughnessHead(std.StyleBase* self) {
+    internal static unsafe BstPMIItemRoughness** GetRoughnessFirstPtr(std.StyleBase* self) {
         return (BstPMIItemRoughness**)self;
     }
-    internal static unsafe BstPMIItemRoughness** GetRoughnessHeadAlt(std.StyleBase* self) {
+    internal static unsafe BstPMIItemRoughness** GetRoughnessFirstPtrAlt(std.StyleBase* self) {
         return (BstPMIItemRoughness**)self;
     }
     internal static unsafe std.RoughnessAllocator* CastToRoughnessList(std.StyleBase* self) {
@@ -907,16 +905,16 @@ internal partial class Module1
     internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceEndPtr(std.NoteVector* self) {
         return (BstPMIItemGeomTolerance**)((byte*)self + 8);
     }
-    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceBeginPtr(std.NoteVector* self) {
+    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceLastPtr(std.NoteVector* self) {
         return (BstPMIItemGeomTolerance**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceBeginPtrAlt(std.NoteVector* self) {
+    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceLastPtrAlt(std.NoteVector* self) {
         return (BstPMIItemGeomTolerance**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceHead(std.NoteVector* self) {
+    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceFirstPtr(std.NoteVector* self) {
         return (BstPMIItemGeomTolerance**)self;
     }
-    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceHeadAlt(std.NoteVector* self) {
+    internal static unsafe BstPMIItemGeomTolerance** GetGeomToleranceFirstPtrAlt(std.NoteVector* self) {
         return (BstPMIItemGeomTolerance**)self;
     }
     internal static unsafe std.GeomToleranceAllocator* CastToGeomToleranceList(std.NoteVector* self) {
@@ -934,16 +932,16 @@ internal partial class Module1
     internal static unsafe BstPMIItemFlagNote** GetFlagNoteEndPtr(std.LinkVector* self) {
         return (BstPMIItemFlagNote**)((byte*)self + 8);
     }
-    internal static unsafe BstPMIItemFlagNote** GetFlagNoteBeginPtr(std.LinkVector* self) {
+    internal static unsafe BstPMIItemFlagNote** GetFlagNoteLastPtr(std.LinkVector* self) {
         return (BstPMIItemFlagNote**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemFlagNote** GetFlagNoteBeginPtrAlt(std.LinkVector* self) {
+    internal static unsafe BstPMIItemFlagNote** GetFlagNoteLastPtrAlt(std.LinkVector* self) {
         return (BstPMIItemFlagNote**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemFlagNote** GetFlagNoteHead(std.LinkVector* self) {
+    internal static unsafe BstPMIItemFlagNote** GetFlagNoteFirstPtr(std.LinkVector* self) {
         return (BstPMIItemFlagNote**)self;
     }
-    internal static unsafe BstPMIItemFlagNote** GetFlagNoteHeadAlt(std.LinkVector* self) {
+    internal static unsafe BstPMIItemFlagNote** GetFlagNoteFirstPtrAlt(std.LinkVector* self) {
         return (BstPMIItemFlagNote**)self;
     }
     internal static unsafe std.FlagNoteAllocator* CastToFlagNoteList(std.LinkVector* self)
@@ -963,16 +961,16 @@ internal partial class Module1
     internal static unsafe BstPMIItemDimension** GetDimensionEndPtr(std.TitleVector* self) {
         return (BstPMIItemDimension**)((byte*)self + 8);
     }
-    internal static unsafe BstPMIItemDimension** GetDimensionBeginPtr(std.TitleVector* self) {
+    internal static unsafe BstPMIItemDimension** GetDimensionLastPtr(std.TitleVector* self) {
         return (BstPMIItemDimension**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemDimension** GetDimensionBeginPtrAlt(std.TitleVector* self) {
+    internal static unsafe BstPMIItemDimension** GetDimensionLastPtrAlt(std.TitleVector* self) {
         return (BstPMIItemDimension**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemDimension** GetDimensionHead(std.TitleVector* self) {
+    internal static unsafe BstPMIItemDimension** GetDimensionFirstPtr(std.TitleVector* self) {
         return (BstPMIItemDimension**)self;
     }
-    internal static unsafe BstPMIItemDimension** GetDimensionHeadAlt(std.TitleVector* self) {
+    internal static unsafe BstPMIItemDimension** GetDimensionFirstPtrAlt(std.TitleVector* self) {
         return (BstPMIItemDimension**)self;
     }
     internal static unsafe std.DimensionAllocator* CastToDimensionList(std.TitleVector* self) {
@@ -991,15 +989,15 @@ internal partial class Module1
     {
         return (BstPMIItemDisplayProperty**)((byte*)self + 8);
     }
-    internal static unsafe BstPMIItemDisplayProperty** GetDisplayPropertyBeginPtr(std.DisplayPropertyStorageRef* self)
+    internal static unsafe BstPMIItemDisplayProperty** GetDisplayPropertyLastPtr(std.DisplayPropertyStorageRef* self)
     {
         return (BstPMIItemDisplayProperty**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemDisplayProperty** GetDisplayPropertyBeginPtrAlt(std.DisplayPropertyStorageRef* self)
+    internal static unsafe BstPMIItemDisplayProperty** GetDisplayPropertyLastPtrAlt(std.DisplayPropertyStorageRef* self)
     {
         return (BstPMIItemDisplayProperty**)((byte*)self + 4);
     }
-    internal static unsafe BstPMIItemDisplayProperty** GetDisplayPropertyHead(std.DisplayPropertyStorageRef* self)
+    internal static unsafe BstPMIItemDisplayProperty** GetDisplayPropertyFirstPtr(std.DisplayPropertyStorageRef* self)
     {
         return (BstPMIItemDisplayProperty**)self;
     }
