@@ -77,7 +77,7 @@ internal partial class Module1
         return ((Vector3**)((nint)(self) + 8));
     }
 
-    internal static unsafe Vector3** GetSizeSlot(AxesVector* self)
+    internal static unsafe Vector3** GetLastItemSlot(AxesVector* self)
     {
         return ((Vector3**)((nint)(self) + 4));
     }
@@ -126,7 +126,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Offset 16 is the length field that ClampRangeSize reads. AsCapacitySlot returns this same
+    /// Offset 16 is the length field that ClampRangeSize reads. AsHeaderSizeSlot returns this same
     /// offset, while GetCapacitySlot uses offset 20.
     /// </summary>
     internal static unsafe uint* GetHeaderSizeSlot(StringHeader* self)
@@ -442,7 +442,7 @@ internal partial class Module1
         FreeArray(((void*)(_Ptr)), _Count, 12);
     }
 
-    internal static unsafe Vector3** AsSizeSlot(AxesVector* self)
+    internal static unsafe Vector3** AsLastSlot(AxesVector* self)
     {
         return ((Vector3**)((nint)(self) + 4));
     }
@@ -509,7 +509,7 @@ internal partial class Module1
         return ((uint*)((nint)(self) + 20));
     }
 
-    internal static unsafe uint* AsCapacitySlot(StringHeader* self)
+    internal static unsafe uint* AsHeaderSizeSlot(StringHeader* self)
     {
         return ((uint*)((nint)(self) + 16));
     }
@@ -596,7 +596,7 @@ internal partial class Module1
 
     /// <summary>
     /// Only the first 4 bytes are written, with the pointer returned by AllocateNodeTreeHead. The field at offset 4
-    /// read by AsTreeHeadSlot is left as it was.
+    /// read by AsTreeSizeSlot is left as it was.
     /// </summary>
     internal static unsafe void ResetTreeHead(TreeHead* self)
     {
@@ -612,7 +612,7 @@ internal partial class Module1
         return ((TreeNode2**)((nint)(_Pnode) + 8));
     }
 
-    internal static unsafe TreeNode2** GetLeftChildSlot(TreeNode2* _Pnode)
+    internal static unsafe TreeNode2** GetParentSlot(TreeNode2* _Pnode)
     {
         return ((TreeNode2**)((nint)(_Pnode) + 4));
     }
@@ -814,7 +814,7 @@ internal partial class Module1
         return (self);
     }
 
-    internal static unsafe TreeNode2* GetNodeHead(NodeIterator* self)
+    internal static unsafe TreeNode2* GetIteratorNode(NodeIterator* self)
     {
         // The node pointer sits in the first 4 bytes, where InitNodeIterator writes it.
         return (*((TreeNode2**)self));
@@ -838,7 +838,7 @@ internal partial class Module1
         return ((TreeNode2**)((nint)(_Pnode) + 8));
     }
 
-    internal static unsafe TreeNode2** GetLeftChildSlotAlt(TreeNode2* _Pnode)
+    internal static unsafe TreeNode2** GetParentSlotAlt(TreeNode2* _Pnode)
     {
         return ((TreeNode2**)((nint)(_Pnode) + 4));
     }
@@ -848,7 +848,7 @@ internal partial class Module1
         FreeArray(((void*)(_Ptr)), _Count, 64);
     }
 
-    internal static unsafe uint* AsTreeHeadSlot(TreeHead* self)
+    internal static unsafe uint* AsTreeSizeSlot(TreeHead* self)
     {
         return ((uint*)((nint)(self) + 4));
     }
@@ -875,12 +875,12 @@ internal partial class Module1
     /// self must already hold a valid node pointer in its first 4 bytes; the slot at offset 4 of
     /// that node is returned.
     /// </summary>
-    internal static unsafe TreeNode2** GetRootLeftSlot(TreeRoot* self)
+    internal static unsafe TreeNode2** GetRootSlot(TreeRoot* self)
     {
         return ((TreeNode2**)((nint)(*((TreeNode2**)self)) + 4));
     }
 
-    internal static unsafe TreeNode2** GetRootRightSlot(TreeRoot* self)
+    internal static unsafe TreeNode2** GetRightmostSlot(TreeRoot* self)
     {
         return ((TreeNode2**)((nint)(*((TreeNode2**)self)) + 8));
     }
