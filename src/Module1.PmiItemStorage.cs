@@ -98,7 +98,7 @@ internal partial class Module1
             uint first = (uint)(*(int*)(self));
             // A zero begin pointer means nothing was allocated, so the free and the reset are
             // skipped. A second call after a clear does nothing.
-            if (first != unchecked((uint)(default(int))))
+            if (first != 0u)
             {                
                 // The count comes from the offset-8 pointer, the end of the allocation, not from
                 // the offset-4 end of the used elements, so the whole block is released. Example:
@@ -177,7 +177,7 @@ internal partial class Module1
     internal static unsafe void FreeTreeNode(TreeHead* self, TreeNode2* _Pnode)
     {
         // Releases a single node of 64 bytes, the size AllocateTreeNodes uses per element.
-        FreeArray(((void*)(_Pnode)), 1, 64);
+        FreeArray(_Pnode, 1, 64);
     }
 
     internal static unsafe TreeNode2** AsNodePointer(TreeNode2* _Pnode)
@@ -187,7 +187,7 @@ internal partial class Module1
 
     internal static unsafe void FreeFloatBuffer(FloatAllocator* self, float* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 4);
+        FreeArray(_Ptr, _Count, 4);
     }
 
     internal static unsafe float** GetFloatBufferSlot(FloatVectorStorage* self)
@@ -374,7 +374,7 @@ internal partial class Module1
 
     internal static unsafe void FreeTextAttributes(TextAttributeAllocator* self, BstPMIItemTextAttribute* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 128);
+        FreeArray(_Ptr, _Count, 128);
     }
 
     internal static unsafe uint RoughnessMaxSize(RoughnessStorage* self)
@@ -386,7 +386,7 @@ internal partial class Module1
 
     internal static unsafe void FreeRoughnesses(RoughnessBufferAllocator* self, BstPMIItemRoughness* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 40);
+        FreeArray(_Ptr, _Count, 40);
     }
 
     internal static unsafe uint GeomToleranceMaxSize(GeomToleranceStorage* self)
@@ -397,7 +397,7 @@ internal partial class Module1
 
     internal static unsafe void FreeGeomTolerances(GeomToleranceBufferAllocator* self, BstPMIItemGeomTolerance* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 8);
+        FreeArray(_Ptr, _Count, 8);
     }
 
     internal static unsafe uint FlagNoteBufferMaxSize(FlagNoteBuffer* self)
@@ -407,7 +407,7 @@ internal partial class Module1
 
     internal static unsafe void FreeFlagNotes(FlagNoteBufferAllocator* self, BstPMIItemFlagNote* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 128);
+        FreeArray(_Ptr, _Count, 128);
     }
 
     internal static unsafe uint DimensionMaxSize(DimensionStorage* self)
@@ -419,7 +419,7 @@ internal partial class Module1
 
     internal static unsafe void FreeDimensions(DimensionBufferAllocator* self, BstPMIItemDimension* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 252);
+        FreeArray(_Ptr, _Count, 252);
     }
 
     internal static unsafe uint DisplayPropertyMaxSize(DisplayPropertyStorage* self)
@@ -429,7 +429,7 @@ internal partial class Module1
 
     internal static unsafe void FreeDisplayProperties(DisplayPropertyBufferAllocator* self, BstPMIItemDisplayProperty* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 128);
+        FreeArray(_Ptr, _Count, 128);
     }
 
     internal static unsafe AxesAllocator* ToCellRange(CellVector* self)
@@ -439,7 +439,7 @@ internal partial class Module1
 
     internal static unsafe void FreeAxes(AxesAllocator* self, Vector3* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 12);
+        FreeArray(_Ptr, _Count, 12);
     }
 
     internal static unsafe Vector3** AsLastSlot(AxesVector* self)
@@ -498,7 +498,7 @@ internal partial class Module1
 
     internal static unsafe void FreeBytes(CharAllocator* self, sbyte* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 1);
+        FreeArray(_Ptr, _Count, 1);
     }
 
     /// <summary>
@@ -570,13 +570,13 @@ internal partial class Module1
     {
         // Iterators are compared only by the node pointer in their first 4 bytes; the list they
         // belong to is not checked.
-        return ((byte)(((byte)((((*(int*)(self)) == *(int*)(_Right)) ? 1 : 0)) == 0) ? 1 : 0) != 0);
+        return *(int*)self != *(int*)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsIteratorEqual(TreeIterator* self, TreeIterator* _Right)
     {
-        return ((byte)((((*(int*)(self)) == *(int*)(_Right)) ? 1 : 0)) != 0);
+        return *(int*)self == *(int*)_Right;
     }
 
     internal static unsafe TreeNode2** AsNodeSlot(TreeNode2* _Pnode)
@@ -586,7 +586,7 @@ internal partial class Module1
 
     internal static unsafe void FreeTreeNodes(TreeNodeAllocator* self, TreeNode2* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 64);
+        FreeArray(_Ptr, _Count, 64);
     }
 
     internal static unsafe TreeNodeAllocator* ToNodeAllocator(TreeHead* self)
@@ -634,7 +634,7 @@ internal partial class Module1
 
     internal static unsafe void FreeFloatStorage(FloatAllocatorBase* self, float* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 4);
+        FreeArray(_Ptr, _Count, 4);
     }
 
     internal static unsafe PointStorage* ToPointVectorStorage(TextVector* self)
@@ -785,7 +785,7 @@ internal partial class Module1
 
     internal static unsafe void FreeAxesBuffer(AxesAllocatorBase* self, Vector3* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 12);
+        FreeArray(_Ptr, _Count, 12);
     }
 
     internal static unsafe StringBlock* ToStringBlock(StringAllocHolder* self)
@@ -805,7 +805,7 @@ internal partial class Module1
 
     internal static unsafe void FreeCharBuffer(CharAllocatorBase* self, sbyte* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 1);
+        FreeArray(_Ptr, _Count, 1);
     }
     
     [SpecialName]
@@ -845,7 +845,7 @@ internal partial class Module1
 
     internal static unsafe void FreeTreeNodeBuffer(TreeNodeBufferAllocator* self, TreeNode2* _Ptr, uint _Count)
     {
-        FreeArray(((void*)(_Ptr)), _Count, 64);
+        FreeArray(_Ptr, _Count, 64);
     }
 
     internal static unsafe uint* AsTreeSizeSlot(TreeHead* self)
@@ -907,7 +907,7 @@ internal partial class Module1
                 // The value at offset 16 goes to DestroyNodeValue while its 64-byte node is still allocated.
                 // Only then is the node itself released.
                 DestroyNodeValue(((NodeValue*)((nint)(_Rootnode) + 16)), 0);
-                FreeArray(((void*)(_Rootnode)), 1, 64);
+                FreeArray(_Rootnode, 1, 64);
                 _Rootnode = node;
             }
             while (*((sbyte*)((nint)(node) + 13)) == default(sbyte));
@@ -1342,7 +1342,7 @@ internal partial class Module1
             // it must then point to a readable slot.
             if (_Ptr != null)
             {
-                *((sbyte**)_Ptr) = ((sbyte*)(*((sbyte***)source)));
+                *_Ptr = *source;
             }
         }
     }
@@ -1376,7 +1376,7 @@ internal partial class Module1
             // Same rule as CopyCharSlot: source must be readable whenever _Ptr is non-null.
             if (_Ptr != null)
             {
-                *((TreeNode2**)_Ptr) = ((TreeNode2*)(*((TreeNode2***)source)));
+                *_Ptr = *source;
             }
         }
     }
