@@ -209,14 +209,14 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Copies the second word of the source, while CopyDoubleVectorIteratorFromStart copies the first.
+	/// Copies the second word of the source, while GetDoubleVectorBegin copies the first.
 	/// </summary>
-	internal static unsafe DoubleVectorIterator* CopyDoubleVectorIteratorFromOffset(DoubleVector* a, DoubleVectorIterator* b) {
+	internal static unsafe DoubleVectorIterator* GetDoubleVectorEnd(DoubleVector* a, DoubleVectorIterator* b) {
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
 	}
 
-	internal static unsafe DoubleVectorIterator* CopyDoubleVectorIteratorFromStart(DoubleVector* a, DoubleVectorIterator* b) {
+	internal static unsafe DoubleVectorIterator* GetDoubleVectorBegin(DoubleVector* a, DoubleVectorIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
@@ -225,12 +225,12 @@ internal partial class Module1 {
 		return b;
 	}
 
-	internal static unsafe FloatVectorIterator* CopyFloatVectorIteratorFromOffset(VyHandle* a, FloatVectorIterator* b) {
+	internal static unsafe FloatVectorIterator* GetFloatVectorEnd(VyHandle* a, FloatVectorIterator* b) {
 		*(int*)b = *(int*)((byte*)a + 4);
 		return b;
 	}
 
-	internal static unsafe FloatVectorIterator* CopyFloatVectorIteratorFromStart(VyHandle* a, FloatVectorIterator* b) {
+	internal static unsafe FloatVectorIterator* GetFloatVectorBegin(VyHandle* a, FloatVectorIterator* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
@@ -443,7 +443,7 @@ internal partial class Module1 {
 	/// Dereferences the stored node pointer and returns the address 8 bytes into that node, so the
 	/// record must hold a valid node.
 	/// </summary>
-	internal static unsafe int* GetAzcPlusEight(azc* a) {
+	internal static unsafe int* GetAzcValueSlot(azc* a) {
 		return (int*)(*(byte**)a + 8);
 	}
 
@@ -452,7 +452,7 @@ internal partial class Module1 {
 		return *(int*)a != *(int*)_Right;
 	}
 
-	internal static unsafe uint* GetIntListStorageFieldOffset4(IntListStorage* a) {
+	internal static unsafe uint* GetIntListStorageSizeSlot(IntListStorage* a) {
 		return (uint*) ((byte*)a + 4);
 	}
 
@@ -460,11 +460,11 @@ internal partial class Module1 {
 		return (IntListNode**)a;
 	}
 
-	internal static unsafe IntListNode** GetNodeOffset4(IntListNode* _Pnode) {
+	internal static unsafe IntListNode** GetIntListNodePrevSlot(IntListNode* _Pnode) {
 		return (IntListNode**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe IntListNode** CastNodeToPointer(IntListNode* _Pnode) {
+	internal static unsafe IntListNode** GetIntListNodeNextSlot(IntListNode* _Pnode) {
 		return (IntListNode**)_Pnode;
 	}
 
@@ -475,7 +475,7 @@ internal partial class Module1 {
 		FreeArray((void*)_Pnode, 1u, 12u);
 	}
 
-	internal static unsafe azg* CopyIntListToBg(IntList* a, azg* b) {
+	internal static unsafe azg* CopyIntListToAzg(IntList* a, azg* b) {
 		*(int*)b = *(int*)a;
 		return b;
 	}
@@ -504,15 +504,15 @@ internal partial class Module1 {
 		return ((byte)((*(int*)a == *(int*)_Right) ? 1 : 0) != 0 ? true : false);
 	}
 
-	internal static unsafe int* GetAyyPlusEight(ayy* a) {
+	internal static unsafe int* GetAyyValueSlot(ayy* a) {
 		return (int*)(*(byte**)a + 8);
 	}
 
-	internal static unsafe IntListNode** GetNodeOffset4Alt(IntListNode* _Pnode) {
+	internal static unsafe IntListNode** GetIntListNodePrevSlotAlt(IntListNode* _Pnode) {
 		return (IntListNode**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe IntListNode** CastNodeToPointerAlt(IntListNode* _Pnode) {
+	internal static unsafe IntListNode** GetIntListNodeNextSlotAlt(IntListNode* _Pnode) {
 		return (IntListNode**)_Pnode;
 	}
 
@@ -532,7 +532,7 @@ internal partial class Module1 {
 		return (IntListAllocator*)a;
 	}
 
-	internal static unsafe int* GetNodeOffset8(IntListNode* _Pnode) {
+	internal static unsafe int* GetIntListNodeValueSlot(IntListNode* _Pnode) {
 		return (int*) ((byte*)_Pnode + 8);
 	}
 
@@ -558,7 +558,7 @@ internal partial class Module1 {
 		return a;
 	}
 
-	internal static unsafe int* GetNodeOffset8Alt(IntListNode* _Pnode) {
+	internal static unsafe int* GetIntListNodeValueSlotAlt(IntListNode* _Pnode) {
 		return (int*) ((byte*)_Pnode + 8);
 	}
 
@@ -683,19 +683,19 @@ internal partial class Module1 {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsUiFieldNegative660(CUI_Base* a) {
+	internal static unsafe bool IsUiFieldNonNegative660(CUI_Base* a) {
 		bool flag = *(int*)((byte*)a + 660) >= 0;
 		return flag;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsUiFieldNegative624(CUI_Base* a) {
+	internal static unsafe bool IsUiFieldNonNegative624(CUI_Base* a) {
 		bool flag = *(int*)((byte*)a + 624) >= 0;
 		return flag;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsUiFieldNegative612(CUI_Base* a) {
+	internal static unsafe bool IsUiFieldNonNegative612(CUI_Base* a) {
 		bool flag = *(int*)((byte*)a + 612) >= 0;
 		return flag;
 	}
@@ -909,7 +909,7 @@ internal partial class Module1 {
 	/// Returns the address 16 bytes into the node that the record points to; a null record would
 	/// fault here.
 	/// </summary>
-	internal static unsafe int* GetIntTreeIteratorPlus16(IntTreeIterator* a) {
+	internal static unsafe int* GetIntTreeIteratorValueSlot(IntTreeIterator* a) {
 		return (int*)(*(byte**)a + 16);
 	}
 
@@ -933,7 +933,7 @@ internal partial class Module1 {
 		TidyTriangleVector(a);
 	}
 
-	internal static unsafe bam* GetBalPlus16(bal* a) {
+	internal static unsafe bam* GetBalValueSlot(bal* a) {
 		return (bam*)(*(byte**)a + 16);
 	}
 
@@ -941,7 +941,7 @@ internal partial class Module1 {
 	/// Both words are zeroed before AllocateBadHead runs, so AllocateBadHead sees an empty record. Its result then replaces
 	/// the first word, while the second word stays 0.
 	/// </summary>
-	internal static unsafe bad* InitBadFromHash(bad* a) {
+	internal static unsafe bad* InitBadWithHead(bad* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)a = (int)AllocateBadHead((IntToVector3dMapStorage*)a);
@@ -958,7 +958,7 @@ internal partial class Module1 {
 		return a;
 	}
 
-	internal static unsafe PointerRange* GetJzPlus16(PointerRangeTreeIterator* a) {
+	internal static unsafe PointerRange* GetPointerRangeTreeIteratorValueSlot(PointerRangeTreeIterator* a) {
 		return (PointerRange*)(*(byte**)a + 16);
 	}
 
@@ -968,16 +968,16 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using AllocateBabHead.
+	/// Same zero-then-fill order as InitBadWithHead, using AllocateBabHead.
 	/// </summary>
-	internal static unsafe bab* InitBabFromHash(bab* a) {
+	internal static unsafe bab* InitBabWithHead(bab* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)a = (int)AllocateBabHead((bbw*)a);
 		return a;
 	}
 
-	internal static unsafe baq* GetBaqPlus16(bap* a) {
+	internal static unsafe baq* GetBapValueSlot(bap* a) {
 		return (baq*)(*(byte**)a + 16);
 	}
 
@@ -992,9 +992,9 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using AllocateBaaHead.
+	/// Same zero-then-fill order as InitBadWithHead, using AllocateBaaHead.
 	/// </summary>
-	internal static unsafe baa* InitBaaFromHash(baa* a) {
+	internal static unsafe baa* InitBaaWithHead(baa* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)a = (int)AllocateBaaHead((IntToVectorMapStorage*)a);
@@ -1047,9 +1047,9 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using AllocateBacHead.
+	/// Same zero-then-fill order as InitBadWithHead, using AllocateBacHead.
 	/// </summary>
-	internal static unsafe bac* InitBacFromHash(bac* a) {
+	internal static unsafe bac* InitBacWithHead(bac* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)a = (int)AllocateBacHead((bcd*)a);
@@ -1057,9 +1057,9 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// Same zero-then-fill order as InitBadFromHash, using AllocateBaeHead.
+	/// Same zero-then-fill order as InitBadWithHead, using AllocateBaeHead.
 	/// </summary>
-	internal static unsafe bae* InitBaeFromHash(bae* a) {
+	internal static unsafe bae* InitBaeWithHead(bae* a) {
 		*(int*)a = 0;
 		*(int*)((byte*)a + 4) = 0;
 		*(int*)a = (int)AllocateBaeHead((bbn*)a);
@@ -1104,11 +1104,11 @@ internal partial class Module1 {
 		return _Val;
 	}
 
-	internal static unsafe PaddingBlock24** GetBayPlus4(bay* a) {
+	internal static unsafe PaddingBlock24** GetBayLastSlot(bay* a) {
 		return (PaddingBlock24**) ((byte*)a + 4);
 	}
 
-	internal static unsafe PaddingBlock24** CastBayToBc(bay* a) {
+	internal static unsafe PaddingBlock24** GetBayFirstSlot(bay* a) {
 		return (PaddingBlock24**)a;
 	}
 
