@@ -6,7 +6,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Returns 1073741823 (0x3FFFFFFF) whatever the arguments are.
 	/// </summary>
-	internal static unsafe uint GetMaxSize(FloatAllocator* a, NilTag A_0) {
+	internal static unsafe uint GetMaxSize(FloatAllocator* a, NilTag tag) {
 		return 1073741823u;
 	}
 
@@ -90,7 +90,7 @@ internal partial class Module1 {
 	/// Frees a single 64-byte node; the size must match the one the node was allocated with.
 	/// </summary>
 	internal static unsafe void DeallocateNode(abd* a, abb* _Pnode) {
-		FreeArray((void*)_Pnode, 1u, 64u);
+		FreeArray(_Pnode, 1u, 64u);
 	}
 
 	internal static unsafe apt* InitZeroedTriple(apt* a) {
@@ -114,18 +114,18 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void ConstructNodeChecked(ail* a, ajg* _Ptr, ajg* b) {
 		ajg* ptr = _Ptr;
-		bool systemCanUnwind = false;
+		bool constructed = false;
 		try {
 			if (_Ptr == null) {
-				systemCanUnwind = true;
+				constructed = true;
 				return;
 			}
 			CopyConstructAjg(_Ptr, b);
-			systemCanUnwind = true;
+			constructed = true;
 		} finally {
 			// Reached with the flag still false only when CopyConstructAjg threw; the normal path and the null
 			// path both set it first.
-			if (!systemCanUnwind) {
+			if (!constructed) {
 				delete((void*)ptr, (void*)_Ptr);
 			}
 		}
@@ -148,16 +148,16 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void ConstructNodeWithAlloc(ajf* _Al, ajg* _Ptr, ajg* a) {
 		ajg* ptr = _Ptr;
-		bool systemCanUnwind = false;
+		bool constructed = false;
 		try {
 			if (_Ptr == null) {
-				systemCanUnwind = true;
+				constructed = true;
 				return;
 			}
 			CopyConstructAjg(_Ptr, a);
-			systemCanUnwind = true;
+			constructed = true;
 		} finally {
-			if (!systemCanUnwind) {
+			if (!constructed) {
 				delete((void*)ptr, (void*)_Ptr);
 			}
 		}
@@ -177,16 +177,16 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void ConstructNodeChecked3(ajf* a, ajg* _Ptr, ajg* b) {
 		ajg* ptr = _Ptr;
-		bool systemCanUnwind = false;
+		bool constructed = false;
 		try {
 			if (_Ptr == null) {
-				systemCanUnwind = true;
+				constructed = true;
 				return;
 			}
 			CopyConstructAjg(_Ptr, b);
-			systemCanUnwind = true;
+			constructed = true;
 		} finally {
-			if (!systemCanUnwind) {
+			if (!constructed) {
 				delete((void*)ptr, (void*)_Ptr);
 			}
 		}
@@ -204,7 +204,7 @@ internal partial class Module1 {
 		CopyConstructNarrowString(_Al, _Ptr, a);
 	}
 
-	internal static unsafe DoubleAllocator* ReturnSecondDoubleAllocator(DoubleAllocator* a, DoubleAllocator* b, NilTag A_0) {
+	internal static unsafe DoubleAllocator* ReturnSecondDoubleAllocator(DoubleAllocator* a, DoubleAllocator* b, NilTag tag) {
 		return b;
 	}
 
@@ -221,7 +221,7 @@ internal partial class Module1 {
 		return b;
 	}
 
-	internal static unsafe FloatAllocator* ReturnSecondFloatAllocator(FloatAllocator* a, FloatAllocator* b, NilTag A_0) {
+	internal static unsafe FloatAllocator* ReturnSecondFloatAllocator(FloatAllocator* a, FloatAllocator* b, NilTag tag) {
 		return b;
 	}
 
@@ -343,9 +343,9 @@ internal partial class Module1 {
 	/// _Dest. memmove allows the source and destination to overlap.
 	/// </summary>
 	internal static unsafe double* CopyDoubleRange(double* _First, double* _Last, double* _Dest, DoubleAllocator* _Al) {
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return unchecked((double*)((int)num + (int)_Dest));
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return unchecked((double*)((int)byteCount + (int)_Dest));
 	}
 
 	/// <summary>
@@ -353,9 +353,9 @@ internal partial class Module1 {
 	/// bytes.
 	/// </summary>
 	internal static unsafe float* CopyFloatRange(float* _First, float* _Last, float* _Dest, FloatAllocator* _Al) {
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return unchecked((float*)((int)num + (int)_Dest));
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return unchecked((float*)((int)byteCount + (int)_Dest));
 	}
 
 	internal static unsafe DoubleAllocator* ForwardDoubleAllocatorPointer(DoubleAllocator* _Arg) {
@@ -383,9 +383,9 @@ internal partial class Module1 {
 	/// as CopyDoubleRange.
 	/// </summary>
 	internal static unsafe double* CopyDoubleRangeTagged(double* _First, double* _Last, double* _Dest, DoubleAllocator* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return unchecked((double*)((int)num + (int)_Dest));
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return unchecked((double*)((int)byteCount + (int)_Dest));
 	}
 
 	internal static unsafe _Really_trivial_ptr_iterator_tag* ReturnSelfFloatTag(_Really_trivial_ptr_iterator_tag* a, float** A_0, float** A_1) {
@@ -397,37 +397,37 @@ internal partial class Module1 {
 	/// CopyFloatRange.
 	/// </summary>
 	internal static unsafe float* CopyFloatRangeTagged(float* _First, float* _Last, float* _Dest, FloatAllocator* __unnamed003, _Really_trivial_ptr_iterator_tag __unnamed004, AllocatorTag __unnamed005) {
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return unchecked((float*)((int)num + (int)_Dest));
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return unchecked((float*)((int)byteCount + (int)_Dest));
 	}
 
 	/// <summary>
 	/// Same byte-count memmove as CopyDoubleRange, without allocator or tag arguments.
 	/// </summary>
 	internal static unsafe double* CopyDoubleRangeSimple(double* _First, double* _Last, double* _Dest) {
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return unchecked((double*)((int)num + (int)_Dest));
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return unchecked((double*)((int)byteCount + (int)_Dest));
 	}
 
 	/// <summary>
 	/// Same byte-count memmove as CopyFloatRange, without allocator or tag arguments.
 	/// </summary>
 	internal static unsafe float* CopyFloatRangeSimple(float* _First, float* _Last, float* _Dest) {
-		uint num = (uint)((int)_Last - (int)_First);
-		memmove((void*)_Dest, (void*)_First, num);
-		return unchecked((float*)((int)num + (int)_Dest));
+		uint byteCount = (uint)((int)_Last - (int)_First);
+		memmove((void*)_Dest, (void*)_First, byteCount);
+		return unchecked((float*)((int)byteCount + (int)_Dest));
 	}
 
 	/// <summary>
-	/// Runs CCad3DInterface2_Destruct on the object first, then frees its memory only when bit 0 of A_0 is set. With any
+	/// Runs CCad3DInterface2_Destruct on the object first, then frees its memory only when bit 0 of flags is set. With any
 	/// even flag the object is torn down but its storage stays with the caller, and the same
 	/// pointer is returned either way.
 	/// </summary>
-	internal static unsafe void* DestroyCadInterface(CCad3DInterface2* a, uint A_0) {
+	internal static unsafe void* DestroyCadInterface(CCad3DInterface2* a, uint flags) {
 		CCad3DInterface2_Destruct(a);
-		if ((A_0 & 1u) != 0u) {
+		if ((flags & 1u) != 0u) {
 			delete((void*)a, 100167112u);
 		}
 		return (void*)a;
@@ -472,7 +472,7 @@ internal partial class Module1 {
 	/// Frees one 12-byte node, the same size that AllocateNodesIntListAllocator and AllocateNodesIntListAllocatorBase hand out.
 	/// </summary>
 	internal static unsafe void DeallocateAzfNode(azf* a, IntListNode* _Pnode) {
-		FreeArray((void*)_Pnode, 1u, 12u);
+		FreeArray(_Pnode, 1u, 12u);
 	}
 
 	internal static unsafe azg* CopyIntListToAzg(IntList* a, azg* b) {
@@ -501,7 +501,7 @@ internal partial class Module1 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAyyEqual(ayy* a, ayy* _Right) {
 		// Compares only the first 32-bit word of each record.
-		return ((byte)((*(int*)a == *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+		return *(int*)a == *(int*)_Right;
 	}
 
 	internal static unsafe int* GetAyyValueSlot(ayy* a) {
@@ -521,7 +521,7 @@ internal partial class Module1 {
 	/// bytes.
 	/// </summary>
 	internal static unsafe void DeallocateIntListAllocatorNodes(IntListAllocator* a, IntListNode* _Ptr, uint _Count) {
-		FreeArray((void*)_Ptr, _Count, 12u);
+		FreeArray(_Ptr, _Count, 12u);
 	}
 
 	internal static unsafe IntListView* CastIntListStorageToIntListView(IntListStorage* a) {
@@ -563,7 +563,7 @@ internal partial class Module1 {
 	}
 
 	internal static unsafe void DeallocateIntListAllocatorBaseNodes(IntListAllocatorBase* a, IntListNode* _Ptr, uint _Count) {
-		FreeArray((void*)_Ptr, _Count, 12u);
+		FreeArray(_Ptr, _Count, 12u);
 	}
 
 	internal static unsafe IntListView* CastIntListStorageToIntListViewAlt(IntListStorage* a) {
@@ -592,7 +592,7 @@ internal partial class Module1 {
 		return 357913941u;
 	}
 
-	internal static unsafe uint GetMaxNodeCountIntListAllocator(IntListAllocator* a, NilTag A_0) {
+	internal static unsafe uint GetMaxNodeCountIntListAllocator(IntListAllocator* a, NilTag tag) {
 		return 357913941u;
 	}
 
@@ -635,7 +635,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe void AssignIntIfNotNull(IntListAllocator* a, int* _Ptr, int* b) {
 		if (_Ptr != null) {
-			*(int*)_Ptr = *(int*)b;
+			*_Ptr = *b;
 		}
 	}
 
@@ -656,7 +656,7 @@ internal partial class Module1 {
 
 	internal static unsafe void AssignIntIntListAllocatorBase(IntListAllocatorBase* _Al, int* _Ptr, int* a) {
 		if (_Ptr != null) {
-			*(int*)_Ptr = *(int*)a;
+			*_Ptr = *a;
 		}
 	}
 
@@ -672,7 +672,7 @@ internal partial class Module1 {
 
 	internal static unsafe void AssignIntIntListAllocatorBase2(IntListAllocatorBase* a, int* _Ptr, int* b) {
 		if (_Ptr != null) {
-			*(int*)_Ptr = *(int*)b;
+			*_Ptr = *b;
 		}
 	}
 
@@ -684,20 +684,17 @@ internal partial class Module1 {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsUiFieldNonNegative660(CUI_Base* a) {
-		bool flag = *(int*)((byte*)a + 660) >= 0;
-		return flag;
+		return *(int*)((byte*)a + 660) >= 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsUiFieldNonNegative624(CUI_Base* a) {
-		bool flag = *(int*)((byte*)a + 624) >= 0;
-		return flag;
+		return *(int*)((byte*)a + 624) >= 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsUiFieldNonNegative612(CUI_Base* a) {
-		bool flag = *(int*)((byte*)a + 612) >= 0;
-		return flag;
+		return *(int*)((byte*)a + 612) >= 0;
 	}
 
 	internal static unsafe UiManager.UIMODE GetUiMode(UiManager* a) {
@@ -857,11 +854,11 @@ internal partial class Module1 {
 
 	/// <summary>
 	/// Same pattern as DestroyCadInterface: CollisionCheck_Destruct always runs, and the 8-byte block is freed only
-	/// when bit 0 of A_0 is set.
+	/// when bit 0 of flags is set.
 	/// </summary>
-	internal static unsafe void* DestroyCollisionCheck(CollisionCheck* a, uint A_0) {
+	internal static unsafe void* DestroyCollisionCheck(CollisionCheck* a, uint flags) {
 		CollisionCheck_Destruct(a);
-		if ((A_0 & 1u) != 0u) {
+		if ((flags & 1u) != 0u) {
 			delete((void*)a, 8u);
 		}
 		return (void*)a;
@@ -897,7 +894,7 @@ internal partial class Module1 {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsIntTreeIteratorNotEqual(IntTreeIterator* a, IntTreeIterator* _Right) {
-		return ((byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+		return *(int*)a != *(int*)_Right;
 	}
 
 	internal static unsafe IntTreeIterator* ClearIntTreeIterator(IntTreeIterator* a) {
@@ -983,7 +980,7 @@ internal partial class Module1 {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsAzuEqual(azu* a, azu* _Right) {
-		return ((byte)((*(int*)a == *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+		return *(int*)a == *(int*)_Right;
 	}
 
 	internal static unsafe bap* CopyBarToBap(bar* a, bap* b) {
@@ -1071,7 +1068,7 @@ internal partial class Module1 {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsBauNotEqual(bau* a, bau* _Right) {
-		return ((byte)((*(int*)a != *(int*)_Right) ? 1 : 0) != 0 ? true : false);
+		return *(int*)a != *(int*)_Right;
 	}
 
 	/// <summary>
