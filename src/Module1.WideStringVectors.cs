@@ -192,7 +192,7 @@ internal unsafe partial class Module1
         return 134217727;
     }
 
-    internal static PointerRange* IdentityJz(PointerRange* _Arg)
+    internal static PointerRange* IdentityPointerRange(PointerRange* _Arg)
     {
         return _Arg;
     }
@@ -586,24 +586,24 @@ internal unsafe partial class Module1
         return (uint)(*(int*)((byte*)a + 4) - *(int*)a >> 2);
     }
 
-    internal static WideStringHeader* ReadHwPointer(std.WideStringVectorIterator* a)
+    internal static WideStringHeader* ReadWideStringVectorIteratorPointer(std.WideStringVectorIterator* a)
     {
         return (WideStringHeader*)(*(int*)a);
     }
 
 
 
-    internal static WideStringHeader** GetThirdHwSlot(std.WideStringVectorStorage* a)
+    internal static WideStringHeader** GetThirdWideStringSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 8);
     }
 
-    internal static WideStringHeader** GetSecondHwSlot(std.WideStringVectorStorage* a)
+    internal static WideStringHeader** GetSecondWideStringSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 4);
     }
 
-    internal static WideStringHeader** GetFirstHwSlot(std.WideStringVectorStorage* a)
+    internal static WideStringHeader** GetFirstWideStringSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)a;
     }
@@ -613,7 +613,7 @@ internal unsafe partial class Module1
         return (std.WideStringElementAllocator*)a;
     }
 
-    internal static std.WideStringVectorStorage* InitEmptyHwList(std.WideStringVectorStorage* a)
+    internal static std.WideStringVectorStorage* InitEmptyWideStringVectorStorage(std.WideStringVectorStorage* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -650,13 +650,13 @@ internal unsafe partial class Module1
     /// <summary>
     /// Reads the slot at offset 4, which the other vector helpers use as the end pointer.
     /// </summary>
-    internal static std.WideStringVectorIterator* GetBeginIterator(std.WideStringVector* a, std.WideStringVectorIterator* b)
+    internal static std.WideStringVectorIterator* GetEndIterator(std.WideStringVector* a, std.WideStringVectorIterator* b)
     {
         *(int*)b = *(int*)((byte*)a + 4);
         return b;
     }
 
-    internal static uint GetVectorCount(std.WideStringVector* a)
+    internal static uint GetVectorCapacity(std.WideStringVector* a)
     {
         // This is the capacity in 24-byte elements, not the size; GetVectorSize uses the end
         // pointer instead.
@@ -743,7 +743,7 @@ internal unsafe partial class Module1
         return 1073741823u;
     }
 
-    internal static uint GetStringCount(std.WideCharPointerVector* a)
+    internal static uint GetStringSpare(std.WideCharPointerVector* a)
     {
         // Unused slots: (capacity - end) / 4.
         return (uint)(*(int*)((byte*)a + 8) - *(int*)((byte*)a + 4) >> 2);
@@ -754,7 +754,7 @@ internal unsafe partial class Module1
         return (std.WideStringElementAllocator*)a;
     }
 
-    internal static WideStringHeader* ReadHwValue(std.WideStringVectorConstIterator* a)
+    internal static WideStringHeader* ReadWideStringVectorConstIteratorPointer(std.WideStringVectorConstIterator* a)
     {
         return *(WideStringHeader**)a;
     }
@@ -782,7 +782,7 @@ internal unsafe partial class Module1
 
     }
 
-    internal static void DeallocateHwBuffer(std.WideStringElementAllocator* a, WideStringHeader* _Ptr, uint _Count)
+    internal static void DeallocateWideStringBuffer(std.WideStringElementAllocator* a, WideStringHeader* _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 24);
     }
@@ -791,12 +791,12 @@ internal unsafe partial class Module1
     /// Count is in 24-byte elements. Pair each allocation with the matching free using the same
     /// count and size.
     /// </summary>
-    internal static WideStringHeader* AllocateHwBuffer(std.WideStringElementAllocator* a, uint _Count)
+    internal static WideStringHeader* AllocateWideStringBuffer(std.WideStringElementAllocator* a, uint _Count)
     {
         return (WideStringHeader*)(AllocateArray(_Count, 24u, true));
     }
 
-    internal static WideStringHeader** GetHwEndSlot(std.WideStringVectorStorage* a)
+    internal static WideStringHeader** GetWideStringEndSlot(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 8);
     }
@@ -811,7 +811,7 @@ internal unsafe partial class Module1
         return (std.WideStringElementAllocator*)a;
     }
 
-    internal static void EmptyHwListReset(std.WideStringVectorStorage* a)
+    internal static void EmptyWideStringStorageReset(std.WideStringVectorStorage* a)
     {
     }
 
@@ -893,7 +893,7 @@ internal unsafe partial class Module1
         return (std.WideCharPointerAllocator*)a;
     }
 
-    internal static uint GetStringBufferSize(std.WideCharPointerVector* a)
+    internal static uint GetStringBufferCapacity(std.WideCharPointerVector* a)
     {
         return (uint)(*(int*)((byte*)a + 8) - *(int*)a >> 2);
     }
@@ -914,7 +914,7 @@ internal unsafe partial class Module1
         return (std.WideStringElementAllocator*)a;
     }
 
-    internal static std.WideStringVectorConstIterator* InitHwIteratorWithContainer(std.WideStringVectorConstIterator* a, WideStringHeader* _Parg, std._Container_base0* _Pvector)
+    internal static std.WideStringVectorConstIterator* InitWideStringConstIteratorWithContainer(std.WideStringVectorConstIterator* a, WideStringHeader* _Parg, std._Container_base0* _Pvector)
     {
         *(WideStringHeader**)a = _Parg;
         return a;
@@ -932,12 +932,12 @@ internal unsafe partial class Module1
         return 178956970u;
     }
 
-    internal static WideStringHeader* AllocateHwBlock(std.WideStringElementAllocatorBase* a, uint _Count)
+    internal static WideStringHeader* AllocateWideStringBlock(std.WideStringElementAllocatorBase* a, uint _Count)
     {
         return (WideStringHeader*)AllocateArray(_Count, 24, true);
     }
 
-    internal static void DeallocateHwBlock(std.WideStringElementAllocatorBase* a, WideStringHeader* _Ptr, uint _Count)
+    internal static void DeallocateWideStringBlock(std.WideStringElementAllocatorBase* a, WideStringHeader* _Ptr, uint _Count)
     {
         FreeArray((void*)_Ptr, _Count, 24);
     }
@@ -963,7 +963,7 @@ internal unsafe partial class Module1
         return (char**)(AllocateArray(_Count, 4, true));
     }
 
-    internal static std.WideStringVectorConstIterator* OffsetHwIterator(std.WideStringVectorConstIterator* a, int _Off)
+    internal static std.WideStringVectorConstIterator* OffsetWideStringConstIterator(std.WideStringVectorConstIterator* a, int _Off)
     {
         *(int*)a = *((int*)a) + _Off * 24;
         return a;
@@ -979,12 +979,12 @@ internal unsafe partial class Module1
         return 1073741823u;
     }
 
-    internal static WideStringHeader* IdentityHwPointer(WideStringHeader* _Val)
+    internal static WideStringHeader* IdentityWideStringPointer(WideStringHeader* _Val)
     {
         return (WideStringHeader*)_Val;
     }
 
-    internal static WideStringHeader* IdentityHwPointerAlt(WideStringHeader* _Ptr)
+    internal static WideStringHeader* IdentityWideStringPointerAlt(WideStringHeader* _Ptr)
     {
         return (WideStringHeader*)_Ptr;
     }
@@ -1006,7 +1006,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static WideStringHeader* UninitCopyHwRange(std.WideStringVector* a, WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Ptr)
+    internal static WideStringHeader* UninitCopyWideStringRange(std.WideStringVector* a, WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Ptr)
     {
         return (WideStringHeader*)UninitializedCopyWideStrings(_First, _Last, _Ptr, (std.WideStringElementAllocator*)a);
     }
@@ -1077,12 +1077,12 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static WideStringHeader* IdentityHwSource(WideStringHeader* _Src)
+    internal static WideStringHeader* IdentityWideStringSource(WideStringHeader* _Src)
     {
         return (WideStringHeader*)_Src;
     }
 
-    internal static WideStringHeader** StoreHwPointer(WideStringHeader** _Dest, WideStringHeader* _Src)
+    internal static WideStringHeader** StoreWideStringPointer(WideStringHeader** _Dest, WideStringHeader* _Src)
     {
         *_Dest = _Src;
         return _Dest;
@@ -1120,7 +1120,7 @@ internal unsafe partial class Module1
         return (char**)((byte*)_Dest + num);
     }
 
-    internal static WideStringHeader* IdentityHwArg(WideStringHeader* _Arg)
+    internal static WideStringHeader* IdentityWideStringArg(WideStringHeader* _Arg)
     {
         return (WideStringHeader*)_Arg;
     }
@@ -1139,7 +1139,7 @@ internal unsafe partial class Module1
     /// strings hand over their heap pointer. _Right is then reset so both never own the same
     /// buffer.
     /// </summary>
-    internal static void MoveAssignHwString(WideStringHeader* a, WideStringHeader* _Right)
+    internal static void MoveAssignWideString(WideStringHeader* a, WideStringHeader* _Right)
     {
         // A capacity below 8 means the characters live inside the object; the length plus the
         // terminator are copied as 2-byte units.
@@ -1167,7 +1167,7 @@ internal unsafe partial class Module1
         TidyWideString(_Right, false, 0u);
     }
 
-    internal static WideStringHeader** CastToHwPointers(std.WideStringVectorStorage* a)
+    internal static WideStringHeader** CastToWideStringPointers(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)a;
     }
@@ -1182,12 +1182,12 @@ internal unsafe partial class Module1
         return (std.WideStringVectorView*)a;
     }
 
-    internal static WideStringHeader** GetSecondHwSlotAlt(std.WideStringVectorStorage* a)
+    internal static WideStringHeader** GetSecondWideStringSlotAlt(std.WideStringVectorStorage* a)
     {
         return (WideStringHeader**)((byte*)a + 4);
     }
 
-    internal static WideStringHeader* IdentityHwArgAlt(WideStringHeader* _Arg)
+    internal static WideStringHeader* IdentityWideStringArgAlt(WideStringHeader* _Arg)
     {
         return (WideStringHeader*)_Arg;
     }
@@ -1232,7 +1232,7 @@ internal unsafe partial class Module1
         return (std.aaj*)a;
     }
 
-    internal static std.aaj* CastToAajFromAai(std.GridLineVectorStorage* a)
+    internal static std.aaj* CastToAajFromGridLineVectorStorage(std.GridLineVectorStorage* a)
     {
         return (std.aaj*)a;
     }
@@ -1312,13 +1312,13 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static BlockNode* GetBfsAt(BlockList* a, uint _Pos)
+    internal static BlockNode* GetBlockNodeAt(BlockList* a, uint _Pos)
     {
         // Elements are 12 bytes apart. No bounds check.
         return (BlockNode*)((int)(_Pos * 12) + (*(int*)a));
     }
 
-    internal static void ClearBfrStorage(BlockList* a)
+    internal static void ClearBlockListStorage(BlockList* a)
     {
         ClearBlocks(a);
     }
@@ -1330,18 +1330,18 @@ internal unsafe partial class Module1
     }
 
 
-    internal static PointerRange* GetJzAt(PointerVector* a, uint _Pos)
+    internal static PointerRange* GetPointerRangeAt(PointerVector* a, uint _Pos)
     {
         // Elements are 8 bytes apart. No bounds check.
         return (PointerRange*)((int)(_Pos << 3) + *(int*)a);
     }
 
-    internal static void ClearAzzStorage(PointerVector* a)
+    internal static void ClearPointerVectorStorage(PointerVector* a)
     {
         ClearPointerVector(a);
     }
 
-    internal static PointerVector* InitEmptyAzz(PointerVector* a)
+    internal static PointerVector* InitEmptyPointerVector(PointerVector* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
@@ -1417,7 +1417,7 @@ internal unsafe partial class Module1
         return (float*)((int)(_Pos << 2) + *(int*)a);
     }
 
-    internal static int* ReadFyPointer(CopyableValue12* a)
+    internal static int* ReadCopyableValue12Pointer(CopyableValue12* a)
     {
         return (int*)(*(int*)a);
     }
@@ -1432,27 +1432,27 @@ internal unsafe partial class Module1
         return ((SD2DWND_BACKUP_COLUMN**)(a));
     }
 
-    internal static ColumnAllocator* CastToBfw(ColumnVector* a)
+    internal static ColumnAllocator* CastToColumnAllocator(ColumnVector* a)
     {
         return (ColumnAllocator*)a;
     }
 
-    internal static BlockNode** GetSecondBfsSlot(NodeVectorBase* a)
+    internal static BlockNode** GetSecondBlockNodeSlot(NodeVectorBase* a)
     {
         return (BlockNode**)((byte*)a + 4);
     }
 
-    internal static BlockNode** GetFirstBfsSlot(NodeVectorBase* a)
+    internal static BlockNode** GetFirstBlockNodeSlot(NodeVectorBase* a)
     {
         return (BlockNode**)((a));
     }
 
-    internal static NodeAllocator* CastToBfz(NodeVectorBase* a)
+    internal static NodeAllocator* CastToNodeAllocator(NodeVectorBase* a)
     {
         return (NodeAllocator*)a;
     }
 
-    internal static NodeVectorBase* InitEmptyBfy(NodeVectorBase* a)
+    internal static NodeVectorBase* InitEmptyNodeVectorBase(NodeVectorBase* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
