@@ -107,7 +107,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateNodes(std.bbn* a, std.bbl* _Pnode)
     {
-        FreeArray((void*)_Pnode, 1, 20);
+        FreeArray(_Pnode, 1, 20);
     }
 
     internal static std.IntToVector3dMapIterator* InitializeHandle(std.IntToVector3dMapIterator* a)
@@ -123,7 +123,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateTreeNodes(std.bbw* a, std.bbu* _Pnode)
     {
-        FreeArray((void*)_Pnode, 1, 24);
+        FreeArray(_Pnode, 1, 24);
     }
 
     internal static std.IntToVectorMapIterator* InitializeTreeHead(std.IntToVectorMapIterator* a)
@@ -203,7 +203,7 @@ internal unsafe partial class Module1
     internal static void CopyIntValue(std.bdd* a, int* _Ptr, int* b)
     {
         if (_Ptr != null)
-            *(int*)_Ptr = *(int*)b;
+            *_Ptr = *b;
     }
 
     internal static std.IntToVector3dMapNode* PassThroughNode(std.IntToVector3dMapTree* a, std.IntToVector3dMapNode* _Node, std.IntToVector3dMapValue* param3)
@@ -258,12 +258,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std.IntToVector3dMapValue* InitPairFromTuple(std.IntToVector3dMapValue* a, std.piecewise_construct_t tag, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2)
     {
-        int* num = *(int**)_Val1;
-        *((int*)a) = *num;
-        PaddingBlock24* num2 = (PaddingBlock24*)((byte*)a + 8);
-        *((double*)num2 + 2) = 0;
-        *((double*)num2 + 1) = 0;
-        *(double*)num2 = 0;
+        int* key = *(int**)_Val1;
+        *((int*)a) = *key;
+        PaddingBlock24* vector = (PaddingBlock24*)((byte*)a + 8);
+        *((double*)vector + 2) = 0;
+        *((double*)vector + 1) = 0;
+        *(double*)vector = 0;
         return a;
     }
 
@@ -272,12 +272,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static std.IntToVectorMapValue* InitPairFromTupleInts(std.IntToVectorMapValue* a, std.piecewise_construct_t tag, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2)
     {
-        int* num = *(int**)_Val1;
-        *((int*)a) = *num;
-        std.bai* num2 = (std.bai*)((byte*)a + 4);
-        *((int*)num2) = 0;
-        *(int*)((byte*)num2 + 4) = 0;
-        *(int*)((byte*)num2 + 8) = 0;
+        int* key = *(int**)_Val1;
+        *((int*)a) = *key;
+        std.bai* vector = (std.bai*)((byte*)a + 4);
+        *((int*)vector) = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
         return a;
     }
 
@@ -294,37 +294,37 @@ internal unsafe partial class Module1
         *((float*)b) = *((float*)a);
         *((float*)b + 1) = *((float*)a + 1);
         *((float*)b + 2) = *((float*)a + 2);
-        PaddingBlock12* num = (PaddingBlock12*)((byte*)a + 12);
-        PaddingBlock12* num2 = (PaddingBlock12*)((byte*)b + 12);
-        if (num2 != num)
+        PaddingBlock12* sourceSecond = (PaddingBlock12*)((byte*)a + 12);
+        PaddingBlock12* targetSecond = (PaddingBlock12*)((byte*)b + 12);
+        if (targetSecond != sourceSecond)
         {
-            *((float*)num2) = *((float*)num);
-            *((float*)num2 + 1) = *((float*)num + 1);
-            *((float*)num2 + 2) = *((float*)num + 2);
+            *((float*)targetSecond) = *((float*)sourceSecond);
+            *((float*)targetSecond + 1) = *((float*)sourceSecond + 1);
+            *((float*)targetSecond + 2) = *((float*)sourceSecond + 2);
         }
         return b;
     }
 
     internal static std.IntToVector3dMapValue* InitTupleWithVector(std.IntToVector3dMapValue* a, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2, std.IndexSequenceOfZero tag1, std.EmptyIndexSequence tag2)
     {
-        int* num = *(int**)_Val1;
-        *((int*)a) = *num;
-        PaddingBlock24* num2 = (PaddingBlock24*)((byte*)a + 8);
-        *((double*)num2 + 2) = 0;
-        *((double*)num2 + 1) = 0;
-        *(double*)num2 = 0;
+        int* key = *(int**)_Val1;
+        *((int*)a) = *key;
+        PaddingBlock24* vector = (PaddingBlock24*)((byte*)a + 8);
+        *((double*)vector + 2) = 0;
+        *((double*)vector + 1) = 0;
+        *(double*)vector = 0;
 
         return a;
     }
 
     internal static std.IntToVectorMapValue* InitTupleWithInts(std.IntToVectorMapValue* a, std.IntRefTuple* _Val1, std.EmptyTuple* _Val2, std.IndexSequenceOfZero tag1, std.EmptyIndexSequence tag2)
     {
-        int* num = *(int**)_Val1;
-        *((int*)a) = *num;
-        std.bai* num2 = (std.bai*)((byte*)a + 4);
-        *((int*)num2) = 0;
-        *(int*)((byte*)num2 + 4) = 0;
-        *(int*)((byte*)num2 + 8) = 0;
+        int* key = *(int**)_Val1;
+        *((int*)a) = *key;
+        std.bai* vector = (std.bai*)((byte*)a + 4);
+        *((int*)vector) = 0;
+        *(int*)((byte*)vector + 4) = 0;
+        *(int*)((byte*)vector + 8) = 0;
 
         return a;
     }
@@ -377,10 +377,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SwapInts(int* _Left, int* _Right)
     {
-        int num;
-        num = *(int*)_Left;
-        *(int*)_Left = *(int*)_Right;
-        *(int*)_Right = num;
+        int temp;
+        temp = *_Left;
+        *_Left = *_Right;
+        *_Right = temp;
     }
 
     /// <summary>
@@ -470,12 +470,12 @@ internal unsafe partial class Module1
     internal static bool LoadBinaryData(JalreRexCtrl* a, byte* pBinary, long Size)
     {
         // Size is narrowed to int. Sizes at or above 2^31 bytes do not fit and wrap.
-        int num = (int)Size;
+        int size = (int)Size;
         if (!JalreRexCtrl_CanLoadBinary(a))
         {
             return false;
         }
-        if (!LoadModelFromBinary(*(int*)((byte*)a + 16) + 24, pBinary, num))
+        if (!LoadModelFromBinary(*(int*)((byte*)a + 16) + 24, pBinary, size))
         {
             return false;
         }
@@ -559,12 +559,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void FreeBufferStorage(std.WideCharPointerVector* a)
     {
-        uint num = (uint)(*(int*)a);
-        if (num != 0u)
+        uint first = (uint)(*(int*)a);
+        if (first != 0u)
         {
             // The element count passed to the free is capacity minus begin, divided by 4, because
             // each slot is a 4-byte pointer.
-            FreeArray((void*)num, (uint)((int)((uint)(*(int*)((byte*)a + 8)) - num) >> 2), 4);
+            FreeArray((void*)first, (uint)((int)((uint)(*(int*)((byte*)a + 8)) - first) >> 2), 4);
             *(int*)a = 0;
             *(int*)((byte*)a + 4) = 0;
             *(int*)((byte*)a + 8) = 0;
@@ -629,17 +629,8 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsInRange(std.WideStringVector* a, WideStringHeader* _Ptr)
     {
-        int num;
         // Half-open test: begin <= _Ptr < end. A pointer equal to end is outside the range.
-        if (_Ptr < *(WideStringHeader**)((byte*)a + 4) && *((WideStringHeader**)a) <= _Ptr)
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        return num != 0;
+        return _Ptr < *(WideStringHeader**)((byte*)a + 4) && *((WideStringHeader**)a) <= _Ptr;
     }
 
     internal static uint MaxCountForWideStringVector(std.WideStringVector* a)
@@ -670,7 +661,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateStrings(std.WideCharPointerAllocator* a, char** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4);
+        FreeArray(_Ptr, _Count, 4);
     }
 
     internal static char*** GetThirdStringSlot(std.WideCharPointerVectorStorage* a)
@@ -704,34 +695,31 @@ internal unsafe partial class Module1
     /// </summary>
     internal static uint CalculateNewCapacity(std.WideCharPointerVector* a, uint _Count)
     {
-        uint num;
-        uint num2 = (uint)(*(int*)((byte*)a + 8) - *(int*)a >> 2);
-        uint num3 = num2 >> 1;
-        uint num4;
+        uint capacity = (uint)(*(int*)((byte*)a + 8) - *(int*)a >> 2);
+        uint half = capacity >> 1;
+        uint grown;
         // Adding half would pass the 1073741823 slot limit, so the grown value drops to zero and
         // the requested count is used instead.
-        if (1073741823u - num3 < num2)
+        if (1073741823u - half < capacity)
         {
-            num4 = 0u;
+            grown = 0u;
         }
         else
         {
-            num4 = num3 + num2;
+            grown = half + capacity;
         }
-        num = num4;
 
-        uint num5;
-        if (num4 >= _Count)
+        uint result;
+        if (grown >= _Count)
         {
-            num5 = num;
+            result = grown;
         }
         else
         {
-            num5 = _Count;
+            result = _Count;
         }
 
-        num2 = num5;
-        return num2;
+        return result;
     }
 
     internal static void EmptyRangeInsert(std.WideCharPointerVector* a, char** _First, char** _Last)
@@ -784,7 +772,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateWideStringBuffer(std.WideStringElementAllocator* a, WideStringHeader* _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 24);
+        FreeArray(_Ptr, _Count, 24);
     }
 
     /// <summary>
@@ -821,35 +809,31 @@ internal unsafe partial class Module1
     /// </summary>
     internal static uint CalculateVectorCapacity(std.WideStringVector* a, uint _Count)
     {
-        uint num;
-        uint num2 = (uint)((*(int*)((byte*)a + 8) - *(int*)a) / 24);
-        uint num3 = num2 >> 1;
-        uint num4;
+        uint capacity = (uint)((*(int*)((byte*)a + 8) - *(int*)a) / 24);
+        uint half = capacity >> 1;
+        uint grown;
 
         // Keeps capacity plus half at or below 178956970, the element limit for 24-byte items.
-        if (178956970u - num3 < num2)
+        if (178956970u - half < capacity)
         {
-            num4 = 0u;
+            grown = 0u;
         }
         else
         {
-            num4 = num3 + num2;
+            grown = half + capacity;
         }
 
-        num = num4;
-
-        uint num5;
-        if (num4 >= _Count)
+        uint result;
+        if (grown >= _Count)
         {
-            num5 = num;
+            result = grown;
         }
         else
         {
-            num5 = _Count;
+            result = _Count;
         }
 
-        num2 = num5;
-        return num2;
+        return result;
     }
 
     internal static uint GetVectorSize(std.WideStringVector* a)
@@ -901,7 +885,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateStringBuffer(std.WideCharPointerAllocatorBase* a, char** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4);
+        FreeArray(_Ptr, _Count, 4);
     }
 
     internal static std.WideStringVectorView* CastToWideStringVectorViewFromCompressedPair(std.WideStringVectorCompressedPair* a)
@@ -939,7 +923,7 @@ internal unsafe partial class Module1
 
     internal static void DeallocateWideStringBlock(std.WideStringElementAllocatorBase* a, WideStringHeader* _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 24);
+        FreeArray(_Ptr, _Count, 24);
     }
 
     internal static std.WideCharPointerVectorView* CastToWideCharPointerVectorViewFromCompressedPairAlt(std.WideCharPointerVectorCompressedPair* a)
@@ -981,12 +965,12 @@ internal unsafe partial class Module1
 
     internal static WideStringHeader* IdentityWideStringPointer(WideStringHeader* _Val)
     {
-        return (WideStringHeader*)_Val;
+        return _Val;
     }
 
     internal static WideStringHeader* IdentityWideStringPointerAlt(WideStringHeader* _Ptr)
     {
-        return (WideStringHeader*)_Ptr;
+        return _Ptr;
     }
 
 
@@ -1008,7 +992,7 @@ internal unsafe partial class Module1
 
     internal static WideStringHeader* UninitCopyWideStringRange(std.WideStringVector* a, WideStringHeader* _First, WideStringHeader* _Last, WideStringHeader* _Ptr)
     {
-        return (WideStringHeader*)UninitializedCopyWideStrings(_First, _Last, _Ptr, (std.WideStringElementAllocator*)a);
+        return UninitializedCopyWideStrings(_First, _Last, _Ptr, (std.WideStringElementAllocator*)a);
     }
 
     /// <summary>
@@ -1017,12 +1001,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static char** MoveStringRange(std.WideCharPointerVector* a, char** _First, char** _Last, char** _Ptr)
     {
-        int num = (int)((byte*)_Last - (byte*)_First);
-        uint _Size = (uint)num;
-        memmove((void*)_Ptr, (void*)_First, _Size);
+        int byteCount = (int)((byte*)_Last - (byte*)_First);
+        memmove((void*)_Ptr, (void*)_First, (uint)byteCount);
 
-        var ret = (char**)((byte*)_Ptr + num);
-        return ret;
+        return (char**)((byte*)_Ptr + byteCount);
     }
 
     internal static void EmptyDestroyRange(char** _First, char** _Last, std.WideCharPointerAllocator* _Al)
@@ -1039,7 +1021,7 @@ internal unsafe partial class Module1
 
     internal static std.WideCharPointerAllocator* IdentityWideCharPointerAllocator(std.WideCharPointerAllocator* a)
     {
-        return (std.WideCharPointerAllocator*)a;
+        return a;
     }
 
     internal static std.WideStringVectorView* InitEmptyWideStringVectorView(std.WideStringVectorView* a)
@@ -1052,24 +1034,23 @@ internal unsafe partial class Module1
 
     internal static std.WideStringElementAllocator* IdentityWideStringElementAllocator(std.WideStringElementAllocator* a)
     {
-        return (std.WideStringElementAllocator*)a;
+        return a;
     }
 
     internal static std.WideCharPointerAllocatorBase* IdentityWideCharPointerAllocatorBase(std.WideCharPointerAllocatorBase* a)
     {
-        return (std.WideCharPointerAllocatorBase*)a;
+        return a;
     }
 
     internal static std.WideStringElementAllocatorBase* IdentityWideStringElementAllocatorBase(std.WideStringElementAllocatorBase* a)
     {
-        return (std.WideStringElementAllocatorBase*)a;
+        return a;
     }
     internal static char** MoveStringRangeTo(char** _First, char** _Last, char** _Dest, std.WideCharPointerAllocator* _Al)
     {
-        int num = (int)((byte*)_Last - (byte*)_First);
-        uint _Size = (uint)num;
-        memmove((void*)_Dest, (void*)_First, _Size);
-        return (char**)((byte*)_Dest + num);
+        int byteCount = (int)((byte*)_Last - (byte*)_First);
+        memmove((void*)_Dest, (void*)_First, (uint)byteCount);
+        return (char**)((byte*)_Dest + byteCount);
     }
 
 
@@ -1079,7 +1060,7 @@ internal unsafe partial class Module1
 
     internal static WideStringHeader* IdentityWideStringSource(WideStringHeader* _Src)
     {
-        return (WideStringHeader*)_Src;
+        return _Src;
     }
 
     internal static WideStringHeader** StoreWideStringPointer(WideStringHeader** _Dest, WideStringHeader* _Src)
@@ -1090,48 +1071,45 @@ internal unsafe partial class Module1
 
     internal static char** IdentityStringPointer(char** _Src)
     {
-        return (char**)_Src;
+        return _Src;
     }
 
     internal static char** MoveStringRangeForward(char** _First, char** _Last, char** _Dest, std.WideCharPointerAllocator* _Al)
     {
-        int num = (int)((byte*)_Last - (byte*)_First);
-        uint _Size = (uint)num;
-        memmove((void*)_Dest, (void*)_First, _Size);
-        return (char**)((byte*)_Dest + num);
+        int byteCount = (int)((byte*)_Last - (byte*)_First);
+        memmove((void*)_Dest, (void*)_First, (uint)byteCount);
+        return (char**)((byte*)_Dest + byteCount);
     }
 
     internal static char*** StoreStringPointer(char*** _Dest, char** _Src)
     {
         *_Dest = _Src;
-        return (char***)_Dest;
+        return _Dest;
     }
 
     internal static std._Really_trivial_ptr_iterator_tag* IdentityIteratorTag(std._Really_trivial_ptr_iterator_tag* a, char*** _First, char*** _Dest)
     {
-        return (std._Really_trivial_ptr_iterator_tag*)a;
+        return a;
     }
 
     internal static char** MoveStringRangeTagged(char** _First, char** _Last, char** _Dest, std.WideCharPointerAllocator* _Al, std._Really_trivial_ptr_iterator_tag iteratorTag, AllocatorTag tag)
     {
-        int num = (int)((byte*)_Last - (byte*)_First);
-        uint _Size = (uint)num;
-        memmove((void*)_Dest, (void*)_First, _Size);
-        return (char**)((byte*)_Dest + num);
+        int byteCount = (int)((byte*)_Last - (byte*)_First);
+        memmove((void*)_Dest, (void*)_First, (uint)byteCount);
+        return (char**)((byte*)_Dest + byteCount);
     }
 
     internal static WideStringHeader* IdentityWideStringArg(WideStringHeader* _Arg)
     {
-        return (WideStringHeader*)_Arg;
+        return _Arg;
     }
 
 
     internal static char** MoveStringRangeSimple(char** _First, char** _Last, char** _Dest)
     {
-        int num = (int)((byte*)_Last - (byte*)_First);
-        uint _Size = (uint)num;
-        memmove((void*)_Dest, ((void*)_First), _Size);
-        return (char**)((byte*)_Dest + num);
+        int byteCount = (int)((byte*)_Last - (byte*)_First);
+        memmove((void*)_Dest, ((void*)_First), (uint)byteCount);
+        return (char**)((byte*)_Dest + byteCount);
     }
 
     /// <summary>
@@ -1145,10 +1123,10 @@ internal unsafe partial class Module1
         // terminator are copied as 2-byte units.
         if ((uint)(*(int*)((byte*)_Right + 20)) < 8u)
         {
-            uint num = (uint)(*(int*)((byte*)_Right + 16) + 1);
-            if (num != 0u)
+            uint charCount = (uint)(*(int*)((byte*)_Right + 16) + 1);
+            if (charCount != 0u)
             {
-                memmove((void*)a, (void*)_Right, num << 1);
+                memmove((void*)a, (void*)_Right, charCount << 1);
             }
         }
         else
@@ -1189,7 +1167,7 @@ internal unsafe partial class Module1
 
     internal static WideStringHeader* IdentityWideStringArgAlt(WideStringHeader* _Arg)
     {
-        return (WideStringHeader*)_Arg;
+        return _Arg;
     }
 
     /// <summary>
@@ -1200,29 +1178,24 @@ internal unsafe partial class Module1
     {
 
         char* ptr;
-        uint num;
+        uint length;
         if (*(ushort*)_Ptr == 0)
         {
-            num = 0u;
+            length = 0u;
         }
         else
         {
             ptr = _Ptr;
-            bool flag;
             do
             {
                 ptr++;
-                flag = (*(short*)ptr == 0);
             }
-            while (!flag);
+            while (*(short*)ptr != 0);
             // Pointer subtraction on char* yields characters, not bytes. Example: "ab" gives 2.
-            num = (uint)(ptr - _Ptr);
+            length = (uint)(ptr - _Ptr);
         }
 
-        WideStringHeader* result;
-        var etr = AssignWideChars(a, _Ptr, num);
-        result = (WideStringHeader*)etr;
-        return result;
+        return AssignWideChars(a, _Ptr, length);
 
 
     }
@@ -1256,7 +1229,7 @@ internal unsafe partial class Module1
     internal static std.TreeNode2Iterator* StepTreeNode2Iterator(std.TreeNode2Iterator* a)
     {
         fub((std.TreeNode2IteratorBase*)a);
-        return (std.TreeNode2Iterator*)a;
+        return a;
     }
 
     internal static std.TreeNode2Value* GetTreeNode2ValueSlot(std.TreeNode2Iterator* a)
@@ -1266,7 +1239,7 @@ internal unsafe partial class Module1
 
     internal static std.TreeNode2Value* IdentityTreeNode2Value(std.TreeNode2Value* _Val)
     {
-        return (std.TreeNode2Value*)_Val;
+        return _Val;
     }
 
     internal static std.TreeNode2Value* GetTreeNode2ValueSlotAlt(std.TreeNode2Iterator* a)
@@ -1283,17 +1256,8 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool AreVector3Equal(PaddingBlock12* b, PaddingBlock12* a)
     {
-        int num;
         // Exact float comparison, with no tolerance. -0 equals +0, and NaN never equals anything.
-        if ((double)(*(float*)b) == (double)(*(float*)a) && (double)(*((float*)b + 1)) == (double)(*((float*)a + 1)) && (double)(*((float*)b + 2)) == (double)(*((float*)a + 2)))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        return num != 0;
+        return (double)(*(float*)b) == (double)(*(float*)a) && (double)(*((float*)b + 1)) == (double)(*((float*)a + 1)) && (double)(*((float*)b + 2)) == (double)(*((float*)a + 2));
     }
 
 
@@ -1301,7 +1265,7 @@ internal unsafe partial class Module1
     internal static bool IsStringEqual(CopyableValue4* str1, char* psz2)
     {
         // True only when the comparison returns zero.
-        return (byte)((CompareCString(str1, psz2) == 0) ? 1 : 0) != 0;
+        return CompareCString(str1, psz2) == 0;
     }
 
     internal static void ResetCanvasDefaults(SD2DWND_CANVAS_DEFAULT* a)
@@ -1356,10 +1320,10 @@ internal unsafe partial class Module1
     internal static void ResetBftStorage(bft* a)
     {
 
-        uint num = (uint)(*(int*)((byte*)a + 16));
-        if (num != 0U)
+        uint handle = (uint)(*(int*)((byte*)a + 16));
+        if (handle != 0U)
         {
-            FreeBuffer(num);
+            FreeBuffer(handle);
         }
         *(int*)((byte*)a + 16) = 0;
         *((long*)a) = 0;
@@ -1409,7 +1373,7 @@ internal unsafe partial class Module1
         {
             *((float*)a + 3) = (float)((byte)(c >> 24) / 255.0);
         }
-        return (PaddingBlock16*)a;
+        return a;
     }
 
     internal static float* GetFloatAt(VyHandle* a, uint _Pos)
