@@ -175,7 +175,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Same construct-or-release rule as ConstructNodeChecked; the first argument is not used.
 	/// </summary>
-	internal static unsafe void ConstructNodeChecked3(ajf* a, ajg* _Ptr, ajg* b) {
+	internal static unsafe void ConstructNodeWithAllocAlt(ajf* a, ajg* _Ptr, ajg* b) {
 		ajg* ptr = _Ptr;
 		bool constructed = false;
 		try {

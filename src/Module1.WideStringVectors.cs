@@ -121,7 +121,7 @@ internal unsafe partial class Module1
         return 89478485;
     }
 
-    internal static void DeallocateTreeNodes(std.bbw* a, std.bbu* _Pnode)
+    internal static void DeallocateTreeNode(std.bbw* a, std.bbu* _Pnode)
     {
         FreeArray(_Pnode, 1, 24);
     }
