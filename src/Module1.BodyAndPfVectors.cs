@@ -279,7 +279,7 @@ internal static unsafe std.BodyVectorIterator* AdvanceIterator(std.BodyVectorIte
     return iterator;
 }
 
-internal static unsafe float** GetSecondFieldPointer(std.FloatVectorStorage* header)
+internal static unsafe float** GetFloatPointerCapacity(std.FloatVectorStorage* header)
 {
     return (float**)((nint)header + 8);
 }
@@ -288,7 +288,7 @@ internal static unsafe float** GetSecondFieldPointer(std.FloatVectorStorage* hea
 /// Divides the byte span from offset 0 to offset 8 by 4; this span is the capacity, not the used
 /// size.
 /// </summary>
-internal static unsafe uint GetElementCount(std.VyHandle* vector)
+internal static unsafe uint GetVyCapacity(std.VyHandle* vector)
 {
     return (uint)(*(int*)((nint)vector + 8) - *(int*)vector >> 2);
 }
@@ -796,7 +796,7 @@ internal static unsafe uint CalculateGrowthCapacity(std.bkx* vector, uint _Count
 /// This is the remaining free capacity, from the last pointer at offset 4 to the end of storage at
 /// offset 8, counted in 24-byte elements rather than in bytes.
 /// </summary>
-internal static unsafe uint GetBkxByteSize(std.bkx* vector)
+internal static unsafe uint GetBkxUnusedCapacity(std.bkx* vector)
 {
     return (uint)((*(int*)((nint)vector + 8) - *(int*)((nint)vector + 4)) / 24);
 }
@@ -811,7 +811,7 @@ internal static unsafe cfl.pf** GetPfPointerAt8Alt(std.blb* pair)
     return (cfl.pf**)((nint)pair + 8);
 }
 
-internal static unsafe uint GetBkxCountAlt(std.bkx* vector)
+internal static unsafe uint GetBkxCapacity(std.bkx* vector)
 {
     return (uint)((*(int*)((nint)vector + 8) - *(int*)vector) / 24);
 }

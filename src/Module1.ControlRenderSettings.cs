@@ -355,7 +355,7 @@ internal partial class Module1
             SetCursor(LoadCursorW(0, 32512));
         }
     }
-    internal static unsafe HINSTANCE__* GetWindowHandle(JalreRexCtrl* control)
+    internal static unsafe HINSTANCE__* GetInstanceHandle(JalreRexCtrl* control)
     {
         return (HINSTANCE__*)*(int*)((IntPtr)control + 28);
     }

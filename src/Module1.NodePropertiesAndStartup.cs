@@ -631,7 +631,7 @@ internal partial class Module1
 	/// the determinant. Multiplying the input by this result gives det times identity. pMatIn is
 	/// read into locals first, so the output may be the same array as the input.
 	/// </summary>
-	internal static unsafe void ComputeInverseMatrix(PaddingBlock64* a, float* pMatOut, float* pMatIn)
+	internal static unsafe void ComputeAdjugateMatrix(PaddingBlock64* a, float* pMatOut, float* pMatIn)
 	{
 		float m0 = pMatIn[0];
 		float m1 = pMatIn[1];
@@ -847,7 +847,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsStartupComplete()
+	internal static bool IsDefaultDomainEntered()
 	{
 		return DefaultDomain_Entered;
 	}
@@ -862,27 +862,27 @@ internal partial class Module1
 		CurrentDomain_Uninitialized = 0;
 	}
 
-	internal static void ClearOwnedFlag()
+	internal static void ClearIsDefaultDomain()
 	{
 		CurrentDomain_IsDefaultDomain = false;
 	}
 
-	internal static void ResetCurrentProgress()
+	internal static void ResetVtablesProgress()
 	{
 		CurrentDomain_InitializedVtables = Progress.NotStarted;
 	}
 
-	internal static void ResetInitProgress()
+	internal static void ResetNativeProgress()
 	{
 		CurrentDomain_InitializedNative = Progress.NotStarted;
 	}
 
-	internal static void ResetStartupProgress()
+	internal static void ResetPerProcessProgress()
 	{
 		CurrentDomain_InitializedPerProcess = Progress.NotStarted;
 	}
 
-	internal static void ResetRegistrationProgress()
+	internal static void ResetPerAppDomainProgress()
 	{
 		CurrentDomain_InitializedPerAppDomain = Progress.NotStarted;
 	}

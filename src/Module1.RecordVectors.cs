@@ -205,7 +205,7 @@ internal partial class Module1
 	/// Unused capacity in elements, from the end pointer (offset 4) to the capacity pointer (offset
 	/// 8), divided by 12.
 	/// </summary>
-	internal unsafe static uint GetElementCount(std.RecordVector* _Myvec)
+	internal unsafe static uint GetRecordVectorUnusedCapacity(std.RecordVector* _Myvec)
 	{
 		checked
 		{
@@ -375,7 +375,7 @@ internal partial class Module1
 	/// <summary>
 	/// Capacity in elements, from begin (offset 0) to capacity (offset 8), divided by 12.
 	/// </summary>
-	internal unsafe static uint GetBufferElementCount(std.RecordVector* _This)
+	internal unsafe static uint GetRecordVectorCapacity(std.RecordVector* _This)
 	{
 		checked
 		{
@@ -411,7 +411,7 @@ internal partial class Module1
 	/// <summary>
 	/// Used element count, from begin (offset 0) to end (offset 4), divided by 12.
 	/// </summary>
-	internal unsafe static uint GetElementCountUp(std.RecordVector* _This)
+	internal unsafe static uint GetRecordVectorSize(std.RecordVector* _This)
 	{
 		checked
 		{
@@ -1153,7 +1153,7 @@ internal partial class Module1
 		return (std.RecordAllocator*)@this;
 	}
 
-	internal unsafe static uint GetRecordCountBnf(std.RecordList* _Left)
+	internal unsafe static uint GetRecordCapacity(std.RecordList* _Left)
 	{
 		checked
 		{
