@@ -218,7 +218,7 @@ internal partial class Module1
     }
     internal static unsafe long NextSequenceNumber(RangeInfo* range)
     {
-        // This does not store anything; it returns the long at offset 8 plus one. InitEmptyUq sets
+        // This does not store anything; it returns the long at offset 8 plus one. InitEmptyRange sets
         // that field to -1, so the first value after init is 0.
         return *(long*)((IntPtr)range + 8) + 1L;
     }
@@ -534,7 +534,7 @@ internal partial class Module1
     {
         return self;
     }
-    internal static unsafe std.BigSelf* ReturnBicSelf(std.BigSelf* self)
+    internal static unsafe std.BigSelf* ReturnBigSelf(std.BigSelf* self)
     {
         return self;
     }
@@ -984,23 +984,23 @@ internal partial class Module1
     {
         return *(int*)left == *(int*)_Right;
     }
-    internal static unsafe std.MatrixNodePtr* CopyBjpValue(std.MatrixConstIterator* source, std.MatrixNodePtr* result)
+    internal static unsafe std.MatrixNodePtr* CopyMatrixNodePtr(std.MatrixConstIterator* source, std.MatrixNodePtr* result)
     {
         *(int*)result = *(int*)source;
         return result;
     }
-    internal static unsafe std.FloatContainer* InitBjmContainer(std.FloatContainer* container)
+    internal static unsafe std.FloatContainer* InitFloatContainer(std.FloatContainer* container)
     {
         *(int*)container = 0;
         *(int*)((IntPtr)container + 4) = 0;
         *(int*)container = (int)AllocateFloatTreeHead((std.FloatTree*)container);
         return container;
     }
-    internal static unsafe float* GetBjsData(FloatBuffer* buffer)
+    internal static unsafe float* GetFloatBufferData(FloatBuffer* buffer)
     {
         return (float*)*(int*)((IntPtr)buffer + 16);
     }
-    internal static unsafe void ReleaseBjsBuffer(FloatBuffer* buffer)
+    internal static unsafe void ReleaseFloatBuffer(FloatBuffer* buffer)
     {
         uint num = *(uint*)((IntPtr)buffer + 16);
         if (num != 0u)
@@ -1009,14 +1009,14 @@ internal partial class Module1
         }
         *(int*)((IntPtr)buffer + 16) = 0;
     }
-    internal static unsafe FloatBuffer* InitEmptyBjs(FloatBuffer* buffer)
+    internal static unsafe FloatBuffer* InitEmptyFloatBuffer(FloatBuffer* buffer)
     {
         *(long*)buffer = 0L;
         *(int*)((IntPtr)buffer + 16) = 0;
         *(long*)((IntPtr)buffer + 8) = -1L;
         return buffer;
     }
-    internal static unsafe RangeInfo* InitEmptyUq(RangeInfo* range)
+    internal static unsafe RangeInfo* InitEmptyRange(RangeInfo* range)
     {
         *(long*)range = 0L;
         *(int*)((IntPtr)range + 16) = 0;
@@ -1042,7 +1042,7 @@ internal partial class Module1
         *(int*)((IntPtr)vector + 8) = 0;
         return vector;
     }
-    internal static unsafe std.BodyIterator* CopyKqValue(BodyVector* vector, std.BodyIterator* result)
+    internal static unsafe std.BodyIterator* GetBodyBeginIterator(BodyVector* vector, std.BodyIterator* result)
     {
         *(int*)result = *(int*)vector;
         return result;

@@ -398,7 +398,7 @@ internal partial class Module1
 		return (std.Pair*)_This;
 	}
 
-	internal unsafe static std.Pair* AsPairPointerZp(std.PointerBuffer* _Left)
+	internal unsafe static std.Pair* AsPairPointer(std.PointerBuffer* _Left)
 	{
 		return (std.Pair*)_Left;
 	}
@@ -464,7 +464,7 @@ internal partial class Module1
 		return (std.Allocator*)_This;
 	}
 
-	internal unsafe static std.Allocator* AsAllocatorPointerZp(std.PointerBuffer* _This)
+	internal unsafe static std.Allocator* AsAllocatorPointer(std.PointerBuffer* _This)
 	{
 		return (std.Allocator*)_This;
 	}
@@ -535,7 +535,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DeleteRecordArrayAdg(std.Allocator* _This, PaddingBlock12* _Ptr, uint _Count)
+	internal unsafe static void DeleteRecordArray(std.Allocator* _This, PaddingBlock12* _Ptr, uint _Count)
 	{
 		checked
 		{
@@ -548,12 +548,12 @@ internal partial class Module1
 		return (std.Allocator*)@this;
 	}
 
-	internal unsafe static std.Allocator* AsAllocatorCastZp(std.PointerBuffer* @this)
+	internal unsafe static std.Allocator* AsAllocatorCast(std.PointerBuffer* @this)
 	{
 		return (std.Allocator*)@this;
 	}
 
-	internal unsafe static PaddingBlock12** AsPointerCastZp(std.PointerBuffer* @this)
+	internal unsafe static PaddingBlock12** AsPointerCast(std.PointerBuffer* @this)
 	{
 		return (PaddingBlock12**)@this;
 	}
@@ -568,7 +568,7 @@ internal partial class Module1
 		return (std.Pair*)@this;
 	}
 
-	internal unsafe static std.Pair* AsPairCastZp(std.PointerBuffer* @this)
+	internal unsafe static std.Pair* AsPairCast(std.PointerBuffer* @this)
 	{
 		return (std.Pair*)@this;
 	}
@@ -949,7 +949,7 @@ internal partial class Module1
 		return (std.RecordVector**)@this;
 	}
 
-	internal unsafe static std.RecordAllocator* AsBoaCast(std.RecordListHeader* _Left)
+	internal unsafe static std.RecordAllocator* AsRecordAllocCastAlt(std.RecordListHeader* _Left)
 	{
 		return (std.RecordAllocator*)_Left;
 	}
@@ -1030,7 +1030,7 @@ internal partial class Module1
 		return (std.RecordAllocator*)_This;
 	}
 
-	internal unsafe static void DeleteRecordArrayBoa(std.RecordAllocator* __formal, std.RecordVector* _Ptr, uint _Count)
+	internal unsafe static void DeleteRecordArray(std.RecordAllocator* __formal, std.RecordVector* _Ptr, uint _Count)
 	{
 		checked
 		{
@@ -1038,7 +1038,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.RecordAllocatorBase* AsAllocatorCastBnz(std.RecordListHeader* _This)
+	internal unsafe static std.RecordAllocatorBase* AsAllocatorCast(std.RecordListHeader* _This)
 	{
 		return (std.RecordAllocatorBase*)_This;
 	}
@@ -1086,7 +1086,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DestroyRecordRangeBnf(std.RecordList* _This, std.RecordVector* _First, std.RecordVector* _Last)
+	internal unsafe static void DestroyRecordListRange(std.RecordList* _This, std.RecordVector* _First, std.RecordVector* _Last)
 	{
 		for (std.RecordVector* ptr = _First; ptr != _Last; ptr = (std.RecordVector*)((nint)ptr + 12))
 		{
@@ -1110,22 +1110,22 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.SymbolListProxy* AsSymbolBofCast(std.SymbolListHeader* _This)
+	internal unsafe static std.SymbolListProxy* AsSymbolProxyCast(std.SymbolListHeader* _This)
 	{
 		return (std.SymbolListProxy*)_This;
 	}
 
-	internal unsafe static std.SymbolListProxy* AsSymbolBofCastAlt(std.SymbolListHeader* @this)
+	internal unsafe static std.SymbolListProxy* AsSymbolProxyCastAlt(std.SymbolListHeader* @this)
 	{
 		return (std.SymbolListProxy*)@this;
 	}
 
-	internal unsafe static std.RecordAllocatorBase* AsBoeCast(std.SymbolAllocatorBase* _This)
+	internal unsafe static std.RecordAllocatorBase* AsRecordAllocatorBaseCast(std.SymbolAllocatorBase* _This)
 	{
 		return (std.RecordAllocatorBase*)_This;
 	}
 
-	internal unsafe static std.RecordAllocatorBase* AsBoeCastAlt(std.SymbolAllocatorBase* @this)
+	internal unsafe static std.RecordAllocatorBase* AsRecordAllocatorBaseCastAlt(std.SymbolAllocatorBase* @this)
 	{
 		return (std.RecordAllocatorBase*)@this;
 	}
@@ -1169,17 +1169,17 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.SymbolListProxy* AsBofCast(std.BofAllocator* _This)
+	internal unsafe static std.SymbolListProxy* AsSymbolProxyCast(std.BofAllocator* _This)
 	{
 		return (std.SymbolListProxy*)_This;
 	}
 
-	internal unsafe static std.SymbolListProxy* AsBofCastAlt(std.BofAllocator* @this)
+	internal unsafe static std.SymbolListProxy* AsSymbolProxyCastAlt(std.BofAllocator* @this)
 	{
 		return (std.SymbolListProxy*)@this;
 	}
 
-	internal unsafe static std.RecordAllocator* AsBoaCastAlt(std.SymbolAllocatorBase* @this)
+	internal unsafe static std.RecordAllocator* AsAllocatorBaseCastAlt(std.SymbolAllocatorBase* @this)
 	{
 		return (std.RecordAllocator*)@this;
 	}
@@ -1257,7 +1257,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.SymbolAllocatorBase* ZeroBodHeader(std.SymbolAllocatorBase* _This, std._Zero_then_variadic_args_t _Zero)
+	internal unsafe static std.SymbolAllocatorBase* ZeroSymbolAllocatorBase(std.SymbolAllocatorBase* _This, std._Zero_then_variadic_args_t _Zero)
 	{
 		int* ptr = (int*)_This;
 		*ptr = 0;
@@ -1281,7 +1281,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static std.RecordAllocatorBase* ZeroBoeHeader(std.RecordAllocatorBase* _This)
+	internal unsafe static std.RecordAllocatorBase* ZeroRecordAllocatorBase(std.RecordAllocatorBase* _This)
 	{
 		int* ptr = (int*)_This;
 		*ptr = 0;
@@ -1354,7 +1354,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void DestroyRecordRangeBk(std.RecordVector* _First, std.RecordVector* _Last, std.RecordAllocator* _Al, std.AllocatorTag2 _Default_construction)
+	internal unsafe static void DestroyRecordsRange(std.RecordVector* _First, std.RecordVector* _Last, std.RecordAllocator* _Al, std.AllocatorTag2 _Default_construction)
 	{
 		while (_First != _Last)
 		{
