@@ -6,112 +6,109 @@ internal partial class Module1
 {
     internal static unsafe void AppendAnsiString(JalreRexCtrl* control, string s, NarrowString* os)
     {
-        sbyte* ptr, ptr2;
-        uint num;
+        sbyte* text, end;
+        uint length;
         IntPtr intPtr = Marshal.StringToHGlobalAnsi(s);
-        ptr = (sbyte*)intPtr.ToPointer();
-        if (*ptr == 0)
+        text = (sbyte*)intPtr.ToPointer();
+        if (*text == 0)
         {
-            num = 0u;
+            length = 0u;
         }
         else
         {
-            ptr2 = ptr;
+            end = text;
             do
             {
-                ptr2 += 1;
+                end += 1;
             }
-            while (*ptr2 != 0);
+            while (*end != 0);
             // Length excludes the terminator: "abc" gives 3, and an empty string gives 0.
-            num = (uint)(int)(ptr2 - ptr);
+            length = (uint)(int)(end - text);
         }
-        AppendCString(os, ptr, num);
-        // The HGlobal copy is freed right after the append, so nothing may keep ptr beyond this
+        AppendCString(os, text, length);
+        // The HGlobal copy is freed right after the append, so nothing may keep text beyond this
         // point.
-        IntPtr hglobal = new IntPtr((void*)ptr);
-        Marshal.FreeHGlobal(hglobal);
+        Marshal.FreeHGlobal(intPtr);
     }
     internal static unsafe void AppendUnicodeString(JalreRexCtrl* control, string s, WideStringHeader* os)
     {
-        char* ptr, ptr2;
-        uint num;
+        char* text, end;
+        uint length;
         IntPtr intPtr = Marshal.StringToHGlobalUni(s);
-        ptr = (char*)intPtr.ToPointer();
-        if (*(ushort*)ptr == 0)
+        text = (char*)intPtr.ToPointer();
+        if (*(ushort*)text == 0)
         {
-            num = 0u;
+            length = 0u;
         }
         else
         {
-            ptr2 = ptr;
+            end = text;
             do
             {
-                ptr2 += 1;
+                end += 1;
             }
-            while (*(short*)ptr2 != 0);
+            while (*(short*)end != 0);
             // Pointer difference on char* counts UTF-16 units, not bytes; a surrogate pair counts
             // as 2.
-            num = (uint)(int)(ptr2 - ptr);
+            length = (uint)(int)(end - text);
         }
-        AssignWideChars(os, ptr, num);
-        IntPtr hglobal = new IntPtr((void*)ptr);
-        Marshal.FreeHGlobal(hglobal);
+        AssignWideChars(os, text, length);
+        Marshal.FreeHGlobal(intPtr);
     }
     internal static unsafe void WriteUnicodeString(string s, WideStringHeader* os)
     {
-        char* ptr, ptr2;
-        uint num;
+        char* text, end;
+        uint length;
         IntPtr intPtr = Marshal.StringToHGlobalUni(s);
-        ptr = (char*)intPtr.ToPointer();
-        if (*(ushort*)ptr == 0)
+        text = (char*)intPtr.ToPointer();
+        if (*(ushort*)text == 0)
         {
-            num = 0u;
+            length = 0u;
         }
         else
         {
-            ptr2 = ptr;
+            end = text;
             do
             {
-                ptr2 += 1;
+                end += 1;
             }
-            while (*(short*)ptr2 != 0);
-            num = (uint)(int)(ptr2 - ptr);
+            while (*(short*)end != 0);
+            length = (uint)(int)(end - text);
         }
-        AssignWideChars(os, ptr, num);
-        IntPtr hglobal = new IntPtr((void*)ptr);
-        Marshal.FreeHGlobal(hglobal);
+        AssignWideChars(os, text, length);
+        Marshal.FreeHGlobal(intPtr);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsPointerInBuffer(NarrowString* str, sbyte* _Ptr)
     {
         if (_Ptr != null)
         {
-            sbyte* ptr;
+            sbyte* data;
             // Layout of the narrow string: the length is at offset 16 and the capacity at 20. A
             // capacity of 16 or more means offset 0 holds a pointer to heap text; below that the
             // text sits inline from offset 0. Only a non-null pointer in [start, start + length)
             // counts as inside, so the terminator position is outside.
-            uint num = *(uint*)((IntPtr)str + 20);
-            sbyte* ptr2;
-            if (16u <= num)
+            uint capacity = *(uint*)((IntPtr)str + 20);
+            sbyte* start;
+            if (16u <= capacity)
             {
-                ptr2 = (sbyte*)*(int*)str;
+                start = (sbyte*)*(int*)str;
             }
             else
             {
-                ptr2 = (sbyte*)str;
+                start = (sbyte*)str;
             }
-            if (_Ptr >= ptr2)
+            if (_Ptr >= start)
             {
-                if (16u <= num)
+                if (16u <= capacity)
                 {
-                    ptr = (sbyte*)*(int*)str;
+                    data = (sbyte*)*(int*)str;
                 }
                 else
                 {
-                    ptr = (sbyte*)str;
+                    data = (sbyte*)str;
                 }
-                if (ptr + *(int*)((IntPtr)str + 16) > _Ptr)
+                if (data + *(int*)((IntPtr)str + 16) > _Ptr)
                 {
                     return true;
                 }
@@ -121,45 +118,45 @@ internal partial class Module1
     }
     internal static unsafe NarrowString* AppendCString(NarrowString* str, sbyte* _Ptr)
     {
-        sbyte* ptr2;
-        uint num;
+        sbyte* end;
+        uint length;
         // Length is found by scanning to the first zero byte, so _Ptr must be non-null and
         // terminated.
         if (*_Ptr == 0)
         {
-            num = 0u;
+            length = 0u;
         }
         else
         {
-            ptr2 = _Ptr;
+            end = _Ptr;
             do
             {
-                ptr2 += 1;
+                end += 1;
             }
-            while (*ptr2 != 0);
-            num = (uint)(int)(ptr2 - _Ptr);
+            while (*end != 0);
+            length = (uint)(int)(end - _Ptr);
         }
-        return AppendCString(str, _Ptr, num);
+        return AppendCString(str, _Ptr, length);
     }
     internal static unsafe NarrowString* AppendNullTerminated(NarrowString* str, sbyte* _Ptr)
     {
-        sbyte* ptr;
-        uint num;
+        sbyte* end;
+        uint length;
         if (*_Ptr == 0)
         {
-            num = 0u;
+            length = 0u;
         }
         else
         {
-            ptr = _Ptr;
+            end = _Ptr;
             do
             {
-                ptr += 1;
+                end += 1;
             }
-            while (*ptr != 0);
-            num = (uint)(int)(ptr - _Ptr);
+            while (*end != 0);
+            length = (uint)(int)(end - _Ptr);
         }
-        return AppendCString(str, _Ptr, num);
+        return AppendCString(str, _Ptr, length);
     }
     internal static unsafe void ReleaseViewerResources(JalreRexCtrl* control)
     {
@@ -188,31 +185,31 @@ internal partial class Module1
     }
     internal static unsafe SOGLRENDER_GRIDDATA_INFO* CopyGridInfo(SOGLRENDER_GRIDDATA_INFO* target, SOGLRENDER_GRIDDATA_INFO* source)
     {
-        PaddingBlock12* ptr;
-        PaddingBlock12* ptr2;
-        SOGLRENDER_GRIDDATA_INFO* ptr3 = target;
-        uint num;
-        // num2 is the byte distance from target to source, so ptr3 + num2 always reads the
+        PaddingBlock12* targetBlock;
+        PaddingBlock12* sourceBlock;
+        SOGLRENDER_GRIDDATA_INFO* cursor = target;
+        uint count;
+        // offset is the byte distance from target to source, so cursor + offset always reads the
         // matching source byte. 32 two-byte copies cover bytes 0 to 63; then come the float at 64
         // and the 12-byte block at 68, 80 bytes in all.
-        int num2 = (int)((byte*)source - (byte*)target);
-        num = 32u;
+        int offset = (int)((byte*)source - (byte*)target);
+        count = 32u;
         do
         {
-            *(ushort*)ptr3 = *(ushort*)((byte*)ptr3 + num2);
-            ptr3 = (SOGLRENDER_GRIDDATA_INFO*)((byte*)ptr3 + 2);
-            num -= 1u;
+            *(ushort*)cursor = *(ushort*)((byte*)cursor + offset);
+            cursor = (SOGLRENDER_GRIDDATA_INFO*)((byte*)cursor + 2);
+            count -= 1u;
         }
-        while (num > 0u);
+        while (count > 0u);
         *(float*)((IntPtr)target + 64) = *(float*)((IntPtr)source + 64);
-        ptr2 = (PaddingBlock12*)((IntPtr)source + 68);
-        ptr = (PaddingBlock12*)((IntPtr)target + 68);
+        sourceBlock = (PaddingBlock12*)((IntPtr)source + 68);
+        targetBlock = (PaddingBlock12*)((IntPtr)target + 68);
         // Skips the block copy when both infos are the same object.
-        if ((void*)ptr != ptr2)
+        if ((void*)targetBlock != sourceBlock)
         {
-            *(float*)ptr = *(float*)ptr2;
-            *(float*)((IntPtr)ptr + 4) = *(float*)((IntPtr)ptr2 + 4);
-            *(float*)((IntPtr)ptr + 8) = *(float*)((IntPtr)ptr2 + 8);
+            *(float*)targetBlock = *(float*)sourceBlock;
+            *(float*)((IntPtr)targetBlock + 4) = *(float*)((IntPtr)sourceBlock + 4);
+            *(float*)((IntPtr)targetBlock + 8) = *(float*)((IntPtr)sourceBlock + 8);
         }
         return target;
     }
@@ -343,8 +340,7 @@ internal partial class Module1
     }
     internal static unsafe void SetCursorVisible(JalreRexCtrl* control, [MarshalAs(UnmanagedType.U1)] bool show)
     {
-        bool flag = true;
-        if (show == flag)
+        if (show)
         {
             // true loads the standard wait cursor (32514), false the standard arrow (32512). Both
             // use the shared system cursor, passing 0 as the module.
@@ -361,65 +357,65 @@ internal partial class Module1
     }
     internal static unsafe sbyte* ConvertWideToAnsi(JalreRexCtrl* control, char* wname)
     {
-        int num;
-        char* ptr;
-        sbyte* ptr2 = null;
-        ptr = wname;
+        int byteCount;
+        char* end;
+        sbyte* result = null;
+        end = wname;
         if (*(ushort*)wname != 0)
         {
             do
             {
-                ptr += 1;
+                end += 1;
             }
-            while (*(short*)ptr != 0);
+            while (*(short*)end != 0);
         }
-        int cchWideChar = (int)(ptr - wname);
+        int cchWideChar = (int)(end - wname);
         // Code page 0 is the system ANSI code page. The first call passes no buffer, so it only
         // returns the byte count needed, excluding a terminator, because the length given is
         // explicit.
-        num = WideCharToMultiByte(0u, 0u, wname, cchWideChar, null, 0, null, null);
-        if (num > 0)
+        byteCount = WideCharToMultiByte(0u, 0u, wname, cchWideChar, null, 0, null, null);
+        if (byteCount > 0)
         {
             // One extra byte for the terminator written below. The caller owns this malloc block.
-            // An empty input or a failed conversion gives num 0, so the result is null, not an
-            // empty string.
-            ptr2 = (sbyte*)malloc((uint)(num + 1));
-            WideCharToMultiByte(0u, 0u, wname, cchWideChar, ptr2, num, null, null);
+            // An empty input or a failed conversion gives byteCount 0, so the result is null, not
+            // an empty string.
+            result = (sbyte*)malloc((uint)(byteCount + 1));
+            WideCharToMultiByte(0u, 0u, wname, cchWideChar, result, byteCount, null, null);
         }
-        if (ptr2 != null)
+        if (result != null)
         {
-            *(sbyte*)(num + ptr2) = 0;
+            *(byteCount + result) = 0;
         }
-        return ptr2;
+        return result;
     }
     internal static unsafe char* ConvertAnsiToWide(JalreRexCtrl* control, sbyte* cname)
     {
-        int num;
-        sbyte* ptr;
-        char* ptr2 = null;
-        ptr = cname;
+        int charCount;
+        sbyte* end;
+        char* result = null;
+        end = cname;
         if (*cname != 0)
         {
             do
             {
-                ptr += 1;
+                end += 1;
             }
-            while (*ptr != 0);
+            while (*end != 0);
         }
-        int cchMultiByte = (int)(ptr - cname);
+        int cchMultiByte = (int)(end - cname);
         // The result counts wide chars, not bytes; the allocation doubles it and adds 2 bytes for
         // the terminator.
-        num = MultiByteToWideChar(0u, 0u, cname, cchMultiByte, null, 0);
-        if (num > 0)
+        charCount = MultiByteToWideChar(0u, 0u, cname, cchMultiByte, null, 0);
+        if (charCount > 0)
         {
-            ptr2 = (char*)malloc((uint)(num * 2 + 2));
-            MultiByteToWideChar(0u, 0u, cname, cchMultiByte, ptr2, num);
+            result = (char*)malloc((uint)(charCount * 2 + 2));
+            MultiByteToWideChar(0u, 0u, cname, cchMultiByte, result, charCount);
         }
-        if (ptr2 != null)
+        if (result != null)
         {
-            *(short*)(num * 2 + (byte*)ptr2) = 0;
+            *(short*)(charCount * 2 + (byte*)result) = 0;
         }
-        return ptr2;
+        return result;
     }
     internal static unsafe std.BigContainer* InitBigContainer(std.BigContainer* container)
     {
@@ -432,10 +428,10 @@ internal partial class Module1
     {
         // The handle at offset 16 is cleared even when it was already 0, so calling this twice
         // releases the block once.
-        uint num = *(uint*)((IntPtr)buffer + 16);
-        if (num != 0u)
+        uint handle = *(uint*)((IntPtr)buffer + 16);
+        if (handle != 0u)
         {
-            ReleaseBlock(num);
+            ReleaseBlock(handle);
         }
         *(int*)((IntPtr)buffer + 16) = 0;
     }
@@ -578,13 +574,12 @@ internal partial class Module1
     }
     internal static unsafe void ConfigureAutoSize(JalreRexCtrl* control, [MarshalAs(UnmanagedType.U1)] bool enable, int size, [MarshalAs(UnmanagedType.U1)] bool autoMode)
     {
-        bool flag = true;
-        if (enable == flag)
+        if (enable)
         {
             *(bool*)((IntPtr)control + 53) = autoMode;
             // Flag 53 is written before UpdateAutoSize runs, and UpdateAutoSize does nothing
             // unless that flag is set, so the write must stay first.
-            if (autoMode == flag)
+            if (autoMode)
             {
                 UpdateAutoSize(control);
             }
@@ -611,29 +606,29 @@ internal partial class Module1
     {
         if (*(byte*)((IntPtr)control + 53) != 0)
         {
-            int num = GetPrimitiveCount(*(int*)((IntPtr)control + 16));
-            int num2;
+            int primitiveCount = GetPrimitiveCount(*(int*)((IntPtr)control + 16));
+            int level;
             bool enabled;
             // The level scales with primitive count in millions. Below 1,000,000 it is 0 and
             // disabled. 3,500,000 gives level 3. Exactly 10,000,000 gives 10. Anything above is
             // capped at 10. Integer division makes 1,999,999 give 1.
-            if (num < 1000000)
+            if (primitiveCount < 1000000)
             {
-                num2 = 0;
+                level = 0;
                 enabled = false;
             }
-            else if (num <= 10000000)
+            else if (primitiveCount <= 10000000)
             {
-                num2 = num / 1000000;
-                enabled = num2 != 0;
+                level = primitiveCount / 1000000;
+                enabled = level != 0;
             }
             else
             {
-                num2 = 10;
+                level = 10;
                 enabled = true;
             }
             SetLevelEnabled(*(int*)((IntPtr)control + 16), enabled);
-            SetLevel(*(int*)((IntPtr)control + 16), num2);
+            SetLevel(*(int*)((IntPtr)control + 16), level);
         }
     }
     internal static unsafe void ApplyRenderOptions(JalreRexCtrl* control, [MarshalAs(UnmanagedType.U1)] bool phongShading, [MarshalAs(UnmanagedType.U1)] bool environmentLight, [MarshalAs(UnmanagedType.U1)] bool floorShadow, [MarshalAs(UnmanagedType.U1)] bool planeReflection, [MarshalAs(UnmanagedType.U1)] bool shadingEffect, [MarshalAs(UnmanagedType.U1)] bool silhouetteEdge, [MarshalAs(UnmanagedType.U1)] bool realtimeShadow, [MarshalAs(UnmanagedType.U1)] bool faxx)
@@ -840,17 +835,8 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasSelectionFlags(CRMCad3DNode* node)
     {
-        int num;
         // The mask 136 is 0x88, bits 3 and 7; either one set gives true.
-        if ((*(int*)((IntPtr)node + 288) & 136) != 0)
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        return num != 0;
+        return (*(int*)((IntPtr)node + 288) & 136) != 0;
     }
     internal static unsafe void ClearColor(CRMColor* color)
     {
@@ -869,19 +855,19 @@ internal partial class Module1
     }
     internal static unsafe char* GetCharAt(WideStringHeader* str, uint _Off)
     {
-        char* ptr;
+        char* data;
         // Same layout for wide text, but the inline limit is 8 chars, not 16 bytes. Capacity 7
         // reads the inline buffer; capacity 8 follows the pointer at offset 0. _Off is added
         // without checking it against the length.
         if (8u <= *(uint*)((IntPtr)str + 20))
         {
-            ptr = (char*)*(int*)str;
+            data = (char*)*(int*)str;
         }
         else
         {
-            ptr = (char*)str;
+            data = (char*)str;
         }
-        return ptr + _Off;
+        return data + _Off;
     }
     internal static unsafe uint PackColorToUint2(PaddingBlock16* color)
     {
@@ -977,7 +963,7 @@ internal partial class Module1
     {
         // Two iterators are equal only when they point at the same node; node contents are never
         // compared.
-        return (*(int*)left == *(int*)_Right ? 1 : 0) == 0;
+        return *(int*)left != *(int*)_Right;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEqual(std.MatrixIteratorBase* left, std.MatrixIteratorBase* _Right)
@@ -1002,10 +988,10 @@ internal partial class Module1
     }
     internal static unsafe void ReleaseFloatBuffer(FloatBuffer* buffer)
     {
-        uint num = *(uint*)((IntPtr)buffer + 16);
-        if (num != 0u)
+        uint handle = *(uint*)((IntPtr)buffer + 16);
+        if (handle != 0u)
         {
-            ReleaseBlock(num);
+            ReleaseBlock(handle);
         }
         *(int*)((IntPtr)buffer + 16) = 0;
     }
