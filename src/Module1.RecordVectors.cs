@@ -15,60 +15,58 @@ internal partial class Module1
 	/// exactly one nonzero axis snaps to ±1 on that axis. Any other tiny vector, including the zero
 	/// vector, becomes all zeros.
 	/// </summary>
-	internal unsafe static cfl.Vector3* NormalizeVector(cfl.Vector3* ptr)
+	internal unsafe static cfl.Vector3* NormalizeVector(cfl.Vector3* vector)
 	{
-		float val2 = GetVectorLengthSquared(ptr);
-		val2 = (float)Math.Sqrt(val2);
-		float num = val2;
+		float length = (float)Math.Sqrt(GetVectorLengthSquared(vector));
 		// 1.1754944E-38f is the smallest normal float, the same value GetFloatMinNormal returns.
 		// For example, (0, -1e-39, 0) becomes (0, -1, 0), but (1e-39, 1e-39, 0) becomes (0, 0, 0).
-		if (num <= 1.1754944E-38f)
+		if (length <= 1.1754944E-38f)
 		{
-			float* ptr2 = (float*)ptr;
-			float* ptr3 = (float*)((nint)ptr + 4);
-			float* ptr4 = (float*)((nint)ptr + 8);
-			float num2 = *ptr2;
-			if (num2 != 0f)
+			float* px = (float*)vector;
+			float* py = (float*)((nint)vector + 4);
+			float* pz = (float*)((nint)vector + 8);
+			float x = *px;
+			if (x != 0f)
 			{
 				// X is nonzero, so this only snaps when Y and Z are both exactly zero. Otherwise
 				// it falls through to zeroing all three axes.
-				if (*ptr3 == 0f && *ptr4 == 0f)
+				if (*py == 0f && *pz == 0f)
 				{
-					*ptr2 = (num2 < 0f) ? -1f : 1f;
-					return ptr;
+					*px = (x < 0f) ? -1f : 1f;
+					return vector;
 				}
 			}
 			else
 			{
-				float num3 = *ptr3;
-				if (num3 != 0f && *ptr4 == 0f)
+				float y = *py;
+				if (y != 0f && *pz == 0f)
 				{
-					*ptr3 = (num3 < 0f) ? -1f : 1f;
-					return ptr;
+					*py = (y < 0f) ? -1f : 1f;
+					return vector;
 				}
 				// X and Y are both zero here, so Z alone decides whether the result is (0, 0, ±1)
 				// or the zero vector.
-				if (num3 == 0f)
+				if (y == 0f)
 				{
-					float num4 = *ptr4;
-					if (num4 != 0f)
+					float z = *pz;
+					if (z != 0f)
 					{
-						*ptr4 = (num4 < 0f) ? -1f : 1f;
-						return ptr;
+						*pz = (z < 0f) ? -1f : 1f;
+						return vector;
 					}
 				}
 			}
-			*ptr4 = 0f;
-			*ptr3 = 0f;
-			*ptr2 = 0f;
+			*pz = 0f;
+			*py = 0f;
+			*px = 0f;
 		}
 		else
 		{
 			// The length is a normal float here, so the division cannot be by zero. Each component
 			// is divided in double and narrowed back to float.
-			DivideVectorByScalar(ptr, num);
+			DivideVectorByScalar(vector, length);
 		}
-		return ptr;
+		return vector;
 	}
 
 	internal unsafe static std.Allocator* SelectSecondAllocator(std.Allocator* _Left, std.Allocator* _Right, std.NilTag _Nil_arg)
@@ -87,71 +85,37 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsPointerInRange(std.RecordVector* _Myvec, PaddingBlock12* _Ptr)
 	{
-		int result;
-		if ((nuint)_Ptr < (uint)(*(int*)((nint)_Myvec + 4)) && (uint)(*(int*)_Myvec) <= (nuint)_Ptr)
-			result = 1;
-		else
-			result = 0;
-		return (byte)result != 0;
+		return (nuint)_Ptr < (uint)(*(int*)((nint)_Myvec + 4)) && (uint)(*(int*)_Myvec) <= (nuint)_Ptr;
 	}
 
 	internal unsafe static std.RecordIterator* CopyLastPointer(std.RecordVector* _Myvec, std.RecordIterator* _Val)
 	{
-		int* ptr = (int*)_Val;
-		int* ptr2 = (int*)((nint)_Myvec + 4);
-		*ptr = *ptr2;
+		*(int*)_Val = *(int*)((nint)_Myvec + 4);
 		return _Val;
 	}
 
 	internal unsafe static std.RecordIterator* CopyFirstPointer(std.RecordVector* _Myvec, std.RecordIterator* _Val)
 	{
-		int* ptr = (int*)_Val;
-		int* ptr2 = (int*)_Myvec;
-		*ptr = *ptr2;
+		*(int*)_Val = *(int*)_Myvec;
 		return _Val;
 	}
 
 	/// <summary>
 	/// Divides each of the three floats at offsets 0, 4 and 8 by the scalar, in place, and returns
-	/// the same pointer. The checked blocks do not trap float division, so a zero scalar yields
-	/// infinity or NaN rather than an exception.
+	/// the same pointer. Float division does not trap, so a zero scalar yields infinity or NaN
+	/// rather than an exception.
 	/// </summary>
 	internal unsafe static cfl.Vector3* DivideVectorByScalar(cfl.Vector3* _Left, float _Scalar)
 	{
-		float* ptr = (float*)_Left;
-		float num;
-		checked
-		{
-			float* ptr2 = (float*)_Left;
-			float num2 = *ptr2;
-			num = (float)((double)num2 / (double)_Scalar);
-		}
-		*ptr = num;
-		float* ptr3 = (float*)((nint)_Left + 4);
-		float num3;
-		checked
-		{
-			float* ptr4 = (float*)((nint)_Left + 4);
-			float num4 = *ptr4;
-			num3 = (float)((double)num4 / (double)_Scalar);
-		}
-		*ptr3 = num3;
-		float* ptr5 = (float*)((nint)_Left + 8);
-		float num5;
-		checked
-		{
-			float* ptr6 = (float*)((nint)_Left + 8);
-			float num6 = *ptr6;
-			num5 = (float)((double)num6 / (double)_Scalar);
-		}
-		*ptr5 = num5;
+		*(float*)_Left = (float)((double)*(float*)_Left / (double)_Scalar);
+		*(float*)((nint)_Left + 4) = (float)((double)*(float*)((nint)_Left + 4) / (double)_Scalar);
+		*(float*)((nint)_Left + 8) = (float)((double)*(float*)((nint)_Left + 8) / (double)_Scalar);
 		return _Left;
 	}
 
 	internal unsafe static std.RecordIterator* AssignIteratorPointer(std.RecordIterator* _Temp, PaddingBlock12* _Parg, std._Container_base0* _Pvector)
 	{
-		int* ptr = (int*)_Temp;
-		*ptr = (int)_Parg;
+		*(int*)_Temp = (int)_Parg;
 		return _Temp;
 	}
 
@@ -168,35 +132,35 @@ internal partial class Module1
 	internal unsafe static uint CalculateGrowthCapacity(std.RecordVector* _Myvec, uint _Count)
 	{
 		uint result = (uint)((*(int*)((nint)_Myvec + 8) - *(int*)_Myvec) / 12);
-		uint num = result >> 1;
-		uint num2;
+		uint growth = result >> 1;
+		uint grown;
 		// 357913941 is the largest count of 12-byte elements whose byte size fits in 32 bits
 		// (357913941 * 12 = 4294967292). If adding half would pass that limit, the growth term
 		// drops to 0 and the result falls back to _Count.
-		if (357913941 - num < result)
+		if (357913941 - growth < result)
 		{
-			num2 = 0u;
+			grown = 0u;
 		}
 		else
 		{
 			checked
 			{
-				num2 = num + result;
+				grown = growth + result;
 			}
 		}
-		result = num2;
+		result = grown;
 		checked
 		{
-			uint num3;
+			uint capacity;
 			if (result >= _Count)
 			{
-				num3 = result;
+				capacity = result;
 			}
 			else
 			{
-				num3 = _Count;
+				capacity = _Count;
 			}
-			result = num3;
+			result = capacity;
 			return result;
 		}
 	}
@@ -229,11 +193,10 @@ internal partial class Module1
 		{
 			ReservePartPointers(_This, 1u);
 		}
-		int* ptr = *(int**)((nint)_This + 4);
-		if (ptr != null)
+		int* slot = *(int**)((nint)_This + 4);
+		if (slot != null)
 		{
-			int* ptr2 = (int*)_Ptr;
-			*ptr = *ptr2;
+			*slot = *(int*)_Ptr;
 		}
 		*(int*)((nint)_This + 4) = *(int*)((nint)_This + 4) + 4;
 	}
@@ -249,12 +212,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static std.PointerBuffer* InitPointerBuffer(std.PointerBuffer* _Left, std.Allocator* _Right)
 	{
-		int* ptr = (int*)_Left;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_Left + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_Left + 8);
-		*ptr3 = 0;
+		*(int*)_Left = 0;
+		*(int*)((nint)_Left + 4) = 0;
+		*(int*)((nint)_Left + 8) = 0;
 		return _Left;
 	}
 
@@ -277,9 +237,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			int* ptr = (int*)_Ptr;
-			int* ptr2 = (int*)_Pnode;
-			*ptr = *ptr2;
+			*(int*)_Ptr = *(int*)_Pnode;
 		}
 	}
 
@@ -295,12 +253,9 @@ internal partial class Module1
 
 	internal unsafe static std.PairBase* InitWithOneValue(std.PairBase* _Left, std._One_then_variadic_args_t _One, std.Allocator* _Val1)
 	{
-		int* ptr = (int*)_Left;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_Left + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_Left + 8);
-		*ptr3 = 0;
+		*(int*)_Left = 0;
+		*(int*)((nint)_Left + 4) = 0;
+		*(int*)((nint)_Left + 8) = 0;
 		return _Left;
 	}
 
@@ -318,9 +273,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			int* ptr = (int*)_Ptr;
-			int* ptr2 = (int*)_Pnode;
-			*ptr = *ptr2;
+			*(int*)_Ptr = *(int*)_Pnode;
 		}
 	}
 
@@ -338,9 +291,7 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			int* ptr = (int*)_Ptr;
-			int* ptr2 = (int*)_Pnode;
-			*ptr = *ptr2;
+			*(int*)_Ptr = *(int*)_Pnode;
 		}
 	}
 
@@ -361,9 +312,7 @@ internal partial class Module1
 
 	internal unsafe static PaddingBlock12** StorePointerAt(PaddingBlock12** _Dest, PaddingBlock12* _Src)
 	{
-		int* ptr = (int*)_Dest;
-		int num = (int)_Src;
-		*ptr = num;
+		*(int*)_Dest = (int)_Src;
 		return _Dest;
 	}
 
@@ -585,16 +534,13 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DestroyRecord(std.RecordVector* _Ptr)
 	{
-		std.RecordVector* ptr = *(std.RecordVector**)_Ptr;
-		if (ptr != null)
+		std.RecordVector* buffer = *(std.RecordVector**)_Ptr;
+		if (buffer != null)
 		{
-			FreeArray(ptr, (uint)((*(int*)((nint)_Ptr + 8) - (int)ptr) / 12), 12u);
-			int* ptr2 = (int*)_Ptr;
-			*ptr2 = 0;
-			int* ptr3 = (int*)((nint)_Ptr + 4);
-			*ptr3 = 0;
-			int* ptr4 = (int*)((nint)_Ptr + 8);
-			*ptr4 = 0;
+			FreeArray(buffer, (uint)((*(int*)((nint)_Ptr + 8) - (int)buffer) / 12), 12u);
+			*(int*)_Ptr = 0;
+			*(int*)((nint)_Ptr + 4) = 0;
+			*(int*)((nint)_Ptr + 8) = 0;
 		}
 	}
 
@@ -615,45 +561,33 @@ internal partial class Module1
 
 	internal unsafe static std.Pair* ZeroPair(std.Pair* _Left)
 	{
-		int* ptr = (int*)_Left;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_Left + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_Left + 8);
-		*ptr3 = 0;
+		*(int*)_Left = 0;
+		*(int*)((nint)_Left + 4) = 0;
+		*(int*)((nint)_Left + 8) = 0;
 		return _Left;
 	}
 
 	internal unsafe static std.PairBase* InitZeroed(std.PairBase* _Left, std._Zero_then_variadic_args_t _Zero)
 	{
-		int* ptr = (int*)_Left;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_Left + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_Left + 8);
-		*ptr3 = 0;
+		*(int*)_Left = 0;
+		*(int*)((nint)_Left + 4) = 0;
+		*(int*)((nint)_Left + 8) = 0;
 		return _Left;
 	}
 
 	internal unsafe static std.PointerBuffer* ZeroPointerBuffer(std.PointerBuffer* _Left)
 	{
-		int* ptr = (int*)_Left;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_Left + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_Left + 8);
-		*ptr3 = 0;
+		*(int*)_Left = 0;
+		*(int*)((nint)_Left + 4) = 0;
+		*(int*)((nint)_Left + 8) = 0;
 		return _Left;
 	}
 
 	internal unsafe static std.RecordVector* ZeroRecord(std.RecordVector* _Left)
 	{
-		int* ptr = (int*)_Left;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_Left + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_Left + 8);
-		*ptr3 = 0;
+		*(int*)_Left = 0;
+		*(int*)((nint)_Left + 4) = 0;
+		*(int*)((nint)_Left + 8) = 0;
 		return _Left;
 	}
 
@@ -669,50 +603,25 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FloatsEqual(cfl.FloatComparer* _This, float* _Left, float* _Right)
 	{
-		double num = (double)(*_Left) - (double)(*_Right);
-		int result;
-		if (-1.1920928955078125E-07 <= num && num <= 1.1920928955078125E-07)
-			result = 1;
-		else
-			result = 0;
-		return (byte)result != 0;
+		double difference = (double)(*_Left) - (double)(*_Right);
+		return -1.1920928955078125E-07 <= difference && difference <= 1.1920928955078125E-07;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool VectorsEqual(cfl.Vector3* _Mask, cfl.Vector3* _Right)
+	internal unsafe static bool VectorsEqual(cfl.Vector3* _Left, cfl.Vector3* _Right)
 	{
-		double num = (double)(*(float*)_Mask) - (double)(*(float*)_Right);
-		int num2;
-		if (-1.1920928955078125E-07 <= num && num <= 1.1920928955078125E-07)
-			num2 = 1;
-		else
-			num2 = 0;
-		if ((byte)num2 == 0)
+		double dx = (double)(*(float*)_Left) - (double)(*(float*)_Right);
+		if (!(-1.1920928955078125E-07 <= dx && dx <= 1.1920928955078125E-07))
 		{
 			return false;
 		}
-		double num3 = (double)(*(float*)((nint)_Mask + 4)) - (double)(*(float*)((nint)_Right + 4));
-		int num4;
-		if (-1.1920928955078125E-07 <= num3 && num3 <= 1.1920928955078125E-07)
-			num4 = 1;
-		else
-			num4 = 0;
-		if ((byte)num4 == 0)
+		double dy = (double)(*(float*)((nint)_Left + 4)) - (double)(*(float*)((nint)_Right + 4));
+		if (!(-1.1920928955078125E-07 <= dy && dy <= 1.1920928955078125E-07))
 		{
 			return false;
 		}
-		double num5 = (double)(*(float*)((nint)_Mask + 8)) - (double)(*(float*)((nint)_Right + 8));
-		int num6;
-		if (-1.1920928955078125E-07 <= num5 && num5 <= 1.1920928955078125E-07)
-			num6 = 1;
-		else
-			num6 = 0;
-		int result;
-		if ((byte)num6 != 0)
-			result = 1;
-		else
-			result = 0;
-		return result != 0;
+		double dz = (double)(*(float*)((nint)_Left + 8)) - (double)(*(float*)((nint)_Right + 8));
+		return -1.1920928955078125E-07 <= dz && dz <= 1.1920928955078125E-07;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -740,14 +649,14 @@ internal partial class Module1
 	/// wide characters at 8, a 3-float block at 520, an int at 532, a float at 536, two 4-float
 	/// blocks at 540 and 556, and a byte at 572.
 	/// </summary>
-	internal unsafe static SCRMCAD3D_REVIEW_EXT_STYLE_1* CopyReviewStyle(SCRMCAD3D_REVIEW_EXT_STYLE_1* _This, SCRMCAD3D_REVIEW_EXT_STYLE_1* A0)
+	internal unsafe static SCRMCAD3D_REVIEW_EXT_STYLE_1* CopyReviewStyle(SCRMCAD3D_REVIEW_EXT_STYLE_1* _This, SCRMCAD3D_REVIEW_EXT_STYLE_1* other)
 	{
-		*(byte*)_This = *(byte*)A0;
-		*(int*)((nint)_This + 4) = *(int*)((nint)A0 + 4);
+		*(byte*)_This = *(byte*)other;
+		*(int*)((nint)_This + 4) = *(int*)((nint)other + 4);
 		ushort* ptr = (ushort*)((nint)_This + 8);
 		// The source is addressed through a fixed offset from the moving destination pointer, so a
 		// single pointer walks both 512-byte text fields.
-		nint offset = (nint)A0 - (nint)_This;
+		nint offset = (nint)other - (nint)_This;
 		uint count = 256u;
 		do
 		{
@@ -756,7 +665,7 @@ internal partial class Module1
 			count--;
 		}
 		while (count > 0);
-		PaddingBlock12* source = (PaddingBlock12*)((nint)A0 + 520);
+		PaddingBlock12* source = (PaddingBlock12*)((nint)other + 520);
 		PaddingBlock12* target = (PaddingBlock12*)((nint)_This + 520);
 		// The float blocks are copied only when the source and destination differ. This skips
 		// self-assignment.
@@ -766,9 +675,9 @@ internal partial class Module1
 			*(float*)((nint)target + 4) = *(float*)((nint)source + 4);
 			*(float*)((nint)target + 8) = *(float*)((nint)source + 8);
 		}
-		*(int*)((nint)_This + 532) = *(int*)((nint)A0 + 532);
-		*(float*)((nint)_This + 536) = *(float*)((nint)A0 + 536);
-		PaddingBlock16* source2 = (PaddingBlock16*)((nint)A0 + 540);
+		*(int*)((nint)_This + 532) = *(int*)((nint)other + 532);
+		*(float*)((nint)_This + 536) = *(float*)((nint)other + 536);
+		PaddingBlock16* source2 = (PaddingBlock16*)((nint)other + 540);
 		PaddingBlock16* target2 = (PaddingBlock16*)((nint)_This + 540);
 		if ((nint)target2 != (nint)source2)
 		{
@@ -777,7 +686,7 @@ internal partial class Module1
 			*(float*)((nint)target2 + 8) = *(float*)((nint)source2 + 8);
 			*(float*)((nint)target2 + 12) = *(float*)((nint)source2 + 12);
 		}
-		PaddingBlock16* source3 = (PaddingBlock16*)((nint)A0 + 556);
+		PaddingBlock16* source3 = (PaddingBlock16*)((nint)other + 556);
 		PaddingBlock16* target3 = (PaddingBlock16*)((nint)_This + 556);
 		if ((nint)target3 != (nint)source3)
 		{
@@ -786,7 +695,7 @@ internal partial class Module1
 			*(float*)((nint)target3 + 8) = *(float*)((nint)source3 + 8);
 			*(float*)((nint)target3 + 12) = *(float*)((nint)source3 + 12);
 		}
-		*(byte*)((nint)_This + 572) = *(byte*)((nint)A0 + 572);
+		*(byte*)((nint)_This + 572) = *(byte*)((nint)other + 572);
 		return _This;
 	}
 
@@ -804,33 +713,28 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void PushBackRecord(std.RecordList* _This, std.RecordVector* _Val)
 	{
-		std.RecordVector* ptr2 = *(std.RecordVector**)((nint)_This + 4);
-		int result;
+		std.RecordVector* end = *(std.RecordVector**)((nint)_This + 4);
 		// _Val may point into this list's own storage. Growing would move that storage, so the
 		// element is remembered by index and re-addressed after ReserveRecords returns.
-		if ((nuint)_Val < (nuint)ptr2 && (uint)(*(int*)_This) <= (nuint)_Val)
-			result = 1;
-		else
-			result = 0;
-		if ((byte)result != 0)
+		if ((nuint)_Val < (nuint)end && (uint)(*(int*)_This) <= (nuint)_Val)
 		{
 			nint index = ((nint)_Val - (nint)(*(int*)_This)) / 12;
-			if (ptr2 == *(std.RecordVector**)((nint)_This + 8))
+			if (end == *(std.RecordVector**)((nint)_This + 8))
 			{
 				ReserveRecords(_This, 1u);
 			}
-			std.RecordVector* ptr10 = *(std.RecordVector**)((nint)_This + 4);
+			std.RecordVector* target = *(std.RecordVector**)((nint)_This + 4);
 			// Rebuilds the source address from the saved index against the possibly moved begin
 			// pointer. Using the old _Val here would read freed memory.
-			std.RecordVector* ptr13 = (std.RecordVector*)(index * 12 + *(int*)_This);
+			std.RecordVector* source = (std.RecordVector*)(index * 12 + *(int*)_This);
 			bool cleanup = false;
 			// The end pointer is advanced only after CopyConstructRecord completes. If CopyConstructRecord throws, the list size
 			// is unchanged.
 			try
 			{
-				if (ptr10 != null)
+				if (target != null)
 				{
-					CopyConstructRecord(ptr10, ptr13);
+					CopyConstructRecord(target, source);
 				}
 				cleanup = true;
 			}
@@ -838,23 +742,23 @@ internal partial class Module1
 			{
 				if (!cleanup)
 				{
-					delete((void*)ptr10, (void*)ptr10);
+					delete((void*)target, (void*)target);
 				}
 			}
 			*(int*)((nint)_This + 4) = *(int*)((nint)_This + 4) + 12;
 			return;
 		}
-		if (ptr2 == *(std.RecordVector**)((nint)_This + 8))
+		if (end == *(std.RecordVector**)((nint)_This + 8))
 		{
 			ReserveRecords(_This, 1u);
 		}
-		std.RecordVector* ptr20 = *(std.RecordVector**)((nint)_This + 4);
+		std.RecordVector* slot = *(std.RecordVector**)((nint)_This + 4);
 		bool cleanup2 = false;
 		try
 		{
-			if (ptr20 != null)
+			if (slot != null)
 			{
-				CopyConstructRecord(ptr20, _Val);
+				CopyConstructRecord(slot, _Val);
 			}
 			cleanup2 = true;
 		}
@@ -862,7 +766,7 @@ internal partial class Module1
 		{
 			if (!cleanup2)
 			{
-				delete((void*)ptr20, (void*)ptr20);
+				delete((void*)slot, (void*)slot);
 			}
 		}
 		*(int*)((nint)_This + 4) = *(int*)((nint)_This + 4) + 12;
@@ -894,12 +798,9 @@ internal partial class Module1
 
 	internal unsafe static std.RecordList* ZeroRecordList(std.RecordList* _This)
 	{
-		int* ptr = (int*)_This;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_This + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_This + 8);
-		*ptr3 = 0;
+		*(int*)_This = 0;
+		*(int*)((nint)_This + 4) = 0;
+		*(int*)((nint)_This + 8) = 0;
 		return _This;
 	}
 
@@ -956,12 +857,9 @@ internal partial class Module1
 
 	internal unsafe static std.RecordListHeader* ZeroRecordHeader(std.RecordListHeader* _Left)
 	{
-		int* ptr = (int*)_Left;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_Left + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_Left + 8);
-		*ptr3 = 0;
+		*(int*)_Left = 0;
+		*(int*)((nint)_Left + 4) = 0;
+		*(int*)((nint)_Left + 8) = 0;
 		return _Left;
 	}
 
@@ -976,22 +874,19 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DestroyAllRecords(std.RecordList* _This)
 	{
-		std.RecordVector* ptr = *(std.RecordVector**)_This;
-		if (ptr != null)
+		std.RecordVector* begin = *(std.RecordVector**)_This;
+		if (begin != null)
 		{
-			std.RecordVector* ptr2 = *(std.RecordVector**)((nint)_This + 4);
-			for (std.RecordVector* ptr3 = ptr; ptr3 != ptr2; ptr3 = (std.RecordVector*)((nint)ptr3 + 12))
+			std.RecordVector* end = *(std.RecordVector**)((nint)_This + 4);
+			for (std.RecordVector* record = begin; record != end; record = (std.RecordVector*)((nint)record + 12))
 			{
-				DestroyRecord(ptr3);
+				DestroyRecord(record);
 			}
-			std.RecordVector* ptr4 = (std.RecordVector*)(*(int*)_This);
-			FreeArray(ptr4, (uint)((*(int*)((nint)_This + 8) - (int)ptr4) / 12), 12u);
-			int* ptr5 = (int*)_This;
-			*ptr5 = 0;
-			int* ptr6 = (int*)((nint)_This + 4);
-			*ptr6 = 0;
-			int* ptr7 = (int*)((nint)_This + 8);
-			*ptr7 = 0;
+			std.RecordVector* buffer = (std.RecordVector*)(*(int*)_This);
+			FreeArray(buffer, (uint)((*(int*)((nint)_This + 8) - (int)buffer) / 12), 12u);
+			*(int*)_This = 0;
+			*(int*)((nint)_This + 4) = 0;
+			*(int*)((nint)_This + 8) = 0;
 		}
 	}
 
@@ -1002,12 +897,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsRecordInRange(std.RecordList* _This, std.RecordVector* _Ptr)
 	{
-		int result;
-		if ((nuint)_Ptr < (uint)(*(int*)((nint)_This + 4)) && (uint)(*(int*)_This) <= (nuint)_Ptr)
-			result = 1;
-		else
-			result = 0;
-		return (byte)result != 0;
+		return (nuint)_Ptr < (uint)(*(int*)((nint)_This + 4)) && (uint)(*(int*)_This) <= (nuint)_Ptr;
 	}
 
 	internal unsafe static CDWGSymbolItem*** GetSymbolItemSlot(std.SymbolListHeader* _This)
@@ -1061,27 +951,27 @@ internal partial class Module1
 		checked
 		{
 			uint result = (uint)((*(int*)((nint)_This + 8) - *(int*)_This) / 12);
-			uint num = result >> 1;
-			uint num2;
-			if (357913941 - num < result)
+			uint growth = result >> 1;
+			uint grown;
+			if (357913941 - growth < result)
 			{
-				num2 = 0u;
+				grown = 0u;
 			}
 			else
 			{
-				num2 = num + result;
+				grown = growth + result;
 			}
-			result = num2;
-			uint num3;
+			result = grown;
+			uint capacity;
 			if (result >= _Count)
 			{
-				num3 = result;
+				capacity = result;
 			}
 			else
 			{
-				num3 = _Count;
+				capacity = _Count;
 			}
-			result = num3;
+			result = capacity;
 			return result;
 		}
 	}
@@ -1259,12 +1149,9 @@ internal partial class Module1
 
 	internal unsafe static std.SymbolAllocatorBase* ZeroSymbolAllocatorBase(std.SymbolAllocatorBase* _This, std._Zero_then_variadic_args_t _Zero)
 	{
-		int* ptr = (int*)_This;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_This + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_This + 8);
-		*ptr3 = 0;
+		*(int*)_This = 0;
+		*(int*)((nint)_This + 4) = 0;
+		*(int*)((nint)_This + 8) = 0;
 		return _This;
 	}
 
@@ -1283,12 +1170,9 @@ internal partial class Module1
 
 	internal unsafe static std.RecordAllocatorBase* ZeroRecordAllocatorBase(std.RecordAllocatorBase* _This)
 	{
-		int* ptr = (int*)_This;
-		*ptr = 0;
-		int* ptr2 = (int*)((nint)_This + 4);
-		*ptr2 = 0;
-		int* ptr3 = (int*)((nint)_This + 8);
-		*ptr3 = 0;
+		*(int*)_This = 0;
+		*(int*)((nint)_This + 4) = 0;
+		*(int*)((nint)_This + 8) = 0;
 		return _This;
 	}
 
@@ -1412,9 +1296,7 @@ internal partial class Module1
 
 	internal unsafe static std.RecordVector** StoreRecordPointer(std.RecordVector** _Dest, std.RecordVector* _Src)
 	{
-		int* ptr = (int*)_Dest;
-		int num = (int)_Src;
-		*ptr = num;
+		*(int*)_Dest = (int)_Src;
 		return _Dest;
 	}
 
