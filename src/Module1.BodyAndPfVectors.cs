@@ -98,7 +98,7 @@ internal static unsafe void CopyPairValueFromN(std.IntPairTreeAllocatorBase* _Al
 internal static unsafe BstBody** MoveBlockForward(BstBody** _First, BstBody** _Last, BstBody** _Dest, std.BodyAllocator* _Al)
 {
     uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
-    memmove((void*)_Dest, (void*)_First, byteCount);
+    memmove(_Dest, _First, byteCount);
     return (BstBody**)((int)byteCount + (nint)_Dest);
 }
 
@@ -119,14 +119,14 @@ internal static unsafe BstBody** RotateBodyRange(BstBody** _First, BstBody** _Mi
 internal static unsafe short* CopyShortRange(short* _First, short* _Last, short* _Dest)
 {
     uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
-    memmove((void*)_Dest, (void*)_First, byteCount);
+    memmove(_Dest, _First, byteCount);
     return (short*)((int)byteCount + (nint)_Dest);
 }
 
 internal static unsafe short* CopyShortBlock(short* _First, short* _Last, short* _Dest)
 {
     uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
-    memmove((void*)_Dest, (void*)_First, byteCount);
+    memmove(_Dest, _First, byteCount);
     return (short*)((int)byteCount + (nint)_Dest);
 }
 
@@ -178,7 +178,7 @@ internal static unsafe std._Really_trivial_ptr_iterator_tag* ForwardTrivialItera
 internal static unsafe BstBody** MoveBlockTagged(BstBody** _First, BstBody** _Last, BstBody** _Dest, std.BodyAllocator* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag allocatorTag)
 {
     uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
-    memmove((void*)_Dest, (void*)_First, byteCount);
+    memmove(_Dest, _First, byteCount);
     return (BstBody**)((int)byteCount + (nint)_Dest);
 }
 
@@ -260,7 +260,7 @@ internal static unsafe BstBody** BodyIdentityCopy(BstBody** _Arg)
 internal static unsafe float* CopyFloatRange(float* _First, float* _Last, float* _Dest)
 {
     uint byteCount = (uint)(int)((nint)_Last - (nint)_First);
-    memmove((void*)_Dest, (void*)_First, byteCount);
+    memmove(_Dest, _First, byteCount);
     return (float*)((int)byteCount + (nint)_Dest);
 }
 
@@ -342,12 +342,12 @@ internal static unsafe void NoOpReleaseShorts(std.ShortVector* vector, short* _F
 
 internal static unsafe void DeallocateShorts(std.ShortAllocatorBase* allocator, short* _Ptr, uint _Count)
 {
-    FreeArray((void*)_Ptr, _Count, 2u);
+    FreeArray(_Ptr, _Count, 2u);
 }
 
 internal static unsafe void DeallocateShortBuffer(std.ShortAllocator* allocator, short* _Ptr, uint _Count)
 {
-    FreeArray((void*)_Ptr, _Count, 2u);
+    FreeArray(_Ptr, _Count, 2u);
 }
 
 internal static unsafe std.ShortAllocator* CastToShortAllocator(std.ShortVectorCompressedPair* pair)
@@ -501,9 +501,9 @@ internal static unsafe void* DisposeObjWriter(ShWfObjWriter* writer, uint flags)
     ShWfObjWriter_Destruct(writer);
     if ((flags & 1u) != 0u)
     {
-        delete((void*)writer, 24u);
+        delete(writer, 24u);
     }
-    return (void*)writer;
+    return writer;
 }
 
 internal static unsafe void* DisposeStlWriter(ShSTLWriter* writer, uint flags)
@@ -511,9 +511,9 @@ internal static unsafe void* DisposeStlWriter(ShSTLWriter* writer, uint flags)
     ShSTLWriter_Destruct(writer);
     if ((flags & 1u) != 0u)
     {
-        delete((void*)writer, 4u);
+        delete(writer, 4u);
     }
-    return (void*)writer;
+    return writer;
 }
 
 internal static unsafe void* DisposeU3DWriter(ShU3DWriter* writer, uint flags)
@@ -521,9 +521,9 @@ internal static unsafe void* DisposeU3DWriter(ShU3DWriter* writer, uint flags)
     ShU3DWriter_Destruct(writer);
     if ((flags & 1u) != 0u)
     {
-        delete((void*)writer, 32u);
+        delete(writer, 32u);
     }
-    return (void*)writer;
+    return writer;
 }
 
 internal static unsafe void ClearElementVector(std.bkx* vector)
@@ -625,7 +625,7 @@ internal static unsafe std.blf* ReturnBlfFirst(std.blf* allocator, std.blf* _Al)
 
 internal static unsafe void DeallocatePfRange(std.bkz* allocator, cfl.pf* _Ptr, uint _Count)
 {
-    FreeArray((void*)_Ptr, _Count, 24u);
+    FreeArray(_Ptr, _Count, 24u);
 }
 
 internal static unsafe cfl.pf* AllocatePfBuffer(std.bkz* allocator, uint _Count)
@@ -703,7 +703,7 @@ internal static unsafe cfl.pf* AllocatePfForBlf(std.blf* allocator, uint _Count)
 
 internal static unsafe void DeallocatePfForBlf(std.blf* allocator, cfl.pf* _Ptr, uint _Count)
 {
-    FreeArray((void*)_Ptr, _Count, 24u);
+    FreeArray(_Ptr, _Count, 24u);
 }
 
 internal static unsafe std.blf* AssignBlfSelf(std.blf* allocator, std.blf* other)
@@ -726,7 +726,7 @@ internal static unsafe uint GetBlfMaxSizeAlt(std.blf* allocator)
 /// </summary>
 internal static double BoolToDouble([MarshalAs(UnmanagedType.U1)] bool _Left)
 {
-    return Math.Abs((double)(uint)(_Left ? 1 : 0));
+    return _Left ? 1.0 : 0.0;
 }
 
 internal static unsafe std.blb* ZeroInitBlbWithAllocator(std.blb* pair, std.bkz* _Al)
@@ -970,7 +970,7 @@ internal static unsafe void SetTreeControlPointer(SHTreeControl* control, void* 
 internal static unsafe void SetTreeControlPointerAndHwnd(SHTreeControl* control, void* pointer, HWND__* hwnd)
 {
     *(int*)((nint)control + 4) = (int)pointer;
-    InitializeTree((SHTree*)((nint)control + 16), hwnd, (void*)control, pointer);
+    InitializeTree((SHTree*)((nint)control + 16), hwnd, control, pointer);
 }
 
 internal static unsafe void* AllocateRaw(uint nSize)
@@ -986,9 +986,9 @@ internal static unsafe void* DeleteModel(BstModel* model, uint flags)
     BstModel_Destruct(model);
     if ((flags & 1u) != 0u)
     {
-        delete((void*)model, 1152u);
+        delete(model, 1152u);
     }
-    return (void*)model;
+    return model;
 }
 
 internal static unsafe void SetEntityFlagOne(BstEntity* entity)

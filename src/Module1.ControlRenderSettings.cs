@@ -205,7 +205,7 @@ internal partial class Module1
         sourceBlock = (PaddingBlock12*)((IntPtr)source + 68);
         targetBlock = (PaddingBlock12*)((IntPtr)target + 68);
         // Skips the block copy when both infos are the same object.
-        if ((void*)targetBlock != sourceBlock)
+        if (targetBlock != sourceBlock)
         {
             *(float*)targetBlock = *(float*)sourceBlock;
             *(float*)((IntPtr)targetBlock + 4) = *(float*)((IntPtr)sourceBlock + 4);

@@ -742,7 +742,7 @@ internal partial class Module1
 			{
 				if (!cleanup)
 				{
-					delete((void*)target, (void*)target);
+					delete(target, target);
 				}
 			}
 			*(int*)((nint)_This + 4) = *(int*)((nint)_This + 4) + 12;
@@ -766,7 +766,7 @@ internal partial class Module1
 		{
 			if (!cleanup2)
 			{
-				delete((void*)slot, (void*)slot);
+				delete(slot, slot);
 			}
 		}
 		*(int*)((nint)_This + 4) = *(int*)((nint)_This + 4) + 12;
@@ -1121,7 +1121,7 @@ internal partial class Module1
 		{
 			if (!cleanup)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -1142,7 +1142,7 @@ internal partial class Module1
 		{
 			if (!cleanup)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -1207,7 +1207,7 @@ internal partial class Module1
 		{
 			if (!cleanup)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -1233,7 +1233,7 @@ internal partial class Module1
 		{
 			if (!cleanup)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -1263,7 +1263,7 @@ internal partial class Module1
 		{
 			if (!cleanup)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
@@ -1284,7 +1284,7 @@ internal partial class Module1
 		{
 			if (!cleanup)
 			{
-				delete((void*)ptr, (void*)_Ptr);
+				delete(ptr, _Ptr);
 			}
 		}
 	}
