@@ -249,13 +249,13 @@ internal partial class Module1
 
 	internal static unsafe void FreeVectorStorage(EntityPointerVector* a)
 	{
-		void* ptr = (void*)(*(int*)a);
-		if (ptr != null)
+		void* buffer = (void*)(*(int*)a);
+		if (buffer != null)
 		{
 			// The capacity in elements is (end-of-storage minus start) divided by 4. For example,
 			// 40 bytes gives 10. All three pointers are zeroed afterward, so a second call does
 			// nothing.
-			FreeArray(ptr, (uint)((int)(*(uint*)((nint)a + 8) - (uint)ptr) >> 2), 4u);
+			FreeArray(buffer, (uint)((int)(*(uint*)((nint)a + 8) - (uint)buffer) >> 2), 4u);
 			*(int*)a = 0;
 			*(int*)((nint)a + 4) = 0;
 			*(int*)((nint)a + 8) = 0;
@@ -264,11 +264,11 @@ internal partial class Module1
 
 	internal static unsafe void FreePropertyStorage(PropKeyValueVector* a)
 	{
-		void* ptr = (void*)(*(int*)a);
-		if (ptr != null)
+		void* buffer = (void*)(*(int*)a);
+		if (buffer != null)
 		{
 			// Same as above with 16-byte elements: 160 bytes of capacity gives 10 elements.
-			FreeArray(ptr, (uint)((int)(*(uint*)((nint)a + 8) - (uint)ptr) >> 4), 16u);
+			FreeArray(buffer, (uint)((int)(*(uint*)((nint)a + 8) - (uint)buffer) >> 4), 16u);
 			*(int*)a = 0;
 			*(int*)((nint)a + 4) = 0;
 			*(int*)((nint)a + 8) = 0;
@@ -515,48 +515,48 @@ internal partial class Module1
 		*(byte*)a = *(byte*)other;
 		// Each block is copied only when source and target differ. The offsets are fixed: 4 and 16
 		// hold 3 floats each, 28, 44 and 60 hold 4 floats each, and 76 and 80 hold 1 float each.
-		float* ptr = (float*)((nint)other + 4);
-		float* ptr2 = (float*)((nint)a + 4);
-		if (ptr2 != ptr)
+		float* source = (float*)((nint)other + 4);
+		float* target = (float*)((nint)a + 4);
+		if (target != source)
 		{
-			*(float*)ptr2 = *(float*)ptr;
-			*(float*)((nint)ptr2 + 4) = *(float*)((nint)ptr + 4);
-			*(float*)((nint)ptr2 + 8) = *(float*)((nint)ptr + 8);
+			*target = *source;
+			*(float*)((nint)target + 4) = *(float*)((nint)source + 4);
+			*(float*)((nint)target + 8) = *(float*)((nint)source + 8);
 		}
-		float* ptr3 = (float*)((nint)other + 16);
-		float* ptr4 = (float*)((nint)a + 16);
-		if (ptr4 != ptr3)
+		float* source2 = (float*)((nint)other + 16);
+		float* target2 = (float*)((nint)a + 16);
+		if (target2 != source2)
 		{
-			*(float*)ptr4 = *(float*)ptr3;
-			*(float*)((nint)ptr4 + 4) = *(float*)((nint)ptr3 + 4);
-			*(float*)((nint)ptr4 + 8) = *(float*)((nint)ptr3 + 8);
+			*target2 = *source2;
+			*(float*)((nint)target2 + 4) = *(float*)((nint)source2 + 4);
+			*(float*)((nint)target2 + 8) = *(float*)((nint)source2 + 8);
 		}
-		PaddingBlock16* ptr5 = (PaddingBlock16*)((nint)other + 28);
-		PaddingBlock16* ptr6 = (PaddingBlock16*)((nint)a + 28);
-		if (ptr6 != ptr5)
+		PaddingBlock16* source3 = (PaddingBlock16*)((nint)other + 28);
+		PaddingBlock16* target3 = (PaddingBlock16*)((nint)a + 28);
+		if (target3 != source3)
 		{
-			*(float*)ptr6 = *(float*)ptr5;
-			*(float*)((nint)ptr6 + 4) = *(float*)((nint)ptr5 + 4);
-			*(float*)((nint)ptr6 + 8) = *(float*)((nint)ptr5 + 8);
-			*(float*)((nint)ptr6 + 12) = *(float*)((nint)ptr5 + 12);
+			*(float*)target3 = *(float*)source3;
+			*(float*)((nint)target3 + 4) = *(float*)((nint)source3 + 4);
+			*(float*)((nint)target3 + 8) = *(float*)((nint)source3 + 8);
+			*(float*)((nint)target3 + 12) = *(float*)((nint)source3 + 12);
 		}
-		PaddingBlock16* ptr7 = (PaddingBlock16*)((nint)other + 44);
-		PaddingBlock16* ptr8 = (PaddingBlock16*)((nint)a + 44);
-		if (ptr8 != ptr7)
+		PaddingBlock16* source4 = (PaddingBlock16*)((nint)other + 44);
+		PaddingBlock16* target4 = (PaddingBlock16*)((nint)a + 44);
+		if (target4 != source4)
 		{
-			*(float*)ptr8 = *(float*)ptr7;
-			*(float*)((nint)ptr8 + 4) = *(float*)((nint)ptr7 + 4);
-			*(float*)((nint)ptr8 + 8) = *(float*)((nint)ptr7 + 8);
-			*(float*)((nint)ptr8 + 12) = *(float*)((nint)ptr7 + 12);
+			*(float*)target4 = *(float*)source4;
+			*(float*)((nint)target4 + 4) = *(float*)((nint)source4 + 4);
+			*(float*)((nint)target4 + 8) = *(float*)((nint)source4 + 8);
+			*(float*)((nint)target4 + 12) = *(float*)((nint)source4 + 12);
 		}
-		PaddingBlock16* ptr9 = (PaddingBlock16*)((nint)other + 60);
-		PaddingBlock16* ptr10 = (PaddingBlock16*)((nint)a + 60);
-		if (ptr10 != ptr9)
+		PaddingBlock16* source5 = (PaddingBlock16*)((nint)other + 60);
+		PaddingBlock16* target5 = (PaddingBlock16*)((nint)a + 60);
+		if (target5 != source5)
 		{
-			*(float*)ptr10 = *(float*)ptr9;
-			*(float*)((nint)ptr10 + 4) = *(float*)((nint)ptr9 + 4);
-			*(float*)((nint)ptr10 + 8) = *(float*)((nint)ptr9 + 8);
-			*(float*)((nint)ptr10 + 12) = *(float*)((nint)ptr9 + 12);
+			*(float*)target5 = *(float*)source5;
+			*(float*)((nint)target5 + 4) = *(float*)((nint)source5 + 4);
+			*(float*)((nint)target5 + 8) = *(float*)((nint)source5 + 8);
+			*(float*)((nint)target5 + 12) = *(float*)((nint)source5 + 12);
 		}
 		*(float*)((nint)a + 76) = *(float*)((nint)other + 76);
 		*(float*)((nint)a + 80) = *(float*)((nint)other + 80);
@@ -596,16 +596,16 @@ internal partial class Module1
 		*(float*)((nint)a + 56) = z;
 	}
 
-	internal static unsafe PaddingBlock12* DivideVector(PaddingBlock12* b, float a)
+	internal static unsafe PaddingBlock12* DivideVector(PaddingBlock12* vector, float divisor)
 	{
 		// A zero divisor leaves the vector unchanged instead of filling it with infinities or NaN.
-		if (a != 0f)
+		if (divisor != 0f)
 		{
-			*(float*)b = *(float*)b / a;
-			*(float*)((nint)b + 4) = *(float*)((nint)b + 4) / a;
-			*(float*)((nint)b + 8) = *(float*)((nint)b + 8) / a;
+			*(float*)vector = *(float*)vector / divisor;
+			*(float*)((nint)vector + 4) = *(float*)((nint)vector + 4) / divisor;
+			*(float*)((nint)vector + 8) = *(float*)((nint)vector + 8) / divisor;
 		}
-		return b;
+		return vector;
 	}
 
 	/// <summary>
@@ -1029,16 +1029,16 @@ internal partial class Module1
 	{
 		// The first 4 bytes of the handle hold a GCHandle as a 32-bit integer. This requires
 		// AllocateHandleSlot to have filled it in, and FreeGcHandle not to have been called yet.
-		GCHandle gCHandle = (GCHandle)(IntPtr)(*(int*)a);
-		return (string)gCHandle.Target;
+		GCHandle handle = (GCHandle)(IntPtr)(*(int*)a);
+		return (string)handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe ModuleHandle2* SetLoadErrorMessage(ModuleHandle2* a, string t)
+	internal static unsafe ModuleHandle2* SetLoadErrorMessage(ModuleHandle2* a, string message)
 	{
-		GCHandle gCHandle = (GCHandle)(IntPtr)(*(int*)a);
-		gCHandle.Target = t;
+		GCHandle handle = (GCHandle)(IntPtr)(*(int*)a);
+		handle.Target = message;
 		return a;
 	}
 
@@ -1047,8 +1047,8 @@ internal partial class Module1
 	internal static unsafe void FreeGcHandle(ModuleHandle2* a)
 	{
 		// The slot is zeroed after Free so the stale handle value is not left behind in it.
-		GCHandle gCHandle = (GCHandle)(IntPtr)(*(int*)a);
-		gCHandle.Free();
+		GCHandle handle = (GCHandle)(IntPtr)(*(int*)a);
+		handle.Free();
 		*(int*)a = 0;
 	}
 }
