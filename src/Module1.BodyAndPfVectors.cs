@@ -305,7 +305,7 @@ internal static unsafe std.BodyVectorIterator* MakeBodyIteratorAlt(std.BodyVecto
     return iterator;
 }
 
-internal static unsafe std.BodyVectorIterator* CopyIteratorFromOffset(std.BodyVector* vector, std.BodyVectorIterator* result)
+internal static unsafe std.BodyVectorIterator* GetBodyEndIterator(std.BodyVector* vector, std.BodyVectorIterator* result)
 {
     *(int*)result = *(int*)((nint)vector + 4);
     return result;

@@ -213,7 +213,7 @@ internal partial class Module1
         }
         return target;
     }
-    internal static unsafe long NextSequenceNumber(RangeInfo* range)
+    internal static unsafe long GetCountPlusOne(RangeInfo* range)
     {
         // This does not store anything; it returns the long at offset 8 plus one. InitEmptyRange sets
         // that field to -1, so the first value after init is 0.

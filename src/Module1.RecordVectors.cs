@@ -337,7 +337,7 @@ internal partial class Module1
 		return 1.1754944E-38f;
 	}
 
-	internal unsafe static PaddingBlock12** GetBeginPointerSlot(std.PointerBuffer* _This)
+	internal unsafe static PaddingBlock12** GetLastPointerSlot(std.PointerBuffer* _This)
 	{
 		return (PaddingBlock12**)((nint)_This + 4);
 	}
@@ -507,7 +507,7 @@ internal partial class Module1
 		return (PaddingBlock12**)@this;
 	}
 
-	internal unsafe static PaddingBlock12** GetBeginSlotAlt(std.PointerBuffer* @this)
+	internal unsafe static PaddingBlock12** GetLastSlotAlt(std.PointerBuffer* @this)
 	{
 		return (PaddingBlock12**)((nint)@this + 4);
 	}
@@ -830,12 +830,12 @@ internal partial class Module1
 		return (std.RecordVector**)((nint)_Left + 8);
 	}
 
-	internal unsafe static std.RecordVector** GetBeginRecordSlot(std.RecordListHeader* _Left)
+	internal unsafe static std.RecordVector** GetLastRecordSlot(std.RecordListHeader* _Left)
 	{
 		return (std.RecordVector**)((nint)_Left + 4);
 	}
 
-	internal unsafe static std.RecordVector** AsBeginRecordSlot(std.RecordListHeader* @this)
+	internal unsafe static std.RecordVector** AsLastRecordSlot(std.RecordListHeader* @this)
 	{
 		return (std.RecordVector**)((nint)@this + 4);
 	}
