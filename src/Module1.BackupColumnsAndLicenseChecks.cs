@@ -5,28 +5,28 @@ internal partial class Module1
 {
 	internal unsafe static void ClearBlocks(BlockList* list)
 	{
-		uint num = *(uint*)list;
+		uint first = *(uint*)list;
 		// A null first pointer means nothing was ever allocated, so an empty or already cleared
 		// list is left untouched.
-		if (num != 0U)
+		if (first != 0U)
 		{
-			BlockNode* ptr = (BlockNode*)(*(int*)((byte*)list + 4L));
-			BlockNode* ptr2 = (BlockNode*)num;
-			if (ptr2 != ptr)
+			BlockNode* last = (BlockNode*)(*(int*)((byte*)list + 4L));
+			BlockNode* current = (BlockNode*)first;
+			if (current != last)
 			{
 				// Every element in [first, last) is destroyed before the storage is released, so
 				// element-owned resources are not lost.
 				do
 				{
-					Module1.DestroyBlockNode(ptr2);
-					ptr2 = (BlockNode*)((byte*)ptr2 + 12L);
+					Module1.DestroyBlockNode(current);
+					current = (BlockNode*)((byte*)current + 12L);
 				}
-				while (ptr2 != ptr);
+				while (current != last);
 			}
-			num = *(uint*)list;
+			first = *(uint*)list;
 			// The free count is the capacity, not the size. For example, first=1000 and end=1120
 			// free (1120-1000)/12 = 10 slots, even if fewer are used.
-			Module1.FreeArray((void*)num, (uint)((*(int*)((byte*)list + 8L) - (int)num) / 12), 12U);
+			Module1.FreeArray((void*)first, (uint)((*(int*)((byte*)list + 8L) - (int)first) / 12), 12U);
 			*(int*)list = 0;
 			*(int*)((byte*)list + 4L) = 0;
 			*(int*)((byte*)list + 8L) = 0;
@@ -37,7 +37,7 @@ internal partial class Module1
 	/// Counts elements by a 40-byte stride between offset 0 and offset 4. For example, a 200-byte
 	/// span gives 5.
 	/// </summary>
-	internal unsafe static uint BlockCount(BlockNode* node)
+	internal unsafe static uint BlockColumnCount(BlockNode* node)
 	{
 		return (uint)((*(int*)((byte*)node + 4L) - *(int*)node) / 40);
 	}
@@ -52,12 +52,12 @@ internal partial class Module1
 
 	internal unsafe static void ClearPointerVector(PointerVector* vector)
 	{
-		uint num = *(uint*)vector;
-		if (num != 0U)
+		uint first = *(uint*)vector;
+		if (first != 0U)
 		{
 			// The capacity in 8-byte slots is (end - first) >> 3. For example, a 64-byte span
 			// frees 8 slots.
-			Module1.FreeArray((void*)num, (uint)(*(int*)((byte*)vector + 8L) - num) >> 3, 8U);
+			Module1.FreeArray((void*)first, (uint)(*(int*)((byte*)vector + 8L) - first) >> 3, 8U);
 			*(int*)vector = 0;
 			*(int*)((byte*)vector + 4L) = 0;
 			*(int*)((byte*)vector + 8L) = 0;
@@ -83,7 +83,7 @@ internal partial class Module1
 		return result != 0;
 	}
 
-	internal unsafe static ColumnAllocator* AsColumnHeader(ColumnAllocatorBase* header)
+	internal unsafe static ColumnAllocator* AsColumnAllocatorFromBase(ColumnAllocatorBase* header)
 	{
 		return (ColumnAllocator*)header;
 	}
@@ -132,7 +132,7 @@ internal partial class Module1
 	internal unsafe static BlockNode* AllocateNodes(NodeAllocator* allocator, uint _Count)
 	{
 		// Returns room for _Count 12-byte elements. The elements are not constructed here.
-		return (BlockNode*)((void*)Module1.AllocateArray(_Count, 12U, true));
+		return (BlockNode*)Module1.AllocateArray(_Count, 12U, true);
 	}
 
 	internal unsafe static BlockNode** EndNodePointer(NodeVectorBase* vector)
@@ -155,15 +155,15 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void DestroyNodeRange(BlockList* list, BlockNode* _First, BlockNode* _Last)
 	{
-		BlockNode* ptr = _First;
+		BlockNode* current = _First;
 		if (_First != _Last)
 		{
 			do
 			{
-				Module1.DestroyBlockNode(ptr);
-				ptr = (BlockNode*)((byte*)ptr + 12L);
+				Module1.DestroyBlockNode(current);
+				current = (BlockNode*)((byte*)current + 12L);
 			}
-			while (ptr != _Last);
+			while (current != _Last);
 		}
 	}
 
@@ -180,42 +180,41 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint GrowBlockCapacity(BlockNode* node, uint _Count)
 	{
-		uint num2;
+		uint grown;
 		// The capacity is the span from first (offset 0) to end (offset 8), divided by 40.
-		uint num = (uint)((*(int*)((byte*)node + 8L) - *(int*)node) / 40);
-		uint num3 = num >> 1;
+		uint oldCapacity = (uint)((*(int*)((byte*)node + 8L) - *(int*)node) / 40);
+		uint half = oldCapacity >> 1;
 		// 107374182 is 4294967295 / 40 rounded down. Growing by half past this limit would
 		// overflow the byte count, so growth is dropped to 0 and only _Count is returned.
-		if (107374182U - num3 >= num)
+		if (107374182U - half >= oldCapacity)
 		{
-			num3 += num;
-			num2 = num3;
+			grown = half + oldCapacity;
 		}
 		else
 		{
-			num2 = 0U;
+			grown = 0U;
 		}
-		uint num4 = num2;
+		uint result = grown;
 		// A request larger than the grown size is always honoured exactly.
-		if (num2 < _Count)
+		if (grown < _Count)
 		{
-			num4 = _Count;
+			result = _Count;
 		}
-		return num4;
+		return result;
 	}
 
-	internal unsafe static uint MaxNodeSize(BlockNode* node)
+	internal unsafe static uint MaxBlockColumnCount(BlockNode* node)
 	{
 		return 107374182U;
 	}
 
-	internal unsafe static uint NodeCapacity(BlockNode* node)
+	internal unsafe static uint BlockUnusedColumnCount(BlockNode* node)
 	{
 		// Counts the unused slots: end (offset 8) minus last (offset 4), divided by 40.
 		return (uint)((*(int*)((byte*)node + 8L) - *(int*)((byte*)node + 4L)) / 40);
 	}
 
-	internal unsafe static ColumnVectorProxy* AsColumnAllocator(ColumnAllocatorBase* header)
+	internal unsafe static ColumnVectorProxy* AsColumnVectorProxyFromBase(ColumnAllocatorBase* header)
 	{
 		return (ColumnVectorProxy*)header;
 	}
@@ -262,7 +261,7 @@ internal partial class Module1
 
 	internal unsafe static BlockNode* AllocateNodesFromAlloc(NodeAllocatorAlloc* allocator, uint _Count)
 	{
-		return (BlockNode*)((void*)Module1.AllocateArray(_Count, 12U, true));
+		return (BlockNode*)Module1.AllocateArray(_Count, 12U, true);
 	}
 
 	internal unsafe static void DeallocateNodesFromAlloc(NodeAllocatorAlloc* allocator, BlockNode* _Ptr, uint _Count)
@@ -270,7 +269,7 @@ internal partial class Module1
 		Module1.FreeArray(_Ptr, _Count, 12U);
 	}
 
-	internal unsafe static uint ElementCount(BlockNode* node)
+	internal unsafe static uint BlockColumnCapacity(BlockNode* node)
 	{
 		return (uint)((*(int*)((byte*)node + 8L) - *(int*)node) / 40);
 	}
@@ -280,12 +279,12 @@ internal partial class Module1
 		Module1.FreeArray(_Ptr, _Count, 40U);
 	}
 
-	internal unsafe static ColumnVectorProxy* AsColumnAllocatorBase(ColumnAllocatorBase* header)
+	internal unsafe static ColumnVectorProxy* AsColumnVectorProxyFromBaseAlt(ColumnAllocatorBase* header)
 	{
 		return (ColumnVectorProxy*)header;
 	}
 
-	internal unsafe static ColumnAllocator* AsColumnHeaderBase(ColumnAllocatorBase* header)
+	internal unsafe static ColumnAllocator* AsColumnAllocatorFromBaseAlt(ColumnAllocatorBase* header)
 	{
 		return (ColumnAllocator*)header;
 	}
@@ -337,10 +336,10 @@ internal partial class Module1
 		*(float*)color = (float)((double)((byte)(*c)) / 255.0);
 		*(float*)((byte*)color + 4L) = (float)((double)((byte)((ushort)(*c) >> 8)) / 255.0);
 		*(float*)((byte*)color + 8L) = (float)((double)(*((byte*)c + 2)) / 255.0);
-		uint num = *c;
+		uint value = *c;
 		// A value of 0x00FFFFFF or less has a zero top byte. Such a value is taken as opaque, so
 		// 0x000080FF gives (1.0, 0.502, 0, 1.0) rather than alpha 0.
-		if (num <= 16777215U)
+		if (value <= 16777215U)
 		{
 			*(float*)((byte*)color + 12L) = 1f;
 		}
@@ -391,19 +390,19 @@ internal partial class Module1
 
 	internal unsafe static void DestroyRangeAlloc(BlockNode* _First, BlockNode* _Last, NodeAllocator* _Al)
 	{
-		BlockNode* ptr = _First;
+		BlockNode* current = _First;
 		if (_First != _Last)
 		{
 			do
 			{
-				Module1.DestroyBlockNode(ptr);
-				ptr = (BlockNode*)((byte*)ptr + 12L);
+				Module1.DestroyBlockNode(current);
+				current = (BlockNode*)((byte*)current + 12L);
 			}
-			while (ptr != _Last);
+			while (current != _Last);
 		}
 	}
 
-	internal unsafe static SD2DWND_BACKUP_COLUMN* FindColumnInRange(BlockNode* node, SD2DWND_BACKUP_COLUMN* _First, SD2DWND_BACKUP_COLUMN* _Last, SD2DWND_BACKUP_COLUMN* _Ptr)
+	internal unsafe static SD2DWND_BACKUP_COLUMN* UninitCopyColumnRange(BlockNode* node, SD2DWND_BACKUP_COLUMN* _First, SD2DWND_BACKUP_COLUMN* _Last, SD2DWND_BACKUP_COLUMN* _Ptr)
 	{
 		return Module1.UninitializedCopyColumns(_First, _Last, _Ptr, (ColumnAllocator*)node);
 	}
@@ -434,7 +433,7 @@ internal partial class Module1
 		return value;
 	}
 
-	internal unsafe static NodeAllocatorAlloc* IdentityBgfAlloc(NodeAllocatorAlloc* allocator)
+	internal unsafe static NodeAllocatorAlloc* IdentityNodeAllocatorAlloc(NodeAllocatorAlloc* allocator)
 	{
 		return allocator;
 	}
@@ -555,9 +554,9 @@ internal partial class Module1
 		Module1.DestroyBlockNode(node);
 		if ((flags & 1U) != 0U)
 		{
-			delete((void*)node, 12U);
+			delete(node, 12U);
 		}
-		return (void*)node;
+		return node;
 	}
 
 	internal unsafe static void DestroyNodeOnly(BlockNode* node)
@@ -723,10 +722,10 @@ internal partial class Module1
 	internal unsafe static void ReleaseObjectsTableRow(SD2DWND_OBJECTS_TABLE_ROW* row)
 	{
 		*(int*)((byte*)row + 4L) = 0;
-		uint num = *(uint*)((byte*)row + 8L);
-		if (num != 0U)
+		uint items = *(uint*)((byte*)row + 8L);
+		if (items != 0U)
 		{
-			Module1.DeleteTableRowItems(num, 3U);
+			Module1.DeleteTableRowItems(items, 3U);
 			*(int*)((byte*)row + 8L) = 0;
 		}
 	}
@@ -771,7 +770,7 @@ internal partial class Module1
 
 	internal unsafe static int GetCanvasCount(CD2DWnd_Canvas* canvas)
 	{
-		return *(int*)((byte*)canvas + 12L);
+		return canvas->m_nCanvasNum;
 	}
 
 	internal unsafe static CD2DWnd_Objects* FindObjectById(CD2DWnd_Canvas* canvas, int ID)
