@@ -8,7 +8,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.NodeValueRef* GetNodeHeaderAddress(std.NodeHandle* self)
+    internal static unsafe std.NodeValueRef* GetNodeValueFromHandle(std.NodeHandle* self)
     {
         // Reads the node pointer stored at the start of the handle, then steps 16 bytes into that
         // node, the same offset GetNodeValueField uses. The handle must hold a valid node.
@@ -212,7 +212,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateDoublePointerArray(std.DoubleArrayMq* self, double** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4u);
+        FreeArray(_Ptr, _Count, 4u);
     }
 
     internal static unsafe std.DoubleArrayMq* CopyAssignMq(std.DoubleArrayMq* self, std.DoubleArrayMq* other)
@@ -227,7 +227,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateDoublePointerPointerArray(std.DoublePtrArrayMt* self, double*** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4u);
+        FreeArray(_Ptr, _Count, 4u);
     }
 
     internal static unsafe std.DoublePtrArrayMt* CopyAssignMt(std.DoublePtrArrayMt* self, std.DoublePtrArrayMt* other)
@@ -242,7 +242,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateIntPointerArray(std.IntPointerAllocatorBase* self, int** _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 4u);
+        FreeArray(_Ptr, _Count, 4u);
     }
 
     internal static unsafe std.IntPointerAllocatorBase* CopyAssignIntPointerAllocatorBase(std.IntPointerAllocatorBase* self, std.IntPointerAllocatorBase* other)
@@ -250,22 +250,22 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.UIntBuffer* SelectSecondNc(std.UIntBuffer* self, std.UIntBuffer* second, std.NilTag tag)
+    internal static unsafe std.UIntBuffer* SelectSecondUIntBuffer(std.UIntBuffer* self, std.UIntBuffer* second, std.NilTag tag)
     {
         return second;
     }
 
     /// <summary>
     /// The end position is the word at offset 4, and the begin position is the word at offset 0.
-    /// GetJtSize divides their difference by 4.
+    /// GetBitWordHolderSize divides their difference by 4.
     /// </summary>
-    internal static unsafe std.UintPtrHolderKw* GetJtEndIterator(std.BitWordHolder* self, std.UintPtrHolderKw* result)
+    internal static unsafe std.UintPtrHolderKw* GetBitWordHolderEndIterator(std.BitWordHolder* self, std.UintPtrHolderKw* result)
     {
         *(int*)result = *(int*)((byte*)self + 4);
         return result;
     }
 
-    internal static unsafe std.UintPtrHolderKw* GetJtBeginIterator(std.BitWordHolder* self, std.UintPtrHolderKw* result)
+    internal static unsafe std.UintPtrHolderKw* GetBitWordHolderBeginIterator(std.BitWordHolder* self, std.UintPtrHolderKw* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -300,7 +300,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateStringArray(std.StringArrayMn* self, ShString* _Ptr, uint _Count)
     {
-        FreeArray((void*)_Ptr, _Count, 24u);
+        FreeArray(_Ptr, _Count, 24u);
     }
 
     internal static unsafe std.StringArrayMn* CopyAssignMn(std.StringArrayMn* self, std.StringArrayMn* other)
@@ -308,7 +308,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe uint MaxHmElementCount(std.Allocator3* self, std.NilTag tag)
+    internal static unsafe uint MaxAllocator3ElementCount(std.Allocator3* self, std.NilTag tag)
     {
         return 1073741823u;
     }
@@ -324,7 +324,7 @@ internal partial class Module1
         return (BstNode***)((byte*)self + 8);
     }
 
-    internal static unsafe std.Allocator3* AsHmFromBstNodePointerVectorStorage(std.BstNodePointerVectorStorage* self)
+    internal static unsafe std.Allocator3* AsAllocator3FromBstNodePointerVectorStorage(std.BstNodePointerVectorStorage* self)
     {
         return (std.Allocator3*)self;
     }
@@ -362,7 +362,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.UIntBufferProxy* CopyAssignNe(std.UIntBufferProxy* self, std.UIntBufferProxy* _Al)
+    internal static unsafe std.UIntBufferProxy* CopyAssignUIntBufferProxy(std.UIntBufferProxy* self, std.UIntBufferProxy* _Al)
     {
         return self;
     }
@@ -389,17 +389,17 @@ internal partial class Module1
         return (sbyte*)((byte*)_Pnode + 13);
     }
 
-    internal static unsafe std.Allocator3* AsHmFromBstNodePointerVectorCompressedPair(std.BstNodePointerVectorCompressedPair* self)
+    internal static unsafe std.Allocator3* AsAllocator3FromBstNodePointerVectorCompressedPair(std.BstNodePointerVectorCompressedPair* self)
     {
         return (std.Allocator3*)self;
     }
 
-    internal static unsafe uint MaxHoElementCount(std.BlockAllocator* _Al)
+    internal static unsafe uint MaxBlockAllocatorElementCount(std.BlockAllocator* _Al)
     {
         return 1073741823u;
     }
 
-    internal static unsafe BstNode** AllocateBstNodeArrayHo(std.BlockAllocator* self, uint _Count)
+    internal static unsafe BstNode** AllocateBstNodeArrayBlockAllocator(std.BlockAllocator* self, uint _Count)
     {
         return (BstNode**)AllocateArray(_Count, 4u, true);
     }
@@ -428,12 +428,12 @@ internal partial class Module1
         return 178956970u;
     }
 
-    internal static unsafe std.UIntBufferProxy* MoveAssignNe(std.UIntBufferProxy* self, std.UIntBufferProxy* other)
+    internal static unsafe std.UIntBufferProxy* MoveAssignUIntBufferProxy(std.UIntBufferProxy* self, std.UIntBufferProxy* other)
     {
         return self;
     }
 
-    internal static unsafe uint MaxHoCapacity(std.BlockAllocator* self)
+    internal static unsafe uint MaxBlockAllocatorCapacity(std.BlockAllocator* self)
     {
         return 1073741823u;
     }
@@ -447,7 +447,7 @@ internal partial class Module1
         double y = *(float*)((byte*)self + 4);
         double x = *(float*)self;
         double z = *(float*)((byte*)self + 8);
-        return (float)Math.Sqrt((double)(float)(x * x + y * y + z * z));
+        return (float)Math.Sqrt((float)(x * x + y * y + z * z));
     }
 
     internal static unsafe uint PackColorToUint(PaddingBlock16* self)
@@ -538,7 +538,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.NodeValueRef* ReturnLdValue(std.NodeValueRef* _Val)
+    internal static unsafe std.NodeValueRef* ReturnNodeValueRef(std.NodeValueRef* _Val)
     {
         return _Val;
     }
@@ -563,7 +563,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.NodeBuffer* ZeroInitNg(std.NodeBuffer* self, std._Zero_then_variadic_args_t tag)
+    internal static unsafe std.NodeBuffer* ZeroInitNodeBuffer(std.NodeBuffer* self, std._Zero_then_variadic_args_t tag)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -571,7 +571,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.BodyBufferBase* ZeroInitNh(std.BodyBufferBase* self, std._Zero_then_variadic_args_t tag)
+    internal static unsafe std.BodyBufferBase* ZeroInitBodyBufferBase(std.BodyBufferBase* self, std._Zero_then_variadic_args_t tag)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -591,7 +591,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.BufferHeader* ZeroInitKf(std.BufferHeader* self, std.UIntBuffer* _Al)
+    internal static unsafe std.BufferHeader* ZeroInitBufferHeader(std.BufferHeader* self, std.UIntBuffer* _Al)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -624,29 +624,16 @@ internal partial class Module1
     internal static unsafe BstNode** CopyBstNodeRange(std.MovableValue12* self, BstNode** _First, BstNode** _Last, BstNode** _Ptr)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Ptr, (void*)_First, byteCount);
+        memmove(_Ptr, _First, byteCount);
         return (BstNode**)((byte*)_Ptr + byteCount);
     }
 
-    internal static unsafe std.UIntBuffer* AssignNcFromNe(std.UIntBuffer* self, std.UIntBufferProxy* _Right)
+    internal static unsafe std.UIntBuffer* AssignUIntBufferFromProxy(std.UIntBuffer* self, std.UIntBufferProxy* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.NodeHead* ZeroInitNi(std.NodeHead* self)
-    {
-        *(int*)self = 0;
-        *(int*)((byte*)self + 4) = 0;
-        *(int*)((byte*)self + 8) = 0;
-        return self;
-    }
-
-    internal static unsafe std.NodeAllocator2* ReturnNj(std.NodeAllocator2* self)
-    {
-        return self;
-    }
-
-    internal static unsafe std.BodyIteratorProxy* ZeroInitNl(std.BodyIteratorProxy* self)
+    internal static unsafe std.NodeHead* ZeroInitNodeHead(std.NodeHead* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -654,17 +641,30 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.BodyAllocator* ReturnNm(std.BodyAllocator* self)
+    internal static unsafe std.NodeAllocator2* ReturnNodeAllocator2(std.NodeAllocator2* self)
     {
         return self;
     }
 
-    internal static unsafe std.NodeAllocatorProxy* ReturnNo(std.NodeAllocatorProxy* self)
+    internal static unsafe std.BodyIteratorProxy* ZeroInitBodyIteratorProxy(std.BodyIteratorProxy* self)
+    {
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe std.BodyAllocator* ReturnBodyAllocator(std.BodyAllocator* self)
     {
         return self;
     }
 
-    internal static unsafe std.BodyAllocatorProxy* ReturnNp(std.BodyAllocatorProxy* self)
+    internal static unsafe std.NodeAllocatorProxy* ReturnNodeAllocatorProxy(std.NodeAllocatorProxy* self)
+    {
+        return self;
+    }
+
+    internal static unsafe std.BodyAllocatorProxy* ReturnBodyAllocatorProxy(std.BodyAllocatorProxy* self)
     {
         return self;
     }
@@ -763,7 +763,7 @@ internal partial class Module1
     /// Same rule as CopyBstNodeSlot: a null target is skipped, and source is read only when there
     /// is a slot to fill.
     /// </summary>
-    internal static unsafe void CopyBstNodeSlotHo(std.BlockAllocator* _Al, BstNode** _Ptr, BstNode** source)
+    internal static unsafe void CopyBstNodeSlotBlockAllocator(std.BlockAllocator* _Al, BstNode** _Ptr, BstNode** source)
     {
         if (_Ptr != null)
         {
@@ -776,7 +776,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void CopyBstNodeSlotHoAlt(std.BlockAllocator* _Al, BstNode** _Ptr, BstNode** source)
+    internal static unsafe void CopyBstNodeSlotBlockAllocatorAlt(std.BlockAllocator* _Al, BstNode** _Ptr, BstNode** source)
     {
         if (_Ptr != null)
         {
@@ -816,7 +816,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.UIntBuffer* ReturnNcArg(std.UIntBuffer* _Arg)
+    internal static unsafe std.UIntBuffer* ReturnUIntBufferArg(std.UIntBuffer* _Arg)
     {
         return _Arg;
     }
@@ -824,7 +824,7 @@ internal partial class Module1
     /// <summary>
     /// The buffer argument is not stored. Only the three 32-bit words are zeroed.
     /// </summary>
-    internal static unsafe std.AllocKd* ConstructOneNc(std.AllocKd* self, std._One_then_variadic_args_t tag, std.UIntBuffer* _Val1)
+    internal static unsafe std.AllocKd* ConstructOneUIntBuffer(std.AllocKd* self, std._One_then_variadic_args_t tag, std.UIntBuffer* _Val1)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -847,14 +847,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe BstNode** CopyBstNodeRangeHm(BstNode** _First, BstNode** _Last, BstNode** _Dest, std.Allocator3* _Al)
+    internal static unsafe BstNode** CopyBstNodeRangeAllocator3(BstNode** _First, BstNode** _Last, BstNode** _Dest, std.Allocator3* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (BstNode**)((byte*)_Dest + byteCount);
     }
 
-    internal static unsafe std.UIntBufferProxy* ReturnNeArg(std.UIntBufferProxy* _Arg)
+    internal static unsafe std.UIntBufferProxy* ReturnUIntBufferProxyArg(std.UIntBufferProxy* _Arg)
     {
         return _Arg;
     }
@@ -919,7 +919,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.UIntBuffer* AssignNcFromRight(std.UIntBuffer* self, std.UIntBuffer* _Right)
+    internal static unsafe std.UIntBuffer* AssignUIntBufferFromRight(std.UIntBuffer* self, std.UIntBuffer* _Right)
     {
         return self;
     }
@@ -964,7 +964,7 @@ internal partial class Module1
     internal static unsafe double** CopyDoublePtrRange(double** _First, double** _Last, double** _Dest, std.DoubleAllocLr* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (double**)((byte*)_Dest + byteCount);
     }
 
@@ -982,7 +982,7 @@ internal partial class Module1
     internal static unsafe double*** CopyDoublePtrPtrRange(double*** _First, double*** _Last, double*** _Dest, std.StringDoubleAllocLw* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (double***)((byte*)_Dest + byteCount);
     }
 
@@ -1000,7 +1000,7 @@ internal partial class Module1
     internal static unsafe int** CopyIntPtrRange(int** _First, int** _Last, int** _Dest, std.IntPointerAllocator* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (int**)((byte*)_Dest + byteCount);
     }
 
@@ -1048,7 +1048,7 @@ internal partial class Module1
     internal static unsafe uint* CopyUintRange(uint* _First, uint* _Last, uint* _Dest, std.UIntBuffer* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (uint*)((byte*)_Dest + byteCount);
     }
 
@@ -1070,10 +1070,10 @@ internal partial class Module1
         return _Src;
     }
 
-    internal static unsafe BstNode** CopyBstNodeRangeHmAlt(BstNode** _First, BstNode** _Last, BstNode** _Dest, std.Allocator3* _Al)
+    internal static unsafe BstNode** CopyBstNodeRangeAllocator3Alt(BstNode** _First, BstNode** _Last, BstNode** _Dest, std.Allocator3* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (BstNode**)((byte*)_Dest + byteCount);
     }
 
@@ -1103,7 +1103,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.UIntBuffer* ReturnNcArgAlt(std.UIntBuffer* _Arg)
+    internal static unsafe std.UIntBuffer* ReturnUIntBufferArgAlt(std.UIntBuffer* _Arg)
     {
         return _Arg;
     }
@@ -1141,7 +1141,7 @@ internal partial class Module1
     internal static unsafe double** CopyDoubleRangeTagged(double** _First, double** _Last, double** _Dest, std.DoubleAllocLr* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (double**)((byte*)_Dest + byteCount);
     }
 
@@ -1153,7 +1153,7 @@ internal partial class Module1
     internal static unsafe double*** CopyDoublePtrRangeTagged(double*** _First, double*** _Last, double*** _Dest, std.StringDoubleAllocLw* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (double***)((byte*)_Dest + byteCount);
     }
 
@@ -1165,7 +1165,7 @@ internal partial class Module1
     internal static unsafe int** CopyIntPtrRangeTagged(int** _First, int** _Last, int** _Dest, std.IntPointerAllocator* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (int**)((byte*)_Dest + byteCount);
     }
 
@@ -1180,7 +1180,7 @@ internal partial class Module1
     internal static unsafe uint* CopyUintRangeTagged(uint* _First, uint* _Last, uint* _Dest, std.UIntBuffer* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (uint*)((byte*)_Dest + byteCount);
     }
 
@@ -1200,28 +1200,28 @@ internal partial class Module1
     internal static unsafe BstNode** CopyBstNodeRangeTagged(BstNode** _First, BstNode** _Last, BstNode** _Dest, std.Allocator3* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (BstNode**)((byte*)_Dest + byteCount);
     }
 
     internal static unsafe double** CopyDoublePtrRangeRaw(double** _First, double** _Last, double** _Dest)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (double**)((byte*)_Dest + byteCount);
     }
 
     internal static unsafe double*** CopyDoublePtrPtrRangeRaw(double*** _First, double*** _Last, double*** _Dest)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (double***)((byte*)_Dest + byteCount);
     }
 
     internal static unsafe int** CopyIntPtrRangeRaw(int** _First, int** _Last, int** _Dest)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (int**)((byte*)_Dest + byteCount);
     }
 
@@ -1250,7 +1250,7 @@ internal partial class Module1
             {
                 // This matches the placement form of delete defined below, which does nothing. The
                 // reserved storage stays owned by the caller.
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1258,7 +1258,7 @@ internal partial class Module1
     internal static unsafe uint* CopyUintRangeRaw(uint* _First, uint* _Last, uint* _Dest)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (uint*)((byte*)_Dest + byteCount);
     }
 
@@ -1270,7 +1270,7 @@ internal partial class Module1
     internal static unsafe BstNode** CopyBstNodeRangeRaw(BstNode** _First, BstNode** _Last, BstNode** _Dest)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
-        memmove((void*)_Dest, (void*)_First, byteCount);
+        memmove(_Dest, _First, byteCount);
         return (BstNode**)((byte*)_Dest + byteCount);
     }
 
@@ -1284,9 +1284,9 @@ internal partial class Module1
         DestroyShString(value);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)value, 24u);
+            delete(value, 24u);
         }
-        return (void*)value;
+        return value;
     }
 
     internal static unsafe ShString* ReturnShStringArgAlt(ShString* _Arg)
@@ -1314,7 +1314,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1339,7 +1339,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -1395,7 +1395,7 @@ internal partial class Module1
         return (std.NodeList2*)self;
     }
 
-    internal static unsafe uint** GetUintPtrSlotKf(std.BufferHeader* self)
+    internal static unsafe uint** GetBufferHeaderUintPtrSlot(std.BufferHeader* self)
     {
         // The pointer slot sits at offset 4, after the first 32-bit word of the header.
         return (uint**)((byte*)self + 4);
@@ -1406,12 +1406,12 @@ internal partial class Module1
         return (std.UIntVectorView*)self;
     }
 
-    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromKf(std.BufferHeader* self)
+    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromBufferHeader(std.BufferHeader* self)
     {
         return (std.UIntVectorView*)self;
     }
 
-    internal static unsafe uint** AsUintPtrPtrFromKf(std.BufferHeader* self)
+    internal static unsafe uint** AsUintPtrPtrFromBufferHeader(std.BufferHeader* self)
     {
         return (uint**)self;
     }
@@ -1420,37 +1420,37 @@ internal partial class Module1
     /// The word at offset 4 minus the word at offset 0, divided by the 4-byte element. For example,
     /// a 16-byte gap gives 4.
     /// </summary>
-    internal static unsafe uint GetJtSize(std.BitWordHolder* self)
+    internal static unsafe uint GetBitWordHolderSize(std.BitWordHolder* self)
     {
         return (uint)(*(int*)((byte*)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe uint MaxNeCapacity(std.UIntBufferProxy* self)
+    internal static unsafe uint MaxUIntBufferProxyCapacity(std.UIntBufferProxy* self)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxNeCapacityAlt(std.UIntBufferProxy* _Al)
+    internal static unsafe uint MaxUIntBufferProxyCapacityAlt(std.UIntBufferProxy* _Al)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxNcCapacity(std.UIntBuffer* self, std.NilTag tag)
+    internal static unsafe uint MaxUIntBufferCapacity(std.UIntBuffer* self, std.NilTag tag)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxJtCapacity(std.BitWordHolder* self)
+    internal static unsafe uint MaxBitWordHolderCapacity(std.BitWordHolder* self)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint* AllocateUintArrayNe(std.UIntBufferProxy* self, uint _Count)
+    internal static unsafe uint* AllocateUintArrayFromProxy(std.UIntBufferProxy* self, uint _Count)
     {
         return (uint*)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe uint* AllocateUintArrayNc(std.UIntBuffer* self, uint _Count)
+    internal static unsafe uint* AllocateUintArrayFromBuffer(std.UIntBuffer* self, uint _Count)
     {
         return (uint*)AllocateArray(_Count, 4u, true);
     }
