@@ -57,8 +57,8 @@ internal partial class Module1
     [System.Security.SecuritySafeCritical]
     internal unsafe static ModuleHandle2* AllocateHandleSlot(ModuleHandle2* a)
     {
-        IntPtr hglobal = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(void**)a = hglobal.ToPointer();
+        IntPtr handle = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(void**)a = handle.ToPointer();
         return a;
     }
 
@@ -167,14 +167,14 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool TryEnterLock()
     {
-        bool num = false;
+        bool entered = false;
         if (HasLockObject())
         {
             EnterLock();
-            num = true;
+            entered = true;
         }
 
-        return num;
+        return entered;
     }
 
     [DebuggerStepThrough]
@@ -182,14 +182,14 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool TryExitLock()
     {
-        bool num = false;
+        bool exited = false;
         if (HasLockObject())
         {
             ExitLock();
-            num = true;
+            exited = true;
         }
 
-        return num;
+        return exited;
     }
 
     [DebuggerStepThrough]
@@ -215,84 +215,83 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal unsafe static int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
     {
-        bool num = true;
-        delegate*<void>* ptr = default;
-        uint num3 = default;
-        int num4 = default;
-        IntPtr intPtr = default;
-        uint num5 = default;
-        IntPtr intPtr2 = default;
-        uint num6 = default;
-        int num7 = default;
-        delegate*<void> obj2 = null;
+        delegate*<void>* begin = default;
+        uint oldBytes = default;
+        int result = default;
+        IntPtr retryByteSize = default;
+        uint oldSize = default;
+        IntPtr grownBlock = default;
+        uint growEntries = default;
+        int usedBytes = default;
+        delegate*<void> storedFunc = null;
         if (func == null)
         {
             return -1;
         }
 
-        // With no lock object the append is skipped, obj2 stays null, and the result is -1.
-        if (TryEnterLock() == num)
+        // With no lock object the append is skipped, storedFunc stays null, and the result is -1.
+        if (TryEnterLock())
         {
             try
             {
-                ptr = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-                delegate*<void>* ptr2 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+                begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+                delegate*<void>* end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
                 // Counts the bytes in use; shifting right by 2 turns that byte count into 4-byte
                 // entries.
-                num7 = (int)((nint)ptr2 - (nint)ptr);
+                usedBytes = (int)((nint)end - (nint)begin);
                 // Grows only when the used entries have reached the capacity stored in
                 // *__pexit_list_size.
-                if (*__pexit_list_size - 1 < ((uint)num7 >> 2))
+                if (*__pexit_list_size - 1 < ((uint)usedBytes >> 2))
                 {
                     try
                     {
                         // Doubles the byte size but adds no more than 2048 bytes. For example, 32
                         // entries (128 bytes) grow to 256 bytes.
-                        num3 = *__pexit_list_size * 4;
-                        uint num8 = num3;
-                        if (num8 >= 2048)
+                        oldBytes = *__pexit_list_size * 4;
+                        uint growBytes = oldBytes;
+                        if (growBytes >= 2048)
                         {
-                            num8 = 2048u;
+                            growBytes = 2048u;
                         }
 
-                        IntPtr intPtr3 = new IntPtr((int)(num3 + num8));
-                        IntPtr intPtr4 = new IntPtr(ptr);
-                        intPtr2 = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(intPtr4, intPtr3);
+                        IntPtr newByteSize = new IntPtr((int)(oldBytes + growBytes));
+                        IntPtr oldBlock = new IntPtr(begin);
+                        grownBlock = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(oldBlock, newByteSize);
                         // Rebuilds the end pointer from the byte offset, because ReAllocHGlobal
                         // may move the block.
-                        ptr2 = (delegate*<void>*)((nint)intPtr2.ToPointer() + num7);
-                        ptr = (delegate*<void>*)intPtr2.ToPointer();
+                        end = (delegate*<void>*)((nint)grownBlock.ToPointer() + usedBytes);
+                        begin = (delegate*<void>*)grownBlock.ToPointer();
                         // Capacity grows by up to 512 entries, which matches the byte growth. For
                         // example, 32 entries become 64.
-                        num5 = *__pexit_list_size;
-                        num6 = num5;
-                        if (num6 >= 512)
+                        oldSize = *__pexit_list_size;
+                        growEntries = oldSize;
+                        if (growEntries >= 512)
                         {
-                            num6 = 512u;
+                            growEntries = 512u;
                         }
 
-                        *__pexit_list_size = num5 + num6;
+                        *__pexit_list_size = oldSize + growEntries;
                     }
                     catch (OutOfMemoryException)
                     {
                         // After a failed large growth, this retries with a much smaller increase.
-                        intPtr = new IntPtr((int)(*__pexit_list_size * 4 + 16));
-                        IntPtr intPtr7 = new IntPtr(ptr);
-                        IntPtr source = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(intPtr7, intPtr);
-                        ptr2 = (delegate*<void>*)((nint)source.ToPointer() - (nint)ptr + (nint)ptr2);
-                        ptr = (delegate*<void>*)source.ToPointer();
+                        retryByteSize = new IntPtr((int)(*__pexit_list_size * 4 + 16));
+                        IntPtr blockToRetry = new IntPtr(begin);
+                        IntPtr retriedBlock = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(blockToRetry, retryByteSize);
+                        end = (delegate*<void>*)((nint)retriedBlock.ToPointer() - (nint)begin + (nint)end);
+                        begin = (delegate*<void>*)retriedBlock.ToPointer();
                         *__pexit_list_size = *__pexit_list_size + 4;
                     }
                 }
 
-                *ptr2 = func;
+                *end = func;
                 // The end pointer is moved past the new entry before both pointers are encoded
                 // again.
-                ptr2++;
-                // A non-null obj2 is the only signal that the entry was stored.
-                obj2 = func;
-                *__ponexitbegin_e = (delegate*<void>*)EncodePointer(ptr);
-                *__ponexitend_e = (delegate*<void>*)EncodePointer(ptr2);
+                end++;
+                // A non-null storedFunc is the only signal that the entry was stored.
+                storedFunc = func;
+                *__ponexitbegin_e = (delegate*<void>*)EncodePointer(begin);
+                *__ponexitend_e = (delegate*<void>*)EncodePointer(end);
             }
             catch (OutOfMemoryException)
             {
@@ -305,29 +304,28 @@ internal partial class Module1
             }
         }
 
-        if (obj2 == null)
+        if (storedFunc == null)
         {
-            num4 = -1;
+            result = -1;
         }
         else
         {
-            num4 = 0;
+            result = 0;
         }
 
-        return num4;
+        return result;
     }
 
     /// <summary>
-    /// Sets up the cx list with 32 entries (128 bytes of 4 bytes each); start and end are equal
-    /// while the list is empty.
+    /// Sets up the module exit list with 32 entries (128 bytes of 4 bytes each); start and end are
+    /// equal while the list is empty.
     /// </summary>
     [DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal unsafe static int _initatexit_m()
     {
-        bool num = true;
         int result = 0;
-        if (BeginLockScope() == num)
+        if (BeginLockScope())
         {
             IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -347,8 +345,7 @@ internal partial class Module1
     [System.Security.SecurityCritical]
     internal unsafe static int _initatexit_app_domain()
     {
-        bool num = true;
-        if (BeginLockScope() == num)
+        if (BeginLockScope())
         {
             IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -390,12 +387,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Bit 1 of A_0 also frees the 8-byte node. Without it, the node is only torn down in place.
+    /// Bit 0 of flags also frees the 8-byte node. Without it, the node is only torn down in place.
     /// </summary>
-    internal unsafe static void* ReleaseFacetNode(std._Fac_node* a, uint A_0)
+    internal unsafe static void* ReleaseFacetNode(std._Fac_node* a, uint flags)
     {
         DestroyFacetNode(a);
-        if ((A_0 & 1u) != 0)
+        if ((flags & 1u) != 0)
         {
             delete(a, 8u);
         }
@@ -408,7 +405,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void RegisterFacetTidy()
     {
-        _atexit_m((delegate*<void>)(&TidyFacetListAtExit));
+        _atexit_m(&TidyFacetListAtExit);
     }
 
     /// <summary>
@@ -418,32 +415,32 @@ internal partial class Module1
     internal unsafe static void RegisterFacet(std._Facet_base* _This)
     {
         std._Fac_node* ptr = (std._Fac_node*)@new(8u);
-        bool flag = false;
-        std._Fac_node* obj;
+        bool constructed = false;
+        std._Fac_node* node;
         try
         {
             if (ptr != null)
             {
                 *(std._Fac_node**)ptr = _Fac_head;
                 *(std._Facet_base**)((nint)ptr + 4) = _This;
-                obj = ptr;
-                flag = true;
+                node = ptr;
+                constructed = true;
             }
             else
             {
-                obj = null;
-                flag = true;
+                node = null;
+                constructed = true;
             }
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 delete(ptr, 8u);
             }
         }
 
-        _Fac_head = obj;
+        _Fac_head = node;
     }
 
     [DebuggerStepThrough]
