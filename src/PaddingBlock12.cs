@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 internal struct PaddingBlock12
 {
     [SpecialName]
-    public unsafe static void Construct(PaddingBlock12* A_0)
+    public unsafe static void Construct(PaddingBlock12* self)
     {
     }
 }

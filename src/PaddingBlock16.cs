@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 internal struct PaddingBlock16
 {
     [SpecialName]
-    public unsafe static void Construct(PaddingBlock16* A_0)
+    public unsafe static void Construct(PaddingBlock16* self)
     {
     }
 }

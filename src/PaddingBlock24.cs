@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 internal struct PaddingBlock24
 {
     [SpecialName]
-    public unsafe static void Construct(PaddingBlock24* A_0)
+    public unsafe static void Construct(PaddingBlock24* self)
     {
     }
 }

@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 internal struct PaddingBlock64
 {
     [SpecialName]
-    public unsafe static void Construct(PaddingBlock64* A_0)
+    public unsafe static void Construct(PaddingBlock64* self)
     {
     }
 }

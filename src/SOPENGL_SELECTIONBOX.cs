@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 internal struct SOPENGL_SELECTIONBOX
 {
     [SpecialName]
-    public unsafe static void Construct(SOPENGL_SELECTIONBOX* A_0)
+    public unsafe static void Construct(SOPENGL_SELECTIONBOX* self)
     {
     }
 }

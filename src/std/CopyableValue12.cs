@@ -11,18 +11,18 @@ namespace std
     internal struct CopyableValue12
     {
         /// <summary>
-        /// Copies A_1 into A_0; the target must not hold live contents.
+        /// Copies source into self; the target must not hold live contents.
         /// </summary>
         [SpecialName]
-        public unsafe static void CopyFrom(CopyableValue12* A_0, CopyableValue12* A_1)
+        public unsafe static void CopyFrom(CopyableValue12* self, CopyableValue12* source)
         {
-            Module1.ZeroVectorProxy(A_0, A_1);
+            Module1.ZeroVectorProxy(self, source);
         }
 
         [SpecialName]
-        public unsafe static void Destroy(CopyableValue12* A_0)
+        public unsafe static void Destroy(CopyableValue12* self)
         {
-            Module1.ReleaseVector(A_0);
+            Module1.ReleaseVector(self);
         }
     }
 }

@@ -12,18 +12,18 @@ namespace std
     internal struct MovableValue12
     {
         /// <summary>
-        /// Fills A_0 from A_1; A_0 must not hold live storage.
+        /// Fills self from source; self must not hold live storage.
         /// </summary>
         [SpecialName]
-        public unsafe static void CopyFrom(MovableValue12* A_0, MovableValue12* A_1)
+        public unsafe static void CopyFrom(MovableValue12* self, MovableValue12* source)
         {
-            Module1.InitContainerProxy(A_0, A_1);
+            Module1.InitContainerProxy(self, source);
         }
 
         [SpecialName]
-        public unsafe static void Destroy(MovableValue12* A_0)
+        public unsafe static void Destroy(MovableValue12* self)
         {
-            Module1.FreeStorage(A_0);
+            Module1.FreeStorage(self);
         }
     }
 }

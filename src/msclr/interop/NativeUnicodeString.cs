@@ -15,8 +15,7 @@ namespace msclr.interop
         /// </summary>
         public unsafe NativeUnicodeString(char** _to_object, string _from_object)
         {
-            IntPtr intPtr = Marshal.StringToHGlobalUni(_from_object);
-            _ip = intPtr;
+            _ip = Marshal.StringToHGlobalUni(_from_object);
             *_to_object = (char*)_ip.ToPointer();
         }
 
@@ -41,9 +40,9 @@ namespace msclr.interop
         /// Both paths free the native string, so it is released whether or not Dispose is called.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 FreeString();
             }

@@ -34,9 +34,9 @@ namespace msclr.interop
         /// <summary>
         /// Items are disposed only on explicit disposal; finalization touches nothing.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 DisposeItems();
             }
