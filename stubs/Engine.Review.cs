@@ -109,7 +109,7 @@ internal partial class Module1
         }
     }
 
-    private static bool IsNoteKind(int kind) { return kind == 1 || kind == 2 || kind == 3 || kind == 65; }
+    private static bool IsNoteKind(int kind) { return kind == ReviewKindText || kind == ReviewKindLeader || kind == ReviewKindCloud || kind == ReviewKindNoteImage; }
     private static bool IsMeasureKind(int kind) { return kind >= ReviewKindArea && kind < ReviewKindNoteImage; }
 
     private static unsafe ReviewItem ReviewOf(long handle, int id)
@@ -296,7 +296,7 @@ internal partial class Module1
         return p;
     }
 
-    /// <summary>Frees a AllocateBuffer buffer; engine memory (the arena) is not freed one block at a time.</summary>
+    /// <summary>Frees an AllocateBuffer buffer; engine memory (the arena) is not freed one block at a time.</summary>
     internal static unsafe void FreeBuffer(void* p)
     {
         if (p != null && Engine(p) == null) free(p);
