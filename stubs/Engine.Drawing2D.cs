@@ -974,7 +974,7 @@ internal unsafe partial class Module1
     {
         Drawing2DState d = D2D(window);
         if (d == null) return;
-        if (key == 0x11) d.CtrlKey = true;
+        if (key == VK_CONTROL) d.CtrlKey = true;
         else if (key == 0x2E) Drawing2D_DeleteSelectedObjectBy2DView(window);
         else if (key == 0x1B) d.SetMode(0, null);
         else if (d.CtrlKey && (key == 'Z' || key == 'Y')) d.Undo(key == 'Z');
@@ -983,6 +983,6 @@ internal unsafe partial class Module1
     internal static void Drawing2D_OnKeyUp(int window, int key)
     {
         Drawing2DState d = D2D(window);
-        if (d != null && key == 0x11) d.CtrlKey = false;
+        if (d != null && key == VK_CONTROL) d.CtrlKey = false;
     }
 }
