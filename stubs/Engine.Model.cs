@@ -712,32 +712,32 @@ internal unsafe partial class Module1
     internal static bool Frame_IsVisible(int document) { return EngineGet(document, "FRAME_Show", false); }
     internal static unsafe bool Frame_HasGridSystem(byte* grid) { EngineState e = Engine(grid); return e != null && e.ModelGrid != null; }
 
-    internal static unsafe bool View_GetFrameXYPlane(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_XYPlane", true); }
-    internal static unsafe void View_SetFrameXYPlane(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_XYPlane", on); }
-    internal static unsafe bool View_GetFrameYZPlane(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_YZPlane", true); }
-    internal static unsafe void View_SetFrameYZPlane(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_YZPlane", on); }
-    internal static unsafe bool View_GetFrameZXPlane(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_ZXPlane", true); }
-    internal static unsafe void View_SetFrameZXPlane(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_ZXPlane", on); }
-    internal static unsafe bool View_GetFramePlanLine(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_PlanLine", true); }
-    internal static unsafe void View_SetFramePlanLine(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_PlanLine", on); }
-    internal static unsafe bool View_GetFrameSectionLine(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_SectionLine", true); }
-    internal static unsafe void View_SetFrameSectionLine(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_SectionLine", on); }
-    internal static unsafe bool View_GetFrameElevationLine(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_ElevationLine", true); }
-    internal static unsafe void View_SetFrameElevationLine(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_ElevationLine", on); }
-    internal static unsafe bool View_GetFrameNumber(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_Number", true); }
-    internal static unsafe void View_SetFrameNumber(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_Number", on); }
-    internal static unsafe void View_SetFrameNumberAllStep(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_NumberAllStep", on); }
-    internal static unsafe bool View_GetFrameBringToFront(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_BringToFront", false); }
-    internal static unsafe void View_SetFrameBringToFront(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_BringToFront", on); }
-    internal static unsafe uint View_GetFrameColor(CRMViewerCtrl* v) { return EngineGet((long)v, "FRAME_Color", 0xFF808080u); }
-    internal static unsafe void View_SetFrameColor(CRMViewerCtrl* v, uint color) { EngineSet((long)v, "FRAME_Color", color); }
-    internal static unsafe void View_SetFrameFitSectionBox(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_FitSectionBox", on); }
-    internal static unsafe void View_SetFrameResizable(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_Resizable", on); }
-    internal static unsafe void View_SetFrameShowCustomSize(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "FRAME_ShowCustomSize", on); }
+    internal static unsafe bool View_GetFrameXYPlane(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_XYPlane", true); }
+    internal static unsafe void View_SetFrameXYPlane(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_XYPlane", on); }
+    internal static unsafe bool View_GetFrameYZPlane(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_YZPlane", true); }
+    internal static unsafe void View_SetFrameYZPlane(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_YZPlane", on); }
+    internal static unsafe bool View_GetFrameZXPlane(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_ZXPlane", true); }
+    internal static unsafe void View_SetFrameZXPlane(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_ZXPlane", on); }
+    internal static unsafe bool View_GetFramePlanLine(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_PlanLine", true); }
+    internal static unsafe void View_SetFramePlanLine(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_PlanLine", on); }
+    internal static unsafe bool View_GetFrameSectionLine(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_SectionLine", true); }
+    internal static unsafe void View_SetFrameSectionLine(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_SectionLine", on); }
+    internal static unsafe bool View_GetFrameElevationLine(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_ElevationLine", true); }
+    internal static unsafe void View_SetFrameElevationLine(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_ElevationLine", on); }
+    internal static unsafe bool View_GetFrameNumber(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_Number", true); }
+    internal static unsafe void View_SetFrameNumber(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_Number", on); }
+    internal static unsafe void View_SetFrameNumberAllStep(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_NumberAllStep", on); }
+    internal static unsafe bool View_GetFrameBringToFront(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_BringToFront", false); }
+    internal static unsafe void View_SetFrameBringToFront(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_BringToFront", on); }
+    internal static unsafe uint View_GetFrameColor(CRMViewerCtrl* v) { return EngineGet(v, "FRAME_Color", 0xFF808080u); }
+    internal static unsafe void View_SetFrameColor(CRMViewerCtrl* v, uint color) { EngineSet(v, "FRAME_Color", color); }
+    internal static unsafe void View_SetFrameFitSectionBox(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_FitSectionBox", on); }
+    internal static unsafe void View_SetFrameResizable(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_Resizable", on); }
+    internal static unsafe void View_SetFrameShowCustomSize(CRMViewerCtrl* v, bool on) { EngineSet(v, "FRAME_ShowCustomSize", on); }
 
     // ---- SHAPE_DRAWING: shapes of the document ----
-    internal static unsafe bool View_GetEnableVertexColor(CRMViewerCtrl* v) { return EngineGet((long)v, "SHAPE_DRAWING_EnableVertexColor", false); }
-    internal static unsafe void View_SetEnableVertexColor(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "SHAPE_DRAWING_EnableVertexColor", on); }
+    internal static unsafe bool View_GetEnableVertexColor(CRMViewerCtrl* v) { return EngineGet(v, "SHAPE_DRAWING_EnableVertexColor", false); }
+    internal static unsafe void View_SetEnableVertexColor(CRMViewerCtrl* v, bool on) { EngineSet(v, "SHAPE_DRAWING_EnableVertexColor", on); }
     internal static void ShapeDrawing_SetUseDepthTest(int document, bool use) { EngineSet(document, "SHAPE_DRAWING_UseDepthTest", use); }
     internal static bool ShapeDrawing_IsUseDepthTest(int document) { return EngineGet(document, "SHAPE_DRAWING_UseDepthTest", true); }
 

@@ -284,16 +284,16 @@ internal unsafe partial class Module1
         return e != null && e.Object3DMaterials.ContainsKey(material);
     }
 
-    internal static unsafe float Object3D_Material_GetDefaultRoughness(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", 0.5f); }
-    internal static unsafe void Object3D_Material_SetDefaultRoughness(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", value); }
-    internal static unsafe float Object3D_Material_GetDefaultMetallic(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", 0f); }
-    internal static unsafe void Object3D_Material_SetDefaultMetallic(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", value); }
+    internal static unsafe float Object3D_Material_GetDefaultRoughness(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", 0.5f); }
+    internal static unsafe void Object3D_Material_SetDefaultRoughness(JalreRexCtrl* ctrl, float value) { EngineSet(ctrl, "OBJECT3D_MATERIAL_DefaultRoughness", value); }
+    internal static unsafe float Object3D_Material_GetDefaultMetallic(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", 0f); }
+    internal static unsafe void Object3D_Material_SetDefaultMetallic(JalreRexCtrl* ctrl, float value) { EngineSet(ctrl, "OBJECT3D_MATERIAL_DefaultMetallic", value); }
 
     // ---- transform: handle, move queue, restore ----
-    internal static unsafe float Object3D_Transform_GetTranslateOffset(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", 10f); }
-    internal static unsafe void Object3D_Transform_SetTranslateOffset(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", value); }
-    internal static unsafe float Object3D_Transform_GetRotationOffset(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "OBJECT3D_TRANSFORM_RotationOffset", 90f); }
-    internal static unsafe void Object3D_Transform_SetRotationOffset(JalreRexCtrl* ctrl, float value) { EngineSet((long)ctrl, "OBJECT3D_TRANSFORM_RotationOffset", value); }
+    internal static unsafe float Object3D_Transform_GetTranslateOffset(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", 10f); }
+    internal static unsafe void Object3D_Transform_SetTranslateOffset(JalreRexCtrl* ctrl, float value) { EngineSet(ctrl, "OBJECT3D_TRANSFORM_TranslateOffset", value); }
+    internal static unsafe float Object3D_Transform_GetRotationOffset(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "OBJECT3D_TRANSFORM_RotationOffset", 90f); }
+    internal static unsafe void Object3D_Transform_SetRotationOffset(JalreRexCtrl* ctrl, float value) { EngineSet(ctrl, "OBJECT3D_TRANSFORM_RotationOffset", value); }
 
     /// <summary>Resets the handle (off, no pivot).</summary>
     internal static unsafe void Object3D_Transform_ResetHandle(OPENGL_HANDLE3D* handle)
@@ -313,7 +313,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The next osnap pick sets the handle pivot.</summary>
-    internal static unsafe void Object3D_Transform_SetHandlePivotByOsnap(OBJECT3D_TRANSFORM* transform) { EngineSet((long)transform, "OBJECT3D_TRANSFORM_PivotByOsnap", true); }
+    internal static unsafe void Object3D_Transform_SetHandlePivotByOsnap(OBJECT3D_TRANSFORM* transform) { EngineSet(transform, "OBJECT3D_TRANSFORM_PivotByOsnap", true); }
 
     /// <summary>Ends a running transform: the move queue is dropped.</summary>
     internal static unsafe void Object3D_Transform_End(OBJECT3D_TRANSFORM* transform)
@@ -380,11 +380,11 @@ internal unsafe partial class Module1
 
     internal static unsafe void Object3D_MoveBody_Enable(OBJECT3D_MOVE_BODY* mb, bool enable, bool kind)
     {
-        EngineSet((long)mb, "OBJECT3D_MOVE_BODY_Enable", enable);
-        EngineSet((long)mb, "OBJECT3D_MOVE_BODY_Kind", kind);
+        EngineSet(mb, "OBJECT3D_MOVE_BODY_Enable", enable);
+        EngineSet(mb, "OBJECT3D_MOVE_BODY_Kind", kind);
     }
 
-    internal static unsafe void Object3D_MoveBody_EnableCustomPlane(OBJECT3D_MOVE_BODY* mb, bool enable) { EngineSet((long)mb, "OBJECT3D_MOVE_BODY_CustomPlane", enable); }
+    internal static unsafe void Object3D_MoveBody_EnableCustomPlane(OBJECT3D_MOVE_BODY* mb, bool enable) { EngineSet(mb, "OBJECT3D_MOVE_BODY_CustomPlane", enable); }
 
     internal static unsafe void Object3D_MoveBody_AddGrip(OBJECT3D_MOVE_BODY* mb, int index, bool enable)
     {

@@ -243,33 +243,33 @@ internal partial class Module1
     }
 
     // --- The view's review options.
-    internal static unsafe void View_SetReviewEnableSelection(CRMViewerCtrl* view, bool enable) { EngineSet((long)view, "REVIEW_EnableSelection", enable); }
-    internal static unsafe void View_SetReviewEnableArrowSelection(CRMViewerCtrl* view, bool enable) { EngineSet((long)view, "REVIEW_EnableArrowSelection", enable); }
-    internal static unsafe bool View_GetNoteTextBackgroundTransparent(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextBackgroudTransparent", false); }
-    internal static unsafe void View_SetNoteTextBackgroundTransparent(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_TextBackgroudTransparent", value); }
-    internal static unsafe bool View_GetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", false); }
-    internal static unsafe void View_SetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", value); }
-    internal static unsafe void View_SetNotePlaneDirection(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_PlaneDirection", value); }
-    internal static unsafe uint View_GetNoteFontColor(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_FontColor", 0u); }
-    internal static unsafe void View_SetNoteFontColor(CRMViewerCtrl* view, uint value) { EngineSet((long)view, "REVIEW_NOTE_FontColor", value); }
-    internal static unsafe uint View_GetNoteTextBoxLineColor(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextBoxLineColor", 0u); }
-    internal static unsafe void View_SetNoteTextBoxLineColor(CRMViewerCtrl* view, uint value) { EngineSet((long)view, "REVIEW_NOTE_TextBoxLineColor", value); }
-    internal static unsafe int View_GetNoteFontSize(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_FontSize", 14); }
-    internal static unsafe void View_SetNoteFontSize(CRMViewerCtrl* view, int value) { EngineSet((long)view, "REVIEW_NOTE_FontSize", value); }
-    internal static unsafe int View_GetNoteBackgroundBoxSmooth(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_BackgroundBoxSmooth", 0); }
-    internal static unsafe void View_SetNoteBackgroundBoxSmooth(CRMViewerCtrl* view, int value) { EngineSet((long)view, "REVIEW_NOTE_BackgroundBoxSmooth", value); }
-    internal static unsafe int View_GetNoteTextHAlignDefault(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_TextHAlignDefaultValue", 1); }
-    internal static unsafe void View_SetNoteTextHAlignDefault(CRMViewerCtrl* view, int value) { EngineSet((long)view, "REVIEW_NOTE_TextHAlignDefaultValue", value); }
-    internal static unsafe float View_GetNoteLineWidth(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_LineWidth", 1f); }
-    internal static unsafe void View_SetNoteLineWidth(CRMViewerCtrl* view, float value) { EngineSet((long)view, "REVIEW_NOTE_LineWidth", value); }
-    internal static unsafe float View_GetNoteArrowWidth(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_ArrowWidth", 1f); }
-    internal static unsafe void View_SetNoteArrowWidth(CRMViewerCtrl* view, float value) { EngineSet((long)view, "REVIEW_NOTE_ArrowWidth", value); }
-    internal static unsafe bool View_GetNoteRepeatMode(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_NOTE_RepeatMode", true); }
-    internal static unsafe void View_SetNoteRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_NOTE_RepeatMode", value); }
-    internal static unsafe bool View_GetMeasureRepeatMode(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_MEASURE_RepeatMode", true); }
-    internal static unsafe void View_SetMeasureRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_MEASURE_RepeatMode", value); }
-    internal static unsafe bool View_GetSymbolRepeatMode(CRMViewerCtrl* view) { return EngineGet((long)view, "REVIEW_SMYBOL_RepeatMode", true); }
-    internal static unsafe void View_SetSymbolRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet((long)view, "REVIEW_SMYBOL_RepeatMode", value); }
+    internal static unsafe void View_SetReviewEnableSelection(CRMViewerCtrl* view, bool enable) { EngineSet(view, "REVIEW_EnableSelection", enable); }
+    internal static unsafe void View_SetReviewEnableArrowSelection(CRMViewerCtrl* view, bool enable) { EngineSet(view, "REVIEW_EnableArrowSelection", enable); }
+    internal static unsafe bool View_GetNoteTextBackgroundTransparent(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_TextBackgroudTransparent", false); }
+    internal static unsafe void View_SetNoteTextBackgroundTransparent(CRMViewerCtrl* view, bool value) { EngineSet(view, "REVIEW_NOTE_TextBackgroudTransparent", value); }
+    internal static unsafe bool View_GetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", false); }
+    internal static unsafe void View_SetNoteTextBackgroundTransparentRectangle(CRMViewerCtrl* view, bool value) { EngineSet(view, "REVIEW_NOTE_TextBackgroudTransparentRectangle", value); }
+    internal static unsafe void View_SetNotePlaneDirection(CRMViewerCtrl* view, bool value) { EngineSet(view, "REVIEW_NOTE_PlaneDirection", value); }
+    internal static unsafe uint View_GetNoteFontColor(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_FontColor", 0u); }
+    internal static unsafe void View_SetNoteFontColor(CRMViewerCtrl* view, uint value) { EngineSet(view, "REVIEW_NOTE_FontColor", value); }
+    internal static unsafe uint View_GetNoteTextBoxLineColor(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_TextBoxLineColor", 0u); }
+    internal static unsafe void View_SetNoteTextBoxLineColor(CRMViewerCtrl* view, uint value) { EngineSet(view, "REVIEW_NOTE_TextBoxLineColor", value); }
+    internal static unsafe int View_GetNoteFontSize(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_FontSize", 14); }
+    internal static unsafe void View_SetNoteFontSize(CRMViewerCtrl* view, int value) { EngineSet(view, "REVIEW_NOTE_FontSize", value); }
+    internal static unsafe int View_GetNoteBackgroundBoxSmooth(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_BackgroundBoxSmooth", 0); }
+    internal static unsafe void View_SetNoteBackgroundBoxSmooth(CRMViewerCtrl* view, int value) { EngineSet(view, "REVIEW_NOTE_BackgroundBoxSmooth", value); }
+    internal static unsafe int View_GetNoteTextHAlignDefault(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_TextHAlignDefaultValue", 1); }
+    internal static unsafe void View_SetNoteTextHAlignDefault(CRMViewerCtrl* view, int value) { EngineSet(view, "REVIEW_NOTE_TextHAlignDefaultValue", value); }
+    internal static unsafe float View_GetNoteLineWidth(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_LineWidth", 1f); }
+    internal static unsafe void View_SetNoteLineWidth(CRMViewerCtrl* view, float value) { EngineSet(view, "REVIEW_NOTE_LineWidth", value); }
+    internal static unsafe float View_GetNoteArrowWidth(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_ArrowWidth", 1f); }
+    internal static unsafe void View_SetNoteArrowWidth(CRMViewerCtrl* view, float value) { EngineSet(view, "REVIEW_NOTE_ArrowWidth", value); }
+    internal static unsafe bool View_GetNoteRepeatMode(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_NOTE_RepeatMode", true); }
+    internal static unsafe void View_SetNoteRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet(view, "REVIEW_NOTE_RepeatMode", value); }
+    internal static unsafe bool View_GetMeasureRepeatMode(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_MEASURE_RepeatMode", true); }
+    internal static unsafe void View_SetMeasureRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet(view, "REVIEW_MEASURE_RepeatMode", value); }
+    internal static unsafe bool View_GetSymbolRepeatMode(CRMViewerCtrl* view) { return EngineGet(view, "REVIEW_SMYBOL_RepeatMode", true); }
+    internal static unsafe void View_SetSymbolRepeatMode(CRMViewerCtrl* view, bool value) { EngineSet(view, "REVIEW_SMYBOL_RepeatMode", value); }
 
     /// <summary>
     /// The review drawing style the wrapper writes by offset: text size (int, 0x30), text shadow
@@ -328,7 +328,7 @@ internal partial class Module1
     }
 
     /// <summary>Starts box selection of reviews.</summary>
-    internal static unsafe void Review_SelectBox(SCRMCAD3D_REVIEWS* reviews) { EngineSet((long)reviews, "REVIEW_SelectBox", true); }
+    internal static unsafe void Review_SelectBox(SCRMCAD3D_REVIEWS* reviews) { EngineSet(reviews, "REVIEW_SelectBox", true); }
     internal static unsafe bool Review_IsChanged(SCRMCAD3D_REVIEWS* reviews) { EngineState e = Engine(reviews); return e != null && e.ReviewsChanged; }
     internal static unsafe void Review_SetEnableSelect(SCRMCAD3D_REVIEWS* reviews, int id, bool enable) { ReviewItem r = ReviewOf(reviews, id); if (r != null) r.EnableSelect = enable; }
     internal static unsafe bool Review_GetEnableSelect(SCRMCAD3D_REVIEWS* reviews, int id) { ReviewItem r = ReviewOf(reviews, id); return r != null && r.EnableSelect; }
@@ -371,8 +371,8 @@ internal partial class Module1
     internal static unsafe void Review_UserView_Clear(SCRMCAD3D_USERVIEWS* userViews) { EngineState e = Engine(userViews); if (e != null) e.ReviewUserViews.Clear(); }
 
     // --- Review drawing: the tool of a kind, and the drawn items (reviews of ReviewKindDraw).
-    internal static unsafe void Review_Draw_Add(SCRMCAD3D_REVIEW_DRAW* draw, int kind) { EngineSet((long)draw, "REVIEW_DRAW_Kind", kind); }
-    internal static unsafe void Review_Draw_Exit(SCRMCAD3D_REVIEW_DRAW* draw) { EngineSet((long)draw, "REVIEW_DRAW_Kind", -1); }
+    internal static unsafe void Review_Draw_Add(SCRMCAD3D_REVIEW_DRAW* draw, int kind) { EngineSet(draw, "REVIEW_DRAW_Kind", kind); }
+    internal static unsafe void Review_Draw_Exit(SCRMCAD3D_REVIEW_DRAW* draw) { EngineSet(draw, "REVIEW_DRAW_Kind", -1); }
 
     internal static unsafe void Review_Draw_DeleteSelected(SCRMCAD3D_REVIEW_DRAW* draw)
     {
@@ -413,11 +413,11 @@ internal partial class Module1
     }
 
     /// <summary>Cancels the measure command in progress (no points are picked in the stand-in).</summary>
-    internal static unsafe void Measure_CancelStep(REVIEW_ANIMATION_AND_MEASURE* measure) { EngineSet((long)measure, "MEASURE_Command", null); }
-    internal static unsafe bool Measure_Style_GetBackgroundTransparent(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_BackgroundTransparent", false); }
-    internal static unsafe void Measure_Style_SetBackgroundTransparent(REVIEW_ANIMATION_AND_MEASURE* measure, bool value) { EngineSet((long)measure, "MEASURE_Style_BackgroundTransparent", value); }
-    internal static unsafe uint Measure_Style_GetFontColor(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontColor", 0xFFu); }
-    internal static unsafe int Measure_Style_GetFontSize(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet((long)measure, "MEASURE_Style_FontSize", 14); }
+    internal static unsafe void Measure_CancelStep(REVIEW_ANIMATION_AND_MEASURE* measure) { EngineSet(measure, "MEASURE_Command", null); }
+    internal static unsafe bool Measure_Style_GetBackgroundTransparent(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet(measure, "MEASURE_Style_BackgroundTransparent", false); }
+    internal static unsafe void Measure_Style_SetBackgroundTransparent(REVIEW_ANIMATION_AND_MEASURE* measure, bool value) { EngineSet(measure, "MEASURE_Style_BackgroundTransparent", value); }
+    internal static unsafe uint Measure_Style_GetFontColor(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet(measure, "MEASURE_Style_FontColor", 0xFFu); }
+    internal static unsafe int Measure_Style_GetFontSize(REVIEW_ANIMATION_AND_MEASURE* measure) { return EngineGet(measure, "MEASURE_Style_FontSize", 14); }
     internal static void Measure_Style_SetFontSize(int document, int size) { EngineSet(document, "MEASURE_Style_FontSize", size); }
     internal static float Measure_Style_GetLineWidth(int document) { return EngineGet(document, "MEASURE_Style_LineWidth", 1f); }
     internal static void Measure_Style_SetLineWidth(int document, float width) { EngineSet(document, "MEASURE_Style_LineWidth", width); }

@@ -201,22 +201,22 @@ internal partial class Module1
 
     /// <summary>Pivot: 0 the model centre (reset), 1 the selected nodes' centre, 2 the custom selected nodes' centre.</summary>
     internal static void VIEW_CONTROL_ResetPivotPosition(int core) { EngineSet(core, "VIEW_PivotMode", 0); }
-    internal static unsafe void JalreRexCtrl_SetPivotPosition(JalreRexCtrl* ctrl, int mode) { EngineSet((long)ctrl, "VIEW_PivotMode", mode); }
+    internal static unsafe void JalreRexCtrl_SetPivotPosition(JalreRexCtrl* ctrl, int mode) { EngineSet(ctrl, "VIEW_PivotMode", mode); }
     internal static void VIEW_INERTIA_CancelInertiaMove(int inertia, bool render) { EngineSet(inertia, "VIEW_InertiaMoving", false); }
-    internal static unsafe void JalreRexCtrl_SetGLFocus(JalreRexCtrl* ctrl) { EngineSet((long)ctrl, "VIEW_GLFocus", true); }
+    internal static unsafe void JalreRexCtrl_SetGLFocus(JalreRexCtrl* ctrl) { EngineSet(ctrl, "VIEW_GLFocus", true); }
 
     // ---- shader effects, edges, crop blur, PMI ----
-    internal static unsafe void JalreRexCtrl_ModelShaderEffect(JalreRexCtrl* ctrl, int type) { EngineSet((long)ctrl, "VIEW_ModelShaderEffect", type); }
+    internal static unsafe void JalreRexCtrl_ModelShaderEffect(JalreRexCtrl* ctrl, int type) { EngineSet(ctrl, "VIEW_ModelShaderEffect", type); }
 
     internal static unsafe void JalreRexCtrl_RenderShaderEffect(JalreRexCtrl* ctrl, bool environmentLight, bool floorShadow, bool planeReflection,
         bool ambientOcclusion, bool silhouetteEdge, bool realtimeShadow, bool faxx, bool cropBlur)
     {
-        EngineSet((long)ctrl, "VIEW_RenderShaderEffect", new[] { environmentLight, floorShadow, planeReflection, ambientOcclusion, silhouetteEdge, realtimeShadow, faxx, cropBlur });
+        EngineSet(ctrl, "VIEW_RenderShaderEffect", new[] { environmentLight, floorShadow, planeReflection, ambientOcclusion, silhouetteEdge, realtimeShadow, faxx, cropBlur });
     }
 
-    internal static unsafe void JalreRexCtrl_SetFadeoutRatioPreset(JalreRexCtrl* ctrl, int preset) { EngineSet((long)ctrl, "VIEW_FadeoutRatioPreset", preset); }
-    internal static unsafe void JalreRexCtrl_SetSilhouetteEdgeWidth(JalreRexCtrl* ctrl, float width) { EngineSet((long)ctrl, "VIEW_SilhouetteEdgeWidth", width); }
-    internal static unsafe float JalreRexCtrl_GetSilhouetteEdgeWidth(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "VIEW_SilhouetteEdgeWidth", 1.5f); }
+    internal static unsafe void JalreRexCtrl_SetFadeoutRatioPreset(JalreRexCtrl* ctrl, int preset) { EngineSet(ctrl, "VIEW_FadeoutRatioPreset", preset); }
+    internal static unsafe void JalreRexCtrl_SetSilhouetteEdgeWidth(JalreRexCtrl* ctrl, float width) { EngineSet(ctrl, "VIEW_SilhouetteEdgeWidth", width); }
+    internal static unsafe float JalreRexCtrl_GetSilhouetteEdgeWidth(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "VIEW_SilhouetteEdgeWidth", 1.5f); }
 
     internal static unsafe void JalreRexCtrl_SetUseNodeCustomSilhouetteEdgeColorClear(JalreRexCtrl* ctrl)
     {
@@ -224,15 +224,15 @@ internal partial class Module1
         if (e != null) e.Set("VIEW_NodeCustomSilhouetteEdgeColors", new Dictionary<int, uint>());
     }
 
-    internal static unsafe void JalreRexCtrl_SetCropBlurBackgroundRatio(JalreRexCtrl* ctrl, float ratio) { EngineSet((long)ctrl, "VIEW_CropBlurBackgroundRatio", ratio); }
-    internal static unsafe float JalreRexCtrl_GetCropBlurBackgroundRatio(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "VIEW_CropBlurBackgroundRatio", 0.5f); }
+    internal static unsafe void JalreRexCtrl_SetCropBlurBackgroundRatio(JalreRexCtrl* ctrl, float ratio) { EngineSet(ctrl, "VIEW_CropBlurBackgroundRatio", ratio); }
+    internal static unsafe float JalreRexCtrl_GetCropBlurBackgroundRatio(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "VIEW_CropBlurBackgroundRatio", 0.5f); }
     internal static unsafe void JalreRexCtrl_SetCropBlurArea(JalreRexCtrl* ctrl, float xMin, float yMin, float xMax, float yMax)
     {
-        EngineSet((long)ctrl, "VIEW_CropBlurArea", new[] { xMin, yMin, xMax, yMax });
+        EngineSet(ctrl, "VIEW_CropBlurArea", new[] { xMin, yMin, xMax, yMax });
     }
-    internal static unsafe void JalreRexCtrl_ReverseCropBlur(JalreRexCtrl* ctrl) { EngineSet((long)ctrl, "VIEW_CropBlurReversed", !EngineGet((long)ctrl, "VIEW_CropBlurReversed", false)); }
+    internal static unsafe void JalreRexCtrl_ReverseCropBlur(JalreRexCtrl* ctrl) { EngineSet(ctrl, "VIEW_CropBlurReversed", !EngineGet(ctrl, "VIEW_CropBlurReversed", false)); }
 
-    internal static unsafe uint JalreRexCtrl_GetPMICustomColor(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "PMI_CustomColor", 0xFFFF0000u); }
+    internal static unsafe uint JalreRexCtrl_GetPMICustomColor(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "PMI_CustomColor", 0xFFFF0000u); }
 
     // ---- cursor (user32 stand-ins: the current cursor is kept) ----
     /// <summary>The cursor that SetCursor last set on this thread (a LoadCursorW handle: the resource id); per thread, as a
@@ -249,14 +249,14 @@ internal partial class Module1
     }
 
     /// <summary>1 normal (hand), 2 zoom, 3 select all, 4 select part, 5 good/bad.</summary>
-    internal static unsafe int JalreRexCtrl_GetCursorState(JalreRexCtrl* ctrl) { return EngineGet((long)ctrl, "VIEW_CursorState", 1); }
+    internal static unsafe int JalreRexCtrl_GetCursorState(JalreRexCtrl* ctrl) { return EngineGet(ctrl, "VIEW_CursorState", 1); }
 
-    internal static unsafe void JalreRexCtrl_SetMouseSelectMode(JalreRexCtrl* ctrl) { EngineSet((long)ctrl, "VIEW_CursorState", 3); }
+    internal static unsafe void JalreRexCtrl_SetMouseSelectMode(JalreRexCtrl* ctrl) { EngineSet(ctrl, "VIEW_CursorState", 3); }
 
     internal static unsafe void JalreRexCtrl_SetSelectionTopology(JalreRexCtrl* ctrl, int topology)
     {
-        EngineSet((long)ctrl, "VIEW_SelectionTopology", topology);
-        EngineSet((long)ctrl, "VIEW_CursorState", topology == 0 ? 3 : 4);
+        EngineSet(ctrl, "VIEW_SelectionTopology", topology);
+        EngineSet(ctrl, "VIEW_CursorState", topology == 0 ? 3 : 4);
     }
 
     // ---- background rendering, ghost, wire box, selected node edge, marine axis, x-ray ----
@@ -266,7 +266,7 @@ internal partial class Module1
     {
         EngineSet(core, "VIEW_BackgroundRenderingFBOSize", new[] { width, height });
     }
-    internal static unsafe bool View_GetBackgroundRenderingMode(CRMViewerCtrl* view) { return EngineGet((long)view, "VIEW_BackgroundRenderingMode", false); }
+    internal static unsafe bool View_GetBackgroundRenderingMode(CRMViewerCtrl* view) { return EngineGet(view, "VIEW_BackgroundRenderingMode", false); }
 
     /// <summary>Ghost view toggles: this says whether the next state is on.</summary>
     internal static bool VIEW_CONTROL_GhostView(int core) { return Engine(core) != null && !EngineGet(core, "VIEW_Ghost", false); }
@@ -322,7 +322,7 @@ internal partial class Module1
     {
         int[] items = new int[Math.Max(0, count)];
         for (int i = 0; i < items.Length; i++) items[i] = index[i];
-        EngineSet((long)mini, "VIEW_MiniView_Objects", items);
+        EngineSet(mini, "VIEW_MiniView_Objects", items);
     }
 
     private static unsafe void ViewMiniButton(void* mini, int button, int x, int y)
@@ -355,8 +355,8 @@ internal partial class Module1
     }
 
     // ---- mold lines ----
-    internal static unsafe void CDSMEMountSimul_ShowFlatnessHoleFlow(CDSMEMountSimul* mold, bool show) { EngineSet((long)mold, "VIEW_Mold_ShowMoldLine", show); }
-    internal static unsafe bool CDSMEMountSimul_GetVisibleFlatnessHoleFlow(CDSMEMountSimul* mold) { return EngineGet((long)mold, "VIEW_Mold_ShowMoldLine", false); }
+    internal static unsafe void CDSMEMountSimul_ShowFlatnessHoleFlow(CDSMEMountSimul* mold, bool show) { EngineSet(mold, "VIEW_Mold_ShowMoldLine", show); }
+    internal static unsafe bool CDSMEMountSimul_GetVisibleFlatnessHoleFlow(CDSMEMountSimul* mold) { return EngineGet(mold, "VIEW_Mold_ShowMoldLine", false); }
 
     internal static unsafe void CDSMEMountSimul_SetVisibleFlatnessHoleFlowSegment(CDSMEMountSimul* mold, int nodeId, int order, bool show)
     {
@@ -390,11 +390,11 @@ internal partial class Module1
 
     // ---- avatar ----
     internal static void COpenGLViewer_UsePerspectiveBeforeAvatarMode(int core, bool use) { EngineSet(core, "VIEW_AVATAR_PerspectiveBefore", use); }
-    internal static unsafe void CRMAvatarMan_ResetAvatarIndex(CRMAvatarMan* man) { EngineSet((long)man, "VIEW_AVATAR_Index", EngineGet((long)man, "VIEW_WALK_AVATAR_MODEL", 0)); }
+    internal static unsafe void CRMAvatarMan_ResetAvatarIndex(CRMAvatarMan* man) { EngineSet(man, "VIEW_AVATAR_Index", EngineGet(man, "VIEW_WALK_AVATAR_MODEL", 0)); }
     internal static void COpenGLAvatar_SetVisible(int core, bool visible) { EngineSet(core, "VIEW_AVATAR_Show", visible); }
     internal static bool COpenGLAvatar_IsVisible(int core) { return EngineGet(core, "VIEW_AVATAR_Show", false); }
     internal static void COpenGLAvatar_ResetTextures(int core) { EngineSet(core, "VIEW_AVATAR_TextureResets", EngineGet(core, "VIEW_AVATAR_TextureResets", 0) + 1); }
-    internal static unsafe void COpenGLAvatar_ReleaseCollision(COpenGLAvatar* avatar) { EngineSet((long)avatar, "VIEW_AVATAR_Collision", false); }
+    internal static unsafe void COpenGLAvatar_ReleaseCollision(COpenGLAvatar* avatar) { EngineSet(avatar, "VIEW_AVATAR_Collision", false); }
 
     /// <summary>Takes off one equipment item, or all of them for -1.</summary>
     internal static unsafe void COpenGLAvatar_ReleaseEquipment(COpenGLAvatar* avatar, int id)
@@ -461,59 +461,59 @@ internal partial class Module1
     }
 
     // ---- view settings read and written through the view (m_pView) ----
-    internal static unsafe bool View_GetEnableBKSkyBox(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EanbleBKSkyBox", false); }
-    internal static unsafe void View_SetEnableBKSkyBox(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EanbleBKSkyBox", on); }
-    internal static unsafe bool View_GetEnableOcean(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EanbleOcean", false); }
-    internal static unsafe void View_SetEnableOcean(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EanbleOcean", on); }
-    internal static unsafe float View_GetOceanHeight(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_OceanHeight", 0f); }
-    internal static unsafe void View_SetOceanHeight(CRMViewerCtrl* v, float height) { EngineSet((long)v, "VIEW_OceanHeight", height); }
-    internal static unsafe bool View_GetEnableOceanHeightAuto(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EanbleOceanHeightAuto", false); }
-    internal static unsafe void View_SetEnableOceanHeightAuto(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EanbleOceanHeightAuto", on); }
-    internal static unsafe bool View_GetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_EnableBoxSelectionFrontObjectOnly", false); }
-    internal static unsafe void View_SetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_EnableBoxSelectionFrontObjectOnly", on); }
-    internal static unsafe int View_GetXRayColorType(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_XRAY_ColorType", 0); }
-    internal static unsafe void View_SetXRayColorType(CRMViewerCtrl* v, int type) { EngineSet((long)v, "VIEW_XRAY_ColorType", type); }
-    internal static unsafe bool View_GetWalkLockZ(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_LockZ", true); }
-    internal static unsafe void View_SetWalkLockZ(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_LockZ", on); }
-    internal static unsafe bool View_GetWalkLockZAngleRange(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_LockZAngleRange", true); }
-    internal static unsafe void View_SetWalkLockZAngleRange(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_LockZAngleRange", on); }
+    internal static unsafe bool View_GetEnableBKSkyBox(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_EanbleBKSkyBox", false); }
+    internal static unsafe void View_SetEnableBKSkyBox(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_EanbleBKSkyBox", on); }
+    internal static unsafe bool View_GetEnableOcean(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_EanbleOcean", false); }
+    internal static unsafe void View_SetEnableOcean(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_EanbleOcean", on); }
+    internal static unsafe float View_GetOceanHeight(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_OceanHeight", 0f); }
+    internal static unsafe void View_SetOceanHeight(CRMViewerCtrl* v, float height) { EngineSet(v, "VIEW_OceanHeight", height); }
+    internal static unsafe bool View_GetEnableOceanHeightAuto(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_EanbleOceanHeightAuto", false); }
+    internal static unsafe void View_SetEnableOceanHeightAuto(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_EanbleOceanHeightAuto", on); }
+    internal static unsafe bool View_GetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_EnableBoxSelectionFrontObjectOnly", false); }
+    internal static unsafe void View_SetEnableBoxSelectionFrontObjectOnly(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_EnableBoxSelectionFrontObjectOnly", on); }
+    internal static unsafe int View_GetXRayColorType(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_XRAY_ColorType", 0); }
+    internal static unsafe void View_SetXRayColorType(CRMViewerCtrl* v, int type) { EngineSet(v, "VIEW_XRAY_ColorType", type); }
+    internal static unsafe bool View_GetWalkLockZ(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_LockZ", true); }
+    internal static unsafe void View_SetWalkLockZ(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_LockZ", on); }
+    internal static unsafe bool View_GetWalkLockZAngleRange(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_LockZAngleRange", true); }
+    internal static unsafe void View_SetWalkLockZAngleRange(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_LockZAngleRange", on); }
     /// <summary>Walk speed in millimetres a second (the wrapper shows metres).</summary>
-    internal static unsafe float View_GetWalkSpeed(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_Speed", 1000f); }
-    internal static unsafe void View_SetWalkSpeed(CRMViewerCtrl* v, float speed) { EngineSet((long)v, "VIEW_WALK_Speed", speed); }
+    internal static unsafe float View_GetWalkSpeed(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_Speed", 1000f); }
+    internal static unsafe void View_SetWalkSpeed(CRMViewerCtrl* v, float speed) { EngineSet(v, "VIEW_WALK_Speed", speed); }
     /// <summary>Turn speed in degrees a second.</summary>
-    internal static unsafe float View_GetWalkAngularSpeed(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AngularSpeed", 30f); }
-    internal static unsafe void View_SetWalkAngularSpeed(CRMViewerCtrl* v, float speed) { EngineSet((long)v, "VIEW_WALK_AngularSpeed", speed); }
-    internal static unsafe float View_GetWalkHeight(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_Height", 1700f); }
-    internal static unsafe void View_SetWalkHeight(CRMViewerCtrl* v, float height) { EngineSet((long)v, "VIEW_WALK_Height", height); }
-    internal static unsafe float View_GetWalkCollisionRadius(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_CollisionRadius", 300f); }
-    internal static unsafe void View_SetWalkCollisionRadius(CRMViewerCtrl* v, float radius) { EngineSet((long)v, "VIEW_WALK_CollisionRadius", radius); }
-    internal static unsafe float View_GetWalkBowWalkHeight(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_BowWalkHeight", 1200f); }
-    internal static unsafe void View_SetWalkBowWalkHeight(CRMViewerCtrl* v, float height) { EngineSet((long)v, "VIEW_WALK_BowWalkHeight", height); }
-    internal static unsafe int View_GetWalkAvatarModel(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AVATAR_MODEL", 0); }
-    internal static unsafe void View_SetWalkAvatarModel(CRMViewerCtrl* v, int model) { EngineSet((long)v, "VIEW_WALK_AVATAR_MODEL", model); }
-    internal static unsafe bool View_GetWalkAvatarUseCollision(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarUseCollision", false); }
-    internal static unsafe void View_SetWalkAvatarUseCollision(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarUseCollision", on); }
-    internal static unsafe bool View_GetWalkAvatarUseGravity(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarUseGravity", false); }
-    internal static unsafe void View_SetWalkAvatarUseGravity(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarUseGravity", on); }
-    internal static unsafe bool View_GetWalkAvatarUseBowWalk(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarUseBowWalk", false); }
-    internal static unsafe void View_SetWalkAvatarUseBowWalk(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarUseBowWalk", on); }
-    internal static unsafe bool View_GetWalkAvatarCollisionCylinder(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarCollisionCylinder", false); }
-    internal static unsafe void View_SetWalkAvatarCollisionCylinder(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarCollisionCylinder", on); }
-    internal static unsafe bool View_GetWalkAvatarAutoZoom(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarAutoZoom", false); }
-    internal static unsafe void View_SetWalkAvatarAutoZoom(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarAutoZoom", on); }
-    internal static unsafe bool View_GetWalkAvatarCameraMode(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_WALK_AvatarCameraMode", false); }
-    internal static unsafe void View_SetWalkAvatarCameraMode(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_WALK_AvatarCameraMode", on); }
-    internal static unsafe bool View_GetPerspectiveView(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_PerspectiveView", false); }
-    internal static unsafe void View_SetPerspectiveView(CRMViewerCtrl* v, bool on) { EngineSet((long)v, "VIEW_PerspectiveView", on); }
+    internal static unsafe float View_GetWalkAngularSpeed(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AngularSpeed", 30f); }
+    internal static unsafe void View_SetWalkAngularSpeed(CRMViewerCtrl* v, float speed) { EngineSet(v, "VIEW_WALK_AngularSpeed", speed); }
+    internal static unsafe float View_GetWalkHeight(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_Height", 1700f); }
+    internal static unsafe void View_SetWalkHeight(CRMViewerCtrl* v, float height) { EngineSet(v, "VIEW_WALK_Height", height); }
+    internal static unsafe float View_GetWalkCollisionRadius(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_CollisionRadius", 300f); }
+    internal static unsafe void View_SetWalkCollisionRadius(CRMViewerCtrl* v, float radius) { EngineSet(v, "VIEW_WALK_CollisionRadius", radius); }
+    internal static unsafe float View_GetWalkBowWalkHeight(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_BowWalkHeight", 1200f); }
+    internal static unsafe void View_SetWalkBowWalkHeight(CRMViewerCtrl* v, float height) { EngineSet(v, "VIEW_WALK_BowWalkHeight", height); }
+    internal static unsafe int View_GetWalkAvatarModel(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AVATAR_MODEL", 0); }
+    internal static unsafe void View_SetWalkAvatarModel(CRMViewerCtrl* v, int model) { EngineSet(v, "VIEW_WALK_AVATAR_MODEL", model); }
+    internal static unsafe bool View_GetWalkAvatarUseCollision(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AvatarUseCollision", false); }
+    internal static unsafe void View_SetWalkAvatarUseCollision(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_AvatarUseCollision", on); }
+    internal static unsafe bool View_GetWalkAvatarUseGravity(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AvatarUseGravity", false); }
+    internal static unsafe void View_SetWalkAvatarUseGravity(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_AvatarUseGravity", on); }
+    internal static unsafe bool View_GetWalkAvatarUseBowWalk(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AvatarUseBowWalk", false); }
+    internal static unsafe void View_SetWalkAvatarUseBowWalk(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_AvatarUseBowWalk", on); }
+    internal static unsafe bool View_GetWalkAvatarCollisionCylinder(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AvatarCollisionCylinder", false); }
+    internal static unsafe void View_SetWalkAvatarCollisionCylinder(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_AvatarCollisionCylinder", on); }
+    internal static unsafe bool View_GetWalkAvatarAutoZoom(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AvatarAutoZoom", false); }
+    internal static unsafe void View_SetWalkAvatarAutoZoom(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_AvatarAutoZoom", on); }
+    internal static unsafe bool View_GetWalkAvatarCameraMode(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_WALK_AvatarCameraMode", false); }
+    internal static unsafe void View_SetWalkAvatarCameraMode(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_WALK_AvatarCameraMode", on); }
+    internal static unsafe bool View_GetPerspectiveView(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_PerspectiveView", false); }
+    internal static unsafe void View_SetPerspectiveView(CRMViewerCtrl* v, bool on) { EngineSet(v, "VIEW_PerspectiveView", on); }
     /// <summary>Field of view in radians (the wrapper shows degrees).</summary>
-    internal static unsafe float View_GetFieldOfView(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_FOV", 0.7853982f); }
-    internal static unsafe void View_SetFieldOfView(CRMViewerCtrl* v, float fov) { EngineSet((long)v, "VIEW_FOV", fov); }
-    internal static unsafe uint View_GetBackgroundColor1(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_BACKGROUD_COLOR1", 0xFFFFFFFFu); }
-    internal static unsafe void View_SetBackgroundColor1(CRMViewerCtrl* v, uint color) { EngineSet((long)v, "VIEW_BACKGROUD_COLOR1", color); }
-    internal static unsafe uint View_GetBackgroundColor2(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_BACKGROUD_COLOR2", 0xFFA0B4C8u); }
-    internal static unsafe void View_SetBackgroundColor2(CRMViewerCtrl* v, uint color) { EngineSet((long)v, "VIEW_BACKGROUD_COLOR2", color); }
-    internal static unsafe int View_GetBackgroundMode(CRMViewerCtrl* v) { return EngineGet((long)v, "VIEW_BACKGROUD_MODE", 0); }
-    internal static unsafe void View_SetBackgroundMode(CRMViewerCtrl* v, COpenGLRenderBK.BK_TYPE mode) { EngineSet((long)v, "VIEW_BACKGROUD_MODE", (int)mode); }
+    internal static unsafe float View_GetFieldOfView(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_FOV", 0.7853982f); }
+    internal static unsafe void View_SetFieldOfView(CRMViewerCtrl* v, float fov) { EngineSet(v, "VIEW_FOV", fov); }
+    internal static unsafe uint View_GetBackgroundColor1(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_BACKGROUD_COLOR1", 0xFFFFFFFFu); }
+    internal static unsafe void View_SetBackgroundColor1(CRMViewerCtrl* v, uint color) { EngineSet(v, "VIEW_BACKGROUD_COLOR1", color); }
+    internal static unsafe uint View_GetBackgroundColor2(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_BACKGROUD_COLOR2", 0xFFA0B4C8u); }
+    internal static unsafe void View_SetBackgroundColor2(CRMViewerCtrl* v, uint color) { EngineSet(v, "VIEW_BACKGROUD_COLOR2", color); }
+    internal static unsafe int View_GetBackgroundMode(CRMViewerCtrl* v) { return EngineGet(v, "VIEW_BACKGROUD_MODE", 0); }
+    internal static unsafe void View_SetBackgroundMode(CRMViewerCtrl* v, COpenGLRenderBK.BK_TYPE mode) { EngineSet(v, "VIEW_BACKGROUD_MODE", (int)mode); }
 
     // ---- frame (grid) visibility that SetVisibleState sets ----
     internal static bool lca(int model) { return Engine(model) != null; }
