@@ -521,33 +521,33 @@ internal partial class Module1
     internal static void Frame_SetGridVisible(int model, bool visible) { EngineSet(model, "FRAME_GridShow", visible); }
 
     // ---- memalloc/memfree: native blocks in the low 2 GB, where the wrapper's int casts hold ----
-    private const int ViewHeapSize = 0x1000000;
-    private static unsafe byte* viewHeap;
-    private static int viewHeapNext, viewHeapLive;
+    private const int LowHeapSize = 0x1000000;
+    private static unsafe byte* lowHeap;
+    private static int lowHeapNext, lowHeapLive;
 
     [DllImport("libc", EntryPoint = "mmap")]
-    private static extern unsafe void* ViewHeapMap(void* address, UIntPtr length, int protection, int flags, int fd, IntPtr offset);
+    private static extern unsafe void* LowHeapMap(void* address, UIntPtr length, int protection, int flags, int fd, IntPtr offset);
 
     [DllImport("libc", EntryPoint = "munmap")]
-    private static extern unsafe int ViewHeapUnmap(void* address, UIntPtr length);
+    private static extern unsafe int LowHeapUnmap(void* address, UIntPtr length);
 
     /// <summary>Zeroed memory below 2 GB; the heap starts over when every block has been freed.</summary>
     internal static unsafe void* memalloc(uint size)
     {
         lock (engines)
         {
-            for (long hint = 0x08000000; viewHeap == null && hint < 0x80000000L; hint += ViewHeapSize)
+            for (long hint = 0x08000000; lowHeap == null && hint < 0x80000000L; hint += LowHeapSize)
             {
-                byte* block = (byte*)ViewHeapMap((void*)hint, (UIntPtr)ViewHeapSize, 3, 0x4022, -1, IntPtr.Zero);
-                if (block == (byte*)hint) viewHeap = block;
-                else if (block != (byte*)-1) ViewHeapUnmap(block, (UIntPtr)ViewHeapSize);
+                byte* block = (byte*)LowHeapMap((void*)hint, (UIntPtr)LowHeapSize, 3, 0x4022, -1, IntPtr.Zero);
+                if (block == (byte*)hint) lowHeap = block;
+                else if (block != (byte*)-1) LowHeapUnmap(block, (UIntPtr)LowHeapSize);
             }
-            int at = (viewHeapNext + 7) & ~7;
-            if (viewHeap == null || at + (long)size > ViewHeapSize) throw new OutOfMemoryException("memalloc: low heap is full");
-            viewHeapNext = at + (int)size;
-            viewHeapLive++;
-            for (int i = 0; i < size; i++) viewHeap[at + i] = 0;
-            return viewHeap + at;
+            int at = (lowHeapNext + 7) & ~7;
+            if (lowHeap == null || at + (long)size > LowHeapSize) throw new OutOfMemoryException("memalloc: low heap is full");
+            lowHeapNext = at + (int)size;
+            lowHeapLive++;
+            for (int i = 0; i < size; i++) lowHeap[at + i] = 0;
+            return lowHeap + at;
         }
     }
 
@@ -555,8 +555,8 @@ internal partial class Module1
     {
         lock (engines)
         {
-            if (block == null || viewHeapLive == 0) return;
-            if (--viewHeapLive == 0) viewHeapNext = 0;
+            if (block == null || lowHeapLive == 0) return;
+            if (--lowHeapLive == 0) lowHeapNext = 0;
         }
     }
 }
