@@ -90,9 +90,9 @@ internal unsafe partial class Module1
 
     /// <summary>SECTION_AddBox: six planes, plane k on axis k / 2 at its low (even k) or high end,
     /// facing direction k.</summary>
-    internal static unsafe int Section_AddBox(JalreRexCtrl* ctrl, bool partSection, float margine)
+    internal static unsafe int Section_AddBox(JalreRexCtrl* ctrl, bool partSection, float margin)
     {
-        return SectionAdd(ctrl, partSection, margine, 6, (i, p) => { p.Direction = i; p.Rate[i / 2] = i % 2; });
+        return SectionAdd(ctrl, partSection, margin, 6, (i, p) => { p.Direction = i; p.Rate[i / 2] = i % 2; });
     }
 
     /// <summary>SECTION_AddInBox: the six box planes, or three planes through the centre (one per axis).</summary>
