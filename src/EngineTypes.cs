@@ -240,7 +240,7 @@ internal unsafe struct CRMCad3DNode
 {
     /// <summary>Row of the node in the model tree (OBJECT3D_GetNodeIndex reads it at 0xC).</summary>
     [FieldOffset(0xC)] internal int m_nIndex;
-    /// <summary>The BstNode (or body) behind the tree node, read by Module1.14 at 16.</summary>
+    /// <summary>The BstNode (or body) behind the tree node, read by GetNodeHandle at 16.</summary>
     [FieldOffset(16)] internal int m_pNode;
     [FieldOffset(20)] internal int m_nNodeType;
     [FieldOffset(24)] internal int depth;
