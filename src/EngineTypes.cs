@@ -323,7 +323,7 @@ internal unsafe struct JalreRexCtrl
     [StructLayout(LayoutKind.Sequential, Size = 64)]
     internal struct CUSTOMGROUP
     {
-        internal PaddingBlock16 m_cSobelEdgeColor;
+        internal Color4f m_cSobelEdgeColor;
         internal int m_listNodeGroup;
     }
 }
@@ -331,7 +331,7 @@ internal unsafe struct JalreRexCtrl
 [StructLayout(LayoutKind.Sequential, Size = 20)]
 internal struct MEASURE_STYLE
 {
-    internal PaddingBlock16 m_cFontColor;
+    internal Color4f m_cFontColor;
     internal int m_nFontSize;
 }
 [NativeCppClass]
@@ -368,7 +368,7 @@ internal struct OPENGL_HANDLE3D
 internal struct OPENGL_NODE_GROUP
 {
     [FieldOffset(4)] internal int m_bUseSobelEdgeCustomColor;
-    [FieldOffset(8)] internal PaddingBlock16 m_cSobelEdgeCustomColor;
+    [FieldOffset(8)] internal Color4f m_cSobelEdgeCustomColor;
     [FieldOffset(24)] internal int m_nSobelEdgeType;
     [FieldOffset(28)] internal int m_nSobelEdgeWidthType;
 }

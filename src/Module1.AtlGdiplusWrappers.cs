@@ -725,10 +725,10 @@ internal partial class Module1
     internal static unsafe void DestroyFreePoints(std.FreePointsVector* self) {
         ClearFreePoints(self);
     }
-    internal static unsafe void ResetPaddingBlock64(PaddingBlock64* self) {
+    internal static unsafe void ResetMatrix4f(Matrix4f* self) {
         return;
     }
-    internal static unsafe void ResetPaddingBlock24(PaddingBlock24* self) {
+    internal static unsafe void ResetVector3d(Vector3d* self) {
         return;
     }
     internal static unsafe ushort* GetShortItemPtr(ATL.CategoryBuffer* self, int nIndex) {

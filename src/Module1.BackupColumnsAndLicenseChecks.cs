@@ -331,7 +331,7 @@ internal partial class Module1
 	/// Unpacks a 32-bit colour. Byte 0 goes to the first float, byte 1 to the second, byte 2 to the
 	/// third, and byte 3 to alpha, each scaled to 0..1.
 	/// </summary>
-	internal unsafe static PaddingBlock16* ColorFromArgb(PaddingBlock16* color, uint* c)
+	internal unsafe static Color4f* ColorFromArgb(Color4f* color, uint* c)
 	{
 		*(float*)color = (float)((double)((byte)(*c)) / 255.0);
 		*(float*)((byte*)color + 4L) = (float)((double)((byte)((ushort)(*c) >> 8)) / 255.0);
@@ -735,7 +735,7 @@ internal partial class Module1
 		Module1.TidyFloatVector(handle);
 	}
 
-	internal unsafe static PaddingBlock16* SetColorRgba(PaddingBlock16* color, float dr, float dg, float db, float da)
+	internal unsafe static Color4f* SetColorRgba(Color4f* color, float dr, float dg, float db, float da)
 	{
 		*(float*)color = dr;
 		*(float*)((byte*)color + 4L) = dg;
@@ -748,7 +748,7 @@ internal partial class Module1
 	/// Writes a 4x4 float matrix with a 16-byte stride per row. i walks the columns, and each of
 	/// the four writes puts 1 only on the diagonal.
 	/// </summary>
-	internal unsafe static void SetIdentityMatrix(PaddingBlock64* matrix)
+	internal unsafe static void SetIdentityMatrix(Matrix4f* matrix)
 	{
 		int i = 0;
 		do
@@ -762,7 +762,7 @@ internal partial class Module1
 		while (i < 4);
 	}
 
-	internal unsafe static PaddingBlock64* IdentityMatrix(PaddingBlock64* matrix)
+	internal unsafe static Matrix4f* IdentityMatrix(Matrix4f* matrix)
 	{
 		Module1.SetIdentityMatrix(matrix);
 		return matrix;

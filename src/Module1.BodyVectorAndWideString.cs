@@ -438,7 +438,7 @@ internal partial class Module1
 	/// The block's contents are always released. The 12-byte storage is freed only when bit 0 of
 	/// the flags is set, and the same pointer is returned in both cases.
 	/// </summary>
-	internal unsafe static void* DeleteReferenceBlock(std.CopyableValue12* block, uint flags)
+	internal unsafe static void* DeleteReferenceBlock(std.IntVector* block, uint flags)
 	{
 		ReleaseVector(block);
 		if ((flags & 1) != 0)
@@ -468,7 +468,7 @@ internal partial class Module1
 	/// When target and source are the same, nothing is copied. Otherwise the four floats are copied
 	/// one by one, and target is returned so calls can be chained.
 	/// </summary>
-	internal unsafe static PaddingBlock16* CopyVector4f(PaddingBlock16* target, PaddingBlock16* source)
+	internal unsafe static Color4f* CopyVector4f(Color4f* target, Color4f* source)
 	{
 		if (target != source)
 		{
@@ -626,7 +626,7 @@ internal partial class Module1
 	{
 		return (int*)*(int*)iterator;
 	}
-	internal unsafe static std.CopyTagBz* GetReferenceIntIterator(std.CopyableValue12* vector, std.CopyTagBz* iterator)
+	internal unsafe static std.CopyTagBz* GetReferenceIntIterator(std.IntVector* vector, std.CopyTagBz* iterator)
 	{
 		*(int*)iterator = *(int*)((nint)vector + 4);
 		return iterator;
@@ -636,7 +636,7 @@ internal partial class Module1
 		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
-	internal unsafe static std.CopyTagBz* GetReferenceIntIteratorBegin(std.CopyableValue12* vector, std.CopyTagBz* iterator)
+	internal unsafe static std.CopyTagBz* GetReferenceIntIteratorBegin(std.IntVector* vector, std.CopyTagBz* iterator)
 	{
 		*(int*)iterator = *(int*)vector;
 		return iterator;

@@ -869,7 +869,7 @@ internal partial class Module1
         }
         return data + _Off;
     }
-    internal static unsafe uint PackColorToUint2(PaddingBlock16* color)
+    internal static unsafe uint PackRgbToUint(Color4f* color)
     {
         // This is the inverse of SetColorFromPacked with alpha dropped. Components are truncated,
         // not rounded: 0.5 becomes 127. Each byte is masked, so 1.2 gives 306 & 255 = 50 rather
@@ -952,7 +952,7 @@ internal partial class Module1
     }
     internal static unsafe void DisposeMap(cfl.Vector4fList* list)
     {
-        ReleaseVector((CopyableValue12*)list);
+        ReleaseVector((IntVector*)list);
     }
     internal static unsafe std.MatrixNode* GetHeadOffset(std.MatrixNodePtr* nodePtr)
     {

@@ -15,7 +15,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int* CopyRangeForward(CopyableValue12* vector, int* _First, int* _Last, int* _Ptr)
+	internal unsafe static int* CopyRangeForward(IntVector* vector, int* _First, int* _Last, int* _Ptr)
 	{
 		// The byte distance between the two pointers is copied with memmove, so source and
 		// destination may overlap. The returned pointer is one past the last byte written.
@@ -120,7 +120,7 @@ internal partial class Module1
 		return (int**)((nint)container + 8);
 	}
 
-	internal unsafe static uint CountAllocatedElements(CopyableValue12* vector)
+	internal unsafe static uint CountAllocatedElements(IntVector* vector)
 	{
 		// Capacity in elements: the third slot minus the first, divided by 4 because elements are
 		// 4 bytes wide. For example, a distance of 40 bytes gives 10.
@@ -213,7 +213,7 @@ internal partial class Module1
 		return (Allocator2*)container;
 	}
 
-	internal unsafe static uint MaxSizeFromProxy(CopyableValue12* vector)
+	internal unsafe static uint MaxSizeFromProxy(IntVector* vector)
 	{
 		return 1073741823u;
 	}
@@ -295,14 +295,14 @@ internal partial class Module1
 		return (int**)container;
 	}
 
-	internal unsafe static uint CountElementsFromProxy(CopyableValue12* vector)
+	internal unsafe static uint CountElementsFromProxy(IntVector* vector)
 	{
 		// Element count in use: the second slot minus the first, shifted right by 2 for 4-byte
 		// elements.
 		return (uint)(*(int*)((nint)vector + 4) - *(int*)vector >> 2);
 	}
 
-	internal unsafe static void ResetEndToStart(CopyableValue12* vector)
+	internal unsafe static void ResetEndToStart(IntVector* vector)
 	{
 		*(int*)((nint)vector + 4) = *(int*)vector;
 	}
@@ -319,7 +319,7 @@ internal partial class Module1
 		return point;
 	}
 
-	internal unsafe static void NoOpInit(PaddingBlock16* block)
+	internal unsafe static void NoOpInit(Color4f* block)
 	{
 	}
 
@@ -436,7 +436,7 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void NoOpVectorRange(CopyableValue12* vector, int* _First, int* _Last)
+	internal unsafe static void NoOpVectorRange(IntVector* vector, int* _First, int* _Last)
 	{
 	}
 
@@ -530,7 +530,7 @@ internal partial class Module1
 	/// offset 4; this keeps the size equal to the one allocated, and with it the aligned or plain
 	/// path.
 	/// </summary>
-	internal unsafe static void ReleaseVector(CopyableValue12* vector)
+	internal unsafe static void ReleaseVector(IntVector* vector)
 	{
 		uint first = (uint)(*(int*)vector);
 		if (first != 0)
@@ -542,7 +542,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void ClearVector(CopyableValue12* vector)
+	internal unsafe static void ClearVector(IntVector* vector)
 	{
 		ReleaseVector(vector);
 	}
@@ -581,7 +581,7 @@ internal partial class Module1
 		return container;
 	}
 
-	internal unsafe static CopyableValue12* ZeroVectorProxy(CopyableValue12* vector)
+	internal unsafe static IntVector* ZeroVectorProxy(IntVector* vector)
 	{
 		*(int*)vector = 0;
 		*(int*)((nint)vector + 4) = 0;

@@ -1008,18 +1008,18 @@ internal partial class Module1
 		return *(float*)a;
 	}
 
-	internal static unsafe void ClearRangeStub(std.CopyableValue12* range, int* first, int* last)
+	internal static unsafe void ClearRangeStub(std.IntVector* range, int* first, int* last)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsInRange(std.CopyableValue12* range, int* _Ptr)
+	internal static unsafe bool IsInRange(std.IntVector* range, int* _Ptr)
 	{
 		// The range is half-open: the first pointer is included and the last is not.
 		return *(int**)range <= _Ptr && _Ptr < *(int**)((byte*)range + 4);
 	}
 
-	internal static unsafe uint CalculateNewCapacity(std.CopyableValue12* range, uint _Count)
+	internal static unsafe uint CalculateNewCapacity(std.IntVector* range, uint _Count)
 	{
 		// The byte distance between the pointers, divided by 4, gives a count of 4-byte elements.
 		var nOldSize = (uint)((*(int*)((byte*)range + 8) - *(int*)range) >> 2);
@@ -1041,7 +1041,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe uint GetIntVectorUnusedCapacity(std.CopyableValue12* range)
+	internal static unsafe uint GetIntVectorUnusedCapacity(std.IntVector* range)
 	{
 		// Counts the 4-byte elements between offsets 4 and 8. For example, a 40-byte gap gives 10.
 		return (uint)((*(int*)((byte*)range + 8) - *(int*)((byte*)range + 4)) >> 2);

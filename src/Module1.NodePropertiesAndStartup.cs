@@ -531,8 +531,8 @@ internal partial class Module1
 			*(float*)((nint)target2 + 4) = *(float*)((nint)source2 + 4);
 			*(float*)((nint)target2 + 8) = *(float*)((nint)source2 + 8);
 		}
-		PaddingBlock16* source3 = (PaddingBlock16*)((nint)other + 28);
-		PaddingBlock16* target3 = (PaddingBlock16*)((nint)a + 28);
+		Color4f* source3 = (Color4f*)((nint)other + 28);
+		Color4f* target3 = (Color4f*)((nint)a + 28);
 		if (target3 != source3)
 		{
 			*(float*)target3 = *(float*)source3;
@@ -540,8 +540,8 @@ internal partial class Module1
 			*(float*)((nint)target3 + 8) = *(float*)((nint)source3 + 8);
 			*(float*)((nint)target3 + 12) = *(float*)((nint)source3 + 12);
 		}
-		PaddingBlock16* source4 = (PaddingBlock16*)((nint)other + 44);
-		PaddingBlock16* target4 = (PaddingBlock16*)((nint)a + 44);
+		Color4f* source4 = (Color4f*)((nint)other + 44);
+		Color4f* target4 = (Color4f*)((nint)a + 44);
 		if (target4 != source4)
 		{
 			*(float*)target4 = *(float*)source4;
@@ -549,8 +549,8 @@ internal partial class Module1
 			*(float*)((nint)target4 + 8) = *(float*)((nint)source4 + 8);
 			*(float*)((nint)target4 + 12) = *(float*)((nint)source4 + 12);
 		}
-		PaddingBlock16* source5 = (PaddingBlock16*)((nint)other + 60);
-		PaddingBlock16* target5 = (PaddingBlock16*)((nint)a + 60);
+		Color4f* source5 = (Color4f*)((nint)other + 60);
+		Color4f* target5 = (Color4f*)((nint)a + 60);
 		if (target5 != source5)
 		{
 			*(float*)target5 = *(float*)source5;
@@ -576,7 +576,7 @@ internal partial class Module1
 	/// (cos, -sin) and row 1 is (sin, cos). For angle pi/2 this gives (0,-1) over (1,0). The angle
 	/// is in radians.
 	/// </summary>
-	internal static unsafe void SetRotationMatrix(PaddingBlock64* a, float angle)
+	internal static unsafe void SetRotationMatrix(Matrix4f* a, float angle)
 	{
 		SetIdentityMatrix(a);
 		*(float*)a = (float)Math.Cos(angle);
@@ -589,7 +589,7 @@ internal partial class Module1
 	/// <summary>
 	/// Only elements 12, 13 and 14 are written. The rest of the matrix is left as it was.
 	/// </summary>
-	internal static unsafe void SetTranslation(PaddingBlock64* a, float x, float y, float z)
+	internal static unsafe void SetTranslation(Matrix4f* a, float x, float y, float z)
 	{
 		*(float*)((nint)a + 48) = x;
 		*(float*)((nint)a + 52) = y;
@@ -612,7 +612,7 @@ internal partial class Module1
 	/// Cofactor expansion along the first column, with the 2x2 minors computed in double to reduce
 	/// rounding loss. The parameter a is not read. The identity matrix gives 1.
 	/// </summary>
-	internal static unsafe float ComputeDeterminant(PaddingBlock64* a, float* pMat)
+	internal static unsafe float ComputeDeterminant(Matrix4f* a, float* pMat)
 	{
 		double minorA = (double)pMat[10] * pMat[15] - (double)pMat[11] * pMat[14];
 		double minorB = (double)pMat[6] * pMat[15] - (double)pMat[7] * pMat[14];
@@ -631,7 +631,7 @@ internal partial class Module1
 	/// the determinant. Multiplying the input by this result gives det times identity. pMatIn is
 	/// read into locals first, so the output may be the same array as the input.
 	/// </summary>
-	internal static unsafe void ComputeAdjugateMatrix(PaddingBlock64* a, float* pMatOut, float* pMatIn)
+	internal static unsafe void ComputeAdjugateMatrix(Matrix4f* a, float* pMatOut, float* pMatIn)
 	{
 		float m0 = pMatIn[0];
 		float m1 = pMatIn[1];

@@ -677,8 +677,8 @@ internal partial class Module1
 		}
 		*(int*)((nint)_This + 532) = *(int*)((nint)other + 532);
 		*(float*)((nint)_This + 536) = *(float*)((nint)other + 536);
-		PaddingBlock16* source2 = (PaddingBlock16*)((nint)other + 540);
-		PaddingBlock16* target2 = (PaddingBlock16*)((nint)_This + 540);
+		Color4f* source2 = (Color4f*)((nint)other + 540);
+		Color4f* target2 = (Color4f*)((nint)_This + 540);
 		if ((nint)target2 != (nint)source2)
 		{
 			*(float*)target2 = *(float*)source2;
@@ -686,8 +686,8 @@ internal partial class Module1
 			*(float*)((nint)target2 + 8) = *(float*)((nint)source2 + 8);
 			*(float*)((nint)target2 + 12) = *(float*)((nint)source2 + 12);
 		}
-		PaddingBlock16* source3 = (PaddingBlock16*)((nint)other + 556);
-		PaddingBlock16* target3 = (PaddingBlock16*)((nint)_This + 556);
+		Color4f* source3 = (Color4f*)((nint)other + 556);
+		Color4f* target3 = (Color4f*)((nint)_This + 556);
 		if ((nint)target3 != (nint)source3)
 		{
 			*(float*)target3 = *(float*)source3;

@@ -450,7 +450,7 @@ internal partial class Module1
         return (float)Math.Sqrt((float)(x * x + y * y + z * z));
     }
 
-    internal static unsafe uint PackColorToUint(PaddingBlock16* self)
+    internal static unsafe uint PackColorToUint(Color4f* self)
     {
         // Each channel is expected in 0..1. The value is scaled by 255 and truncated, and only the
         // low 8 bits are kept, so values are not clamped. For example, 0.5 gives 127, and 1.2
@@ -1371,7 +1371,7 @@ internal partial class Module1
     /// <summary>
     /// Sets all four channels to 1. With PackColorToUint this packs to 0xFFFFFFFF.
     /// </summary>
-    internal static unsafe PaddingBlock16* SetColorToOne(PaddingBlock16* self)
+    internal static unsafe Color4f* SetColorToOne(Color4f* self)
     {
         *(float*)((byte*)self + 12) = 1f;
         *(float*)((byte*)self + 8) = 1f;

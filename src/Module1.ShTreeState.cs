@@ -531,7 +531,7 @@ partial class Module1 {
   /// <summary>
   /// There is no bounds check. Element i lives at begin plus 4*i.
   /// </summary>
-  internal static unsafe int* GetElementPointer(std.CopyableValue12* vector, uint _Pos) {
+  internal static unsafe int* GetElementPointer(std.IntVector* vector, uint _Pos) {
     return (int*)((int)(_Pos * 4U) + *(int*)vector);
   }
 

@@ -317,7 +317,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.ListWrapper* InitZeroVector(std.ListWrapper* self, std._Zero_then_variadic_args_t tag)
+    internal static unsafe std.ListWrapper* ZeroInitListWrapper(std.ListWrapper* self, std._Zero_then_variadic_args_t tag)
     {
         *(int*)self = 0;
         *(int*)((nint)self + 4) = 0;
@@ -731,13 +731,13 @@ internal partial class Module1
         return *(int*)self != *(int*)_Right;
     }
 
-    internal static unsafe std.IntVectorIterator* IntVectorEnd(std.CopyableValue12* self, std.IntVectorIterator* result)
+    internal static unsafe std.IntVectorIterator* IntVectorEnd(std.IntVector* self, std.IntVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.IntVectorIterator* IntVectorBegin(std.CopyableValue12* self, std.IntVectorIterator* result)
+    internal static unsafe std.IntVectorIterator* IntVectorBegin(std.IntVector* self, std.IntVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;

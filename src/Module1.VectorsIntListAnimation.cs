@@ -873,8 +873,8 @@ internal partial class Module1 {
 	/// Elements are 24 bytes, so _Pos 3 lands 72 bytes past the base. _Pos is not checked against
 	/// the size.
 	/// </summary>
-	internal static unsafe PaddingBlock24* GetBahItemAt(bah* a, uint _Pos) {
-		return (PaddingBlock24*)(*(byte**)a + _Pos * 24u);
+	internal static unsafe Vector3d* GetBahItemAt(bah* a, uint _Pos) {
+		return (Vector3d*)(*(byte**)a + _Pos * 24u);
 	}
 
 	internal static unsafe void ClearBah(bah* a) {
@@ -1101,12 +1101,12 @@ internal partial class Module1 {
 		return _Val;
 	}
 
-	internal static unsafe PaddingBlock24** GetBayLastSlot(bay* a) {
-		return (PaddingBlock24**) ((byte*)a + 4);
+	internal static unsafe Vector3d** GetBayLastSlot(bay* a) {
+		return (Vector3d**) ((byte*)a + 4);
 	}
 
-	internal static unsafe PaddingBlock24** GetBayFirstSlot(bay* a) {
-		return (PaddingBlock24**)a;
+	internal static unsafe Vector3d** GetBayFirstSlot(bay* a) {
+		return (Vector3d**)a;
 	}
 
 	internal static unsafe baz* CastBayToBaz(bay* a) {

@@ -42,7 +42,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void EmptyBindVector(std.bdb* a, PaddingBlock24* _Ptr)
+    internal static void EmptyBindVector(std.bdb* a, Vector3d* _Ptr)
     {
     }
 
@@ -68,7 +68,7 @@ internal unsafe partial class Module1
         return (void*)a;
     }
 
-    internal static void* FreeIfOwnedVector(PaddingBlock24* a, uint flags)
+    internal static void* FreeIfOwnedVector(Vector3d* a, uint flags)
     {
         if ((flags & 1u) != 0u)
         {
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
     }
 
 
-    internal static void DeallocateNodes(std.bbn* a, std.bbl* _Pnode)
+    internal static void DeallocateNode(std.bbn* a, std.bbl* _Pnode)
     {
         FreeArray(_Pnode, 1, 20);
     }
@@ -260,7 +260,7 @@ internal unsafe partial class Module1
     {
         int* key = *(int**)_Val1;
         *((int*)a) = *key;
-        PaddingBlock24* vector = (PaddingBlock24*)((byte*)a + 8);
+        Vector3d* vector = (Vector3d*)((byte*)a + 8);
         *((double*)vector + 2) = 0;
         *((double*)vector + 1) = 0;
         *(double*)vector = 0;
@@ -309,7 +309,7 @@ internal unsafe partial class Module1
     {
         int* key = *(int**)_Val1;
         *((int*)a) = *key;
-        PaddingBlock24* vector = (PaddingBlock24*)((byte*)a + 8);
+        Vector3d* vector = (Vector3d*)((byte*)a + 8);
         *((double*)vector + 2) = 0;
         *((double*)vector + 1) = 0;
         *(double*)vector = 0;
@@ -359,7 +359,7 @@ internal unsafe partial class Module1
         return (std.EntityPointerVectorView*)a;
     }
 
-    internal static PaddingBlock24* SetVector3(PaddingBlock24* a, double dx, double dy, double dz)
+    internal static Vector3d* SetVector3(Vector3d* a, double dx, double dy, double dz)
     {
         *(double*)a = dx;
         *((double*)a + 1) = dy;
@@ -386,7 +386,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Returns early when both pointers are the same.
     /// </summary>
-    internal static PaddingBlock24* CopyVector3(PaddingBlock24* b, PaddingBlock24* a)
+    internal static Vector3d* CopyVector3(Vector3d* b, Vector3d* a)
     {
         if (b == a)
         {
@@ -398,7 +398,7 @@ internal unsafe partial class Module1
         return b;
     }
 
-    internal static PaddingBlock24* ResetVector3(PaddingBlock24* a)
+    internal static Vector3d* ResetVector3(Vector3d* a)
     {
         *((double*)a + 2) = *((double*)a + 1) = *(double*)a = 0;
         return a;
@@ -1358,7 +1358,7 @@ internal unsafe partial class Module1
     /// Converts a packed colour with red in the low byte, then green, then blue, to floats in 0..1.
     /// Example: 0x00FF8000 gives r=0, g=128/255≈0.502, b=1.0, a=1.0.
     /// </summary>
-    internal static PaddingBlock16* SetColorFromArgb(PaddingBlock16* a, uint c)
+    internal static Color4f* SetColorFromArgb(Color4f* a, uint c)
     {
         *(float*)a = (float)((byte)c / 255.0);
         *((float*)a + 1) = (float)((byte)(c >> 8) / 255.0);
@@ -1381,7 +1381,7 @@ internal unsafe partial class Module1
         return (float*)((int)(_Pos << 2) + *(int*)a);
     }
 
-    internal static int* ReadCopyableValue12Pointer(CopyableValue12* a)
+    internal static int* ReadIntVectorPointer(IntVector* a)
     {
         return (int*)(*(int*)a);
     }

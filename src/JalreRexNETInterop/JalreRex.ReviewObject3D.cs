@@ -779,7 +779,7 @@ unsafe public partial class JalreRex : IDisposable
 		if (pReview->m_nReviewKind == 9 && pReview->m_nFolderKind != 1)
 			return 0;
 
-		return Module1.PackColorToUint2(&(pReview->m_cFont.m_cFontColor));
+		return Module1.PackRgbToUint(&(pReview->m_cFont.m_cFontColor));
 	}
 
 	public int MEASURE_Style_GetFontSize(int id)

@@ -10,7 +10,7 @@ using System.Security;
 /// </summary>
 internal partial class Module1
 {
-    // CRT startup state (Module1.14.cs)
+    // CRT startup state (Module1.NodePropertiesAndStartup.cs)
     internal static __scrt_native_startup_state __scrt_current_native_startup_state;
     internal static uint __scrt_native_dllmain_reason;
     internal static Progress CurrentDomain_InitializedPerProcess;
@@ -26,13 +26,13 @@ internal partial class Module1
     internal static bool CurrentDomain_IsDefaultDomain;
     internal static bool DefaultDomain_InitializedNativeFromCCTOR;
 
-    // CRT exit list and facet list (_check_sections_other_objects_section.cpp.cs)
+    // CRT exit list and facet list (Module1.CrtExitListAndFacets.cs)
     internal unsafe static delegate*<void>* __onexitbegin_m;
     internal unsafe static delegate*<void>* __onexitend_m;
     internal static uint __exit_list_size;
     internal unsafe static std._Fac_node* _Fac_head;
 
-    // Set once the module is initialized (Module1.7.cs); licence product under check, or -1.
+    // Set once the module is initialized (Module1.AtlGdiplusWrappers.cs); licence product under check, or -1.
     internal static bool moduleInitialized;
     internal static int cmk = -1;
 
@@ -344,7 +344,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ZeroVectorProxy(std.CopyableValue12* self, std.CopyableValue12* source);
+    internal unsafe static extern void ZeroVectorProxy(std.IntVector* self, std.IntVector* source);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

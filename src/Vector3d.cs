@@ -2,14 +2,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// A 24-byte opaque layout block whose constructor does nothing.
+/// A vector of three doubles (24 bytes) whose constructor does nothing.
 /// </summary>
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 24)]
-internal struct PaddingBlock24
+internal struct Vector3d
 {
     [SpecialName]
-    public unsafe static void Construct(PaddingBlock24* self)
+    public unsafe static void Construct(Vector3d* self)
     {
     }
 }

@@ -2,15 +2,15 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// A 64-byte opaque layout block whose constructor does nothing.
+/// A 4x4 float matrix (64 bytes) whose constructor does nothing.
 /// </summary>
 [NativeCppClass]
 [UnsafeValueType]
 [StructLayout(LayoutKind.Sequential, Size = 64)]
-internal struct PaddingBlock64
+internal struct Matrix4f
 {
     [SpecialName]
-    public unsafe static void Construct(PaddingBlock64* self)
+    public unsafe static void Construct(Matrix4f* self)
     {
     }
 }

@@ -2,14 +2,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// A 16-byte opaque layout block whose constructor does nothing.
+/// An RGBA colour of four floats (16 bytes) whose constructor does nothing.
 /// </summary>
 [NativeCppClass]
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct PaddingBlock16
+internal struct Color4f
 {
     [SpecialName]
-    public unsafe static void Construct(PaddingBlock16* self)
+    public unsafe static void Construct(Color4f* self)
     {
     }
 }
