@@ -7,7 +7,7 @@ internal partial class Module1
 	/// These casts only reinterpret the pointer. The underlying object is neither copied nor
 	/// converted.
 	/// </summary>
-	internal static unsafe std.UIntBuffer* CastToUIntBuffer(std.AllocKd* allocator)
+	internal static unsafe std.UIntBuffer* CastToUIntBuffer(std.UIntVectorCompressedPair* allocator)
 	{
 		return (std.UIntBuffer*)allocator;
 	}
@@ -35,7 +35,7 @@ internal partial class Module1
 	{
 		FreeArray(_Ptr, _Count, 4u);
 	}
-	internal static unsafe std.UIntBuffer* CastToUIntAllocator(std.AllocKd* allocator)
+	internal static unsafe std.UIntBuffer* CastToUIntAllocator(std.UIntVectorCompressedPair* allocator)
 	{
 		return (std.UIntBuffer*)allocator;
 	}
@@ -113,7 +113,7 @@ internal partial class Module1
 		// Bit 0 of the 32-bit word at offset 8 is tested.
 		return (*(uint*)((nint)entity + 8) & 1) != 0;
 	}
-	internal unsafe static ShMiscNode** GetNodeIteratorTarget(std.CopyTagLh* iterator)
+	internal unsafe static ShMiscNode** GetNodeIteratorTarget(std.NodeListConstIterator* iterator)
 	{
 		// An iterator here is just one 4-byte pointer stored at offset 0.
 		return (ShMiscNode**)*(int*)iterator;
@@ -125,7 +125,7 @@ internal partial class Module1
 	/// <summary>
 	/// Only the pointer is stored, and the container argument is ignored.
 	/// </summary>
-	internal unsafe static std.CopyTagLh* SetNodeIteratorTarget(std.CopyTagLh* iterator, ShMiscNode** _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.NodeListConstIterator* SetNodeIteratorTarget(std.NodeListConstIterator* iterator, ShMiscNode** _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)iterator = (int)_Parg;
 		return iterator;
@@ -622,21 +622,21 @@ internal partial class Module1
 		memmove(_Dest, _First, byteCount);
 		return (int*)((int)_Dest + (int)byteCount);
 	}
-	internal unsafe static int* GetIntIteratorTarget(std.CopyTagBz* iterator)
+	internal unsafe static int* GetIntIteratorTarget(std.IntVectorConstIterator* iterator)
 	{
 		return (int*)*(int*)iterator;
 	}
-	internal unsafe static std.CopyTagBz* GetReferenceIntIterator(std.IntVector* vector, std.CopyTagBz* iterator)
+	internal unsafe static std.IntVectorConstIterator* GetReferenceIntIterator(std.IntVector* vector, std.IntVectorConstIterator* iterator)
 	{
 		*(int*)iterator = *(int*)((nint)vector + 4);
 		return iterator;
 	}
-	internal unsafe static std.CopyTagBz* SetIntIteratorTarget(std.CopyTagBz* iterator, int* _Parg, std._Container_base0* _Pvector)
+	internal unsafe static std.IntVectorConstIterator* SetIntIteratorTarget(std.IntVectorConstIterator* iterator, int* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)iterator = (int)_Parg;
 		return iterator;
 	}
-	internal unsafe static std.CopyTagBz* GetReferenceIntIteratorBegin(std.IntVector* vector, std.CopyTagBz* iterator)
+	internal unsafe static std.IntVectorConstIterator* GetReferenceIntIteratorBegin(std.IntVector* vector, std.IntVectorConstIterator* iterator)
 	{
 		*(int*)iterator = *(int*)vector;
 		return iterator;

@@ -38,7 +38,7 @@ internal partial class Module1
         return (std.TreeNode**)_Pnode;
     }
 
-    internal static unsafe void NoOpCopyLh(std.CopyTagLh* self, std.CopyTagLh* other)
+    internal static unsafe void NoOpCopyNodeListConstIterator(std.NodeListConstIterator* self, std.NodeListConstIterator* other)
     {
     }
 
@@ -120,7 +120,7 @@ internal partial class Module1
         return (uint)(*(int*)((byte*)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe void NoOpCopyBz(std.CopyTagBz* self, std.CopyTagBz* other)
+    internal static unsafe void NoOpCopyIntVectorConstIterator(std.IntVectorConstIterator* self, std.IntVectorConstIterator* other)
     {
     }
 
@@ -133,61 +133,61 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ListIteratorLq* AsLqView(std.AllocMl* self)
+    internal static unsafe std.ShStringVectorView* AsShStringVectorView(std.ShStringVectorCompressedPair* self)
     {
-        return (std.ListIteratorLq*)self;
+        return (std.ShStringVectorView*)self;
     }
 
-    internal static unsafe std.StringAllocLm* AsLmView(std.AllocMl* self)
+    internal static unsafe std.ShStringAllocator* AsShStringAllocatorView(std.ShStringVectorCompressedPair* self)
     {
-        return (std.StringAllocLm*)self;
+        return (std.ShStringAllocator*)self;
     }
 
     /// <summary>
     /// The same 24-element-stride limit as MaxStringElementCount. Both must change together with
     /// the string stride.
     /// </summary>
-    internal static unsafe uint MaxLmElementCount(std.StringAllocLm* self, std.NilTag tag)
+    internal static unsafe uint MaxShStringAllocatorElementCount(std.ShStringAllocator* self, std.NilTag tag)
     {
         return 178956970u;
     }
 
-    internal static unsafe std.ListAllocLv* AsLvView(std.AllocMo* self)
+    internal static unsafe std.DoublePointerVectorView* AsDoublePointerVectorView(std.DoublePointerVectorCompressedPair* self)
     {
-        return (std.ListAllocLv*)self;
+        return (std.DoublePointerVectorView*)self;
     }
 
-    internal static unsafe std.DoubleAllocLr* AsLrView(std.AllocMo* self)
+    internal static unsafe std.DoublePointerAllocator* AsDoublePointerAllocatorView(std.DoublePointerVectorCompressedPair* self)
     {
-        return (std.DoubleAllocLr*)self;
+        return (std.DoublePointerAllocator*)self;
     }
 
-    internal static unsafe uint MaxLrElementCount(std.DoubleAllocLr* self, std.NilTag tag)
-    {
-        return 1073741823u;
-    }
-
-    internal static unsafe std.ListAllocLz* AsLzView(std.AllocMr* self)
-    {
-        return (std.ListAllocLz*)self;
-    }
-
-    internal static unsafe std.StringDoubleAllocLw* AsLwView(std.AllocMr* self)
-    {
-        return (std.StringDoubleAllocLw*)self;
-    }
-
-    internal static unsafe uint MaxLwElementCount(std.StringDoubleAllocLw* self, std.NilTag tag)
+    internal static unsafe uint MaxDoublePointerAllocatorElementCount(std.DoublePointerAllocator* self, std.NilTag tag)
     {
         return 1073741823u;
     }
 
-    internal static unsafe std.AllocMd* AsMdView(std.AllocMu* self)
+    internal static unsafe std.DoublePointerPointerVectorView* AsDoublePointerPointerVectorView(std.DoublePointerPointerVectorCompressedPair* self)
     {
-        return (std.AllocMd*)self;
+        return (std.DoublePointerPointerVectorView*)self;
     }
 
-    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorView(std.AllocMu* self)
+    internal static unsafe std.DoublePointerPointerAllocator* AsDoublePointerPointerAllocatorView(std.DoublePointerPointerVectorCompressedPair* self)
+    {
+        return (std.DoublePointerPointerAllocator*)self;
+    }
+
+    internal static unsafe uint MaxDoublePointerPointerAllocatorElementCount(std.DoublePointerPointerAllocator* self, std.NilTag tag)
+    {
+        return 1073741823u;
+    }
+
+    internal static unsafe std.IntPointerVectorView* AsIntPointerVectorView(std.IntPointerVectorCompressedPair* self)
+    {
+        return (std.IntPointerVectorView*)self;
+    }
+
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorView(std.IntPointerVectorCompressedPair* self)
     {
         return (std.IntPointerAllocator*)self;
     }
@@ -201,7 +201,7 @@ internal partial class Module1
     /// Each slot is 4 bytes, the pointer size assumed throughout this layout. The matching free
     /// must pass the same _Count and element size.
     /// </summary>
-    internal static unsafe double** AllocateDoublePointerArray(std.DoubleArrayMq* self, uint _Count)
+    internal static unsafe double** AllocateDoublePointerArray(std.DoublePointerAllocatorBase* self, uint _Count)
     {
         return (double**)AllocateArray(_Count, 4u, true);
     }
@@ -210,27 +210,27 @@ internal partial class Module1
     /// _Count and the 4-byte size must match the values given to AllocateDoublePointerArray for the
     /// same block.
     /// </summary>
-    internal static unsafe void DeallocateDoublePointerArray(std.DoubleArrayMq* self, double** _Ptr, uint _Count)
+    internal static unsafe void DeallocateDoublePointerArray(std.DoublePointerAllocatorBase* self, double** _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 4u);
     }
 
-    internal static unsafe std.DoubleArrayMq* CopyAssignMq(std.DoubleArrayMq* self, std.DoubleArrayMq* other)
+    internal static unsafe std.DoublePointerAllocatorBase* CopyAssignDoublePointerAllocatorBase(std.DoublePointerAllocatorBase* self, std.DoublePointerAllocatorBase* other)
     {
         return self;
     }
 
-    internal static unsafe double*** AllocateDoublePointerPointerArray(std.DoublePtrArrayMt* self, uint _Count)
+    internal static unsafe double*** AllocateDoublePointerPointerArray(std.DoublePointerPointerAllocatorBase* self, uint _Count)
     {
         return (double***)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe void DeallocateDoublePointerPointerArray(std.DoublePtrArrayMt* self, double*** _Ptr, uint _Count)
+    internal static unsafe void DeallocateDoublePointerPointerArray(std.DoublePointerPointerAllocatorBase* self, double*** _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 4u);
     }
 
-    internal static unsafe std.DoublePtrArrayMt* CopyAssignMt(std.DoublePtrArrayMt* self, std.DoublePtrArrayMt* other)
+    internal static unsafe std.DoublePointerPointerAllocatorBase* CopyAssignDoublePointerPointerAllocatorBase(std.DoublePointerPointerAllocatorBase* self, std.DoublePointerPointerAllocatorBase* other)
     {
         return self;
     }
@@ -259,13 +259,13 @@ internal partial class Module1
     /// The end position is the word at offset 4, and the begin position is the word at offset 0.
     /// GetBitWordHolderSize divides their difference by 4.
     /// </summary>
-    internal static unsafe std.UintPtrHolderKw* GetBitWordHolderEndIterator(std.BitWordHolder* self, std.UintPtrHolderKw* result)
+    internal static unsafe std.UIntVectorIterator* GetBitWordHolderEndIterator(std.BitWordHolder* self, std.UIntVectorIterator* result)
     {
         *(int*)result = *(int*)((byte*)self + 4);
         return result;
     }
 
-    internal static unsafe std.UintPtrHolderKw* GetBitWordHolderBeginIterator(std.BitWordHolder* self, std.UintPtrHolderKw* result)
+    internal static unsafe std.UIntVectorIterator* GetBitWordHolderBeginIterator(std.BitWordHolder* self, std.UIntVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -289,7 +289,7 @@ internal partial class Module1
     /// Reserves room for _Count strings of 24 bytes each without constructing them. They are
     /// constructed later in place.
     /// </summary>
-    internal static unsafe ShString* AllocateStringArray(std.StringArrayMn* self, uint _Count)
+    internal static unsafe ShString* AllocateStringArray(std.ShStringAllocatorBase* self, uint _Count)
     {
         return (ShString*)AllocateArray(_Count, 24u, true);
     }
@@ -298,12 +298,12 @@ internal partial class Module1
     /// Frees storage only. Any strings still in it must be destroyed first, for example with
     /// DestroyStringRange.
     /// </summary>
-    internal static unsafe void DeallocateStringArray(std.StringArrayMn* self, ShString* _Ptr, uint _Count)
+    internal static unsafe void DeallocateStringArray(std.ShStringAllocatorBase* self, ShString* _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 24u);
     }
 
-    internal static unsafe std.StringArrayMn* CopyAssignMn(std.StringArrayMn* self, std.StringArrayMn* other)
+    internal static unsafe std.ShStringAllocatorBase* CopyAssignShStringAllocatorBase(std.ShStringAllocatorBase* self, std.ShStringAllocatorBase* other)
     {
         return self;
     }
@@ -336,17 +336,17 @@ internal partial class Module1
         return (uint)(*(int*)((byte*)self + 8) - *(int*)self >> 2);
     }
 
-    internal static unsafe uint MaxMnElementCount(std.StringArrayMn* _Al)
+    internal static unsafe uint MaxShStringAllocatorBaseElementCount(std.ShStringAllocatorBase* _Al)
     {
         return 178956970u;
     }
 
-    internal static unsafe uint MaxMqElementCount(std.DoubleArrayMq* _Al)
+    internal static unsafe uint MaxDoublePointerAllocatorBaseElementCount(std.DoublePointerAllocatorBase* _Al)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxMtElementCount(std.DoublePtrArrayMt* _Al)
+    internal static unsafe uint MaxDoublePointerPointerAllocatorBaseElementCount(std.DoublePointerPointerAllocatorBase* _Al)
     {
         return 1073741823u;
     }
@@ -356,7 +356,7 @@ internal partial class Module1
         return 1073741823u;
     }
 
-    internal static unsafe std.UintPtrHolderKw* InitIteratorFromContainer(std.UintPtrHolderKw* self, uint* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.UIntVectorIterator* InitIteratorFromContainer(std.UIntVectorIterator* self, uint* _Parg, std._Container_base0* _Pvector)
     {
         *(uint**)self = _Parg;
         return self;
@@ -404,12 +404,12 @@ internal partial class Module1
         return (BstNode**)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe uint MaxMqCapacity(std.DoubleArrayMq* self)
+    internal static unsafe uint MaxDoublePointerAllocatorBaseCapacity(std.DoublePointerAllocatorBase* self)
     {
         return 1073741823u;
     }
 
-    internal static unsafe uint MaxMtCapacity(std.DoublePtrArrayMt* self)
+    internal static unsafe uint MaxDoublePointerPointerAllocatorBaseCapacity(std.DoublePointerPointerAllocatorBase* self)
     {
         return 1073741823u;
     }
@@ -420,10 +420,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Must match MaxMnElementCount and MaxStringElementCount, because all three describe the same
+    /// Must match MaxShStringAllocatorBaseElementCount and MaxStringElementCount, because all three describe the same
     /// 24-byte string storage.
     /// </summary>
-    internal static unsafe uint MaxMnCapacity(std.StringArrayMn* self)
+    internal static unsafe uint MaxShStringAllocatorBaseCapacity(std.ShStringAllocatorBase* self)
     {
         return 178956970u;
     }
@@ -468,7 +468,7 @@ internal partial class Module1
     /// Zeroes three 32-bit words, so the struct must be at least 12 bytes. With all three words at
     /// zero, the size and capacity helpers read 0. The allocator argument is not used.
     /// </summary>
-    internal static unsafe std.ZeroSizeLu* ZeroInitLu(std.ZeroSizeLu* self, std.DoubleAllocLr* _Al)
+    internal static unsafe std.DoublePointerVectorStorage* ZeroInitDoublePointerVectorStorage(std.DoublePointerVectorStorage* self, std.DoublePointerAllocator* _Al)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -476,7 +476,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ZeroSizeLy* ZeroInitLy(std.ZeroSizeLy* self, std.StringDoubleAllocLw* _Al)
+    internal static unsafe std.DoublePointerPointerVectorStorage* ZeroInitDoublePointerPointerVectorStorage(std.DoublePointerPointerVectorStorage* self, std.DoublePointerPointerAllocator* _Al)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -484,7 +484,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ZeroSizeMc* ZeroInitMc(std.ZeroSizeMc* self, std.IntPointerAllocator* _Al)
+    internal static unsafe std.IntPointerVectorStorage* ZeroInitIntPointerVectorStorage(std.IntPointerVectorStorage* self, std.IntPointerAllocator* _Al)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -492,7 +492,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ZeroSizeLo* ZeroInitLo(std.ZeroSizeLo* self, std.StringAllocLm* _Al)
+    internal static unsafe std.ShStringVectorStorage* ZeroInitShStringVectorStorage(std.ShStringVectorStorage* self, std.ShStringAllocator* _Al)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -504,9 +504,9 @@ internal partial class Module1
     /// Treats self as the string allocator view and forwards to UninitializedCopyStrings. The
     /// target at _Ptr must be reserved but not yet constructed.
     /// </summary>
-    internal static unsafe ShString* UninitCopyStringRange(std.StringVectorBase* self, std.StringPtrKv _First, std.StringPtrKv _Last, ShString* _Ptr)
+    internal static unsafe ShString* UninitCopyStringRange(std.StringVectorBase* self, std.ShStringVectorIterator _First, std.ShStringVectorIterator _Last, ShString* _Ptr)
     {
-        return UninitializedCopyStrings(_First, _Last, _Ptr, (std.StringAllocLm*)self);
+        return UninitializedCopyStrings(_First, _Last, _Ptr, (std.ShStringAllocator*)self);
     }
 
     internal static unsafe BstNode** ReturnBstNodeValue(BstNode** _Val)
@@ -543,17 +543,17 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.StringAllocLm* AssignLmFrom(std.StringAllocLm* self, std.StringArrayMn* _Right)
+    internal static unsafe std.ShStringAllocator* AssignShStringAllocatorFrom(std.ShStringAllocator* self, std.ShStringAllocatorBase* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.DoubleAllocLr* AssignLrFrom(std.DoubleAllocLr* self, std.DoubleArrayMq* _Right)
+    internal static unsafe std.DoublePointerAllocator* AssignDoublePointerAllocatorFrom(std.DoublePointerAllocator* self, std.DoublePointerAllocatorBase* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* AssignLwFrom(std.StringDoubleAllocLw* self, std.DoublePtrArrayMt* _Right)
+    internal static unsafe std.DoublePointerPointerAllocator* AssignDoublePointerPointerAllocatorFrom(std.DoublePointerPointerAllocator* self, std.DoublePointerPointerAllocatorBase* _Right)
     {
         return self;
     }
@@ -579,11 +579,11 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void NoOpDoubleRange(double** _First, double** _Last, std.DoubleAllocLr* _Al)
+    internal static unsafe void NoOpDoubleRange(double** _First, double** _Last, std.DoublePointerAllocator* _Al)
     {
     }
 
-    internal static unsafe void NoOpDoublePointerRange(double*** _First, double*** _Last, std.StringDoubleAllocLw* _Al)
+    internal static unsafe void NoOpDoublePointerRange(double*** _First, double*** _Last, std.DoublePointerPointerAllocator* _Al)
     {
     }
 
@@ -603,7 +603,7 @@ internal partial class Module1
     /// Same walk as DestroyStringRange: an empty range is skipped, and _Last must be reachable in
     /// 24-byte steps.
     /// </summary>
-    internal static unsafe void DestroyStringRangeAlloc(ShString* _First, ShString* _Last, std.StringAllocLm* _Al)
+    internal static unsafe void DestroyStringRangeAlloc(ShString* _First, ShString* _Last, std.ShStringAllocator* _Al)
     {
         ShString* current = _First;
         if (_First != _Last)
@@ -699,7 +699,7 @@ internal partial class Module1
         return _Iter;
     }
 
-    internal static unsafe std.DoubleAllocLr* ReturnLrArg(std.DoubleAllocLr* _Arg)
+    internal static unsafe std.DoublePointerAllocator* ReturnDoublePointerAllocatorArg(std.DoublePointerAllocator* _Arg)
     {
         return _Arg;
     }
@@ -707,7 +707,7 @@ internal partial class Module1
     /// <summary>
     /// The allocator argument is not stored. Only the three 32-bit words are zeroed.
     /// </summary>
-    internal static unsafe std.AllocMo* ConstructOneLr(std.AllocMo* self, std._One_then_variadic_args_t tag, std.DoubleAllocLr* _Val1)
+    internal static unsafe std.DoublePointerVectorCompressedPair* ConstructOneDoublePointerAllocator(std.DoublePointerVectorCompressedPair* self, std._One_then_variadic_args_t tag, std.DoublePointerAllocator* _Val1)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -715,12 +715,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* ReturnLwArg(std.StringDoubleAllocLw* _Arg)
+    internal static unsafe std.DoublePointerPointerAllocator* ReturnDoublePointerPointerAllocatorArg(std.DoublePointerPointerAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.AllocMr* ConstructOneLw(std.AllocMr* self, std._One_then_variadic_args_t tag, std.StringDoubleAllocLw* _Val1)
+    internal static unsafe std.DoublePointerPointerVectorCompressedPair* ConstructOneDoublePointerPointerAllocator(std.DoublePointerPointerVectorCompressedPair* self, std._One_then_variadic_args_t tag, std.DoublePointerPointerAllocator* _Val1)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -733,7 +733,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.AllocMu* ConstructOneIntPointerAllocator(std.AllocMu* self, std._One_then_variadic_args_t tag, std.IntPointerAllocator* _Val1)
+    internal static unsafe std.IntPointerVectorCompressedPair* ConstructOneIntPointerAllocator(std.IntPointerVectorCompressedPair* self, std._One_then_variadic_args_t tag, std.IntPointerAllocator* _Val1)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -741,12 +741,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.StringAllocLm* ReturnLmArg(std.StringAllocLm* _Arg)
+    internal static unsafe std.ShStringAllocator* ReturnShStringAllocatorArg(std.ShStringAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.AllocMl* ConstructOneLm(std.AllocMl* self, std._One_then_variadic_args_t tag, std.StringAllocLm* _Val1)
+    internal static unsafe std.ShStringVectorCompressedPair* ConstructOneShStringAllocator(std.ShStringVectorCompressedPair* self, std._One_then_variadic_args_t tag, std.ShStringAllocator* _Val1)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -784,17 +784,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.StringArrayMn* ReturnMnArg(std.StringArrayMn* _Arg)
+    internal static unsafe std.ShStringAllocatorBase* ReturnShStringAllocatorBaseArg(std.ShStringAllocatorBase* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.DoubleArrayMq* ReturnMqArg(std.DoubleArrayMq* _Arg)
+    internal static unsafe std.DoublePointerAllocatorBase* ReturnDoublePointerAllocatorBaseArg(std.DoublePointerAllocatorBase* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.DoublePtrArrayMt* ReturnMtArg(std.DoublePtrArrayMt* _Arg)
+    internal static unsafe std.DoublePointerPointerAllocatorBase* ReturnDoublePointerPointerAllocatorBaseArg(std.DoublePointerPointerAllocatorBase* _Arg)
     {
         return _Arg;
     }
@@ -804,11 +804,11 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe void NoOpDoubleRangeLr(double** first, double** last, std.DoubleAllocLr* allocator, std.AllocatorTag tag)
+    internal static unsafe void NoOpDoubleRangeDoublePointerAllocator(double** first, double** last, std.DoublePointerAllocator* allocator, std.AllocatorTag tag)
     {
     }
 
-    internal static unsafe void NoOpDoublePointerRangeLw(double*** first, double*** last, std.StringDoubleAllocLw* allocator, std.AllocatorTag tag)
+    internal static unsafe void NoOpDoublePointerRangeDoublePointerPointerAllocator(double*** first, double*** last, std.DoublePointerPointerAllocator* allocator, std.AllocatorTag tag)
     {
     }
 
@@ -824,7 +824,7 @@ internal partial class Module1
     /// <summary>
     /// The buffer argument is not stored. Only the three 32-bit words are zeroed.
     /// </summary>
-    internal static unsafe std.AllocKd* ConstructOneUIntBuffer(std.AllocKd* self, std._One_then_variadic_args_t tag, std.UIntBuffer* _Val1)
+    internal static unsafe std.UIntVectorCompressedPair* ConstructOneUIntBuffer(std.UIntVectorCompressedPair* self, std._One_then_variadic_args_t tag, std.UIntBuffer* _Val1)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -835,7 +835,7 @@ internal partial class Module1
     /// <summary>
     /// Same walk as DestroyStringRange, but it advances _First itself instead of a copy.
     /// </summary>
-    internal static unsafe void DestroyStringRangeLm(ShString* _First, ShString* _Last, std.StringAllocLm* _Al, std.AllocatorTag2 tag)
+    internal static unsafe void DestroyStringRangeTagged(ShString* _First, ShString* _Last, std.ShStringAllocator* _Al, std.AllocatorTag2 tag)
     {
         if (_First != _Last)
         {
@@ -859,7 +859,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.ListIteratorLq* ZeroInitLq(std.ListIteratorLq* self)
+    internal static unsafe std.ShStringVectorView* ZeroInitShStringVectorView(std.ShStringVectorView* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -867,25 +867,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.StringAllocLm* AssignLmFromRight(std.StringAllocLm* self, std.StringAllocLm* _Right)
+    internal static unsafe std.ShStringAllocator* AssignShStringAllocatorFromRight(std.ShStringAllocator* self, std.ShStringAllocator* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.ListAllocLv* ZeroInitLv(std.ListAllocLv* self)
-    {
-        *(int*)self = 0;
-        *(int*)((byte*)self + 4) = 0;
-        *(int*)((byte*)self + 8) = 0;
-        return self;
-    }
-
-    internal static unsafe std.DoubleAllocLr* AssignLrFromRight(std.DoubleAllocLr* self, std.DoubleAllocLr* _Right)
-    {
-        return self;
-    }
-
-    internal static unsafe std.ListAllocLz* ZeroInitLz(std.ListAllocLz* self)
+    internal static unsafe std.DoublePointerVectorView* ZeroInitDoublePointerVectorView(std.DoublePointerVectorView* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -893,12 +880,25 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* AssignLwFromRight(std.StringDoubleAllocLw* self, std.StringDoubleAllocLw* _Right)
+    internal static unsafe std.DoublePointerAllocator* AssignDoublePointerAllocatorFromRight(std.DoublePointerAllocator* self, std.DoublePointerAllocator* _Right)
     {
         return self;
     }
 
-    internal static unsafe std.AllocMd* ZeroInitMd(std.AllocMd* self)
+    internal static unsafe std.DoublePointerPointerVectorView* ZeroInitDoublePointerPointerVectorView(std.DoublePointerPointerVectorView* self)
+    {
+        *(int*)self = 0;
+        *(int*)((byte*)self + 4) = 0;
+        *(int*)((byte*)self + 8) = 0;
+        return self;
+    }
+
+    internal static unsafe std.DoublePointerPointerAllocator* AssignDoublePointerPointerAllocatorFromRight(std.DoublePointerPointerAllocator* self, std.DoublePointerPointerAllocator* _Right)
+    {
+        return self;
+    }
+
+    internal static unsafe std.IntPointerVectorView* ZeroInitIntPointerVectorView(std.IntPointerVectorView* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
@@ -961,7 +961,7 @@ internal partial class Module1
         return _Src;
     }
 
-    internal static unsafe double** CopyDoublePtrRange(double** _First, double** _Last, double** _Dest, std.DoubleAllocLr* _Al)
+    internal static unsafe double** CopyDoublePtrRange(double** _First, double** _Last, double** _Dest, std.DoublePointerAllocator* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, byteCount);
@@ -979,7 +979,7 @@ internal partial class Module1
         return _Src;
     }
 
-    internal static unsafe double*** CopyDoublePtrPtrRange(double*** _First, double*** _Last, double*** _Dest, std.StringDoubleAllocLw* _Al)
+    internal static unsafe double*** CopyDoublePtrPtrRange(double*** _First, double*** _Last, double*** _Dest, std.DoublePointerPointerAllocator* _Al)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, byteCount);
@@ -1060,7 +1060,7 @@ internal partial class Module1
     /// <summary>
     /// Runs the destructor only. The 24-byte storage is not released here.
     /// </summary>
-    internal static unsafe void DestroyShStringLm(std.StringAllocLm* self, ShString* _Ptr)
+    internal static unsafe void DestroyShStringWithAllocator(std.ShStringAllocator* self, ShString* _Ptr)
     {
         DestroyShString(_Ptr);
     }
@@ -1083,17 +1083,17 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe std.StringAllocLm* ReturnLmArgAlt(std.StringAllocLm* _Arg)
+    internal static unsafe std.ShStringAllocator* ReturnShStringAllocatorArgAlt(std.ShStringAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.DoubleAllocLr* ReturnLrArgAlt(std.DoubleAllocLr* _Arg)
+    internal static unsafe std.DoublePointerAllocator* ReturnDoublePointerAllocatorArgAlt(std.DoublePointerAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* ReturnLwArgAlt(std.StringDoubleAllocLw* _Arg)
+    internal static unsafe std.DoublePointerPointerAllocator* ReturnDoublePointerPointerAllocatorArgAlt(std.DoublePointerPointerAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1108,17 +1108,17 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe ShString* GetShStringFromKv(std.StringPtrKv* self)
+    internal static unsafe ShString* GetShStringFromShStringVectorIterator(std.ShStringVectorIterator* self)
     {
         return *(ShString**)self;
     }
 
-    internal static unsafe double** GetDoublePtrFromKs(std.DoublePtrKs* self)
+    internal static unsafe double** GetDoublePtrFromDoublePointerVectorIterator(std.DoublePointerVectorIterator* self)
     {
         return *(double***)self;
     }
 
-    internal static unsafe double*** GetDoublePtrPtrFromKt(std.DoublePtrPtrKt* self)
+    internal static unsafe double*** GetDoublePtrPtrFromDoublePointerPointerVectorIterator(std.DoublePointerPointerVectorIterator* self)
     {
         return *(double****)self;
     }
@@ -1128,7 +1128,7 @@ internal partial class Module1
         return *(int***)self;
     }
 
-    internal static unsafe uint* GetUintPtrFromKw(std.UintPtrHolderKw* self)
+    internal static unsafe uint* GetUintPtrFromUIntVectorIterator(std.UIntVectorIterator* self)
     {
         return *(uint**)self;
     }
@@ -1138,7 +1138,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe double** CopyDoubleRangeTagged(double** _First, double** _Last, double** _Dest, std.DoubleAllocLr* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
+    internal static unsafe double** CopyDoubleRangeTagged(double** _First, double** _Last, double** _Dest, std.DoublePointerAllocator* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, byteCount);
@@ -1150,7 +1150,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe double*** CopyDoublePtrRangeTagged(double*** _First, double*** _Last, double*** _Dest, std.StringDoubleAllocLw* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
+    internal static unsafe double*** CopyDoublePtrRangeTagged(double*** _First, double*** _Last, double*** _Dest, std.DoublePointerPointerAllocator* allocator, std._Really_trivial_ptr_iterator_tag iteratorTag, std.AllocatorTag tag)
     {
         uint byteCount = (uint)(int)((byte*)_Last - (byte*)_First);
         memmove(_Dest, _First, byteCount);
@@ -1187,7 +1187,7 @@ internal partial class Module1
     /// <summary>
     /// Runs the destructor only. The 24-byte storage is not released here.
     /// </summary>
-    internal static unsafe void DestroyShStringMn(std.StringArrayMn* _Al, ShString* _Ptr)
+    internal static unsafe void DestroyShStringWithAllocatorBase(std.ShStringAllocatorBase* _Al, ShString* _Ptr)
     {
         DestroyShString(_Ptr);
     }
@@ -1229,7 +1229,7 @@ internal partial class Module1
     /// Copy-constructs a string into storage the caller has already reserved. A null _Ptr
     /// constructs nothing.
     /// </summary>
-    internal static unsafe void ConstructStringWithCleanup(std.StringAllocLm* self, ShString* _Ptr, ShString* source)
+    internal static unsafe void ConstructStringWithCleanup(std.ShStringAllocator* self, ShString* _Ptr, ShString* source)
     {
         if (_Ptr == null)
         {
@@ -1262,7 +1262,7 @@ internal partial class Module1
         return (uint*)((byte*)_Dest + byteCount);
     }
 
-    internal static unsafe void DestroyShStringMnSingle(std.StringArrayMn* self, ShString* _Ptr)
+    internal static unsafe void DestroyShStringWithAllocatorBaseSingle(std.ShStringAllocatorBase* self, ShString* _Ptr)
     {
         DestroyShString(_Ptr);
     }
@@ -1298,7 +1298,7 @@ internal partial class Module1
     /// Same sequence as ConstructStringWithCleanup: return on a null _Ptr, and run cleanup only if
     /// the copy throws.
     /// </summary>
-    internal static unsafe void ConstructStringExceptionSafe(std.StringArrayMn* _Al, ShString* _Ptr, ShString* source)
+    internal static unsafe void ConstructStringExceptionSafe(std.ShStringAllocatorBase* _Al, ShString* _Ptr, ShString* source)
     {
         if (_Ptr == null)
         {
@@ -1323,7 +1323,7 @@ internal partial class Module1
     /// Same sequence as ConstructStringWithCleanup: return on a null _Ptr, and run cleanup only if
     /// the copy throws.
     /// </summary>
-    internal static unsafe void ConstructStringExceptionSafeMn(std.StringArrayMn* self, ShString* _Ptr, ShString* source)
+    internal static unsafe void ConstructStringExceptionSafeAlt(std.ShStringAllocatorBase* self, ShString* _Ptr, ShString* source)
     {
         if (_Ptr == null)
         {
@@ -1380,7 +1380,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.NodeList2* AsMgFromNa2(std.AllocNa* self)
+    internal static unsafe std.NodeList2* AsNodeList2FromNa2(std.AllocNa* self)
     {
         return (std.NodeList2*)self;
     }
@@ -1390,7 +1390,7 @@ internal partial class Module1
         return (std.AllocNa*)self;
     }
 
-    internal static unsafe std.NodeList2* AsMgFromMh(std.NodeListHolder* self)
+    internal static unsafe std.NodeList2* AsNodeList2FromNodeListHolder(std.NodeListHolder* self)
     {
         return (std.NodeList2*)self;
     }
@@ -1401,7 +1401,7 @@ internal partial class Module1
         return (uint**)((byte*)self + 4);
     }
 
-    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromKd(std.AllocKd* self)
+    internal static unsafe std.UIntVectorView* AsUIntVectorViewFromCompressedPair(std.UIntVectorCompressedPair* self)
     {
         return (std.UIntVectorView*)self;
     }

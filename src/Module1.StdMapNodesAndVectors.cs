@@ -513,7 +513,7 @@ internal partial class Module1
         *_Right = temp;
     }
 
-    internal static unsafe std.UIntVectorView* CastAllocatorToUIntVectorView(std.AllocKd* self)
+    internal static unsafe std.UIntVectorView* CastAllocatorToUIntVectorView(std.UIntVectorCompressedPair* self)
     {
         return (std.UIntVectorView*)self;
     }
@@ -675,7 +675,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool NotEqualLh(std.CopyTagLh* self, std.CopyTagLh* _Right)
+    internal static unsafe bool NotEqualNodeListConstIterator(std.NodeListConstIterator* self, std.NodeListConstIterator* _Right)
     {
         return *(int*)self != *(int*)_Right;
     }
@@ -726,7 +726,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool NotEqualBz(std.CopyTagBz* self, std.CopyTagBz* _Right)
+    internal static unsafe bool NotEqualIntVectorConstIterator(std.IntVectorConstIterator* self, std.IntVectorConstIterator* _Right)
     {
         return *(int*)self != *(int*)_Right;
     }
@@ -748,79 +748,79 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.StringAllocLm* ForwardLmRef(std.StringAllocLm* self, std.StringAllocLm* source, std.NilTag nilTag)
+    internal static unsafe std.ShStringAllocator* ForwardShStringAllocatorRef(std.ShStringAllocator* self, std.ShStringAllocator* source, std.NilTag nilTag)
     {
         return source;
     }
 
-    internal static unsafe ShString** ShStringSlotAt4(std.ZeroSizeLo* self)
+    internal static unsafe ShString** ShStringSlotAt4(std.ShStringVectorStorage* self)
     {
         return (ShString**)((nint)self + 4);
     }
 
-    internal static unsafe ShString** ShStringSlot(std.ZeroSizeLo* self)
+    internal static unsafe ShString** ShStringSlot(std.ShStringVectorStorage* self)
     {
         return (ShString**)self;
     }
 
-    internal static unsafe std.ListIteratorLq* AsLqRef(std.ZeroSizeLo* self)
+    internal static unsafe std.ShStringVectorView* AsShStringVectorViewRef(std.ShStringVectorStorage* self)
     {
-        return (std.ListIteratorLq*)self;
+        return (std.ShStringVectorView*)self;
     }
 
-    internal static unsafe std.StringAllocLm* AsLmRef(std.ZeroSizeLo* self)
+    internal static unsafe std.ShStringAllocator* AsShStringAllocatorRef(std.ShStringVectorStorage* self)
     {
-        return (std.StringAllocLm*)self;
+        return (std.ShStringAllocator*)self;
     }
 
-    internal static unsafe std.DoubleAllocLr* ForwardLr(std.DoubleAllocLr* self, std.DoubleAllocLr* source, std.NilTag nilTag)
+    internal static unsafe std.DoublePointerAllocator* ForwardDoublePointerAllocator(std.DoublePointerAllocator* self, std.DoublePointerAllocator* source, std.NilTag nilTag)
     {
         return source;
     }
 
-    internal static unsafe double*** DoublePtrSlotAt4(std.ZeroSizeLu* self)
+    internal static unsafe double*** DoublePtrSlotAt4(std.DoublePointerVectorStorage* self)
     {
         return (double***)((nint)self + 4);
     }
 
-    internal static unsafe double*** DoublePtrSlot(std.ZeroSizeLu* self)
+    internal static unsafe double*** DoublePtrSlot(std.DoublePointerVectorStorage* self)
     {
         return (double***)self;
     }
 
-    internal static unsafe std.ListAllocLv* AsLvRef(std.ZeroSizeLu* self)
+    internal static unsafe std.DoublePointerVectorView* AsDoublePointerVectorViewRef(std.DoublePointerVectorStorage* self)
     {
-        return (std.ListAllocLv*)self;
+        return (std.DoublePointerVectorView*)self;
     }
 
-    internal static unsafe std.DoubleAllocLr* AsLrRef(std.ZeroSizeLu* self)
+    internal static unsafe std.DoublePointerAllocator* AsDoublePointerAllocatorRef(std.DoublePointerVectorStorage* self)
     {
-        return (std.DoubleAllocLr*)self;
+        return (std.DoublePointerAllocator*)self;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* ForwardLw(std.StringDoubleAllocLw* self, std.StringDoubleAllocLw* source, std.NilTag nilTag)
+    internal static unsafe std.DoublePointerPointerAllocator* ForwardDoublePointerPointerAllocator(std.DoublePointerPointerAllocator* self, std.DoublePointerPointerAllocator* source, std.NilTag nilTag)
     {
         return source;
     }
 
-    internal static unsafe double**** DoublePtrPtrSlotAt4(std.ZeroSizeLy* self)
+    internal static unsafe double**** DoublePtrPtrSlotAt4(std.DoublePointerPointerVectorStorage* self)
     {
         return (double****)((nint)self + 4);
     }
 
-    internal static unsafe double**** DoublePtrPtrSlot(std.ZeroSizeLy* self)
+    internal static unsafe double**** DoublePtrPtrSlot(std.DoublePointerPointerVectorStorage* self)
     {
         return (double****)self;
     }
 
-    internal static unsafe std.ListAllocLz* AsLzRef(std.ZeroSizeLy* self)
+    internal static unsafe std.DoublePointerPointerVectorView* AsDoublePointerPointerVectorViewRef(std.DoublePointerPointerVectorStorage* self)
     {
-        return (std.ListAllocLz*)self;
+        return (std.DoublePointerPointerVectorView*)self;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* AsLwRef(std.ZeroSizeLy* self)
+    internal static unsafe std.DoublePointerPointerAllocator* AsDoublePointerPointerAllocatorRef(std.DoublePointerPointerVectorStorage* self)
     {
-        return (std.StringDoubleAllocLw*)self;
+        return (std.DoublePointerPointerAllocator*)self;
     }
 
     internal static unsafe std.IntPointerAllocator* ForwardIntPointerAllocator(std.IntPointerAllocator* self, std.IntPointerAllocator* source, std.NilTag nilTag)
@@ -828,22 +828,22 @@ internal partial class Module1
         return source;
     }
 
-    internal static unsafe int*** IntPtrSlotAt4(std.ZeroSizeMc* self)
+    internal static unsafe int*** IntPtrSlotAt4(std.IntPointerVectorStorage* self)
     {
         return (int***)((nint)self + 4);
     }
 
-    internal static unsafe int*** IntPtrSlot(std.ZeroSizeMc* self)
+    internal static unsafe int*** IntPtrSlot(std.IntPointerVectorStorage* self)
     {
         return (int***)self;
     }
 
-    internal static unsafe std.AllocMd* AsMdRef(std.ZeroSizeMc* self)
+    internal static unsafe std.IntPointerVectorView* AsIntPointerVectorViewRef(std.IntPointerVectorStorage* self)
     {
-        return (std.AllocMd*)self;
+        return (std.IntPointerVectorView*)self;
     }
 
-    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorRef(std.ZeroSizeMc* self)
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorRef(std.IntPointerVectorStorage* self)
     {
         return (std.IntPointerAllocator*)self;
     }
@@ -875,13 +875,13 @@ internal partial class Module1
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe std.DoublePtrKs* DoublePtrVectorEnd(std.DoublePtrVector* self, std.DoublePtrKs* result)
+    internal static unsafe std.DoublePointerVectorIterator* DoublePtrVectorEnd(std.DoublePtrVector* self, std.DoublePointerVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.DoublePtrKs* DoublePtrVectorBegin(std.DoublePtrVector* self, std.DoublePtrKs* result)
+    internal static unsafe std.DoublePointerVectorIterator* DoublePtrVectorBegin(std.DoublePtrVector* self, std.DoublePointerVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -904,13 +904,13 @@ internal partial class Module1
         return (uint)(*(int*)((nint)self + 4) - *(int*)self >> 2);
     }
 
-    internal static unsafe std.DoublePtrPtrKt* DoublePtrPtrVectorEnd(std.DoublePtrPtrVector* self, std.DoublePtrPtrKt* result)
+    internal static unsafe std.DoublePointerPointerVectorIterator* DoublePtrPtrVectorEnd(std.DoublePtrPtrVector* self, std.DoublePointerPointerVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.DoublePtrPtrKt* DoublePtrPtrVectorBegin(std.DoublePtrPtrVector* self, std.DoublePtrPtrKt* result)
+    internal static unsafe std.DoublePointerPointerVectorIterator* DoublePtrPtrVectorBegin(std.DoublePtrPtrVector* self, std.DoublePointerPointerVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -989,12 +989,12 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualLh(std.CopyTagLh* self, std.CopyTagLh* _Right)
+    internal static unsafe bool IsEqualNodeListConstIterator(std.NodeListConstIterator* self, std.NodeListConstIterator* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
 
-    internal static unsafe std.CopyTagLh* IncrementLh(std.CopyTagLh* self)
+    internal static unsafe std.NodeListConstIterator* IncrementNodeListConstIterator(std.NodeListConstIterator* self)
     {
         *(int*)self = *(int*)self + 4;
         return self;
@@ -1059,13 +1059,13 @@ internal partial class Module1
         return (uint)((*(int*)((nint)self + 4) - *(int*)self) / 24);
     }
 
-    internal static unsafe std.StringPtrKv* StringVectorEnd(std.StringVectorBase* self, std.StringPtrKv* result)
+    internal static unsafe std.ShStringVectorIterator* StringVectorEnd(std.StringVectorBase* self, std.ShStringVectorIterator* result)
     {
         *(int*)result = *(int*)((nint)self + 4);
         return result;
     }
 
-    internal static unsafe std.StringPtrKv* StringVectorBegin(std.StringVectorBase* self, std.StringPtrKv* result)
+    internal static unsafe std.ShStringVectorIterator* StringVectorBegin(std.StringVectorBase* self, std.ShStringVectorIterator* result)
     {
         *(int*)result = *(int*)self;
         return result;
@@ -1117,7 +1117,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualBz(std.CopyTagBz* self, std.CopyTagBz* _Right)
+    internal static unsafe bool IsEqualIntVectorConstIterator(std.IntVectorConstIterator* self, std.IntVectorConstIterator* _Right)
     {
         return *(int*)self == *(int*)_Right;
     }
@@ -1128,192 +1128,192 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ListIteratorLq* AsLqFromMl(std.AllocMl* self)
+    internal static unsafe std.ShStringVectorView* AsShStringVectorViewFromCompressedPair(std.ShStringVectorCompressedPair* self)
     {
-        return (std.ListIteratorLq*)self;
+        return (std.ShStringVectorView*)self;
     }
 
-    internal static unsafe std.StringAllocLm* AsLmFromMl(std.AllocMl* self)
+    internal static unsafe std.ShStringAllocator* AsShStringAllocatorFromCompressedPair(std.ShStringVectorCompressedPair* self)
     {
-        return (std.StringAllocLm*)self;
+        return (std.ShStringAllocator*)self;
     }
 
-    internal static unsafe std.StringPtrKv* InitKvFromShString(std.StringPtrKv* self, ShString* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.ShStringVectorIterator* InitShStringVectorIteratorFromShString(std.ShStringVectorIterator* self, ShString* _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
     }
 
-    internal static unsafe std.StringArrayMn* ForwardMn(std.StringArrayMn* self, std.StringArrayMn* _Al)
+    internal static unsafe std.ShStringAllocatorBase* ForwardShStringAllocatorBase(std.ShStringAllocatorBase* self, std.ShStringAllocatorBase* _Al)
     {
         return self;
     }
 
-    internal static unsafe void FreeShStringBuffer(std.StringAllocLm* self, ShString* _Ptr, uint _Count)
+    internal static unsafe void FreeShStringBuffer(std.ShStringAllocator* self, ShString* _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 24u);
     }
 
-    internal static unsafe ShString* AllocShStringBuffer(std.StringAllocLm* self, uint _Count)
+    internal static unsafe ShString* AllocShStringBuffer(std.ShStringAllocator* self, uint _Count)
     {
         return (ShString*)AllocateArray(_Count, 24u, true);
     }
 
-    internal static unsafe ShString** ShStringSlotAt8(std.ZeroSizeLo* self)
+    internal static unsafe ShString** ShStringSlotAt8(std.ShStringVectorStorage* self)
     {
         return (ShString**)((nint)self + 8);
     }
 
-    internal static unsafe ShString** ShStringEndSlot(std.ZeroSizeLo* self)
+    internal static unsafe ShString** ShStringEndSlot(std.ShStringVectorStorage* self)
     {
         return (ShString**)((nint)self + 4);
     }
 
-    internal static unsafe ShString** ShStringBeginSlot(std.ZeroSizeLo* self)
+    internal static unsafe ShString** ShStringBeginSlot(std.ShStringVectorStorage* self)
     {
         return (ShString**)self;
     }
 
-    internal static unsafe std.ListIteratorLq* AsLqFromLo(std.ZeroSizeLo* self)
+    internal static unsafe std.ShStringVectorView* AsShStringVectorViewFromStorage(std.ShStringVectorStorage* self)
     {
-        return (std.ListIteratorLq*)self;
+        return (std.ShStringVectorView*)self;
     }
 
-    internal static unsafe std.StringAllocLm* AsLmFromLo(std.ZeroSizeLo* self)
+    internal static unsafe std.ShStringAllocator* AsShStringAllocatorFromStorage(std.ShStringVectorStorage* self)
     {
-        return (std.StringAllocLm*)self;
+        return (std.ShStringAllocator*)self;
     }
 
-    internal static unsafe void NoOpLo(std.ZeroSizeLo* self)
+    internal static unsafe void NoOpShStringVectorStorage(std.ShStringVectorStorage* self)
     {
     }
 
-    internal static unsafe std.ListAllocLv* AsLvFromMo(std.AllocMo* self)
+    internal static unsafe std.DoublePointerVectorView* AsDoublePointerVectorViewFromCompressedPair(std.DoublePointerVectorCompressedPair* self)
     {
-        return (std.ListAllocLv*)self;
+        return (std.DoublePointerVectorView*)self;
     }
 
-    internal static unsafe std.DoubleAllocLr* AsLrFromMo(std.AllocMo* self)
+    internal static unsafe std.DoublePointerAllocator* AsDoublePointerAllocatorFromCompressedPair(std.DoublePointerVectorCompressedPair* self)
     {
-        return (std.DoubleAllocLr*)self;
+        return (std.DoublePointerAllocator*)self;
     }
 
-    internal static unsafe std.DoublePtrKs* InitDoublePtrVectorSlot(std.DoublePtrKs* self, double** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DoublePointerVectorIterator* InitDoublePtrVectorSlot(std.DoublePointerVectorIterator* self, double** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
     }
 
-    internal static unsafe std.DoubleArrayMq* ForwardMq(std.DoubleArrayMq* self, std.DoubleArrayMq* _Al)
+    internal static unsafe std.DoublePointerAllocatorBase* ForwardDoublePointerAllocatorBase(std.DoublePointerAllocatorBase* self, std.DoublePointerAllocatorBase* _Al)
     {
         return self;
     }
 
-    internal static unsafe void FreeDoublePtrBuffer(std.DoubleAllocLr* self, double** _Ptr, uint _Count)
+    internal static unsafe void FreeDoublePtrBuffer(std.DoublePointerAllocator* self, double** _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 4u);
     }
 
-    internal static unsafe double** AllocDoublePtrBuffer(std.DoubleAllocLr* self, uint _Count)
+    internal static unsafe double** AllocDoublePtrBuffer(std.DoublePointerAllocator* self, uint _Count)
     {
         return (double**)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe double*** DoubleSlotEnd(std.ZeroSizeLu* self)
+    internal static unsafe double*** DoubleSlotEnd(std.DoublePointerVectorStorage* self)
     {
         return (double***)((nint)self + 8);
     }
 
-    internal static unsafe double*** DoubleSlotAt4(std.ZeroSizeLu* self)
+    internal static unsafe double*** DoubleSlotAt4(std.DoublePointerVectorStorage* self)
     {
         return (double***)((nint)self + 4);
     }
 
-    internal static unsafe double*** DoubleSlotBegin(std.ZeroSizeLu* self)
+    internal static unsafe double*** DoubleSlotBegin(std.DoublePointerVectorStorage* self)
     {
         return (double***)self;
     }
 
-    internal static unsafe std.ListAllocLv* AsLvFromLu(std.ZeroSizeLu* self)
+    internal static unsafe std.DoublePointerVectorView* AsDoublePointerVectorViewFromStorage(std.DoublePointerVectorStorage* self)
     {
-        return (std.ListAllocLv*)self;
+        return (std.DoublePointerVectorView*)self;
     }
 
-    internal static unsafe std.DoubleAllocLr* AsLrFromLu(std.ZeroSizeLu* self)
+    internal static unsafe std.DoublePointerAllocator* AsDoublePointerAllocatorFromStorage(std.DoublePointerVectorStorage* self)
     {
-        return (std.DoubleAllocLr*)self;
+        return (std.DoublePointerAllocator*)self;
     }
 
-    internal static unsafe void NoOpLu(std.ZeroSizeLu* self)
+    internal static unsafe void NoOpDoublePointerVectorStorage(std.DoublePointerVectorStorage* self)
     {
     }
 
-    internal static unsafe std.ListAllocLz* AsLzFromMr(std.AllocMr* self)
+    internal static unsafe std.DoublePointerPointerVectorView* AsDoublePointerPointerVectorViewFromCompressedPair(std.DoublePointerPointerVectorCompressedPair* self)
     {
-        return (std.ListAllocLz*)self;
+        return (std.DoublePointerPointerVectorView*)self;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* AsLwFromMr(std.AllocMr* self)
+    internal static unsafe std.DoublePointerPointerAllocator* AsDoublePointerPointerAllocatorFromCompressedPair(std.DoublePointerPointerVectorCompressedPair* self)
     {
-        return (std.StringDoubleAllocLw*)self;
+        return (std.DoublePointerPointerAllocator*)self;
     }
 
-    internal static unsafe std.DoublePtrPtrKt* InitDoubleVectorSlot(std.DoublePtrPtrKt* self, double*** _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.DoublePointerPointerVectorIterator* InitDoubleVectorSlot(std.DoublePointerPointerVectorIterator* self, double*** _Parg, std._Container_base0* _Pvector)
     {
         *(int*)self = (int)_Parg;
         return self;
     }
 
-    internal static unsafe std.DoublePtrArrayMt* ForwardMt(std.DoublePtrArrayMt* self, std.DoublePtrArrayMt* _Al)
+    internal static unsafe std.DoublePointerPointerAllocatorBase* ForwardDoublePointerPointerAllocatorBase(std.DoublePointerPointerAllocatorBase* self, std.DoublePointerPointerAllocatorBase* _Al)
     {
         return self;
     }
 
-    internal static unsafe void FreeDoubleBuffer(std.StringDoubleAllocLw* self, double*** _Ptr, uint _Count)
+    internal static unsafe void FreeDoubleBuffer(std.DoublePointerPointerAllocator* self, double*** _Ptr, uint _Count)
     {
         FreeArray(_Ptr, _Count, 4u);
     }
 
-    internal static unsafe double*** AllocDoubleBuffer(std.StringDoubleAllocLw* self, uint _Count)
+    internal static unsafe double*** AllocDoubleBuffer(std.DoublePointerPointerAllocator* self, uint _Count)
     {
         return (double***)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe double**** DoubleTripleSlotEnd(std.ZeroSizeLy* self)
+    internal static unsafe double**** DoubleTripleSlotEnd(std.DoublePointerPointerVectorStorage* self)
     {
         return (double****)((nint)self + 8);
     }
 
-    internal static unsafe double**** DoubleTripleSlotAt4(std.ZeroSizeLy* self)
+    internal static unsafe double**** DoubleTripleSlotAt4(std.DoublePointerPointerVectorStorage* self)
     {
         return (double****)((nint)self + 4);
     }
 
-    internal static unsafe double**** DoubleTripleSlotBegin(std.ZeroSizeLy* self)
+    internal static unsafe double**** DoubleTripleSlotBegin(std.DoublePointerPointerVectorStorage* self)
     {
         return (double****)self;
     }
 
-    internal static unsafe std.ListAllocLz* AsLzFromLy(std.ZeroSizeLy* self)
+    internal static unsafe std.DoublePointerPointerVectorView* AsDoublePointerPointerVectorViewFromStorage(std.DoublePointerPointerVectorStorage* self)
     {
-        return (std.ListAllocLz*)self;
+        return (std.DoublePointerPointerVectorView*)self;
     }
 
-    internal static unsafe std.StringDoubleAllocLw* AsLwFromLy(std.ZeroSizeLy* self)
+    internal static unsafe std.DoublePointerPointerAllocator* AsDoublePointerPointerAllocatorFromStorage(std.DoublePointerPointerVectorStorage* self)
     {
-        return (std.StringDoubleAllocLw*)self;
+        return (std.DoublePointerPointerAllocator*)self;
     }
 
-    internal static unsafe void NoOpLy(std.ZeroSizeLy* self)
+    internal static unsafe void NoOpDoublePointerPointerVectorStorage(std.DoublePointerPointerVectorStorage* self)
     {
     }
 
-    internal static unsafe std.AllocMd* AsMdFromMu(std.AllocMu* self)
+    internal static unsafe std.IntPointerVectorView* AsIntPointerVectorViewFromCompressedPair(std.IntPointerVectorCompressedPair* self)
     {
-        return (std.AllocMd*)self;
+        return (std.IntPointerVectorView*)self;
     }
 
-    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorFromMu(std.AllocMu* self)
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorFromCompressedPair(std.IntPointerVectorCompressedPair* self)
     {
         return (std.IntPointerAllocator*)self;
     }
@@ -1339,32 +1339,32 @@ internal partial class Module1
         return (int**)AllocateArray(_Count, 4u, true);
     }
 
-    internal static unsafe int*** IntPtrSlotEnd(std.ZeroSizeMc* self)
+    internal static unsafe int*** IntPtrSlotEnd(std.IntPointerVectorStorage* self)
     {
         return (int***)((nint)self + 8);
     }
 
-    internal static unsafe int*** IntPtrSlotAt4b(std.ZeroSizeMc* self)
+    internal static unsafe int*** IntPtrSlotAt4b(std.IntPointerVectorStorage* self)
     {
         return (int***)((nint)self + 4);
     }
 
-    internal static unsafe int*** IntPtrSlotBegin(std.ZeroSizeMc* self)
+    internal static unsafe int*** IntPtrSlotBegin(std.IntPointerVectorStorage* self)
     {
         return (int***)self;
     }
 
-    internal static unsafe std.AllocMd* AsMdFromMc(std.ZeroSizeMc* self)
+    internal static unsafe std.IntPointerVectorView* AsIntPointerVectorViewFromStorage(std.IntPointerVectorStorage* self)
     {
-        return (std.AllocMd*)self;
+        return (std.IntPointerVectorView*)self;
     }
 
-    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorFromMc(std.ZeroSizeMc* self)
+    internal static unsafe std.IntPointerAllocator* AsIntPointerAllocatorFromStorage(std.IntPointerVectorStorage* self)
     {
         return (std.IntPointerAllocator*)self;
     }
 
-    internal static unsafe void NoOpMc(std.ZeroSizeMc* self)
+    internal static unsafe void NoOpIntPointerVectorStorage(std.IntPointerVectorStorage* self)
     {
     }
 

@@ -408,7 +408,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ShString* UninitializedCopyStrings(std.StringPtrKv _First, std.StringPtrKv _Last, ShString* _Dest, std.StringAllocLm* _Al);
+    internal unsafe static extern ShString* UninitializedCopyStrings(std.ShStringVectorIterator _First, std.ShStringVectorIterator _Last, ShString* _Dest, std.ShStringAllocator* _Al);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

@@ -10,32 +10,32 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct AllocKd
+    internal struct UIntVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct AllocMd
+    internal struct IntPointerVectorView
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct AllocMl
+    internal struct ShStringVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct AllocMo
+    internal struct DoublePointerVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct AllocMr
+    internal struct DoublePointerPointerVectorCompressedPair
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct AllocMu
+    internal struct IntPointerVectorCompressedPair
     {
     }
     [NativeCppClass]
@@ -265,12 +265,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct CopyTagBz
+    internal struct IntVectorConstIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct CopyTagLh
+    internal struct NodeListConstIterator
     {
     }
     [NativeCppClass]
@@ -300,27 +300,27 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct DoubleAllocLr
+    internal struct DoublePointerAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct DoubleArrayMq
+    internal struct DoublePointerAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct DoublePtrArrayMt
+    internal struct DoublePointerPointerAllocatorBase
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct DoublePtrKs
+    internal struct DoublePointerVectorIterator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct DoublePtrPtrKt
+    internal struct DoublePointerPointerVectorIterator
     {
     }
     [NativeCppClass]
@@ -440,12 +440,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ListAllocLv
+    internal struct DoublePointerVectorView
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ListAllocLz
+    internal struct DoublePointerPointerVectorView
     {
     }
     [NativeCppClass]
@@ -470,7 +470,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ListIteratorLq
+    internal struct ShStringVectorView
     {
     }
     [NativeCppClass]
@@ -725,12 +725,12 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct StringAllocLm
+    internal struct ShStringAllocator
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct StringArrayMn
+    internal struct ShStringAllocatorBase
     {
     }
     [NativeCppClass]
@@ -740,7 +740,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct StringDoubleAllocLw
+    internal struct DoublePointerPointerAllocator
     {
     }
     [NativeCppClass]
@@ -750,7 +750,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct StringPtrKv
+    internal struct ShStringVectorIterator
     {
     }
     [NativeCppClass]
@@ -835,7 +835,7 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    internal struct UintPtrHolderKw
+    internal struct UIntVectorIterator
     {
     }
     [NativeCppClass]
@@ -880,22 +880,22 @@ namespace std
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ZeroSizeLo
+    internal struct ShStringVectorStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ZeroSizeLu
+    internal struct DoublePointerVectorStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ZeroSizeLy
+    internal struct DoublePointerPointerVectorStorage
     {
     }
     [NativeCppClass]
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    internal struct ZeroSizeMc
+    internal struct IntPointerVectorStorage
     {
     }
     [NativeCppClass]
